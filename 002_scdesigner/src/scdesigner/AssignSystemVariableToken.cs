@@ -1,0 +1,57 @@
+using System;
+using System.Text;
+using System.Xml;
+
+namespace scdesigner
+{
+    /// <summary>
+    /// Token for the AssignSystemVariable catalogue entry.
+    /// </summary>
+    class AssignSystemVariableToken : Token
+    {
+        public AssignSystemVariableToken()
+            : base(SCDesigner.AssignSystemVariable)
+        {
+
+        }
+
+        /// <summary>
+        /// Builds the command bytes from the current parameter values and returns them as a string.
+        /// </summary>
+        public override string OnExport()
+        {
+            byte[] Ret = eventdef.GenerateBinary(GetParameterValues());
+            // Encoding.Default is the machine's ANSI code page, so bytes above 0x7F depend on the
+            // regional settings of the machine doing the export.
+            string RetString = new string(Encoding.Default.GetChars(Ret));
+            return RetString;
+        }
+
+        public override void OnExportTemplate(XmlDocument document, XmlNode root)
+        {
+            XmlNode subnode = document.CreateNode(XmlNodeType.Element, "Identifier", "");
+            subnode.InnerText = eventdef.EventIdentifier;
+            root.AppendChild(subnode);
+
+            subnode = document.CreateNode(XmlNodeType.Element, "Parameters", "");
+            subnode.InnerText = eventdef.ExportParameterValues(GetParameterValues());
+            root.AppendChild(subnode);
+        }
+
+        public override void OnImportTemplate(XmlNode module)
+        {
+            // The two slots match Parameter[0] and Parameter[1] of the catalogue entry, in that
+            // order.
+            SCParameter[] parameter = new SCParameter[2];
+            // The first value is the constant 1 and is not read from the module node. Only the
+            // second parameter comes from the template.
+            parameter[0] = new SCParameter(1, SCDesigner.AssignSystemVariable.Parameter[0].Type, 
+                                           SCDesigner.AssignSystemVariable.Parameter[0].Minimal, 
+                                           SCDesigner.AssignSystemVariable.Parameter[0].Maximal);
+            parameter[1] = new SCParameter(module, SCDesigner.AssignSystemVariable.Parameter[1].Type, 
+                                           SCDesigner.AssignSystemVariable.Parameter[1].Minimal,
+                                           SCDesigner.AssignSystemVariable.Parameter[1].Maximal);
+            SetParameterValues(parameter);
+        }
+    }
+}
