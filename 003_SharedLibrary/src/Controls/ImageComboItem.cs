@@ -1,6 +1,6 @@
 using System.Drawing;
 
-namespace System.Windows.Forms
+namespace SharedLibrary.Controls
 {
     /// <summary>
     /// Item object to use within an ImageCombo element.

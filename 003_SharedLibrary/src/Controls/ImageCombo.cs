@@ -2,7 +2,7 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-namespace System.Windows.Forms
+namespace SharedLibrary.Controls
 {
     /// <summary>
     /// The ImageComboBox control for the Smart Controls Designer.
