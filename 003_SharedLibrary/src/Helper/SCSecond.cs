@@ -1,4 +1,4 @@
-namespace scdesigner
+namespace SharedLibrary.Helper
 {
     /// <summary>
     /// DateTime tick conversions: one tick is 100 ns, so one second is 10,000,000 ticks and one
