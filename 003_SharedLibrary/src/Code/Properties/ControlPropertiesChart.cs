@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Runtime.Serialization;
 using System.Text;
-using SharedLibrary.Code.Logic;
 using SharedLibrary.Code.Templates;
 using System.Xml.Serialization;
 namespace SharedLibrary.Code.Properties

@@ -61,6 +61,13 @@ namespace SharedLibrary.Code.Properties {
             templateGuid = template.UniqueID;
         }
 
+        /// <summary>
+        /// A page outside any project, such as a preview, has ID 0.
+        /// </summary>
+        public PageProperties(string name, Size size)
+            : this(name, size, 0) {
+        }
+
         public PageProperties(string name, Size size, ushort uniqueID)
             : this() {
             // Chaining to this() creates the control list and default template before name, size

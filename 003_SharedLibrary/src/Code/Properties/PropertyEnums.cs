@@ -154,6 +154,8 @@ namespace SharedLibrary.Code.Properties
         CheckLoop = 4,
         TimeBegin = 5,
         TimeEnd = 6,
+        ListPlaylistEntries = 7,
+        ListTimelines = 8,
     }
 
     /// <summary>
@@ -179,6 +181,23 @@ namespace SharedLibrary.Code.Properties
         Normal = 0,
         Toggle = 1,
         Push = Normal,
+    }
+
+    /// <summary>
+    /// Function of a button. The user's buttons are Normal; the fixed buttons of the playlist
+    /// editor and playback viewer pages do one job each.
+    /// </summary>
+    public enum ButtonType : int
+    {
+        Normal = 0,
+        NewPlaylist = 1,
+        DeletePlaylist = 2,
+        DuplicatePlaylist = 3,
+        AddToPlaylist = 4,
+        DeleteFromPlaylist = 5,
+        MoveUp = 6,
+        MoveDown = 7,
+        Play = 8,
     }
 
     /// <summary>
