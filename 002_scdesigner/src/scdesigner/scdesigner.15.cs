@@ -23,12 +23,6 @@ namespace scdesigner
 	    MsgOpenExpectFlag = 2,
 	    MsgOpenExpectBody = 3,
     }
-    // Serial read MODE
-    enum SerialDriverReadMode
-    {
-	    ReadDriverHeader=0,
-	    ReadDriverBody=1,
-    }
     // SCLan discovery module structure
     public struct SCLanModuleStruct
     {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
 using System.Drawing;
-using SharedLibrary.Code.Skins;
 using SharedLibrary.Code;
-using SharedLibrary.Code.INet;
 using SharedLibrary.Code.Properties;
 using SharedLibrary.Properties;
 

@@ -384,26 +384,24 @@ namespace SharedLibrary.Devices
 
                         if (Protocol == DeviceSocketType.TCP)
                         {
-                            transmitter =
+                            // The replies come back on the connection, so one socket sends and
+                            // receives.
+                            transmitter = receiver =
                                     new Socket(
                                     AddressFamily.InterNetwork,
-                                    SocketType.Dgram, ProtocolType.Udp);
-                            receiver =
-                                new Socket(
-                                    AddressFamily.InterNetwork,
-                                    SocketType.Dgram, ProtocolType.Udp);
+                                    SocketType.Stream, ProtocolType.Tcp);
                         }
                         else
                         {
                             transmitter =
                                     new Socket(
                                     AddressFamily.InterNetwork,
-                                    SocketType.Stream, ProtocolType.Tcp);
+                                    SocketType.Dgram, ProtocolType.Udp);
 
                             receiver =
                                 new Socket(
                                     AddressFamily.InterNetwork,
-                                    SocketType.Stream, ProtocolType.Tcp);
+                                    SocketType.Dgram, ProtocolType.Udp);
                         }
 
 
@@ -411,9 +409,9 @@ namespace SharedLibrary.Devices
                         System.Net.IPAddress ip = System.Net.IPAddress.Parse(IPAddress);
 
                         // The connect target is SendPort plus remotePortOffset on the device
-                        // address, and the local bind is SendPort plus localPortOffset on any
-                        // interface. For example, SendPort 4998 with both offsets at 0 connects to
-                        // 4998 and binds 4998.
+                        // address, and the local bind (UDP only) is SendPort plus localPortOffset
+                        // on any interface. For example, SendPort 4998 with both offsets at 0
+                        // connects to 4998 and binds 4998.
                         IPEndPoint localEnd = new IPEndPoint(ip, SendPort + remotePortOffset);
                         IPEndPoint sendEnd;
 
@@ -450,7 +448,10 @@ namespace SharedLibrary.Devices
                         // connect
 
                         transmitter.Connect(localEnd);
-                        receiver.Bind(sendEnd);
+                        if (receiver != transmitter)
+                        {
+                            receiver.Bind(sendEnd);
+                        }
 
                         connected = true;
 

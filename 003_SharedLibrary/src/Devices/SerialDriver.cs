@@ -22,6 +22,9 @@ namespace SharedLibrary.Devices
         public string Stopbits = "";        
         private SerialDriverReadMode ReadMode;
         private SCSerialDriverFunction tmp_Function;        
+        // Driver files and command bytes are ANSI text. Encoding.Default is the ANSI code page on
+        // Windows only (UTF-8 or ASCII elsewhere, which changes bytes above 0x7F).
+        private static readonly Encoding Ansi = Encoding.GetEncoding(System.Globalization.CultureInfo.CurrentCulture.TextInfo.ANSICodePage);
         
         #region "Standard Functions"
         public SerialDriver()
@@ -97,7 +100,7 @@ namespace SharedLibrary.Devices
                 byte[] content = new byte[fs.Length];
                 fs.Read(content, 0, content.Length);
                 fs.Close();
-                string s = System.Text.Encoding.Default.GetString(content);
+                string s = Ansi.GetString(content);
 
                 string[] lines = s.Replace("\r", "").Split('\n');
 
@@ -358,22 +361,22 @@ namespace SharedLibrary.Devices
                             else if (parts[j].StartsWith("0x"))
                             {
                                 int l = 0;
-                                send += Encoding.Default.GetString(HexEncoding.GetBytes(parts[j].Replace("0x", ""), out l));
+                                send += Ansi.GetString(HexEncoding.GetBytes(parts[j].Replace("0x", ""), out l));
                             }
                             else if (parts[j].StartsWith("$"))
                             {
                                 int l = 0;
-                                send += Encoding.Default.GetString(HexEncoding.GetBytes(parts[j].Replace("$", ""), out l));
+                                send += Ansi.GetString(HexEncoding.GetBytes(parts[j].Replace("$", ""), out l));
                             }
                             else if (parts[j].StartsWith("h") || parts[j].StartsWith("H"))
                             {
                                 int l = 0;
-                                send += Encoding.Default.GetString(HexEncoding.GetBytes(parts[j].Replace("h","").Replace("H", ""), out l));
+                                send += Ansi.GetString(HexEncoding.GetBytes(parts[j].Replace("h","").Replace("H", ""), out l));
                             }
                             else if (parts[j].EndsWith("h") || parts[j].EndsWith("H"))
                             {
                                 int l = 0;
-                                send += Encoding.Default.GetString(HexEncoding.GetBytes(parts[j].Replace("h", "").Replace("H", ""), out l));
+                                send += Ansi.GetString(HexEncoding.GetBytes(parts[j].Replace("h", "").Replace("H", ""), out l));
                             }
                             else
                             {
@@ -506,22 +509,22 @@ namespace SharedLibrary.Devices
                 else if (parts[j].StartsWith("0x"))
                 {
                     int l = 0;
-                    send += Encoding.Default.GetString(HexEncoding.GetBytes(parts[j].Replace("0x", ""), out l));
+                    send += Ansi.GetString(HexEncoding.GetBytes(parts[j].Replace("0x", ""), out l));
                 }
                 else if (parts[j].StartsWith("$"))
                 {
                     int l = 0;
-                    send += Encoding.Default.GetString(HexEncoding.GetBytes(parts[j].Replace("$", ""), out l));
+                    send += Ansi.GetString(HexEncoding.GetBytes(parts[j].Replace("$", ""), out l));
                 }
                 else if (parts[j].StartsWith("h") || parts[j].StartsWith("H"))
                 {
                     int l = 0;
-                    send += Encoding.Default.GetString(HexEncoding.GetBytes(parts[j].Replace("h", "").Replace("H", ""), out l));
+                    send += Ansi.GetString(HexEncoding.GetBytes(parts[j].Replace("h", "").Replace("H", ""), out l));
                 }
                 else if (parts[j].EndsWith("h") || parts[j].EndsWith("H"))
                 {
                     int l = 0;
-                    send += Encoding.Default.GetString(HexEncoding.GetBytes(parts[j].Replace("h", "").Replace("H", ""), out l));
+                    send += Ansi.GetString(HexEncoding.GetBytes(parts[j].Replace("h", "").Replace("H", ""), out l));
                 }
                 else
                 {
@@ -741,7 +744,7 @@ namespace SharedLibrary.Devices
             send = send.Replace("#data", ""); send = send.Replace("#Data", ""); send = send.Replace("#word", ""); send = send.Replace("#Word", ""); send = send.Replace("#long", ""); send = send.Replace("#Long", "");
             if (DRV_Send)
             {
-                rs.Values = new List<byte>(Encoding.Default.GetBytes(send));                
+                rs.Values = new List<byte>(Ansi.GetBytes(send));                
                 if (DRV_Ret1)
                 {
                     rs.Parameters.Add(GenerateParameter(function.Ret1, 1, ret1_type));
@@ -1033,7 +1036,7 @@ namespace SharedLibrary.Devices
                     modified_send = modified_send.Replace("#data", ""); modified_send = modified_send.Replace("#Data", ""); modified_send = modified_send.Replace("#word", ""); modified_send = modified_send.Replace("#Word", ""); modified_send = modified_send.Replace("#long", ""); modified_send = modified_send.Replace("#Long", "");
                     #endregion
 
-                    insert.Values = new List<byte>(Encoding.Default.GetBytes(modified_send));
+                    insert.Values = new List<byte>(Ansi.GetBytes(modified_send));
 
                     if (function.Par1 != null && function.Par1 != "")
                     {
@@ -1310,7 +1313,7 @@ namespace SharedLibrary.Devices
             StreamWriter sw = null;
             try
             {
-                sw = new StreamWriter(driverFilename, false);
+                sw = new StreamWriter(driverFilename, false, Ansi);
                 foreach (string s in file)
                 {
                     sw.WriteLine(s);

@@ -1,0 +1,9 @@
+namespace SharedLibrary.Devices
+{
+    // Serial read MODE
+    enum SerialDriverReadMode
+    {
+	    ReadDriverHeader=0,
+	    ReadDriverBody=1,
+    }
+}
