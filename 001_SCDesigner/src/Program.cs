@@ -17,7 +17,6 @@ using SCDesigner.Properties;
 using System.Globalization;
 using System.Diagnostics;
 using SharedLibrary.Helper;
-using SCDesigner.Themes;
 using SharedLibrary.Code;
 using SharedLibrary.Devices;
 using BCGSoft.Localization;
@@ -737,6 +736,19 @@ namespace SCDesigner
             networkServerThread.Abort();
             ActiveIxvaraEntity = null;
             IxvaraEntities = new List<IxvaraEntity>();
+        }
+
+        /// <summary>
+        /// Joins the multicast group ip:port and runs the link on its own thread; the server
+        /// announces itself there (with the time when sendTime is set) and hears the devices.
+        /// </summary>
+        public static void MulticastConnect(string ip, int port, bool sendTime)
+        {
+            Multicast = new MulticastServer(ip, port, sendTime);
+            multicastThread = new Thread(Multicast.Main);
+            multicastThread.IsBackground = true;
+            multicastThread.CurrentUICulture = Thread.CurrentThread.CurrentUICulture;
+            multicastThread.Start();
         }
 
         public static void MulticastDisconnect()

@@ -12,7 +12,6 @@ using OpenSSL.Crypto;
 using OpenSSL.X509;
 using SCDesigner.Properties;
 using SCDesigner.Helper;
-using SharedLibrary.Rooms;
 using SharedLibrary.Components;
 
 namespace SCDesigner.IPhone

@@ -9,8 +9,6 @@ using SharedLibrary.Network;
 using SharedLibrary.Helper;
 using System.Windows.Forms;
 using System.Diagnostics;
-using SCDesigner.Controls;
-using scdesigner.Business.Models;
 
 namespace SCDesigner.Network
 {

@@ -7,7 +7,6 @@ using System.Runtime.Serialization;
 using SharedLibrary.Code;
 using SharedLibrary.Code.Properties;
 using System.Xml.Serialization;
-using SharedLibrary.Appointments;
 using SharedLibrary.Devices;
 
 using SharedLibrary;

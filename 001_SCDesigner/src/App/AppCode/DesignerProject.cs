@@ -12,8 +12,6 @@ using System.ComponentModel;
 
 using SCDesigner.IPhone;
 
-using SCDesigner.App.Dialogs;
-using SCDesigner.App.Wizards;
 using SCDesigner.App.SCControls;
 
 using SharedLibrary.Code;

@@ -1,16 +1,6 @@
-using SCDesigner.App.Renderer;
 using SharedLibrary.Code;
-using SharedLibrary.Code.Commands;
-using SharedLibrary.Code.CommandSteps;
-using SharedLibrary.Code.Configuration;
-using SharedLibrary.Code.Informations;
-using SharedLibrary.Code.Module;
-using SharedLibrary.Code.Online;
 using SharedLibrary.Code.Properties;
-using SharedLibrary.Code.SVGGDI;
 using SharedLibrary.Code.Templates;
-using SharedLibrary.Code.Texts;
-using SharedLibrary.Code.TextureGenerator;
 using System;
 using System.Drawing;
 using System.Runtime.Serialization;

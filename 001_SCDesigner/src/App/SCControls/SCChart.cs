@@ -1,13 +1,6 @@
-using SCDesigner.App.Renderer;
 using scdesigner;
-using SharedLibrary.Code.Commands;
-using SharedLibrary.Code.Configuration;
-using SharedLibrary.Code.Informations;
-using SharedLibrary.Code.Module;
 using SharedLibrary.Code.Properties;
-using SharedLibrary.Code.SVGGDI;
 using SharedLibrary.Code.Templates;
-using SharedLibrary.Code.Texts;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -8,13 +8,11 @@ using System.ComponentModel;
 using SharedLibrary.Code;
 using SharedLibrary.Code.Templates;
 using SharedLibrary.Code.Properties;
-using SharedLibrary.Handlers;
 using SharedLibrary.Devices;
 using SharedLibrary.Components;
 using SCDesigner.App.AppCode;
-using SCDesigner.App.AppCode.TCUndoBuffer;
+using static SCDesigner.App.AppCode.TCUndoBuffer;
 using SCDesigner.App.TCForms;
-using SCDesigner.App.Controls;
 using SCDesigner.App.TCControls;
 
 namespace SCDesigner.App.SCControls

@@ -5,12 +5,8 @@ using System.Drawing;
 using System.Drawing.Imaging;
 using System.Drawing.Text;
 using SharedLibrary.Code;
-using SharedLibrary.Loader;
-using SharedLibrary.Audio.Player;
 using SharedLibrary.Code.Properties;
 using SharedLibrary.Code.Templates;
-using SharedLibrary.Code.Command;
-using SharedLibrary.Code.Design;
 
 namespace SCDesigner.App.SCControls
 {

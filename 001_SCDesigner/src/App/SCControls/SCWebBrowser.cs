@@ -6,8 +6,6 @@ using System.Windows.Forms;
 using System.Drawing;
 
 using System.Net;
-using SCDesigner.App.SCControls.Aero;
-using SCDesigner.App.Code;
 
 namespace SCDesigner.App.SCControls
 {

@@ -204,7 +204,7 @@ namespace SCDesigner.App.TCControls
 
 		private void pictureBoxImage_Click(object sender, System.EventArgs e)
 		{
-			openFileDialog1.InitialDirectory =  SCDesigner.App.Program.LastUsedPathImages; 
+			openFileDialog1.InitialDirectory =  SCDesigner.Program.LastUsedPathImages; 
 			if(openFileDialog1.ShowDialog(this) == DialogResult.OK)
 			{
 				Image image = Image.FromFile(openFileDialog1.FileName);
@@ -221,7 +221,7 @@ namespace SCDesigner.App.TCControls
 
 				// Remembers the folder of the chosen file, e.g. "C:\\img\\a.png" gives "C:\\img",
 				// as the starting folder for the next image dialog.
-				SCDesigner.App.Program.LastUsedPathImages = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+				SCDesigner.Program.LastUsedPathImages = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
 			}
 		}
 

@@ -4,7 +4,6 @@ using System.Windows.Forms;
 
 using SharedLibrary.Code;
 using SharedLibrary.Code.Templates;
-using SharedLibrary.Code.Resources;
 
 
 namespace SCDesigner.App.TCControls

@@ -1,4 +1,3 @@
-using SharedLibrary.DeviceControllers;
 using SharedLibrary.Devices;
 using System;
 using System.Collections.Generic;

@@ -5,8 +5,6 @@ using System.Windows.Forms;
 using SCDesigner.App;
 
 using SharedLibrary.Devices;
-using SharedLibrary.Exceptions;
-using SharedLibrary.Verbose;
 using SharedLibrary.Controls;
 
 namespace SCDesigner.App.TCControls

@@ -5,14 +5,10 @@ using System.Windows.Forms;
 using SharedLibrary;
 using SharedLibrary.Devices;
 using SharedLibrary.Controls;
-using SharedLibrary.DMX512;
 using System.IO.Ports;
 using System.Net;
 using System.Net.Sockets;
 
-using VT;
-using TC_Protokoll;
-using Uhrenfabrik;
 
 namespace SCDesigner.App.TCControls
 {

@@ -5,18 +5,13 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using SCDesigner.App.ToolTip;
 
 using SharedLibrary;
 using SharedLibrary.Devices;
 using System.IO.Ports;
-using SharedLibrary.Tools;
 
 using BCGSoft.ControlBars.Ribbon;
 using SharedLibrary.Controls;
-using SharedLibrary.Net;
-using SharedLibrary.Logging;
-using SharedLibrary.Helpers;
 
 namespace SCDesigner.App.TCControls
 {

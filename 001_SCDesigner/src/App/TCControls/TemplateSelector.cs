@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
 using SharedLibrary.Code.Properties;
-using SCDesigner.Helper.XAMLHelper.ProjectObject.Objects;
 using SharedLibrary.Code;
 
 namespace SCDesigner.App.TCControls

@@ -1,12 +1,9 @@
 using System;
 using System.Windows.Forms;
 using SharedLibrary.Components;
-using SharedLibrary.Toolset;
 using BCGSoft.Controls.Shared;
 using BCGSoft.ControlBars;
-using SharedLibrary.Toolset.Controls;
 using BCGSoft.Visualization;
-using SharedLibrary.Code.Style;
 
 namespace SCDesigner.App.TCForms
 {

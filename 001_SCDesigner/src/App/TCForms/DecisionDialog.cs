@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using BCGSoft.Controls.Shared;
 using BCGSoft.ControlBars;
 using BCGSoft.ControlBars.Ribbon;
-using SharedLibrary.Code.Projects;
 using SharedLibrary.Code.Properties;
 
 namespace SCDesigner.App.TCForms

@@ -5,9 +5,7 @@ using BCGSoft.ControlBars;
 using BCGSoft.ControlBars.Ribbon;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCControls;
-using SharedLibrary.Code.Projects;
 using SharedLibrary.Code.Properties;
-using SharedLibrary.Code.Server;
 using SharedLibrary.Code.Templates;
 
 namespace SCDesigner.App.TCForms

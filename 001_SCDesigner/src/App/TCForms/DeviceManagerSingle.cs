@@ -11,7 +11,7 @@ using SharedLibrary.Network;
 
 namespace SCDesigner.App.TCForms
 {
-    public partial class DeviceManagerSingle : SCDesigner.App.AppCode.BaseWindow
+    public partial class DeviceManagerSingle : BaseWindow
     {
         private IxvaraEntity ixvaraEntity;
         private List<ListViewItem> innerLogItems = new List<ListViewItem>();

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.Collections;
-using SharedLibrary.Code.Parameters;
 using SharedLibrary.Code.Properties;
 
 namespace SCDesigner.App.TCForms

@@ -8,7 +8,6 @@ using System.Windows.Forms;
 using SharedLibrary.Components;
 using SCDesigner.Properties;
 using SCDesigner.App.AppCode;
-using SCDesigner.Designer;
 
 namespace SCDesigner.App.TCForms
 {

@@ -1,12 +1,9 @@
 using BCGSoft.ControlBars.Ribbon;
 using BCGSoft.Controls.Shared;
 using BCGSoft.Controls.TabStrip;
-using SCDesigner.App.FormElements;
 using SharedLibrary;
-using SharedLibrary.Controls.StatusBar;
 using SharedLibrary.Devices;
 using SharedLibrary.Properties;
-using SharedLibrary.ScObjects;
 using System;
 using System.ComponentModel;
 using System.Data;

@@ -2,20 +2,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using SCDesigner.Controller.Services.Environment;
-using SCDesigner.GUI;
 using BCGSoft.Controls;
-using SCDesigner.App.Controller;
-using SCDesigner.Pattern.Behaviours.Structural;
-using SCDesigner.Implementation.Figures;
-using SCDesigner.Controller.Services;
 using BCGSoft.Shared;
-using SCDesigner.GUIComponents;
 using BCGSoft.ControlBars;
-using SCDesigner.Model.Services;
-using SCDesigner.Controller.Variables;
-using SCDesigner.InternalTypes;
-using Miscellaneous;
 
 namespace SCDesigner.App.TCForms {
 	public partial class Main2005 : Form {

@@ -1,14 +1,8 @@
 using System.Drawing;
 using System.Windows.Forms;
-using SCDesigner.Core;
-using SCDesigner.App.Classes;
 using System.Net.NetworkInformation;
 using System.Net.Cache;
-using SCDesigner.Core.Designer;
-using SharedLibrary.Server;
 using System.Net.Sockets;
-using SCDesigner.App.Classes.Language;
-using SCDesigner.Core.DesignerItems;
 using BCGSoft.ControlBars;
 
 namespace SCDesigner.App.TCForms

@@ -5,12 +5,9 @@ namespace SCDesigner.App.TCForms
     using BCGSoft.Controls.TabStrip;
     using BCGSoft.Design.Shared;
     using BCGSoft.Shared;
-    using ManagedOpenSsl;
     using MySql.Data.MySqlClient;
-    using SCDesigner.App.TCClasses.Objects;
     using SCDesigner.App.TCControls;
     using SCDesigner.App.TCForms;
-    using SCDesigner.SCDesigner.Common.TCClasses;
     using System;
     using System.ComponentModel;
     using System.Drawing;
@@ -18,12 +15,6 @@ namespace SCDesigner.App.TCForms
     using System.IO;
     using System.Net.Security;
     using System.Windows.Forms;
-    using TCDeviceProtocolFactory;
-    using TCForms;
-    using TCInterfaces;
-    using TCProtocol;
-    using TCSharedClasses;
-    using TCSharedClasses.Types.Protocol;
 
     public partial class Main2005 : System.Windows.Forms.Form
     {

@@ -3,17 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BCGHelpers;
-using BCGHelpers.Controls;
-using BCGHelpers.Helpers;
 using BCGSoft.ControlBars;
 using BCGSoft.Controls;
 using BCGSoft.Shared;
 using BCGSoft.Controls.Shared;
-using SharedDialogs;
-using SCDesigner.App.TCForms.Dialogs;
-using SCDesigner.ElementClasses;
-using SCDesigner.App.TCForms.Properties;
 using ProjectElement = SCDesigner.App.TCForms.ProjectStructure.Element;
 
 namespace SCDesigner.App.TCForms

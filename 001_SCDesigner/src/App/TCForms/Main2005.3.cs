@@ -20,7 +20,7 @@ using SharedLibrary.Code.Templates;
 using SCDesigner.App;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCControls;
-using SCDesigner.App.AppCode.TCUndoBuffer;
+using static SCDesigner.App.AppCode.TCUndoBuffer;
 
 namespace SCDesigner.App.TCForms
 {

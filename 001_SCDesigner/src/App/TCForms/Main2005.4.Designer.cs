@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using SharedTypes;
-using Locking;
 using SCDesigner.App.TCForms;
 using SCDesigner.App.TCControls;
 

@@ -8,7 +8,6 @@ using SCDesigner.App.AppCode;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.TCForms;
-using SCDesigner.Controls;
 using SCDesigner.Helper;
 using SharedLibrary.Code;
 using SharedLibrary.Devices;

@@ -10,15 +10,12 @@ using System.Text;
 using SharedLibrary;
 using SharedLibrary.Code;
 using SharedLibrary.Code.Properties;
-using SharedLibrary.PropertyWrapper;
 using SharedLibrary.Components;
 
 using SCDesigner.App;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.AppCode;
-using SCDesigner.App.AppCode.TCUndoBuffer;
-using SCDesigner.App.DrawingTools;
-using SCDesigner.App.Code;
+using static SCDesigner.App.AppCode.TCUndoBuffer;
 
 namespace SCDesigner.App.TCForms
 {

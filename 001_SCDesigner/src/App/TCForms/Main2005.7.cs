@@ -7,7 +7,6 @@ using BCGSoft.BCGControlBar;
 
 using SharedLibrary;
 using SharedLibrary.Components;
-using SCDesigner.CustomDialogs;
 using System.IO;
 using BCGSoft.BCGPVisualManagerXP;
 using BCGSoft.Controls;
@@ -19,8 +18,6 @@ using SCDesigner.App.SCControls;
 using SCDesigner.App.AppCode;
 using BCGSoft.BCGPControlBar;
 using SCDesigner.App.TCForms;
-using SCDesigner.CustomDialogs.AAP_Dialog;
-using IxvaraSC.Devices;
 using SharedLibrary.Devices;
 using SharedLibrary.Code;
 using SharedLibrary.Code.Properties;

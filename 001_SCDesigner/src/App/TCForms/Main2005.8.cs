@@ -18,17 +18,11 @@ using BCGSoft.Shared;
 using BCGSoft.Design.Shared;
 using SharedLibrary;
 using SharedLibrary.Code;
-using SharedLibrary.Code.UndoRedo;
 using SharedLibrary.Components;
 using SharedLibrary.Devices;
 using SharedLibrary.Network;
-using Network;
-using SharedLibrary.Code.DeviceCommands;
-using SharedLibrary.Network.Messages;
 using SharedLibrary.Code.Templates;
-using SharedLibrary.Code.ControlData;
 using SCDesigner.App.AppCode;
-using SCDesigner.Settings;
 
 #endregion
 

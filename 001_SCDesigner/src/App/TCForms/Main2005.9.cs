@@ -12,13 +12,7 @@ using System.Windows.Forms;
 
 using SharedLibrary;
 using SharedLibrary.Code;
-using SharedLibrary.Forms;
-using SharedLibrary.Forms.Reporting;
-using SharedLibrary.Forms.Editors;
-using SharedLibrary.Forms.Importing;
-using SharedLibrary.Printing;
 using SCDesigner.App.AppCode;
-using SCDesigner.App.ControlProperties;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.SCControls;
 

@@ -11,7 +11,7 @@ using SharedLibrary.Components;
 
 using SCDesigner.App.AppCode;
 using SCDesigner.App.SCControls;
-using SCDesigner.App.SCControls.SCSelectors;
+using NorlaNia.App.TCForms;
 
 using BCGSoft.Controls.Shared;
 using BCGSoft.ControlBars;

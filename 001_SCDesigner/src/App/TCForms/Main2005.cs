@@ -19,13 +19,10 @@ using SharedLibrary.Code.Properties;
 using SharedLibrary.Components;
 using SharedLibrary.Devices;
 using SharedLibrary.Helper;
-using SharedLibrary.Panels;
 using SCDesigner.App.AppCode;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCControls;
-using SCDesigner.App.TWControls;
-using SharedLibrary.Helper.Histories;
-using SharedLibrary.Code.ActionParameters;
+using NorlaNia.App.TCForms;
 
 namespace SCDesigner.App.TCForms
 {

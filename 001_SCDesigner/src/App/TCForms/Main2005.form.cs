@@ -8,16 +8,10 @@ using BCGSoft.Controls.Shared;
 using BCGSoft.ControlBars;
 
 using SharedLibrary.Code;
-using SharedLibrary.Code.Communication;
-using SharedLibrary.Code.Management.UserManagement;
-using SharedLibrary.Code.UserControls;
 
 using SCDesigner.App.SCControls;
-using SCDesigner.App.Communication;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.TCControls.PropertiesUI;
-using SCDesigner.App.TCForms.Dialogs;
-using SCDesigner.Code;
 
 namespace SCDesigner.App.TCForms
 {

@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using SharedLibrary.Components;
 using SCDesigner.Properties;
-using SCDesigner.Designer;
 using SCDesigner.App.AppCode;
 
 namespace SCDesigner.App.TCForms

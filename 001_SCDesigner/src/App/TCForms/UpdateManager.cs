@@ -6,10 +6,6 @@ namespace SCDesigner.App.TCForms
     using BCGSoft.Localization;
     using SCDesigner.App;
     using SCDesigner.Properties;
-    using SCDesigner.App.TCEvents;
-    using SCDesigner.Languages;
-    using SCDesigner.App.TCCommands;
-    using SCDesigner.App.TCEventArgs;
     using System;
     using System.Collections.Generic;
     using System.ComponentModel;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SCDesigner.App.Controls;
 using SharedLibrary.Code.Properties;
 
 namespace SCDesigner.App.TCControls.PropertiesUI
@@ -271,7 +270,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 		{
 			this.components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesButtonUI));
-			this.txtText = new SCDesigner.App.Controls.TextboxWithShortcuts();
+			this.txtText = new SCDesigner.App.TCControls.TextboxWithShortcuts();
 			this.label10 = new System.Windows.Forms.Label();
 			this.label16 = new System.Windows.Forms.Label();
 			this.numRepeatInterval = new System.Windows.Forms.NumericUpDown();

@@ -3,12 +3,8 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using SCDesigner.CustomControls;
-using SCDesigner.TCControls;
-using SCDesigner.Classes;
 
 using SharedLibrary.Code.Properties;
-using SCDesigner.Localization;
 using SCDesigner.App.TCControls.PropertiesUI;
 
 namespace SCDesigner.App.TCControls.PropertiesUI

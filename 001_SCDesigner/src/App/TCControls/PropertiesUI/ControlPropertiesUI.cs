@@ -4,10 +4,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
-using SharedLibrary.Code.Project;
-using SCDesigner.App.SCEventsFunctionsLib;
 using SharedLibrary.Components;
-using SharedLibrary.Code.Helpers;
 
 namespace SCDesigner.App.TCControls.PropertiesUI
 {

@@ -8,7 +8,7 @@ using SharedLibrary.Code;
 using SharedLibrary.Code.Properties;
 using SharedLibrary.Code.Templates;
 
-namespace NorlaNia.App.SCControls {
+namespace SCDesigner.App.SCControls {
 	/// <summary>
 	/// Indicator: no children object and inherits Control Class.
 	/// </summary>

@@ -7,7 +7,7 @@ using SharedLibrary.Code;
 using SharedLibrary.Code.Properties;
 using SharedLibrary.Code.Templates;
 
-namespace NorlaNia.App.SCControls
+namespace SCDesigner.App.SCControls
 {
 	/// <summary>
 	/// Demo-Keyboard

@@ -15,9 +15,11 @@ using SharedLibrary.Devices;
 using SharedLibrary.Code.Templates;
 using SharedLibrary.Code;
 using SharedLibrary.Components;
-using NorlaNia.App.AppCode;
 using NorlaNia.Properties;
 using SharedLibrary.Controls;
+using SCDesigner;
+using SCDesigner.App.AppCode;
+using SCDesigner.App.TCForms;
 
 namespace NorlaNia.App.TCForms
 {
