@@ -86,6 +86,29 @@ namespace SCDesigner.Tests.SharedLibrary
         }
 
         [Fact]
+        public void EveryElementKindDrawsItsImagesFromItsDefaultTemplate()
+        {
+            var elements = new ControlProperties[]
+            {
+                new ControlPropertiesButton(80, 40, 0, 0), new ControlPropertiesLabel(80, 40, 0, 0),
+                new ControlPropertiesTextfield(80, 40, 0, 0), new ControlPropertiesMedia(80, 40, 0, 0),
+                new ControlPropertiesKeyboard(80, 40, 0, 0), new ControlPropertiesChart(80, 40, 0, 0),
+                new ControlPropertiesIndicator(80, 40, 0, 0), new ControlPropertiesStatusbar(80, 40, 0, 0),
+                new ControlPropertiesFader(80, 40, 0, 0), new ControlPropertiesDesignbed(80, 40, 0, 0),
+                new ControlPropertiesWebbrowser(80, 40, 0, 0),
+            };
+            foreach (var element in elements)
+            {
+                element.Text = "Text";
+                element.CreateObjectImages();
+                Assert.True(element.DefaultImage != null, element.GetType().Name + " drew no image");
+                Assert.Equal(element.RealSize, element.DefaultImage.Size);
+                Assert.NotNull(element.MouseDownImage);
+                Assert.NotNull(element.MouseOverImage);
+            }
+        }
+
+        [Fact]
         public void ButtonDrawsOneImagePerMouseStateAndCurrentImageFollowsTheState()
         {
             var template = new ControlTemplateButton();
