@@ -106,12 +106,13 @@ namespace SharedLibrary.Code.Properties
 
     /// <summary>
     /// Whether a key press of a keyboard element replaces (Set) or extends (Append) the text.
+    /// Default is the mode a new keyboard element has.
     /// </summary>
     public enum KeyboardMode : short
     {
         Set = 0,
         Append = 1,
-        Default = Set,
+        Default = Append,
     }
 
     /// <summary>
