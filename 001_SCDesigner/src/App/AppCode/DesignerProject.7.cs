@@ -1,4 +1,3 @@
-using BCGSoft.Design.Shared;
 using SharedLibrary.Code;
 using SharedLibrary.Code.Properties;
 using SharedLibrary.Components;

@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using System.Drawing;
 using System.IO;
 using System.Windows.Forms;
-using BCGSoft.ControlBars;
 using System.Text;
 using System.ComponentModel;
 

@@ -12,7 +12,6 @@ using SharedLibrary.Devices;
 using System.IO.Ports;
 using SharedLibrary.Tools;
 
-using BCGSoft.ControlBars.Ribbon;
 using SharedLibrary.Controls;
 using SharedLibrary.Net;
 using SharedLibrary.Logging;

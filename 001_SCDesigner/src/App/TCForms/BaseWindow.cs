@@ -5,7 +5,6 @@ using SharedLibrary.Toolset;
 using BCGSoft.Controls.Shared;
 using BCGSoft.ControlBars;
 using SharedLibrary.Toolset.Controls;
-using BCGSoft.Visualization;
 using SharedLibrary.Code.Style;
 
 namespace SCDesigner.App.TCForms

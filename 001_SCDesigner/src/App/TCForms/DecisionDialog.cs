@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using BCGSoft.Controls.Shared;
 using BCGSoft.ControlBars;
-using BCGSoft.ControlBars.Ribbon;
 using SharedLibrary.Code.Projects;
 using SharedLibrary.Code.Properties;
 

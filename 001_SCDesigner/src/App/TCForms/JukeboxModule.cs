@@ -1,6 +1,4 @@
-using BCGSoft.ControlBars.Ribbon;
 using BCGSoft.Controls.Shared;
-using BCGSoft.Controls.TabStrip;
 using SCDesigner.App.FormElements;
 using SharedLibrary;
 using SharedLibrary.Controls.StatusBar;

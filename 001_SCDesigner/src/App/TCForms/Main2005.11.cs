@@ -9,7 +9,6 @@ using SharedLibrary.Server;
 using System.Net.Sockets;
 using SCDesigner.App.Classes.Language;
 using SCDesigner.Core.DesignerItems;
-using BCGSoft.ControlBars;
 
 namespace SCDesigner.App.TCForms
 {

@@ -1,10 +1,5 @@
 namespace SCDesigner.App.TCForms
 {
-    using BCGSoft.ControlBars;
-    using BCGSoft.Controls.Shared;
-    using BCGSoft.Controls.TabStrip;
-    using BCGSoft.Design.Shared;
-    using BCGSoft.Shared;
     using ManagedOpenSsl;
     using MySql.Data.MySqlClient;
     using SCDesigner.App.TCClasses.Objects;

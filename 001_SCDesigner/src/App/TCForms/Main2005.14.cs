@@ -8,7 +8,6 @@ using SharedLibrary.Code.GeneratedCode;
 using SharedLibrary.Code.GeneratedCode.DisposeHelper;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCforms;
-using BCGSoft.Controls.TabStrip;
 using System.Reflection.Emit;
 using SharedLibrary.Code;
 using SCDesigner.Properties;

@@ -3,15 +3,11 @@ using System.ComponentModel;
 using System.Net.Sockets;
 
 
-using BCGSoft.ControlBars;
-using BCGSoft.ControlBars.Ribbon;
 
 using SCDesigner.App.TCForms;
 using SCDesigner.App.TCForms.ProgrammingForms;
 using SCDesigner.App.TCForms.DDEForms;
 using SCDesigner.App.TCForms.ReferenceForms;
-using BCGSoft.Visualization.Map;
-using BCGSoft.Visualization;
 
 namespace SCDesigner.App.TCForms
 {

@@ -4,12 +4,6 @@ namespace SCDesigner.App.TCForms
     using System.ComponentModel;
     using System.Windows.Forms;
 
-    using BCGSoft.Controls;
-    using BCGSoft.Controls.Shared;
-    using BCGSoft.Design.Shared;
-    using BCGSoft.Shared;
-    using BCGSoft.ControlBars;
-    using BCGSoft.ControlBars.Ribbon;
 
 	public partial class Main2005 : System.Windows.Forms.Form
 	{

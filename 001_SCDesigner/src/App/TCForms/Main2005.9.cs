@@ -22,12 +22,8 @@ using SCDesigner.App.ControlProperties;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.SCControls;
 
-using BCGSoft.Controls.Resources;
 using BCGSoft.Controls.Shared;
-using BCGSoft.ControlBars;
-using BCGSoft.ControlBars.Ribbon;
 using BCGSoft.Visualization;
-using BCGSoft.Shared;
 
 #endregion
 

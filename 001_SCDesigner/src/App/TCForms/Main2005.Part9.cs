@@ -5,7 +5,6 @@
 
 using System.Windows.Forms;
 using System.Drawing;
-using BCGSoft.Design.Shared;
 using SCDesigner.GUIContent;
 using SCDesigner.Controls;
 using System.Xml.Schema;

@@ -11,7 +11,6 @@ using System.Net;
 using System.Net.Sockets;
 using System.Threading;
 using BCGSoft.ControlBars;
-using BCGSoft.Controls;
 using BCGSoft.Controls.Shared;
 using SharedLibrary;
 using SharedLibrary.Code;

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Text;
 using System.Windows.Forms;
 
-using BCGSoft.Controls.Shared;
-using BCGSoft.ControlBars;
 
 using SharedLibrary.Code;
 using SharedLibrary.Code.Communication;

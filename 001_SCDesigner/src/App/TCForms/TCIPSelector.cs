@@ -1,5 +1,4 @@
 using System;
-using BCGSoft.ControlBars.Ribbon;
 using System.Windows.Forms;
 using System.Data.Common;
 using SharedLibrary.Code;

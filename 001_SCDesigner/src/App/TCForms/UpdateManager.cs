@@ -3,7 +3,6 @@ namespace SCDesigner.App.TCForms
     using BCGSoft.ControlBars;
     using BCGSoft.Controls.Shared;
     using BCGSoft.Controls.TabStrip;
-    using BCGSoft.Localization;
     using SCDesigner.App;
     using SCDesigner.Properties;
     using SCDesigner.App.TCEvents;

@@ -9,7 +9,6 @@ using System.IO;
 using System.Linq;
 
 using BCGSoft.Localization;
-using BCGSoft.Controls.TabStrip;
 using SharedLibrary.Code.Properties;
 using SharedLibrary.Devices;
 using SharedLibrary.Code.Templates;

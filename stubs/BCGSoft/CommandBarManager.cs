@@ -1,0 +1,173 @@
+// Stands in for the BCGSoft library: the command bar manager. It puts its menu bar, toolbars and
+// status bar on ParentForm, runs keyboard shortcuts, and raises ExecuteCommand for every command
+// the user runs and UpdateCmdUI for the entries of a menu that is about to open.
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using BCGSoft.Controls.Shared;
+using BCGSoft.Localization;
+using BCGSoft.Shared;
+using BCGSoft.Visualization;
+
+namespace BCGSoft.ControlBars
+{
+	public delegate void UpdateCmdUIHandler(object sender, UpdateCmdUIEventArgs e);
+
+	public class UpdateCmdUIEventArgs : EventArgs
+	{
+	}
+
+	public class CommandBarManager : Component, ISupportInitialize
+	{
+		private readonly List<Toolbar> bars = new List<Toolbar>();
+		private readonly List<CommandObject> shortcutCommands = new List<CommandObject>();
+		private Form parentForm;
+
+		public bool AddAllCommandsEntryToCategories { get; set; }
+		public bool AddCustomizeButton { get; set; }
+		public bool AlwaysSortCategoryList { get; set; }
+		public bool AlwaysSortCommandList { get; set; }
+		public DockEdge CommandBarEdges { get; set; }
+		public int CustomizeButtonID { get; set; }
+		public int WindowListButtonID { get; set; }
+		public uint FirstUserToolbarID { get; set; }
+		public uint NextButtonID { get; set; }
+		public uint NextToolBarID { get; set; }
+		public uint RecentDocumentCommandID { get; set; }
+		public VisualStyle VisualStyle { get; set; }
+
+		/// <summary>The control that fills the room the bars leave free.</summary>
+		public Control FillControl { get; set; }
+
+		public Form ParentForm
+		{
+			get { return parentForm; }
+			set
+			{
+				if (parentForm != null)
+					parentForm.KeyDown -= OnFormKeyDown;
+				parentForm = value;
+				if (parentForm != null)
+				{
+					parentForm.KeyPreview = true;
+					parentForm.KeyDown += OnFormKeyDown;
+				}
+			}
+		}
+
+		public event ExecuteCommandEventHandler ExecuteCommand;
+		public event UpdateCmdUIHandler UpdateCmdUI;
+
+		void ISupportInitialize.BeginInit()
+		{
+		}
+
+		/// <summary>Places the bars on the form: the menu bar outermost, then the toolbars and the
+		/// status bar, the fill control innermost.</summary>
+		void ISupportInitialize.EndInit()
+		{
+			if (parentForm == null)
+				return;
+			parentForm.SuspendLayout();
+			for (int i = bars.Count - 1; i >= 0; i--)
+			{
+				Toolbar bar = bars[i];
+				DockStyle dock = bar.FormDock;
+				if (bar.Parent != null && bar.Parent != parentForm || dock == DockStyle.None && bar.Parent == null)
+					continue;
+				if (dock != DockStyle.None)
+					bar.Dock = dock;
+				if (bar.Parent == null)
+					parentForm.Controls.Add(bar);
+				bar.SendToBack();
+			}
+			foreach (Toolbar bar in bars)
+				if (bar.IsMenu && bar.Parent == parentForm)
+					bar.SendToBack();
+			if (FillControl != null)
+			{
+				FillControl.Dock = DockStyle.Fill;
+				FillControl.BringToFront();
+			}
+			parentForm.ResumeLayout();
+		}
+
+		/// <summary>Lets the user show or hide the toolbars.</summary>
+		public void ShowCustomizeDialog()
+		{
+			using (Form dialog = new Form())
+			{
+				dialog.Text = Localizer.GetString("Customize", "Customize");
+				dialog.FormBorderStyle = FormBorderStyle.FixedDialog;
+				dialog.StartPosition = FormStartPosition.CenterParent;
+				dialog.MinimizeBox = dialog.MaximizeBox = false;
+				dialog.ShowInTaskbar = false;
+				dialog.ClientSize = new System.Drawing.Size(280, 260);
+
+				Label caption = new Label { Text = Localizer.GetString("Toolbars", "Toolbars"), Dock = DockStyle.Top, Height = 20 };
+				CheckedListBox list = new CheckedListBox { Dock = DockStyle.Fill, CheckOnClick = true };
+				Button close = new Button { Text = Localizer.GetString("Close", "Close"), Dock = DockStyle.Bottom, DialogResult = DialogResult.OK };
+				foreach (Toolbar bar in bars)
+					if (bar.Parent != null)
+						list.Items.Add(new BarEntry(bar), bar.Visible);
+				list.ItemCheck += (s, e) => ((BarEntry)list.Items[e.Index]).Bar.Visible = e.NewValue == CheckState.Checked;
+				dialog.Controls.Add(list);
+				dialog.Controls.Add(caption);
+				dialog.Controls.Add(close);
+				dialog.AcceptButton = close;
+				dialog.ShowDialog(parentForm);
+			}
+		}
+
+		private class BarEntry
+		{
+			public BarEntry(Toolbar bar)
+			{
+				Bar = bar;
+			}
+
+			public Toolbar Bar { get; }
+
+			public override string ToString()
+			{
+				return string.IsNullOrEmpty(Bar.Text) ? Bar.Name : Bar.Text;
+			}
+		}
+
+		internal void RegisterBar(Toolbar bar)
+		{
+			if (!bars.Contains(bar))
+				bars.Add(bar);
+		}
+
+		internal void RegisterShortcut(CommandObject command)
+		{
+			if (!shortcutCommands.Contains(command))
+				shortcutCommands.Add(command);
+		}
+
+		internal void OnExecuteCommand(CommandObject command, ExecuteCommandEventArgs e)
+		{
+			ExecuteCommand?.Invoke(command, e);
+		}
+
+		internal void OnUpdateCmdUI(CommandObject command)
+		{
+			UpdateCmdUI?.Invoke(command, new UpdateCmdUIEventArgs());
+		}
+
+		private void OnFormKeyDown(object sender, KeyEventArgs e)
+		{
+			foreach (CommandObject command in shortcutCommands.ToArray())
+			{
+				if (command.shortcut == e.KeyData && command.Enabled && command.Visible)
+				{
+					e.Handled = e.SuppressKeyPress = true;
+					command.Execute();
+					return;
+				}
+			}
+		}
+	}
+}
