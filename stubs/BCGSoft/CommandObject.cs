@@ -248,7 +248,7 @@ namespace BCGSoft.Controls.Shared
 
 		public int IndexOf(object item)
 		{
-			return item is CommandObject command ? IndexOf(command) : -1;
+			return item is CommandObject command ? base.IndexOf(command) : -1;
 		}
 
 		protected override void InsertItem(int index, CommandObject item)

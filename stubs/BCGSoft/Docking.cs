@@ -18,7 +18,7 @@ namespace BCGSoft.ControlBars
 	{
 		private readonly Panel caption = new Panel();
 		private readonly Label title = new Label();
-		private readonly Button closeButton = new Button();
+		private readonly Label closeButton = new Label();
 		private readonly Panel content = new Panel();
 		private readonly ToolTip toolTip = new ToolTip();
 		private DockManager dockManager;
@@ -37,9 +37,9 @@ namespace BCGSoft.ControlBars
 			closeButton.Text = "x";
 			closeButton.Dock = DockStyle.Right;
 			closeButton.Width = 20;
-			closeButton.FlatStyle = FlatStyle.Flat;
-			closeButton.FlatAppearance.BorderSize = 0;
-			closeButton.TabStop = false;
+			closeButton.TextAlign = ContentAlignment.MiddleCenter;
+			closeButton.ForeColor = SystemColors.ActiveCaptionText;
+			closeButton.Cursor = Cursors.Hand;
 			closeButton.Click += delegate { Close(); };
 			closeButton.MouseEnter += delegate { toolTip.SetToolTip(closeButton, Localizer.GetString("Close", "Close")); };
 			title.DoubleClick += delegate { SetAutoHideMode(!autoHide); };
@@ -339,9 +339,9 @@ namespace BCGSoft.ControlBars
 		public DockHost(DockStyle edge)
 		{
 			this.edge = edge;
+			Splitter = new Splitter { Dock = edge };
 			Dock = edge;
 			Extent = 220;
-			Splitter = new Splitter { Dock = edge };
 		}
 
 		public Splitter Splitter { get; }
