@@ -23,6 +23,7 @@ namespace BCGSoft.ControlBars
 		private readonly List<Toolbar> bars = new List<Toolbar>();
 		private readonly List<CommandObject> shortcutCommands = new List<CommandObject>();
 		private Form parentForm;
+		private bool keysHooked;
 
 		public bool AddAllCommandsEntryToCategories { get; set; }
 		public bool AddCustomizeButton { get; set; }
@@ -48,11 +49,9 @@ namespace BCGSoft.ControlBars
 				if (parentForm != null)
 					parentForm.KeyDown -= OnFormKeyDown;
 				parentForm = value;
-				if (parentForm != null)
-				{
-					parentForm.KeyPreview = true;
-					parentForm.KeyDown += OnFormKeyDown;
-				}
+				keysHooked = false;
+				if (shortcutCommands.Count > 0)
+					HookKeys();
 			}
 		}
 
@@ -145,6 +144,17 @@ namespace BCGSoft.ControlBars
 		{
 			if (!shortcutCommands.Contains(command))
 				shortcutCommands.Add(command);
+			HookKeys();
+		}
+
+		/// <summary>The form sees the keys first once a command has a shortcut.</summary>
+		private void HookKeys()
+		{
+			if (parentForm == null || keysHooked)
+				return;
+			keysHooked = true;
+			parentForm.KeyPreview = true;
+			parentForm.KeyDown += OnFormKeyDown;
 		}
 
 		internal void OnExecuteCommand(CommandObject command, ExecuteCommandEventArgs e)

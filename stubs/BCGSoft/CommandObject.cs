@@ -98,6 +98,13 @@ namespace BCGSoft.Controls.Shared
 			ExecuteCommand?.Invoke(this, e);
 		}
 
+		/// <summary>Drops the highlight without raising PropertyChanged (a popup menu opens afresh).</summary>
+		internal void ClearHighlight()
+		{
+			highlighted = false;
+			UpdateViews();
+		}
+
 		/// <summary>The user picked the command: its own handlers run, then the manager's.</summary>
 		internal void Execute()
 		{
@@ -136,7 +143,10 @@ namespace BCGSoft.Controls.Shared
 			item.Tag = this;
 			item.Disposed += delegate { views.Remove(item); };
 			if (item is ToolStripMenuItem)
+			{
 				item.MouseEnter += delegate { Highlighted = true; };
+				item.MouseLeave += delegate { Highlighted = false; };
+			}
 			UpdateView(item);
 		}
 

@@ -101,9 +101,11 @@ namespace BCGSoft.ControlBars
 			CommandObject.Fill(item.DropDownItems, popupMenuButtons, true);
 			item.DropDownOpening += delegate
 			{
-				if (CmdBarManager != null)
-					foreach (CommandObject command in popupMenuButtons)
-						CmdBarManager.OnUpdateCmdUI(command);
+				foreach (CommandObject command in popupMenuButtons)
+				{
+					command.ClearHighlight();
+					CmdBarManager?.OnUpdateCmdUI(command);
+				}
 			};
 			return item;
 		}
@@ -128,11 +130,13 @@ namespace BCGSoft.ControlBars
 		public void ShowPopupMenu(Point screenPosition)
 		{
 			ContextMenuStrip menu = new ContextMenuStrip();
-			CommandObject.Fill(menu.Items, PopupMenuButtons, true);
 			CommandBarManager manager = CommandBarManager ?? CmdBarManager;
-			if (manager != null)
-				foreach (CommandObject command in PopupMenuButtons)
-					manager.OnUpdateCmdUI(command);
+			foreach (CommandObject command in PopupMenuButtons)
+			{
+				command.ClearHighlight();
+				manager?.OnUpdateCmdUI(command);
+			}
+			CommandObject.Fill(menu.Items, PopupMenuButtons, true);
 			// The menu and its entries go away once it has closed and its click has run.
 			menu.Closed += delegate { menu.BeginInvoke(new MethodInvoker(menu.Dispose)); };
 			menu.Show(screenPosition);
