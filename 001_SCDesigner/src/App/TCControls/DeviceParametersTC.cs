@@ -10,7 +10,6 @@ using SharedLibrary;
 using SharedLibrary.Devices;
 using System.IO.Ports;
 
-using BCGSoft.ControlBars.Ribbon;
 using SharedLibrary.Controls;
 
 namespace SCDesigner.App.TCControls

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using SharedLibrary.Components;
 using BCGSoft.Controls.Shared;
 using BCGSoft.ControlBars;
-using BCGSoft.Visualization;
 
 namespace SCDesigner.App.TCForms
 {

@@ -1,6 +1,4 @@
-using BCGSoft.ControlBars.Ribbon;
 using BCGSoft.Controls.Shared;
-using BCGSoft.Controls.TabStrip;
 using SharedLibrary;
 using SharedLibrary.Devices;
 using SharedLibrary.Properties;

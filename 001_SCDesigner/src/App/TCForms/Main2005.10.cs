@@ -2,9 +2,6 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Resources;
 using System.Windows.Forms;
-using BCGSoft.Controls;
-using BCGSoft.Shared;
-using BCGSoft.ControlBars;
 
 namespace SCDesigner.App.TCForms {
 	public partial class Main2005 : Form {

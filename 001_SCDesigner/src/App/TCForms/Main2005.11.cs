@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Net.Cache;
 using System.Net.Sockets;
-using BCGSoft.ControlBars;
 
 namespace SCDesigner.App.TCForms
 {

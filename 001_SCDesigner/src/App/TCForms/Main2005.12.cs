@@ -1,10 +1,5 @@
 namespace SCDesigner.App.TCForms
 {
-    using BCGSoft.ControlBars;
-    using BCGSoft.Controls.Shared;
-    using BCGSoft.Controls.TabStrip;
-    using BCGSoft.Design.Shared;
-    using BCGSoft.Shared;
     using MySql.Data.MySqlClient;
     using SCDesigner.App.TCControls;
     using SCDesigner.App.TCForms;

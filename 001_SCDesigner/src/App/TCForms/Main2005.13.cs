@@ -3,10 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using BCGSoft.ControlBars;
-using BCGSoft.Controls;
-using BCGSoft.Shared;
-using BCGSoft.Controls.Shared;
 using ProjectElement = SCDesigner.App.TCForms.ProjectStructure.Element;
 
 namespace SCDesigner.App.TCForms

@@ -5,7 +5,6 @@ using Microsoft.Win32;
 using System.Resources;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.SCControls;
-using BCGSoft.Controls.TabStrip;
 using System.Reflection.Emit;
 using SharedLibrary.Code;
 using SCDesigner.Properties;

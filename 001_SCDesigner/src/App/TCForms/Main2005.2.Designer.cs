@@ -3,12 +3,8 @@ using System.ComponentModel;
 using System.Net.Sockets;
 
 
-using BCGSoft.ControlBars;
-using BCGSoft.ControlBars.Ribbon;
 
 using SCDesigner.App.TCForms;
-using BCGSoft.Visualization.Map;
-using BCGSoft.Visualization;
 
 namespace SCDesigner.App.TCForms
 {

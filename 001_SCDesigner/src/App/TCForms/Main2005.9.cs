@@ -16,12 +16,8 @@ using SCDesigner.App.AppCode;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.SCControls;
 
-using BCGSoft.Controls.Resources;
 using BCGSoft.Controls.Shared;
-using BCGSoft.ControlBars;
-using BCGSoft.ControlBars.Ribbon;
 using BCGSoft.Visualization;
-using BCGSoft.Shared;
 
 #endregion
 
