@@ -129,7 +129,7 @@ namespace SCDesigner.Helper
                     // recipients take 72 bytes at offsets 0, 24 and 48.
                     int msize = Marshal.SizeOf(typeof(MapiMailMessage.MAPIHelperInterop.MapiRecipDesc));
                     _handle = Marshal.AllocHGlobal(_count * msize);
-                    int currentOffset = (int)this._handle;
+                    long currentOffset = this._handle.ToInt64();
                     foreach (Recipient r in outer)
                     {
                         MapiMailMessage.MAPIHelperInterop.MapiRecipDesc item = r.GetInteropRepresentation();
@@ -157,7 +157,7 @@ namespace SCDesigner.Helper
                 {
                     Type interopType = typeof(MapiMailMessage.MAPIHelperInterop.MapiRecipDesc);
                     int size = Marshal.SizeOf(interopType);
-                    int currentOffset = (int)this._handle;
+                    long currentOffset = this._handle.ToInt64();
                     for (int i = 0; i < _count; i++)
                     {
                         Marshal.DestroyStructure((IntPtr)currentOffset, interopType);
