@@ -197,6 +197,38 @@ namespace SCDesigner.Helper {
             return s;
         }
 
+        /// <summary>
+        /// Copies a module found by the discovery into the managed structure; the 16 slot bytes
+        /// are 8 pairs of I/O type and vendor.
+        /// </summary>
+        private static unsafe SCLanModuleStruct CopyData(TDISCOVERY_STRUCT data) {
+            SCLanModuleStruct module = new SCLanModuleStruct();
+            module.Detected = data.Detected;
+            module.MACAddr = CopyBytes(data.MACAddr, 6);
+            module.IPAddr = CopyBytes(data.IPAddr, 4);
+            module.SubnetMask = CopyBytes(data.SubnetMask, 4);
+            module.GatewayAddr = CopyBytes(data.GatewayAddr, 4);
+            module.TCPUserPort = CopyBytes(data.TCPUserPort, 2);
+            module.TCPMirrorPort = CopyBytes(data.TCPMirrorPort, 2);
+            module.UDPUserPort = CopyBytes(data.UDPUserPort, 2);
+            module.BoxType = data.BoxType;
+            module.VendorID = data.VendorID;
+            module.Reserved = data.Reserved;
+            module.IOSlotInfo = new TIO_SLOT[8];
+            for (int i = 0; i < 8; i++) {
+                module.IOSlotInfo[i].IOType = data.IOSlotInfo[2 * i];
+                module.IOSlotInfo[i].IOVendor = data.IOSlotInfo[2 * i + 1];
+            }
+            return module;
+        }
+
+        private static unsafe byte[] CopyBytes(byte* source, int count) {
+            byte[] result = new byte[count];
+            for (int i = 0; i < count; i++)
+                result[i] = source[i];
+            return result;
+        }
+
         private List<SCLanModuleStruct> GenerateSCLanModuleStructs(List<TDISCOVERY_STRUCT> Modules) {
             List<SCLanModuleStruct> list = new List<SCLanModuleStruct>(Modules.Count);
             foreach(TDISCOVERY_STRUCT obj in Modules) {

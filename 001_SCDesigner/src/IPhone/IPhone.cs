@@ -13,6 +13,7 @@ using OpenSSL.X509;
 using SCDesigner.Properties;
 using SCDesigner.Helper;
 using SharedLibrary.Components;
+using SCDesigner.App.TCForms.New;
 
 namespace SCDesigner.IPhone
 {

@@ -46,8 +46,8 @@ namespace SCDesigner.App.AppCode
 					activePage = new SCPage(Pages[props.ActivePageIndex]);
 					Program.MainApplication.AddPageToChangeEventListener(activePage);
 
-					if (ai != null)
-						ai();
+					if (selectionOfPageChanged != null)
+						selectionOfPageChanged();
 				}
 			}
 		}
@@ -147,10 +147,10 @@ namespace SCDesigner.App.AppCode
 					}
 
 					Invalidated = true;
-					if (ah != null)
-						ah();
-					if (aj != null)
-						aj();
+					if (zoomValueChanged != null)
+						zoomValueChanged();
+					if (pageAmountChanged != null)
+						pageAmountChanged();
 				}
 			}
 		}
@@ -185,8 +185,8 @@ namespace SCDesigner.App.AppCode
 					zoomValue = newValue;
 				}
 
-				if (ah != null)
-					ah.Invoke();
+				if (zoomValueChanged != null)
+					zoomValueChanged.Invoke();
 			}
 		}
 
@@ -240,8 +240,8 @@ namespace SCDesigner.App.AppCode
 				if (focusedItem != value)
 				{
 					focusedItem = value;
-					if (ak != null)
-						ak.Invoke();
+					if (focusedItemChanged != null)
+						focusedItemChanged.Invoke();
 				}
 			}
 		}
@@ -763,8 +763,8 @@ namespace SCDesigner.App.AppCode
 					Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep(TCUndoBuffer.TCUndoStep.UndoStepType.PageInserted,
 						new List<object> { index, page }));
 
-				if (aj != null)
-					aj.Invoke();
+				if (pageAmountChanged != null)
+					pageAmountChanged.Invoke();
 
 				ActivePageIndex = Pages.Count - 1;
 			}
@@ -973,8 +973,8 @@ namespace SCDesigner.App.AppCode
 							Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep(TCUndoBuffer.TCUndoStep.UndoStepType.PageRemoved,
 								new List<object> { index, page }));
 
-						if (aj != null)
-							aj.Invoke();
+						if (pageAmountChanged != null)
+							pageAmountChanged.Invoke();
 
 						if (this.Properties.StartPageIndex == index && this.Properties.StartPageIndex > 0)
 						{
@@ -986,8 +986,8 @@ namespace SCDesigner.App.AppCode
 							index--;
 						else
 						{
-							if (ai != null)
-								ai.Invoke();
+							if (selectionOfPageChanged != null)
+								selectionOfPageChanged.Invoke();
 						}
 
 						ActivePageIndex = index;
@@ -1022,8 +1022,8 @@ namespace SCDesigner.App.AppCode
 					Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep(TCUndoBuffer.TCUndoStep.UndoStepType.DeviceInserted,
 						new List<object> { insertIndex, device }));
 
-				if (al != null)
-					al.Invoke();
+				if (devicesChanged != null)
+					devicesChanged.Invoke();
 			}
 		}
 		public void UpdateDevice(int index, IxvaraDevice device, bool addToUndoBuffer)
@@ -1038,8 +1038,8 @@ namespace SCDesigner.App.AppCode
 
 				Devices[index] = device;
 
-				if (al != null)
-					al.Invoke();
+				if (devicesChanged != null)
+					devicesChanged.Invoke();
 			}
 		}
 		#endregion

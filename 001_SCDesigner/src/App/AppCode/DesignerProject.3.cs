@@ -53,7 +53,7 @@ namespace SCDesigner.App.AppCode
                     // after removing device 2, a command pointing at device 5 points at device 4,
                     // and commands pointing at devices 0 and 1 stay unchanged.
                     UpdateCommandsAfterDeviceRemoval(index, -1);
-                    if (al != null) al();
+                    if (devicesChanged != null) devicesChanged();
                 }
                 else
                 {
@@ -387,7 +387,7 @@ namespace SCDesigner.App.AppCode
                 {
                     return var1.Name.CompareTo(var2.Name);
                 });
-                if (an != null) an();
+                if (systemVariablesChanged != null) systemVariablesChanged();
             }
         }
 
@@ -436,7 +436,7 @@ namespace SCDesigner.App.AppCode
                 {
                     UpdateVariableName(oldName, var.Name);
                 }
-                if (an != null) an();
+                if (systemVariablesChanged != null) systemVariablesChanged();
             }
         }
         /// <summary>
@@ -595,7 +595,7 @@ namespace SCDesigner.App.AppCode
                     }
 
                     Properties.SystemVariables.RemoveAt(index);
-                    if (an != null) an();
+                    if (systemVariablesChanged != null) systemVariablesChanged();
                 }
                 else
                 {
@@ -629,7 +629,7 @@ namespace SCDesigner.App.AppCode
                     Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep(TCUndoBuffer.TCUndoStep.UndoStepType.TimerInserted, objects));
                 }
                
-                if (ao != null) ao();
+                if (timersChanged != null) timersChanged();
             }
         }
 
@@ -652,7 +652,7 @@ namespace SCDesigner.App.AppCode
                 }
 
                 Properties.Timers[index] = timer;
-                if (ao != null) ao();
+                if (timersChanged != null) timersChanged();
             }
         }
 
@@ -682,7 +682,7 @@ namespace SCDesigner.App.AppCode
                     // indices are shifted afterwards, so the parameters match the shortened list.
                     Properties.Timers.Remove(timer);
                     UpdateTimerIndizes(index, -1);
-                    if (ao != null) ao();
+                    if (timersChanged != null) timersChanged();
                 }
                 else
                 {
@@ -951,7 +951,7 @@ namespace SCDesigner.App.AppCode
                     Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep(TCUndoBuffer.TCUndoStep.UndoStepType.MacroInserted, objects));
                 }
                 
-                if (am != null) am();
+                if (macrosChanged != null) macrosChanged();
             }
         }
 
@@ -972,7 +972,7 @@ namespace SCDesigner.App.AppCode
                     Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep(TCUndoBuffer.TCUndoStep.UndoStepType.MacroChanged, objects));
                 }
                 props.MacroFunctions[index] = macro;
-                if (am != null) am();
+                if (macrosChanged != null) macrosChanged();
             }
         }
         /// <summary>
@@ -1004,7 +1004,7 @@ namespace SCDesigner.App.AppCode
                     // adjusted against the list without it.
                     props.MacroFunctions.Remove(macro);
                     UpdateMacroIndizes(index, -1);
-                    if (am != null) am();
+                    if (macrosChanged != null) macrosChanged();
                 }
                 else
                 {

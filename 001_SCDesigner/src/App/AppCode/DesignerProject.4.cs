@@ -216,9 +216,9 @@ namespace SCDesigner.App.AppCode
             {
                 Invalidated = true;
                 props.Templates.AddRange(templates);
-                if (ap != null)
+                if (templatesChanged != null)
                 {
-                    ap.Invoke();
+                    templatesChanged.Invoke();
                 }
             }
         }
@@ -229,9 +229,9 @@ namespace SCDesigner.App.AppCode
             {
                 Invalidated = true;
                 props.Templates.Add(template);
-                if (ap != null)
+                if (templatesChanged != null)
                 {
-                    ap.Invoke();
+                    templatesChanged.Invoke();
                 }
             }
         }
@@ -279,9 +279,9 @@ namespace SCDesigner.App.AppCode
                     // Removal happens after the undo step is recorded, which matches the order the
                     // other Remove methods use.
                     props.Templates.Remove(template);
-                    if (ap != null)
+                    if (templatesChanged != null)
                     {
-                        ap.Invoke();
+                        templatesChanged.Invoke();
                     }
                 }
             }
@@ -305,9 +305,9 @@ namespace SCDesigner.App.AppCode
 						cmd
 					}));
                 }
-                if (aq != null)
+                if (hardwareCommandsChanged != null)
                 {
-                    aq.Invoke();
+                    hardwareCommandsChanged.Invoke();
                 }
             }
         }
@@ -331,9 +331,9 @@ namespace SCDesigner.App.AppCode
 					}));
                 }
                 props.HardwareCommands[index] = cmd;
-                if (aq != null)
+                if (hardwareCommandsChanged != null)
                 {
-                    aq.Invoke();
+                    hardwareCommandsChanged.Invoke();
                 }
             }
         }
@@ -355,9 +355,9 @@ namespace SCDesigner.App.AppCode
                 // Removal is by value, not by position. If the same instance appears more than
                 // once, the first occurrence is removed, which may not be the one at index.
                 props.HardwareCommands.Remove(ixvaraCommand);
-                if (aq != null)
+                if (hardwareCommandsChanged != null)
                 {
-                    aq.Invoke();
+                    hardwareCommandsChanged.Invoke();
                 }
             }
         }
@@ -379,9 +379,9 @@ namespace SCDesigner.App.AppCode
 						cmd
 					}));
                 }
-                if (at != null)
+                if (onLoadCommandsChanged != null)
                 {
-                    at.Invoke();
+                    onLoadCommandsChanged.Invoke();
                 }
             }
         }
@@ -400,9 +400,9 @@ namespace SCDesigner.App.AppCode
 					}));
                 }
                 props.OnLoadCommands[index] = cmd;
-                if (at != null)
+                if (onLoadCommandsChanged != null)
                 {
-                    at.Invoke();
+                    onLoadCommandsChanged.Invoke();
                 }
             }
         }
@@ -422,9 +422,9 @@ namespace SCDesigner.App.AppCode
 					}));
                 }
                 props.OnLoadCommands.Remove(ixvaraCommand);
-                if (at != null)
+                if (onLoadCommandsChanged != null)
                 {
-                    at.Invoke();
+                    onLoadCommandsChanged.Invoke();
                 }
             }
         }
@@ -447,9 +447,9 @@ namespace SCDesigner.App.AppCode
 						filename
 					}));
                 }
-                if (au != null)
+                if (audioFilesChanged != null)
                 {
-                    au.Invoke();
+                    audioFilesChanged.Invoke();
                 }
             }
         }
@@ -468,9 +468,9 @@ namespace SCDesigner.App.AppCode
 					}));
                 }
                 props.AudioFiles[index] = filename;
-                if (au != null)
+                if (audioFilesChanged != null)
                 {
-                    au.Invoke();
+                    audioFilesChanged.Invoke();
                 }
             }
         }
@@ -501,9 +501,9 @@ namespace SCDesigner.App.AppCode
                     // Removal is by value, so when duplicate filenames exist, the first matching
                     // entry is removed.
                     props.AudioFiles.Remove(text);
-                    if (au != null)
+                    if (audioFilesChanged != null)
                     {
-                        au.Invoke();
+                        audioFilesChanged.Invoke();
                     }
                 }
                 else
@@ -535,9 +535,9 @@ namespace SCDesigner.App.AppCode
 						operation
 					}));
                 }
-                if (av != null)
+                if (scheduledCommandsChanged != null)
                 {
-                    av.Invoke();
+                    scheduledCommandsChanged.Invoke();
                 }
             }
         }
@@ -556,9 +556,9 @@ namespace SCDesigner.App.AppCode
 					}));
                 }
                 props.ScheduledCommands[index] = operation;
-                if (av != null)
+                if (scheduledCommandsChanged != null)
                 {
-                    av.Invoke();
+                    scheduledCommandsChanged.Invoke();
                 }
             }
         }
@@ -579,9 +579,9 @@ namespace SCDesigner.App.AppCode
                 }
                 // Removal is by value, so the first equal entry is the one removed.
                 props.ScheduledCommands.Remove(scheduledOperations);
-                if (av != null)
+                if (scheduledCommandsChanged != null)
                 {
-                    av.Invoke();
+                    scheduledCommandsChanged.Invoke();
                 }
             }
         }

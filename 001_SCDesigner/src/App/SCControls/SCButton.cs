@@ -31,6 +31,10 @@ namespace SCDesigner.App.SCControls
         /// <param name="height">Height</param>
         /// <param name="x">X Coordinate</param>
         /// <param name="y">Y Coordinate</param>
+        public SCButton(int width, int height) : this(width, height, 0, 0)
+        {
+        }
+
         public SCButton(int width, int height, int x, int y)
         {
             // The properties object is created first because every Properties and Template access

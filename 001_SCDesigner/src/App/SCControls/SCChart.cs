@@ -374,7 +374,7 @@ namespace SCDesigner.App.SCControls
         {
             ((ControlPropertiesChart)props).Values = new Dictionary<long, double>();
             // Timestamps are taken in units of SCSecond.Second and run backward from now.
-            long start_ticks = System.DateTime.Now.Ticks / scdesigner.SCSecond.Second;
+            long start_ticks = System.DateTime.Now.Ticks / SharedLibrary.Helper.SCSecond.Second;
 
             Random rand = new Random();
             // Random.Next excludes its upper bound, and it throws when MinValue is greater than

@@ -36,6 +36,10 @@ namespace SCDesigner.App.SCControls
         /// <param name="height"></param>
         /// <param name="x"></param>
         /// <param name="y"></param>
+        public SCStatusBar(Int32 width, Int32 height) : this(width, height, 0, 0)
+        {
+        }
+
         public SCStatusBar(Int32 width, Int32 height, int x, int y)
         {
             this.props = new ControlPropertiesStatusbar(width, height, x, y);

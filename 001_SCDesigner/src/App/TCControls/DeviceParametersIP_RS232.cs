@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Drawing;
 using SharedLibrary.Controls;
 using SharedLibrary;
+using SharedLibrary.Code;
 
 namespace SCDesigner.App.TCControls{
     /// <summary>

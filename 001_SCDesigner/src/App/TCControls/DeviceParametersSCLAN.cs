@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
 using SharedLibrary;
+using SharedLibrary.Code;
 using SharedLibrary.Devices;
 using SharedLibrary.Controls;
 using System.IO.Ports;

@@ -383,11 +383,10 @@ namespace SCDesigner.App.TCForms
 
         /// <summary>
         /// Standard toolbar from Cut on, the menu bar with the File menu, the head of the Edit menu,
-        /// the device icons, tool tips and the localizer. InitializeComponent calls it after Part1.
+        /// the file dialogs, tool tips and the device icons. InitializeComponent calls it after Part1.
         /// </summary>
         private void InitializeComponentPart2()
         {
-            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(Main2005));
             this.tbBtnCut.TransparentColor = System.Drawing.Color.Magenta;
             this.tbBtnCut.Visible = true;
             this.tbBtnCut.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Inactive;
@@ -401,11 +400,9 @@ namespace SCDesigner.App.TCForms
             this.tbBtnCopy.CommandDescription = "";
             this.tbBtnCopy.CommandName = "EditCopy";
             this.tbBtnCopy.CommandText = "EditCopy";
-            this.tbBtnCopy.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnCopy.DisabledImage")));
-            this.tbBtnCopy.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnCopy.DisabledMenuImage")));
             this.tbBtnCopy.Group = "Bearbeiten";
             this.tbBtnCopy.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
-            this.tbBtnCopy.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnCopy.HiColorImage")));
+            this.tbBtnCopy.HiColorImage = global::SCDesigner.Properties.Resources.copy1;
             this.tbBtnCopy.IgnoreLargeIconsMode = false;
             this.tbBtnCopy.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.tbBtnCopy.LargeImageMode = false;
@@ -425,11 +422,9 @@ namespace SCDesigner.App.TCForms
             this.tbBtnPaste.CommandDescription = "";
             this.tbBtnPaste.CommandName = "EditPaste";
             this.tbBtnPaste.CommandText = "EditPaste";
-            this.tbBtnPaste.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnPaste.DisabledImage")));
-            this.tbBtnPaste.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnPaste.DisabledMenuImage")));
             this.tbBtnPaste.Group = "Bearbeiten";
             this.tbBtnPaste.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
-            this.tbBtnPaste.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnPaste.HiColorImage")));
+            this.tbBtnPaste.HiColorImage = global::SCDesigner.Properties.Resources.paste1;
             this.tbBtnPaste.IgnoreLargeIconsMode = false;
             this.tbBtnPaste.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.tbBtnPaste.LargeImageMode = false;
@@ -467,13 +462,11 @@ namespace SCDesigner.App.TCForms
             this.undoBtn.CommandDescription = "";
             this.undoBtn.CommandName = "Undo";
             this.undoBtn.CommandText = "Undo";
-            this.undoBtn.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("undoBtn.DisabledImage")));
-            this.undoBtn.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("undoBtn.DisabledMenuImage")));
             this.undoBtn.FixedPopupMenuTop = -1;
             this.undoBtn.Group = "Bearbeiten";
             this.undoBtn.GroupIndexInCategoryList = -1;
             this.undoBtn.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.undoBtn.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("undoBtn.HiColorImage")));
+            this.undoBtn.HiColorImage = global::SCDesigner.Properties.Resources.arrow2_left_blue;
             this.undoBtn.IgnoreLargeIconsMode = false;
             this.undoBtn.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.undoBtn.LargeImageMode = false;
@@ -514,13 +507,11 @@ namespace SCDesigner.App.TCForms
             this.redoBtn.CommandDescription = "";
             this.redoBtn.CommandName = "Redo";
             this.redoBtn.CommandText = "Redo";
-            this.redoBtn.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("redoBtn.DisabledImage")));
-            this.redoBtn.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("redoBtn.DisabledMenuImage")));
             this.redoBtn.FixedPopupMenuTop = -1;
             this.redoBtn.Group = "Bearbeiten";
             this.redoBtn.GroupIndexInCategoryList = -1;
             this.redoBtn.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.redoBtn.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("redoBtn.HiColorImage")));
+            this.redoBtn.HiColorImage = global::SCDesigner.Properties.Resources.arrow2_right_blue;
             this.redoBtn.IgnoreLargeIconsMode = false;
             this.redoBtn.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.redoBtn.LargeImageMode = false;
@@ -579,11 +570,9 @@ namespace SCDesigner.App.TCForms
             this.tbBtnPrint.CommandDescription = "";
             this.tbBtnPrint.CommandName = "PrintRemoteIndices";
             this.tbBtnPrint.CommandText = "PrintRemoteIndices";
-            this.tbBtnPrint.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnPrint.DisabledImage")));
-            this.tbBtnPrint.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnPrint.DisabledMenuImage")));
             this.tbBtnPrint.Group = "Extras";
             this.tbBtnPrint.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
-            this.tbBtnPrint.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnPrint.HiColorImage")));
+            this.tbBtnPrint.HiColorImage = global::SCDesigner.Properties.Resources.document_down;
             this.tbBtnPrint.IgnoreLargeIconsMode = false;
             this.tbBtnPrint.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.tbBtnPrint.LargeImageMode = false;
@@ -621,11 +610,9 @@ namespace SCDesigner.App.TCForms
             this.tbBtnHelp.CommandDescription = "";
             this.tbBtnHelp.CommandName = "HelpContent";
             this.tbBtnHelp.CommandText = "HelpContent";
-            this.tbBtnHelp.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnHelp.DisabledImage")));
-            this.tbBtnHelp.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnHelp.DisabledMenuImage")));
             this.tbBtnHelp.Group = "Hilfe";
             this.tbBtnHelp.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
-            this.tbBtnHelp.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("tbBtnHelp.HiColorImage")));
+            this.tbBtnHelp.HiColorImage = global::SCDesigner.Properties.Resources.help;
             this.tbBtnHelp.IgnoreLargeIconsMode = false;
             this.tbBtnHelp.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.tbBtnHelp.LargeImageMode = false;
@@ -645,11 +632,9 @@ namespace SCDesigner.App.TCForms
             this.toolbarButtonSnapToGrid.CommandDescription = "";
             this.toolbarButtonSnapToGrid.CommandName = "ViewLock";
             this.toolbarButtonSnapToGrid.CommandText = "ViewLock";
-            this.toolbarButtonSnapToGrid.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("toolbarButtonSnapToGrid.DisabledImage")));
-            this.toolbarButtonSnapToGrid.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("toolbarButtonSnapToGrid.DisabledMenuImage")));
             this.toolbarButtonSnapToGrid.Group = "Ansicht";
             this.toolbarButtonSnapToGrid.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
-            this.toolbarButtonSnapToGrid.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("toolbarButtonSnapToGrid.HiColorImage")));
+            this.toolbarButtonSnapToGrid.HiColorImage = global::SCDesigner.Properties.Resources.lock2_16;
             this.toolbarButtonSnapToGrid.IgnoreLargeIconsMode = false;
             this.toolbarButtonSnapToGrid.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.toolbarButtonSnapToGrid.LargeImageMode = false;
@@ -723,13 +708,11 @@ namespace SCDesigner.App.TCForms
             this.menuBtnNewProject.CommandDescription = "";
             this.menuBtnNewProject.CommandName = "NewFile";
             this.menuBtnNewProject.CommandText = "NewFile";
-            this.menuBtnNewProject.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnNewProject.DisabledImage")));
-            this.menuBtnNewProject.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnNewProject.DisabledMenuImage")));
             this.menuBtnNewProject.FixedPopupMenuTop = -1;
             this.menuBtnNewProject.Group = "Datei";
             this.menuBtnNewProject.GroupIndexInCategoryList = -1;
             this.menuBtnNewProject.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuBtnNewProject.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnNewProject.HiColorImage")));
+            this.menuBtnNewProject.HiColorImage = global::SCDesigner.Properties.Resources.window_new;
             this.menuBtnNewProject.IgnoreLargeIconsMode = false;
             this.menuBtnNewProject.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.menuBtnNewProject.LargeImageMode = false;
@@ -749,13 +732,11 @@ namespace SCDesigner.App.TCForms
             this.menuBtnOpenProject.CommandDescription = "";
             this.menuBtnOpenProject.CommandName = "FileOpen";
             this.menuBtnOpenProject.CommandText = "FileOpen";
-            this.menuBtnOpenProject.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnOpenProject.DisabledImage")));
-            this.menuBtnOpenProject.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnOpenProject.DisabledMenuImage")));
             this.menuBtnOpenProject.FixedPopupMenuTop = -1;
             this.menuBtnOpenProject.Group = "Datei";
             this.menuBtnOpenProject.GroupIndexInCategoryList = -1;
             this.menuBtnOpenProject.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuBtnOpenProject.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnOpenProject.HiColorImage")));
+            this.menuBtnOpenProject.HiColorImage = global::SCDesigner.Properties.Resources.folder1;
             this.menuBtnOpenProject.IgnoreLargeIconsMode = false;
             this.menuBtnOpenProject.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.menuBtnOpenProject.LargeImageMode = false;
@@ -775,13 +756,11 @@ namespace SCDesigner.App.TCForms
             this.menuBtnLoadBackup.CommandDescription = "";
             this.menuBtnLoadBackup.CommandName = "LoadBackup";
             this.menuBtnLoadBackup.CommandText = "LoadBackup";
-            this.menuBtnLoadBackup.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnLoadBackup.DisabledImage")));
-            this.menuBtnLoadBackup.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnLoadBackup.DisabledMenuImage")));
             this.menuBtnLoadBackup.FixedPopupMenuTop = -1;
             this.menuBtnLoadBackup.Group = "Datei";
             this.menuBtnLoadBackup.GroupIndexInCategoryList = -1;
             this.menuBtnLoadBackup.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuBtnLoadBackup.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnLoadBackup.HiColorImage")));
+            this.menuBtnLoadBackup.HiColorImage = global::SCDesigner.Properties.Resources.refresh1;
             this.menuBtnLoadBackup.IgnoreLargeIconsMode = false;
             this.menuBtnLoadBackup.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.menuBtnLoadBackup.LargeImageMode = false;
@@ -801,13 +780,11 @@ namespace SCDesigner.App.TCForms
             this.menuBtnSaveProject.CommandDescription = "";
             this.menuBtnSaveProject.CommandName = "FileSave";
             this.menuBtnSaveProject.CommandText = "FileSave";
-            this.menuBtnSaveProject.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnSaveProject.DisabledImage")));
-            this.menuBtnSaveProject.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnSaveProject.DisabledMenuImage")));
             this.menuBtnSaveProject.FixedPopupMenuTop = -1;
             this.menuBtnSaveProject.Group = "Datei";
             this.menuBtnSaveProject.GroupIndexInCategoryList = -1;
             this.menuBtnSaveProject.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuBtnSaveProject.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnSaveProject.HiColorImage")));
+            this.menuBtnSaveProject.HiColorImage = global::SCDesigner.Properties.Resources.floppy_disk;
             this.menuBtnSaveProject.IgnoreLargeIconsMode = false;
             this.menuBtnSaveProject.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.menuBtnSaveProject.LargeImageMode = false;
@@ -827,13 +804,11 @@ namespace SCDesigner.App.TCForms
             this.menuBtnSaveProjectAs.CommandDescription = "";
             this.menuBtnSaveProjectAs.CommandName = "FileSaveAs";
             this.menuBtnSaveProjectAs.CommandText = "FileSaveAs";
-            this.menuBtnSaveProjectAs.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnSaveProjectAs.DisabledImage")));
-            this.menuBtnSaveProjectAs.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnSaveProjectAs.DisabledMenuImage")));
             this.menuBtnSaveProjectAs.FixedPopupMenuTop = -1;
             this.menuBtnSaveProjectAs.Group = "Datei";
             this.menuBtnSaveProjectAs.GroupIndexInCategoryList = -1;
             this.menuBtnSaveProjectAs.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuBtnSaveProjectAs.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnSaveProjectAs.HiColorImage")));
+            this.menuBtnSaveProjectAs.HiColorImage = global::SCDesigner.Properties.Resources.floppy_disk1;
             this.menuBtnSaveProjectAs.IgnoreLargeIconsMode = false;
             this.menuBtnSaveProjectAs.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.menuBtnSaveProjectAs.LargeImageMode = false;
@@ -918,13 +893,11 @@ namespace SCDesigner.App.TCForms
             this.menuBtnExportFiles.CommandDescription = "";
             this.menuBtnExportFiles.CommandName = "ExportFiles";
             this.menuBtnExportFiles.CommandText = "ExportFiles";
-            this.menuBtnExportFiles.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnExportFiles.DisabledImage")));
-            this.menuBtnExportFiles.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnExportFiles.DisabledMenuImage")));
             this.menuBtnExportFiles.FixedPopupMenuTop = -1;
             this.menuBtnExportFiles.Group = "Datei";
             this.menuBtnExportFiles.GroupIndexInCategoryList = -1;
             this.menuBtnExportFiles.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuBtnExportFiles.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnExportFiles.HiColorImage")));
+            this.menuBtnExportFiles.HiColorImage = global::SCDesigner.Properties.Resources.folder_add;
             this.menuBtnExportFiles.IgnoreLargeIconsMode = false;
             this.menuBtnExportFiles.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.menuBtnExportFiles.LargeImageMode = false;
@@ -944,13 +917,11 @@ namespace SCDesigner.App.TCForms
             this.menuBtnExportPagesAsImages.CommandDescription = "";
             this.menuBtnExportPagesAsImages.CommandName = "ExportPagesAsImages";
             this.menuBtnExportPagesAsImages.CommandText = "ExportPagesAsImages";
-            this.menuBtnExportPagesAsImages.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnExportPagesAsImages.DisabledImage")));
-            this.menuBtnExportPagesAsImages.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnExportPagesAsImages.DisabledMenuImage")));
             this.menuBtnExportPagesAsImages.FixedPopupMenuTop = -1;
             this.menuBtnExportPagesAsImages.Group = "Datei";
             this.menuBtnExportPagesAsImages.GroupIndexInCategoryList = -1;
             this.menuBtnExportPagesAsImages.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuBtnExportPagesAsImages.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnExportPagesAsImages.HiColorImage")));
+            this.menuBtnExportPagesAsImages.HiColorImage = global::SCDesigner.Properties.Resources.photo_landscape;
             this.menuBtnExportPagesAsImages.IgnoreLargeIconsMode = false;
             this.menuBtnExportPagesAsImages.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.menuBtnExportPagesAsImages.LargeImageMode = false;
@@ -992,13 +963,11 @@ namespace SCDesigner.App.TCForms
             this.menuBtnClose.CommandDescription = "";
             this.menuBtnClose.CommandName = "FileClose";
             this.menuBtnClose.CommandText = "FileClose";
-            this.menuBtnClose.DisabledImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnClose.DisabledImage")));
-            this.menuBtnClose.DisabledMenuImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnClose.DisabledMenuImage")));
             this.menuBtnClose.FixedPopupMenuTop = -1;
             this.menuBtnClose.Group = "Datei";
             this.menuBtnClose.GroupIndexInCategoryList = -1;
             this.menuBtnClose.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuBtnClose.HiColorImage = ((System.Drawing.Bitmap)(resources.GetObject("menuBtnClose.HiColorImage")));
+            this.menuBtnClose.HiColorImage = global::SCDesigner.Properties.Resources.window_delete;
             this.menuBtnClose.IgnoreLargeIconsMode = false;
             this.menuBtnClose.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
             this.menuBtnClose.LargeImageMode = false;
@@ -1039,13 +1008,6 @@ namespace SCDesigner.App.TCForms
             this.menuEdit.ShowTooltipAlways = false;
             this.menuEdit.Text = "Bearbeiten";
             // 
-            // headers of the commands list
-            // 
-            resources.ApplyResources(this.headerCommand, "headerCommand");
-            resources.ApplyResources(this.headerDevice, "headerDevice");
-            resources.ApplyResources(this.headerTrigger, "headerTrigger");
-            resources.ApplyResources(this.headerParameter1, "headerParameter1");
-            // 
             // openFileDialogProject / saveFileDialogProject
             // 
             this.openFileDialogProject.DefaultExt = "tcp";
@@ -1063,33 +1025,33 @@ namespace SCDesigner.App.TCForms
             this.toolTip1.SetToolTip(this.btnNextPage, "Nächste Seite");
             this.toolTip1.SetToolTip(this.btnPreviousPage, "Vorherige Seite");
             // 
-            // 
             // Icons16Devices
             // 
             this.Icons16Devices = new System.Windows.Forms.ImageList(this.components);
-            this.Icons16Devices.ImageStream = ((System.Windows.Forms.ImageListStreamer)(resources.GetObject("Icons16Devices.ImageStream")));
+            this.Icons16Devices.ColorDepth = System.Windows.Forms.ColorDepth.Depth32Bit;
+            this.Icons16Devices.ImageSize = new System.Drawing.Size(16, 16);
             this.Icons16Devices.TransparentColor = System.Drawing.Color.Transparent;
-            this.Icons16Devices.Images.SetKeyName(0, "OwnDevice");
-            this.Icons16Devices.Images.SetKeyName(1, "OwnApplication");
-            this.Icons16Devices.Images.SetKeyName(2, "Logic");
-            this.Icons16Devices.Images.SetKeyName(3, "TouchControlRemote");
-            this.Icons16Devices.Images.SetKeyName(4, "Wings");
-            this.Icons16Devices.Images.SetKeyName(5, "HDPlayer");
-            this.Icons16Devices.Images.SetKeyName(6, "IRTrans");
-            this.Icons16Devices.Images.SetKeyName(7, "SCLAN");
-            this.Icons16Devices.Images.SetKeyName(8, "SCMaster");
-            this.Icons16Devices.Images.SetKeyName(9, "SCNET");
-            this.Icons16Devices.Images.SetKeyName(10, "PCControl");
-            this.Icons16Devices.Images.SetKeyName(11, "Keyboard");
-            this.Icons16Devices.Images.SetKeyName(12, "UserDevice");
-            this.Icons16Devices.Images.SetKeyName(13, "EIB");
-            this.Icons16Devices.Images.SetKeyName(14, "Mix16x4");
-            this.Icons16Devices.Images.SetKeyName(15, "OutlookCalendar");
-            this.Icons16Devices.Images.SetKeyName(16, "RSSFeed");
-            this.Icons16Devices.Images.SetKeyName(17, "Webbrowser");
-            this.Icons16Devices.Images.SetKeyName(18, "UPnP");
-            this.Icons16Devices.Images.SetKeyName(19, "Mail");
-            this.Icons16Devices.Images.SetKeyName(20, "iTach");
+            this.Icons16Devices.Images.Add("OwnDevice", global::SCDesigner.Properties.Resources.window);
+            this.Icons16Devices.Images.Add("OwnApplication", global::SCDesigner.Properties.Resources.window_play);
+            this.Icons16Devices.Images.Add("Logic", global::SCDesigner.Properties.Resources.logic_and);
+            this.Icons16Devices.Images.Add("TouchControlRemote", global::SCDesigner.Properties.Resources.server_to_client1);
+            this.Icons16Devices.Images.Add("Wings", global::SCDesigner.Properties.Resources.media_play);
+            this.Icons16Devices.Images.Add("HDPlayer", global::SCDesigner.Properties.Resources.media_play);
+            this.Icons16Devices.Images.Add("IRTrans", global::SCDesigner.Properties.Resources.flash_yellow_16);
+            this.Icons16Devices.Images.Add("SCLAN", global::SCDesigner.Properties.Resources.server_to_client1);
+            this.Icons16Devices.Images.Add("SCMaster", global::SCDesigner.Properties.Resources.server_to_client1);
+            this.Icons16Devices.Images.Add("SCNET", global::SCDesigner.Properties.Resources.server_to_client1);
+            this.Icons16Devices.Images.Add("PCControl", global::SCDesigner.Properties.Resources.window);
+            this.Icons16Devices.Images.Add("Keyboard", global::SCDesigner.Properties.Resources.keyboard1);
+            this.Icons16Devices.Images.Add("UserDevice", global::SCDesigner.Properties.Resources.edit1);
+            this.Icons16Devices.Images.Add("EIB", global::SCDesigner.Properties.Resources.flash_yellow_16);
+            this.Icons16Devices.Images.Add("Mix16x4", global::SCDesigner.Properties.Resources.sort_up_down);
+            this.Icons16Devices.Images.Add("OutlookCalendar", global::SCDesigner.Properties.Resources.clock);
+            this.Icons16Devices.Images.Add("RSSFeed", global::SCDesigner.Properties.Resources.window_earth1);
+            this.Icons16Devices.Images.Add("Webbrowser", global::SCDesigner.Properties.Resources.window_earth1);
+            this.Icons16Devices.Images.Add("UPnP", global::SCDesigner.Properties.Resources.server_to_client1);
+            this.Icons16Devices.Images.Add("Mail", global::SCDesigner.Properties.Resources.document_down);
+            this.Icons16Devices.Images.Add("iTach", global::SCDesigner.Properties.Resources.flash_yellow_16);
         }
     }
 }

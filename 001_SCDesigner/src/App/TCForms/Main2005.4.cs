@@ -12,6 +12,7 @@ using SharedLibrary.Code;
 using SharedLibrary.Devices;
 using SharedLibrary.Code.Properties;
 using SharedLibrary.Components;
+using ProjectElement = SCDesigner.App.TCForms.ProjectStructure.Element;
 
 namespace SCDesigner.App.TCForms
 {

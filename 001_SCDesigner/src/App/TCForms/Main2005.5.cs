@@ -15,6 +15,7 @@ using SharedLibrary.Components;
 using SharedLibrary.Devices;
 
 using System.Collections.Generic;
+using ProjectElement = SCDesigner.App.TCForms.ProjectStructure.Element;
 
 namespace SCDesigner.App.TCForms
 {

@@ -19,6 +19,7 @@ using SharedLibrary.Devices;
 using SharedLibrary.Network;
 using SharedLibrary.Code.Templates;
 using SCDesigner.App.AppCode;
+using ProjectElement = SCDesigner.App.TCForms.ProjectStructure.Element;
 
 #endregion
 

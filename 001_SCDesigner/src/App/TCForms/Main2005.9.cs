@@ -18,6 +18,7 @@ using SCDesigner.App.SCControls;
 
 using BCGSoft.Controls.Shared;
 using BCGSoft.Visualization;
+using ProjectElement = SCDesigner.App.TCForms.ProjectStructure.Element;
 
 #endregion
 

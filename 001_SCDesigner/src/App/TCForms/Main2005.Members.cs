@@ -15,6 +15,7 @@ using NorlaNia.App.TCForms;
 
 using BCGSoft.Controls.Shared;
 using BCGSoft.ControlBars;
+using ProjectElement = SCDesigner.App.TCForms.ProjectStructure.Element;
 
 namespace SCDesigner.App.TCForms
 {
@@ -405,7 +406,7 @@ namespace SCDesigner.App.TCForms
             {
                 if (dlg.ShowDialog(this) == DialogResult.OK)
                 {
-                    if (dlg.Action == ProjectCreationAction.EmptyProject)
+                    if (dlg.Action == StartupAction.NewProject)
                     {
                         CloseIPhoneView();
                         CreateNewProject();

@@ -22,6 +22,7 @@ using SCDesigner.App.AppCode;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCControls;
 using NorlaNia.App.TCForms;
+using ProjectElement = SCDesigner.App.TCForms.ProjectStructure.Element;
 
 namespace SCDesigner.App.TCForms
 {

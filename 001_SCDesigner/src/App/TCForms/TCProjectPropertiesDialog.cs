@@ -7,6 +7,7 @@ using System.Drawing;
 using SCDesigner.App.SCControls;
 using SharedLibrary.Code.Templates;
 using SharedLibrary.Code.Properties;
+using SharedLibrary.Code;
 using BCGSoft.Localization;
 using System.Xml.Serialization;
 using System.IO;

@@ -22,6 +22,9 @@ namespace SCDesigner.App.SCControls {
 			: this(DEFAULT_SIZE.Width, DEFAULT_SIZE.Height, 0, 0) {
 		}
 
+		public SCIndicator(int width, int height) : this(width, height, 0, 0) {
+		}
+
 		public SCIndicator(int width, int height, int x, int y) {
 			props = new ControlPropertiesIndicator(width, height, x, y);
 			if (Program.CurrentProject != null) {

@@ -486,7 +486,7 @@ namespace NorlaNia.App.TCForms
                         currentLineObjectsPerLine = objectsPerLine;
                         if (scale_objects)
                         {
-                            if (objects[w].ObjectType == IxvaraType.Slider)
+                            if (objects[w].ObjectType == ObjectType.Slider)
                             {
                                 // Sliders fill the whole cell minus a 20 px margin and ignore
                                 // their aspect ratio.
@@ -732,7 +732,7 @@ namespace NorlaNia.App.TCForms
                         txtResolutionWidth.Text = "240";
                         txtResolutionHeight.Text = "320";
                         project.IsAppleDevice = true;
-                        project.IPhoneStructure = new List<NorlaNia.IPhone.Floor>();
+                        project.IPhoneStructure = new List<SCDesigner.IPhone.Floor>();
                         btnNext_Generation.Enabled = false;
                         tabDesign.Visible = tabGeneration.Visible = false;
                         break;

@@ -1,0 +1,237 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using SharedLibrary.Network;
+using SCDesigner.App.AppCode;
+
+namespace SCDesigner.App.TCForms
+{
+    /// <summary>
+    /// Devices on the network: the devices connected to the network server (Program.IxvaraEntities),
+    /// the devices that announce themselves by multicast (Program.MulticastDevices) and the log of
+    /// the connections and transfers (LogItems). A connected device opens in its device manager,
+    /// a multicast device can be invited to connect.
+    /// </summary>
+    public class DeviceConnectionManager : BaseWindow
+    {
+        /// <summary>Log of the server, the connections and the transfers (time, text).</summary>
+        public static List<ListViewItem> LogItems = new List<ListViewItem>();
+
+        private ListView listViewDevices;
+        private ListView listViewMulticast;
+        private ListView listViewLog;
+        private ImageList imageListIcons;
+        private Button btnManage;
+        private Button btnInvite;
+        private Button btnRemoteUpdate;
+        private Button btnClose;
+        private Label lblDevices;
+        private Label lblMulticast;
+        private Label lblLog;
+        private Timer refreshTimer;
+        private int shownLogItems = -1;
+
+        public DeviceConnectionManager()
+        {
+            InitializeComponent();
+        }
+
+        private void DeviceConnectionManager_Shown(object sender, EventArgs e)
+        {
+            RefreshLists();
+            refreshTimer.Start();
+        }
+
+        private void DeviceConnectionManager_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            refreshTimer.Stop();
+        }
+
+        private void refreshTimer_Tick(object sender, EventArgs e)
+        {
+            RefreshLists();
+        }
+
+        /// <summary>Shows the current devices and the new log entries.</summary>
+        public void RefreshLists()
+        {
+            string selectedEntity = listViewDevices.SelectedItems.Count > 0 ? listViewDevices.SelectedItems[0].SubItems[3].Text : null;
+            listViewDevices.BeginUpdate();
+            listViewDevices.Items.Clear();
+            foreach (IxvaraEntity entity in Program.IxvaraEntities.ToArray())
+            {
+                ListViewItem item = (ListViewItem)entity;
+                listViewDevices.Items.Add(item);
+                item.Selected = item.SubItems[3].Text == selectedEntity;
+            }
+            listViewDevices.EndUpdate();
+
+            string selectedDevice = listViewMulticast.SelectedItems.Count > 0 ? listViewMulticast.SelectedItems[0].Text : null;
+            listViewMulticast.BeginUpdate();
+            listViewMulticast.Items.Clear();
+            foreach (MulticastDevice device in Program.MulticastDevices.ToArray())
+            {
+                ListViewItem item = new ListViewItem(new string[] { device.Text, device.IP, device.DeviceType.ToString() }, (int)UISettings.Images.Status);
+                item.Tag = device;
+                listViewMulticast.Items.Add(item);
+                item.Selected = device.Text == selectedDevice;
+            }
+            listViewMulticast.EndUpdate();
+
+            if (shownLogItems != LogItems.Count)
+            {
+                listViewLog.BeginUpdate();
+                listViewLog.Items.Clear();
+                foreach (ListViewItem item in LogItems.ToArray())
+                {
+                    listViewLog.Items.Add((ListViewItem)item.Clone());
+                }
+                listViewLog.EndUpdate();
+                if (listViewLog.Items.Count > 0)
+                    listViewLog.EnsureVisible(listViewLog.Items.Count - 1);
+                shownLogItems = LogItems.Count;
+            }
+            UpdateButtons();
+        }
+
+        private void UpdateButtons()
+        {
+            btnManage.Enabled = listViewDevices.SelectedItems.Count > 0;
+            btnInvite.Enabled = listViewMulticast.SelectedItems.Count > 0 && Program.Multicast != null;
+        }
+
+        private void btnManage_Click(object sender, EventArgs e)
+        {
+            if (listViewDevices.SelectedItems.Count == 0)
+                return;
+            IxvaraEntity entity = (IxvaraEntity)listViewDevices.SelectedItems[0];
+            if (entity == null)
+                return;
+            Program.ActiveIxvaraEntity = entity;
+            refreshTimer.Stop();
+            using (Program.DeviceDialog = new DeviceManagerSingle(entity))
+            {
+                Program.DeviceDialog.ShowDialog(this);
+            }
+            Program.DeviceDialog = null;
+            refreshTimer.Start();
+            RefreshLists();
+        }
+
+        private void btnInvite_Click(object sender, EventArgs e)
+        {
+            if (listViewMulticast.SelectedItems.Count == 0)
+                return;
+            MulticastDevice device = (MulticastDevice)listViewMulticast.SelectedItems[0].Tag;
+            Program.InviteMulticastDevice(false, device.Text, Program.Settings.NetworkServerPort, Program.ServerIP);
+        }
+
+        private void btnRemoteUpdate_Click(object sender, EventArgs e)
+        {
+            using (MultipleRemoteUpdate dlg = new MultipleRemoteUpdate())
+            {
+                dlg.ShowDialog(this);
+            }
+        }
+
+        private void btnClose_Click(object sender, EventArgs e)
+        {
+            Close();
+        }
+
+        private static ListView CreateList(Point location, Size size, string[] columns, int[] widths)
+        {
+            ListView list = new ListView();
+            list.Location = location;
+            list.Size = size;
+            list.View = View.Details;
+            list.FullRowSelect = true;
+            list.HideSelection = false;
+            list.MultiSelect = false;
+            list.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top;
+            for (int i = 0; i < columns.Length; i++)
+                list.Columns.Add(columns[i], widths[i]);
+            return list;
+        }
+
+        private static Label CreateLabel(string text, Point location)
+        {
+            Label l = new Label();
+            l.AutoSize = true;
+            l.ForeColor = Color.White;
+            l.Location = location;
+            l.Text = text;
+            return l;
+        }
+
+        private static Button CreateButton(string text, Point location, EventHandler click)
+        {
+            Button b = new Button();
+            b.Text = text;
+            b.Location = location;
+            b.Size = new Size(150, 26);
+            b.ForeColor = Color.White;
+            b.FlatStyle = FlatStyle.Flat;
+            b.Anchor = AnchorStyles.Right | AnchorStyles.Top;
+            b.Click += click;
+            return b;
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.imageListIcons = new ImageList();
+            this.imageListIcons.ColorDepth = ColorDepth.Depth32Bit;
+            this.imageListIcons.ImageSize = new Size(16, 16);
+            this.imageListIcons.Images.Add(global::SCDesigner.Properties.Resources.window);
+            this.imageListIcons.Images.Add(global::SCDesigner.Properties.Resources.check);
+            this.imageListIcons.Images.Add(global::SCDesigner.Properties.Resources.server_to_client1);
+            this.imageListIcons.Images.Add(global::SCDesigner.Properties.Resources.refresh1);
+
+            this.lblDevices = CreateLabel("Connected devices", new Point(12, 10));
+            this.listViewDevices = CreateList(new Point(12, 28), new Size(600, 150),
+                new string[] { "Name", "Type", "Project", "IP", "Status", "Version", "Build" }, new int[] { 120, 80, 110, 100, 80, 55, 50 });
+            this.listViewDevices.SmallImageList = this.imageListIcons;
+            this.listViewDevices.SelectedIndexChanged += delegate { UpdateButtons(); };
+            this.listViewDevices.DoubleClick += new EventHandler(btnManage_Click);
+
+            this.lblMulticast = CreateLabel("Devices on the network", new Point(12, 186));
+            this.listViewMulticast = CreateList(new Point(12, 204), new Size(600, 120),
+                new string[] { "Name", "IP", "Type" }, new int[] { 220, 150, 150 });
+            this.listViewMulticast.SmallImageList = this.imageListIcons;
+            this.listViewMulticast.SelectedIndexChanged += delegate { UpdateButtons(); };
+            this.listViewMulticast.DoubleClick += new EventHandler(btnInvite_Click);
+
+            this.lblLog = CreateLabel("Log", new Point(12, 332));
+            this.listViewLog = CreateList(new Point(12, 350), new Size(600, 130),
+                new string[] { "Time", "Message" }, new int[] { 80, 500 });
+            this.listViewLog.SmallImageList = this.imageListIcons;
+            this.listViewLog.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom;
+
+            this.btnManage = CreateButton("Device manager ...", new Point(622, 28), new EventHandler(btnManage_Click));
+            this.btnInvite = CreateButton("Invite", new Point(622, 204), new EventHandler(btnInvite_Click));
+            this.btnRemoteUpdate = CreateButton("Remote update ...", new Point(622, 240), new EventHandler(btnRemoteUpdate_Click));
+            this.btnClose = CreateButton("Close", new Point(622, 454), new EventHandler(btnClose_Click));
+            this.btnClose.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
+
+            this.refreshTimer = new Timer();
+            this.refreshTimer.Interval = 1000;
+            this.refreshTimer.Tick += new EventHandler(refreshTimer_Tick);
+
+            this.ClientSize = new Size(784, 492);
+            this.Controls.AddRange(new Control[] { lblDevices, listViewDevices, lblMulticast, listViewMulticast, lblLog, listViewLog,
+                btnManage, btnInvite, btnRemoteUpdate, btnClose });
+            this.FormBorderStyle = FormBorderStyle.Sizable;
+            this.MinimumSize = new Size(800, 400);
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Name = "DeviceConnectionManager";
+            this.Text = "Device connection manager";
+            this.Shown += new EventHandler(DeviceConnectionManager_Shown);
+            this.FormClosing += new FormClosingEventHandler(DeviceConnectionManager_FormClosing);
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}

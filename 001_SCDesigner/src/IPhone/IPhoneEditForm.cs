@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+using SCDesigner.App.AppCode;
+
+namespace SCDesigner.IPhone
+{
+    /// <summary>
+    /// Editor of the iPhone/iPad view of a project (DesignerProject.IPhoneStructure): floors hold
+    /// rooms, rooms hold controls. The tree shows the structure; floors, rooms and controls are
+    /// added, renamed and removed there, each change as one undo step; the commands of the
+    /// selected control are edited in the commands pane beside it.
+    /// </summary>
+    public class IPhoneEditForm : UserControl
+    {
+        private TreeView treeView;
+        private ToolStrip toolStrip;
+        private ToolStripButton btnAddFloor;
+        private ToolStripButton btnAddRoom;
+        private ToolStripDropDownButton btnAddControl;
+        private ToolStripButton btnRemove;
+        private SplitContainer splitContainer;
+        private CommandsControl commandsControl;
+
+        public IPhoneEditForm()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>Deep copy of a floor list (the undo buffer keeps such copies).</summary>
+        public static List<Floor> CloneFloors(List<Floor> floors)
+        {
+            List<Floor> result = new List<Floor>();
+            if (floors != null)
+            {
+                foreach (Floor f in floors)
+                    result.Add(f.Clone());
+            }
+            return result;
+        }
+
+        /// <summary>Shows the structure of the current project.</summary>
+        public void UpdateWindow()
+        {
+            FillTree(null);
+        }
+
+        /// <summary>Shows the selected control again (after its commands changed from outside).</summary>
+        public void ReselectTreeView()
+        {
+            ShowSelected();
+        }
+
+        /// <summary>The structure was replaced by an undo or redo step.</summary>
+        public void UpdateTreeViewAfterUndoStep()
+        {
+            FillTree(treeView.SelectedNode != null ? treeView.SelectedNode.FullPath : null);
+        }
+
+        private List<Floor> Structure
+        {
+            get
+            {
+                if (Program.CurrentProject.IPhoneStructure == null)
+                    Program.CurrentProject.IPhoneStructure = new List<Floor>();
+                return Program.CurrentProject.IPhoneStructure;
+            }
+        }
+
+        private void FillTree(string selectPath)
+        {
+            treeView.BeginUpdate();
+            treeView.Nodes.Clear();
+            if (Program.CurrentProject != null)
+            {
+                foreach (Floor floor in Structure)
+                {
+                    TreeNode floorNode = new TreeNode(floor.Name);
+                    floorNode.Tag = floor;
+                    foreach (Room room in floor.Rooms)
+                    {
+                        TreeNode roomNode = new TreeNode(room.Name);
+                        roomNode.Tag = room;
+                        foreach (iLabel control in room.Switches)
+                        {
+                            TreeNode controlNode = new TreeNode(control.Name);
+                            controlNode.Tag = control;
+                            roomNode.Nodes.Add(controlNode);
+                        }
+                        floorNode.Nodes.Add(roomNode);
+                        if (room.IsExpanded)
+                            roomNode.Expand();
+                    }
+                    treeView.Nodes.Add(floorNode);
+                    if (floor.IsExpanded)
+                        floorNode.Expand();
+                }
+            }
+            treeView.EndUpdate();
+            if (selectPath != null)
+                treeView.SelectedNode = FindNode(treeView.Nodes, selectPath);
+            ShowSelected();
+        }
+
+        private static TreeNode FindNode(TreeNodeCollection nodes, string path)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (n.FullPath == path)
+                    return n;
+                TreeNode found = FindNode(n.Nodes, path);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private void ShowSelected()
+        {
+            object tag = treeView.SelectedNode != null ? treeView.SelectedNode.Tag : null;
+            btnAddRoom.Enabled = tag is Floor || tag is Room || tag is iLabel;
+            btnAddControl.Enabled = tag is Room || tag is iLabel;
+            btnRemove.Enabled = tag != null;
+
+            iLabel control = tag as iLabel;
+            commandsControl.Visible = control != null;
+            if (control != null)
+            {
+                commandsControl.Title = control.Name;
+                commandsControl.EventType = EventType.NormalEvents;
+                commandsControl.MyControl = control;
+            }
+        }
+
+        /// <summary>Records the structure before a change, so that undo brings it back.</summary>
+        private void AddUndoStep()
+        {
+            Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep(TCUndoBuffer.TCUndoStep.UndoStepType.iPhoneStructureChanged,
+                new List<object> { CloneFloors(Structure) }));
+            Program.CurrentProject.Invalidated = true;
+        }
+
+        private static string UniqueName(string baseName, IEnumerable<string> names)
+        {
+            List<string> used = new List<string>(names);
+            int i = 1;
+            while (used.Contains(baseName + " " + i))
+                i++;
+            return baseName + " " + i;
+        }
+
+        private Floor SelectedFloor()
+        {
+            TreeNode n = treeView.SelectedNode;
+            while (n != null && !(n.Tag is Floor))
+                n = n.Parent;
+            return n != null ? (Floor)n.Tag : null;
+        }
+
+        private Room SelectedRoom()
+        {
+            TreeNode n = treeView.SelectedNode;
+            while (n != null && !(n.Tag is Room))
+                n = n.Parent;
+            return n != null ? (Room)n.Tag : null;
+        }
+
+        private void btnAddFloor_Click(object sender, EventArgs e)
+        {
+            AddUndoStep();
+            List<string> names = new List<string>();
+            foreach (Floor f in Structure) names.Add(f.Name);
+            Floor floor = new Floor(UniqueName("Floor", names));
+            Structure.Add(floor);
+            FillTree(floor.Name);
+        }
+
+        private void btnAddRoom_Click(object sender, EventArgs e)
+        {
+            Floor floor = SelectedFloor();
+            if (floor == null)
+                return;
+            AddUndoStep();
+            List<string> names = new List<string>();
+            foreach (Room r in floor.Rooms) names.Add(r.Name);
+            Room room = new Room(UniqueName("Room", names), RoomCategory.Light);
+            floor.Rooms.Add(room);
+            FillTree(floor.Name + treeView.PathSeparator + room.Name);
+        }
+
+        private void AddControl(Func<string, iLabel> create, string baseName)
+        {
+            Floor floor = SelectedFloor();
+            Room room = SelectedRoom();
+            if (room == null)
+                return;
+            AddUndoStep();
+            List<string> names = new List<string>();
+            foreach (iLabel l in room.Switches) names.Add(l.Name);
+            iLabel control = create(UniqueName(baseName, names));
+            room.Switches.Add(control);
+            FillTree(floor.Name + treeView.PathSeparator + room.Name + treeView.PathSeparator + control.Name);
+        }
+
+        private void btnRemove_Click(object sender, EventArgs e)
+        {
+            TreeNode node = treeView.SelectedNode;
+            if (node == null)
+                return;
+            AddUndoStep();
+            if (node.Tag is Floor)
+                Structure.Remove((Floor)node.Tag);
+            else if (node.Tag is Room)
+                ((Floor)node.Parent.Tag).Rooms.Remove((Room)node.Tag);
+            else if (node.Tag is iLabel)
+                ((Room)node.Parent.Tag).Switches.Remove((iLabel)node.Tag);
+            FillTree(node.Parent != null ? node.Parent.FullPath : null);
+        }
+
+        private void treeView_AfterLabelEdit(object sender, NodeLabelEditEventArgs e)
+        {
+            if (e.Label == null || e.Label.Trim() == "")
+            {
+                e.CancelEdit = true;
+                return;
+            }
+            AddUndoStep();
+            if (e.Node.Tag is Floor) ((Floor)e.Node.Tag).Name = e.Label;
+            else if (e.Node.Tag is Room) ((Room)e.Node.Tag).Name = e.Label;
+            else if (e.Node.Tag is iLabel) ((iLabel)e.Node.Tag).Name = e.Label;
+            if (e.Node.Tag is iLabel)
+                commandsControl.Title = e.Label;
+        }
+
+        private void treeView_AfterExpandCollapse(object sender, TreeViewEventArgs e)
+        {
+            bool expanded = e.Node.IsExpanded;
+            if (e.Node.Tag is Floor) ((Floor)e.Node.Tag).IsExpanded = expanded;
+            else if (e.Node.Tag is Room) ((Room)e.Node.Tag).IsExpanded = expanded;
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.toolStrip = new ToolStrip();
+            this.btnAddFloor = new ToolStripButton("Floor", global::SCDesigner.Properties.Resources.add2, new EventHandler(btnAddFloor_Click));
+            this.btnAddRoom = new ToolStripButton("Room", global::SCDesigner.Properties.Resources.folder_add, new EventHandler(btnAddRoom_Click));
+            this.btnAddControl = new ToolStripDropDownButton("Control", global::SCDesigner.Properties.Resources.element1);
+            this.btnAddControl.DropDownItems.Add("Button", null, delegate { AddControl(n => new iButton(n), "Button"); });
+            this.btnAddControl.DropDownItems.Add("Switch", null, delegate { AddControl(n => new iSwitch(n), "Switch"); });
+            this.btnAddControl.DropDownItems.Add("Slider", null, delegate { AddControl(n => new iSlider(n), "Slider"); });
+            this.btnAddControl.DropDownItems.Add("Blinds", null, delegate { AddControl(n => new iBlindsControl(n), "Blinds"); });
+            this.btnAddControl.DropDownItems.Add("Label", null, delegate { AddControl(n => new iLabel(n), "Label"); });
+            this.btnRemove = new ToolStripButton("Remove", global::SCDesigner.Properties.Resources.delete1, new EventHandler(btnRemove_Click));
+            this.toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFloor, btnAddRoom, btnAddControl, btnRemove });
+            this.toolStrip.GripStyle = ToolStripGripStyle.Hidden;
+
+            this.treeView = new TreeView();
+            this.treeView.Dock = DockStyle.Fill;
+            this.treeView.HideSelection = false;
+            this.treeView.LabelEdit = true;
+            this.treeView.AfterSelect += delegate { ShowSelected(); };
+            this.treeView.AfterLabelEdit += new NodeLabelEditEventHandler(treeView_AfterLabelEdit);
+            this.treeView.AfterExpand += new TreeViewEventHandler(treeView_AfterExpandCollapse);
+            this.treeView.AfterCollapse += new TreeViewEventHandler(treeView_AfterExpandCollapse);
+
+            this.commandsControl = new CommandsControl();
+            this.commandsControl.Dock = DockStyle.Fill;
+            this.commandsControl.Visible = false;
+
+            this.splitContainer = new SplitContainer();
+            this.splitContainer.Dock = DockStyle.Fill;
+            this.splitContainer.SplitterDistance = 260;
+            this.splitContainer.Panel1.Controls.Add(this.treeView);
+            this.splitContainer.Panel2.Controls.Add(this.commandsControl);
+
+            this.Controls.Add(this.splitContainer);
+            this.Controls.Add(this.toolStrip);
+            this.BackColor = Color.FromArgb(50, 55, 66);
+            this.Name = "IPhoneEditForm";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
