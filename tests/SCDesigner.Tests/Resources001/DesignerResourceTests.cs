@@ -151,12 +151,14 @@ namespace SCDesigner.Tests.Resources001
                 var property = type.GetProperty(name);
                 Assert.True(property != null, name);
                 Assert.NotNull(property.GetCustomAttribute<UserScopedSettingAttribute>());
+                Assert.True(property.GetCustomAttribute<DefaultSettingValueAttribute>() != null, name + " has no default");
                 // DesignerSettings.Load calls Equals on the stored strings and walks the lists
-                Assert.True(property.GetValue(settings) != null, name + " has no default");
+                Assert.True(property.GetValue(settings) != null, name + " reads null");
             }
-            Assert.Equal(new Size(800, 600), settings["DefaultResolution"]);
-            Assert.Equal(Color.LightSkyBlue, settings["DefaultGridColor"]);
-            Assert.Equal("4050", settings["NetworkServerPort"]);
+            string Default(string name) => type.GetProperty(name).GetCustomAttribute<DefaultSettingValueAttribute>().Value;
+            Assert.Equal("800, 600", Default("DefaultResolution"));
+            Assert.Equal("LightSkyBlue", Default("DefaultGridColor"));
+            Assert.Equal("4050", Default("NetworkServerPort"));
         }
     }
 }
