@@ -1,0 +1,277 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Globalization;
+using System.Windows.Forms;
+
+using SharedLibrary.Code;
+using SharedLibrary.Code.Properties;
+using SharedLibrary.Devices;
+
+namespace SCDesigner.App.TCForms
+{
+    /// <summary>
+    /// Chooses a command of one of the project's devices for an element of kind objectType: the
+    /// device, its command (only those allowed for the element kind), the trigger (one of the
+    /// element's triggers) and the values of the command's parameters. OK leaves the new command
+    /// in Command; an existing command given to the constructor is shown for editing and is not
+    /// changed itself.
+    /// </summary>
+    public class TCCommandDialog : BaseWindow
+    {
+        private ObjectType objectType;
+        private List<CommandTrigger> triggers;
+        private IxvaraCommand command;
+        private List<IxvaraDevice> devices = new List<IxvaraDevice>();
+        private List<IxvaraCommand> shownCommands = new List<IxvaraCommand>();
+        private List<TextBox> parameterBoxes = new List<TextBox>();
+
+        private ComboBox comboDevices;
+        private ListBox listCommands;
+        private ComboBox comboTriggers;
+        private Panel panelParameters;
+        private Label lblDescription;
+        private Button btnOK;
+        private Button btnCancel;
+
+        public TCCommandDialog(ObjectType objectType, List<CommandTrigger> triggers)
+            : this(objectType, triggers, null, null)
+        {
+        }
+
+        public TCCommandDialog(ObjectType objectType, List<CommandTrigger> triggers, IxvaraDevice device)
+            : this(objectType, triggers, device, null)
+        {
+        }
+
+        public TCCommandDialog(ObjectType objectType, List<CommandTrigger> triggers, IxvaraDevice device, IxvaraCommand command)
+        {
+            this.objectType = objectType;
+            this.triggers = triggers != null && triggers.Count > 0 ? triggers : new List<CommandTrigger>() { CommandTrigger.ManualTrigger };
+            InitializeComponent();
+
+            if (Program.CurrentProject != null)
+                devices.AddRange(Program.CurrentProject.Devices);
+            foreach (IxvaraDevice d in devices)
+                comboDevices.Items.Add(d.DisplayName);
+
+            int deviceIndex = device != null ? devices.IndexOf(device) : -1;
+            if (deviceIndex < 0 && command != null && command.ConnectionIndex >= 0 && command.ConnectionIndex < devices.Count)
+                deviceIndex = command.ConnectionIndex;
+            if (deviceIndex < 0 && devices.Count > 0)
+                deviceIndex = 0;
+            comboDevices.SelectedIndex = deviceIndex;
+
+            if (command != null)
+            {
+                for (int i = 0; i < shownCommands.Count; i++)
+                {
+                    if (shownCommands[i].Name == command.Name)
+                    {
+                        listCommands.SelectedIndex = i;
+                        break;
+                    }
+                }
+                ShowParameters(command);
+                int t = this.triggers.IndexOf(command.Trigger);
+                if (t >= 0)
+                    comboTriggers.SelectedIndex = t;
+            }
+            UpdateOK();
+        }
+
+        /// <summary>The command chosen, with device index, trigger and parameter values.</summary>
+        public IxvaraCommand Command
+        {
+            get { return command; }
+        }
+
+        private bool IsAllowed(IxvaraCommand c)
+        {
+            if (c.AllowedObjectTypes == null || c.AllowedObjectTypes.Length == 0)
+                return true;
+            return Array.IndexOf(c.AllowedObjectTypes, objectType) >= 0;
+        }
+
+        private void comboDevices_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            listCommands.Items.Clear();
+            shownCommands.Clear();
+            if (comboDevices.SelectedIndex >= 0)
+            {
+                foreach (IxvaraCommand c in devices[comboDevices.SelectedIndex].Commands)
+                {
+                    if (IsAllowed(c))
+                    {
+                        shownCommands.Add(c);
+                        listCommands.Items.Add(c.DisplayName);
+                    }
+                }
+            }
+            ShowParameters(null);
+            UpdateOK();
+        }
+
+        private void listCommands_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            IxvaraCommand c = SelectedCommand;
+            ShowParameters(c);
+            comboTriggers.Items.Clear();
+            foreach (CommandTrigger t in triggers)
+            {
+                if (c == null || c.AllowedTriggerTypes == null || c.AllowedTriggerTypes.Length == 0 || Array.IndexOf(c.AllowedTriggerTypes, t) >= 0)
+                    comboTriggers.Items.Add(t);
+            }
+            if (comboTriggers.Items.Count == 0)
+                foreach (CommandTrigger t in triggers)
+                    comboTriggers.Items.Add(t);
+            comboTriggers.SelectedIndex = 0;
+            lblDescription.Text = c != null ? c.Description : "";
+            UpdateOK();
+        }
+
+        private IxvaraCommand SelectedCommand
+        {
+            get { return listCommands.SelectedIndex >= 0 ? shownCommands[listCommands.SelectedIndex] : null; }
+        }
+
+        /// <summary>One text field per parameter, filled with the values of source.</summary>
+        private void ShowParameters(IxvaraCommand source)
+        {
+            panelParameters.Controls.Clear();
+            parameterBoxes.Clear();
+            if (source == null || source.Parameters == null)
+                return;
+            int y = 4;
+            foreach (IxvaraCommandParameter p in source.Parameters)
+            {
+                Label l = new Label();
+                l.AutoSize = false;
+                l.Location = new Point(4, y + 3);
+                l.Size = new Size(150, 20);
+                l.ForeColor = Color.White;
+                l.Text = p.Label;
+                TextBox box = new TextBox();
+                box.Location = new Point(160, y);
+                box.Size = new Size(200, 20);
+                box.Text = p.Value != null ? p.Value.ToString() : "";
+                box.TextChanged += delegate { UpdateOK(); };
+                panelParameters.Controls.Add(l);
+                panelParameters.Controls.Add(box);
+                parameterBoxes.Add(box);
+                y += 26;
+            }
+        }
+
+        /// <summary>
+        /// The text of a parameter in the type its value has (or its parameter type asks for);
+        /// null when the text does not convert.
+        /// </summary>
+        private static object ConvertValue(IxvaraCommandParameter p, string text)
+        {
+            try
+            {
+                if (p.Value != null && !(p.Value is string))
+                    return Convert.ChangeType(text, p.Value.GetType(), CultureInfo.InvariantCulture);
+                if (p.Value is string || p.ValueType == ParameterType.String)
+                    return text;
+                return int.Parse(text, CultureInfo.InvariantCulture);
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+
+        private void UpdateOK()
+        {
+            bool ok = SelectedCommand != null && comboTriggers.SelectedIndex >= 0;
+            if (ok)
+            {
+                for (int i = 0; i < parameterBoxes.Count; i++)
+                {
+                    bool valid = ConvertValue(SelectedCommand.Parameters[i], parameterBoxes[i].Text) != null;
+                    parameterBoxes[i].BackColor = valid ? SystemColors.Window : Color.MistyRose;
+                    ok &= valid;
+                }
+            }
+            btnOK.Enabled = ok;
+        }
+
+        private void btnOK_Click(object sender, EventArgs e)
+        {
+            IxvaraCommand c = (IxvaraCommand)SelectedCommand.Clone();
+            c.ConnectionIndex = comboDevices.SelectedIndex;
+            c.Trigger = (CommandTrigger)comboTriggers.SelectedItem;
+            for (int i = 0; i < parameterBoxes.Count; i++)
+                c.Parameters[i].Value = ConvertValue(c.Parameters[i], parameterBoxes[i].Text);
+            command = c;
+            DialogResult = DialogResult.OK;
+        }
+
+        private static Label CreateLabel(string text, int x, int y)
+        {
+            Label l = new Label();
+            l.AutoSize = true;
+            l.ForeColor = Color.White;
+            l.Location = new Point(x, y);
+            l.Text = text;
+            return l;
+        }
+
+        private void InitializeComponent()
+        {
+            this.SuspendLayout();
+            this.comboDevices = new ComboBox();
+            this.comboDevices.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboDevices.Location = new Point(12, 28);
+            this.comboDevices.Size = new Size(250, 21);
+            this.comboDevices.SelectedIndexChanged += new EventHandler(comboDevices_SelectedIndexChanged);
+
+            this.listCommands = new ListBox();
+            this.listCommands.Location = new Point(12, 76);
+            this.listCommands.Size = new Size(250, 290);
+            this.listCommands.SelectedIndexChanged += new EventHandler(listCommands_SelectedIndexChanged);
+            this.listCommands.DoubleClick += delegate { if (btnOK.Enabled) btnOK_Click(this, EventArgs.Empty); };
+
+            this.comboTriggers = new ComboBox();
+            this.comboTriggers.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboTriggers.Location = new Point(280, 28);
+            this.comboTriggers.Size = new Size(370, 21);
+            this.comboTriggers.SelectedIndexChanged += delegate { UpdateOK(); };
+
+            this.lblDescription = CreateLabel("", 280, 56);
+            this.lblDescription.AutoSize = false;
+            this.lblDescription.Size = new Size(370, 36);
+
+            this.panelParameters = new Panel();
+            this.panelParameters.AutoScroll = true;
+            this.panelParameters.BorderStyle = BorderStyle.FixedSingle;
+            this.panelParameters.Location = new Point(280, 96);
+            this.panelParameters.Size = new Size(370, 270);
+
+            this.btnOK = new Button();
+            this.btnOK.Text = "OK";
+            this.btnOK.Location = new Point(494, 378);
+            this.btnOK.Size = new Size(75, 25);
+            this.btnOK.Click += new EventHandler(btnOK_Click);
+            this.btnCancel = new Button();
+            this.btnCancel.Text = "Cancel";
+            this.btnCancel.Location = new Point(575, 378);
+            this.btnCancel.Size = new Size(75, 25);
+            this.btnCancel.DialogResult = DialogResult.Cancel;
+
+            this.ClientSize = new Size(662, 415);
+            this.Controls.AddRange(new Control[] { CreateLabel("Device", 12, 10), comboDevices, CreateLabel("Command", 12, 58), listCommands,
+                CreateLabel("Trigger", 280, 10), comboTriggers, lblDescription, panelParameters, btnOK, btnCancel });
+            this.AcceptButton = this.btnOK;
+            this.CancelButton = this.btnCancel;
+            this.FormBorderStyle = FormBorderStyle.FixedDialog;
+            this.StartPosition = FormStartPosition.CenterParent;
+            this.Name = "TCCommandDialog";
+            this.Text = "Command";
+            this.ResumeLayout(false);
+            this.PerformLayout();
+        }
+    }
+}
