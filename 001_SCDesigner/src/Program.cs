@@ -21,6 +21,8 @@ using SharedLibrary.Code;
 using SharedLibrary.Devices;
 using BCGSoft.Localization;
 
+[assembly: System.Runtime.CompilerServices.InternalsVisibleTo("SCDesigner.Tests")]
+
 namespace SCDesigner
 {
     static partial class Program
@@ -371,7 +373,7 @@ namespace SCDesigner
             {
                 // Cuts off the last path part, e.g. "...\Company\Product\1.0" becomes
                 // "...\Company\Product", so all versions share one folder.
-                string _result = Application.UserAppDataPath.Substring(0, Application.UserAppDataPath.LastIndexOf("\\"));
+                string _result = Path.GetDirectoryName(Application.UserAppDataPath);
                 return _result;
             }
         }
@@ -386,7 +388,7 @@ namespace SCDesigner
             {
                 try
                 {
-                    string _result = Application.CommonAppDataPath.Substring(0, Application.CommonAppDataPath.LastIndexOf("\\"));
+                    string _result = Path.GetDirectoryName(Application.CommonAppDataPath);
                     return _result;
                 }
                 catch

@@ -14,6 +14,7 @@ using SCDesigner.Properties;
 using SCDesigner.Helper;
 using SharedLibrary.Components;
 using SCDesigner.App.TCForms.New;
+using ParameterValueType = SharedLibrary.Code.ParameterType;
 
 namespace SCDesigner.IPhone
 {

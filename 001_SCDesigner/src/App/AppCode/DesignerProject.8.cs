@@ -549,9 +549,9 @@ namespace SCDesigner.App.AppCode
                     Program.CurrentProject.Properties.StartPageIndex = 0;
                     Program.CurrentProject.Properties.Pages[Properties.StartPageIndex].IsActive = true;
                 }
-                // A 120x90 preview of the start page, with grid, saved as preview.png. The using
+                // A 120x90 preview of the start page, without lock signs, saved as preview.png. The using
                 // block disposes the bitmap once it is written.
-                using (Image image = Program.CurrentProject.Pages[Program.CurrentProject.Properties.StartPageIndex].GeneratePreviewImage(new Size(120, 90), withoutGrid: false, isDesignerPreview: true, Program.CurrentProject.Properties.NoImageOperation, Program.CurrentProject.Properties.DefaultImage, Program.CurrentProject.Properties.DefaultImageText))
+                using (Image image = Program.CurrentProject.Pages[Program.CurrentProject.Properties.StartPageIndex].GeneratePreviewImage(new Size(120, 90), false, true, Program.CurrentProject.Properties.NoImageOperation, Program.CurrentProject.Properties.DefaultImage, Program.CurrentProject.Properties.DefaultImageText))
                 {
                     image.Save(dir + "\\preview.png");
                 }

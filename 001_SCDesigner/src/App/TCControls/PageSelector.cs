@@ -63,16 +63,12 @@ namespace SCDesigner.App.TCControls
             pagePreview.DoubleClick += new EventHandler(pagePreview_DoubleClick);
         }
 
-        /// <summary>Marks the preview at index as the selected one and scrolls it into view.</summary>
+        /// <summary>Marks the preview at index as the selected one.</summary>
         public void SelectPageView(int index)
         {
             for (int i = 0; i < flowLayoutPanel.Controls.Count; i++)
             {
                 ((PagePreview)flowLayoutPanel.Controls[i]).Selected = (i == index);
-            }
-            if (index >= 0 && index < flowLayoutPanel.Controls.Count)
-            {
-                flowLayoutPanel.ScrollControlIntoView(flowLayoutPanel.Controls[index]);
             }
         }
 

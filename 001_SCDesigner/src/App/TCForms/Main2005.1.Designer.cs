@@ -455,6 +455,42 @@ namespace SCDesigner.App.TCForms
             this.toolbarSeperator2.Visible = true;
             this.toolbarSeperator2.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Inactive;
             // 
+            // toolbarButton14
+            // 
+            this.toolbarButton14.CmdBarManager = this.commandBarManager1;
+            this.toolbarButton14.ID = 279;
+            this.toolbarButton14.CommandDescription = "";
+            this.toolbarButton14.CommandName = "bcgBtn279";
+            this.toolbarButton14.CommandText = "bcgBtn279";
+            this.toolbarButton14.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
+            this.toolbarButton14.IgnoreLargeIconsMode = false;
+            this.toolbarButton14.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
+            this.toolbarButton14.IsSeparator = true;
+            this.toolbarButton14.LargeImageMode = true;
+            this.toolbarButton14.ShowTooltipAlways = false;
+            this.toolbarButton14.Text = "bcgBtn279";
+            this.toolbarButton14.TransparentColor = System.Drawing.Color.Magenta;
+            this.toolbarButton14.Visible = true;
+            this.toolbarButton14.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Inactive;
+            // 
+            // toolbarSeperator3
+            // 
+            this.toolbarSeperator3.CmdBarManager = this.commandBarManager1;
+            this.toolbarSeperator3.ID = 280;
+            this.toolbarSeperator3.CommandDescription = "";
+            this.toolbarSeperator3.CommandName = "bcgBtn280";
+            this.toolbarSeperator3.CommandText = "bcgBtn280";
+            this.toolbarSeperator3.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
+            this.toolbarSeperator3.IgnoreLargeIconsMode = false;
+            this.toolbarSeperator3.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
+            this.toolbarSeperator3.IsSeparator = true;
+            this.toolbarSeperator3.LargeImageMode = true;
+            this.toolbarSeperator3.ShowTooltipAlways = false;
+            this.toolbarSeperator3.Text = "bcgBtn280";
+            this.toolbarSeperator3.TransparentColor = System.Drawing.Color.Magenta;
+            this.toolbarSeperator3.Visible = true;
+            this.toolbarSeperator3.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Inactive;
+            // 
             // undoBtn
             // 
             this.undoBtn.CmdBarManager = this.commandBarManager1;
@@ -545,24 +581,6 @@ namespace SCDesigner.App.TCForms
             this.toolbarMenuButton7.Visible = true;
             this.toolbarMenuButton7.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Icon;
             // 
-            // toolbarButton14
-            // 
-            this.toolbarButton14.CmdBarManager = this.commandBarManager1;
-            this.toolbarButton14.ID = 279;
-            this.toolbarButton14.CommandDescription = "";
-            this.toolbarButton14.CommandName = "bcgBtn279";
-            this.toolbarButton14.CommandText = "bcgBtn279";
-            this.toolbarButton14.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
-            this.toolbarButton14.IgnoreLargeIconsMode = false;
-            this.toolbarButton14.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
-            this.toolbarButton14.IsSeparator = true;
-            this.toolbarButton14.LargeImageMode = true;
-            this.toolbarButton14.ShowTooltipAlways = false;
-            this.toolbarButton14.Text = "bcgBtn279";
-            this.toolbarButton14.TransparentColor = System.Drawing.Color.Magenta;
-            this.toolbarButton14.Visible = true;
-            this.toolbarButton14.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Inactive;
-            // 
             // tbBtnPrint
             // 
             this.tbBtnPrint.CmdBarManager = this.commandBarManager1;
@@ -584,24 +602,6 @@ namespace SCDesigner.App.TCForms
             this.tbBtnPrint.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Inactive;
             this.tbBtnPrint.ExecuteCommand += new BCGSoft.Controls.Shared.ExecuteCommandEventHandler(this.menuBtnPrintIndices_ExecuteCommand);
             this.tbBtnPrint.AddShortcut(System.Windows.Forms.Shortcut.CtrlP);
-            // 
-            // toolbarSeperator3
-            // 
-            this.toolbarSeperator3.CmdBarManager = this.commandBarManager1;
-            this.toolbarSeperator3.ID = 280;
-            this.toolbarSeperator3.CommandDescription = "";
-            this.toolbarSeperator3.CommandName = "bcgBtn280";
-            this.toolbarSeperator3.CommandText = "bcgBtn280";
-            this.toolbarSeperator3.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.Auto;
-            this.toolbarSeperator3.IgnoreLargeIconsMode = false;
-            this.toolbarSeperator3.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
-            this.toolbarSeperator3.IsSeparator = true;
-            this.toolbarSeperator3.LargeImageMode = true;
-            this.toolbarSeperator3.ShowTooltipAlways = false;
-            this.toolbarSeperator3.Text = "bcgBtn280";
-            this.toolbarSeperator3.TransparentColor = System.Drawing.Color.Magenta;
-            this.toolbarSeperator3.Visible = true;
-            this.toolbarSeperator3.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Inactive;
             // 
             // tbBtnHelp
             // 
