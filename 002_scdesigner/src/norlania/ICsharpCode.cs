@@ -2,13 +2,8 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Runtime.InteropServices;
-using Calendar;
-using ICSharpCode.SharpZipLib.Checksums;
 using ICSharpCode.SharpZipLib.Core;
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Zip.Compression;
-using norlania.IPhone;
-namespace norlania
+namespace scdesigner
 {
 	/// <summary>
 	/// The numbers are explicit and fixed, so renumbering would change how stored or transmitted
@@ -152,6 +147,9 @@ namespace norlania
 	{
 		Edit = 0,
 		View = 1,
+		Design = Edit,
+		Designer = Edit,
+		SCEvent2 = 2,
 	}
 
 	public enum PleaseStandByOperation : int
@@ -317,6 +315,8 @@ namespace norlania
 		OnLeftDown = 1018, 
 		OnRightClick = 1019, 
 		OnRightDown = 1020, 
+		OnPositive = 1021,
+		OnNegative = 1022,
 	}
 
 	/// <summary>
@@ -425,17 +425,19 @@ namespace ICSharpCode.SharpZipLib.Core
 	public delegate void DirectoryFailureDelegate(object sender, ScanFailureEventArgs e);
 	#endregion
 }
-namespace norlania
+namespace scdesigner
 {
 	public enum DSFileTransfer
 	{
 		Direct,
 		FileSystem,
+		Internet,
 	}
 
 	public enum DSAssignmentMethod
 	{
 		XML,
-		DB
+		DB,
+		Display
 	}
 }

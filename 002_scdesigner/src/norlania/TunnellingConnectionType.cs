@@ -1,6 +1,6 @@
 using System;
 
-namespace norlania
+namespace ABB.i_bus.eibN146
 {
 	/// <summary>
 	/// Supplies the fixed codes for a tunnelling connection: type code 4, options {2, 0}, and

@@ -2,6 +2,8 @@ using System;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using ABB.i_bus.eibN146;
+using SharedLibrary.Helper;
 
 namespace scdesigner
 {

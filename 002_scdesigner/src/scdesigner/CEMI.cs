@@ -1,4 +1,4 @@
-namespace scdesigner
+namespace ABB.i_bus.eibN146
 {
 	/// <summary>
 	/// Generic CEMI Interface define all necessary commom

@@ -1,6 +1,6 @@
 using System;
 using System.IO;
-namespace scdesigner
+namespace ABB.i_bus.eibN146
 {
 	/// <summary>
 	/// CEMI L-Data Structure

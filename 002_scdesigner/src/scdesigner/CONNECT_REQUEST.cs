@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 
-namespace scdesigner
+namespace ABB.i_bus.eibN146
 {
 	/// <summary>
 	/// A CONNECT_REQ structure implementation which 

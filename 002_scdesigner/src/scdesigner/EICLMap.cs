@@ -1,7 +1,7 @@
 using System;
 using System.Collections;
 
-namespace scdesigner 
+namespace ABB.i_bus.eibN146
 {
 	/// <summary>
 	/// Summary description for EICLMap.

@@ -1,6 +1,6 @@
 using System;
 
-namespace scdesigner 
+namespace ABB.i_bus.eibN146
 {
 	public class PointPDUXlator_3BitControlled : PointPDUXlator
 	{

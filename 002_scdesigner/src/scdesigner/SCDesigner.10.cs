@@ -110,7 +110,7 @@ namespace scdesigner
         }
         public void Paste()
         {
-            IDataObject dataObject = Clipboard.GetDataObject();
+            IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
             if (dataObject.GetDataPresent(typeof(SCObject[])))
             {
                 InvalidateProject();
@@ -138,8 +138,8 @@ namespace scdesigner
                         // Pasted names get a number appended that makes them unique within the
                         // project. Ids are regenerated from an empty prefix, so an id never
                         // repeats one already in use.
-                        objects[i].Name += SCDesigner.FindUniqueIndex(Project.getAllObjectNames(), objects[i].Name);
-                        objects[i].Id = SCDesigner.FindUniqueIndex(Project.getAllObjectIds(), "");
+                        objects[i].Name += FindUniqueIndex(Project.getAllObjectNames(), objects[i].Name);
+                        objects[i].Id = FindUniqueIndex(Project.getAllObjectIds(), "");
                         Project.Pages[Project.ActivePageIndex].Controls.Add(objects[i]);
                         objects[i].BringToFront();
                         // The offset is applied only when pasting onto the page the objects were
@@ -232,7 +232,7 @@ namespace scdesigner
                         // and the next event moves into this slot.
                         if (obj.events[i].ConnectionIndex >= Project.Connections.Length)
                         {
-                            obj.events = SCDesigner.remove<SCEvent>(obj.events, obj.events[i]);
+                            obj.events = SCDesigner.remove(obj.events, obj.events[i]);
                             i--;
                         }
                     }
@@ -289,7 +289,7 @@ namespace scdesigner
         /// </summary>
         public void timer_redo_undo_cut_paste_Tick(Object sender, EventArgs e)
         {
-            IDataObject dataObject = Clipboard.GetDataObject();
+            IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
             UpdateHistory();
 
             // If no project item has focus, a list on the left is treated as focused and every
@@ -1071,7 +1071,7 @@ namespace scdesigner
                     SCObjectTemplate t = ((SCObjectTemplate)(template_pool.SelectedItems[0])).Clone();
                     // The copy gets the source name plus "_" and a number that is unique among the
                     // template names.
-                    t.Name = ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + "_" + SCDesigner.FindUniqueIndex(Project.getAllTemplateNames(), ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + "_");
+                    t.Name = ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + "_" + FindUniqueIndex(Project.getAllTemplateNames(), ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + "_");
                     Project.Templates = SCDesigner.add(Project.Templates, t);
                     UpdateTemplateList();
                     t.ListViewItem.Selected = true;

@@ -4,9 +4,7 @@ using System.Text;
 using System.IO;
 using System.Windows.Forms;
 using System.Xml.Serialization;
-using IxvaraSharedLibrary;
 using System.Net;
-using WingsMSISharedLibrary;
 using System.Media;
 using System.Threading;
 using System.Diagnostics;
@@ -601,8 +599,8 @@ namespace scdesigner
         }
 
         /// <summary>
-        /// Indices below 0, which mean the connection was not found, are ignored. The log is
-        /// brought to front only for connections that have a socket and an existing logger.
+        /// Indices below 0, which mean the connection was not found, are ignored. Connections that
+        /// have a socket get their log window, created on first use, and it is brought to front.
         /// </summary>
         private void DeviceLog(int index)
         {
@@ -612,10 +610,12 @@ namespace scdesigner
                 {
                     if (Project.Connections[index].SocketType != DeviceSocketType.None)
                     {
-                        if (Project.Connections[index].Logger != null)
+                        if (Project.Connections[index].Logger == null || Project.Connections[index].Logger.IsDisposed)
                         {
-                            Project.Connections[index].Logger.BringToFront();
+                            Project.Connections[index].Logger = new SCDeviceConnectionLogger(Project.Connections[index]);
                         }
+                        Project.Connections[index].Logger.Show();
+                        Project.Connections[index].Logger.BringToFront();
                     }
                 }
                 catch (Exception) { }
@@ -1100,7 +1100,7 @@ namespace scdesigner
             string dataBeforeFileName = Project.FileName;
             ProjectSaveAs(false);
             Project.FileName = dataBeforeFileName;
-            Project.Name = Project.FileName.Replace(Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace("\\", "");
+            Project.Name = Project.FileName.Replace(Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "");
             this.Text = Project.Name + " - Ixvara Designer";
         }
 

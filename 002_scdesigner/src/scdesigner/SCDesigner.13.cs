@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Net.NetworkInformation;
 using System.Threading;
 
-using SharedLibrary;
 
 namespace scdesigner
 {   
@@ -60,8 +59,8 @@ namespace scdesigner
         public static SCObjectTemplate[] DefaultTemplates = new SCObjectTemplate[0];
 
         //License Properties
-        public static SCLicense License = null;
-        public static SCLicense LicenseJukebox = null;
+        public static SCLicenseModel License = null;
+        public static SCLicenseModel LicenseJukebox = null;
 
         //================================================================================================================
         // Event Definitions

@@ -3,8 +3,6 @@ using System.Data;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using System.Net.Sockets;
-using SharedLibrary;
-using SCDesignerLibrary;
 using System.Drawing.Imaging;
 using System.Resources;
 using System.Management;

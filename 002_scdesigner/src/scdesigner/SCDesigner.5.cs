@@ -436,9 +436,9 @@ namespace scdesigner
 					case DesignerMode.Edit:
 							tb_button_snap2grid.Enabled = true;
 							tb_button_edit.Checked = true;
-							if(this.Project != null && this.Project.ActivePage != null)
+							if(Project != null && Project.ActivePage != null)
 							{
-								this.Project.ActivePage.Invalidate();
+								Project.ActivePage.Invalidate();
 							}
 							// One checked drawing tool means the next click on a page places an
 							// object, so the cross cursor and the designer's mouse handlers are
@@ -461,9 +461,9 @@ namespace scdesigner
 							if(CountSelectedToolbarButtons() == 0)
 							{
 								tb_button_edit.Checked = false;
-								if(this.Project != null && this.Project.Pages.Length > 0)
+								if(Project != null && Project.Pages.Length > 0)
 								{
-									this.Project.ActivePage.Invalidate();
+									Project.ActivePage.Invalidate();
 								}
 								this.SetCursor(Cursors.Default);
 								this.RemoveMouseDownEvent();

@@ -7,7 +7,6 @@ using System.Resources;
 using System.Text;
 using System.Windows.Forms;
 
-using scdesigner.Properties;
 using scdesigner.IPhone;
 
 namespace scdesigner
@@ -170,7 +169,7 @@ namespace scdesigner
                         // Strips the folder, the ".tpd" extension and the path separators, so
                         // "C:\\proj\\hall.tpd" gives the name "hall". Replace removes every
                         // occurrence, so ".tpd" inside the file name is also removed.
-                        Project.Name = Project.FileName.Replace(Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace("\\", "");
+                        Project.Name = Project.FileName.Replace(Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "");
                         
                         this.Text = Project.Name + " - Ixvara Designer";
                         comment.Text = Project.Comment;

@@ -542,7 +542,7 @@ namespace scdesigner
 
 						this.UpdateObjectList();
 						this.UpdateHistory();
-						this.InvalidateProject();
+						InvalidateProject();
 						this.timer_redo_undo_cut_paste_Tick(null, null);
 					}
 					else
@@ -583,7 +583,7 @@ namespace scdesigner
 
 					this.UpdateObjectList();
 					this.UpdatePageSelectors();
-					this.InvalidateProject();
+					InvalidateProject();
 					this.ObjectPropertyListUpdate();
 					this.UpdateLicenseInfo();
 				}
@@ -969,7 +969,7 @@ namespace scdesigner
 
 		private void project_pool_SelectedIndexChanged(object sender, System.EventArgs e)
 		{
-			this.SelectedObjects = new SCObject[0];
+			SelectedObjects = new SCObject[0];
 			if (Project != null)
 			{
 				Project.FocusedItem = null;
@@ -980,7 +980,7 @@ namespace scdesigner
 						if ( project_pool.SelectedItems.Contains( ((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).ListViewItem ) )
 						{
 							((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).Select();
-							this.SelectedObjects = add(SelectedObjects, (SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]);
+							SelectedObjects = add(SelectedObjects, (SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]);
 							// The focused item is always the first selected object in page control
 							// order, not the one clicked first.
 							Project.FocusedItem = SelectedObjects[0];

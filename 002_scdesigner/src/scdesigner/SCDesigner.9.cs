@@ -10,7 +10,6 @@ using System.Diagnostics;
 using System.Xml.Serialization;
 using System.Net.Sockets;
 
-using SharedLibrary;
 
 namespace scdesigner
 {
@@ -433,7 +432,7 @@ namespace scdesigner
             }
             // The grid snap setting is copied on every toolbar click, including clicks on items
             // that are not buttons.
-            this.Settings.Snap2Grid = this.tb_button_snap2grid.Checked;
+            Settings.Snap2Grid = this.tb_button_snap2grid.Checked;
         }
 
         private void tb_button_new_Click(Object sender, EventArgs e)
@@ -1006,7 +1005,7 @@ namespace scdesigner
                 SelectedObjects[0].BringToFront();
                 // The undo step keeps a reference to the moved object, which is needed to restore
                 // its z-order.
-                UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, (int)SCUndoSteps.OBJECT_TO_FRONT, RM.GetString("FOREGROUND"), new object[] { SelectedObjects[0] }));
+                UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.TYPE_OBJECT_BRING_TO_FRONT, RM.GetString("FOREGROUND"), new object[] { SelectedObjects[0] }));
                 UpdateHistory();
                 InvalidateProject();
             }
@@ -1018,7 +1017,7 @@ namespace scdesigner
             if (SelectedObjects.Length == 1)
             {
                 SelectedObjects[0].SendToBack();
-                UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, (int)SCUndoSteps.OBJECT_TO_BACK, RM.GetString("BACKGROUND"), new object[] { SelectedObjects[0] }));
+                UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.TYPE_OBJECT_SEND_TO_BACK, RM.GetString("BACKGROUND"), new object[] { SelectedObjects[0] }));
                 UpdateHistory();
                 InvalidateProject();
             }
@@ -1043,9 +1042,9 @@ namespace scdesigner
         {
             try
             {
-                if (Directory.Exists(this.PathDefaultTemplates))
+                if (Directory.Exists(PathDefaultTemplates))
                 {
-                    string[] files = Directory.GetFiles(this.PathDefaultTemplates, "*.tte");
+                    string[] files = Directory.GetFiles(PathDefaultTemplates, "*.tte");
                     // The defaults are cleared only when the folder exists. A file that cannot be
                     // read is skipped, and a missing folder is created, leaving the earlier
                     // defaults as they were.

@@ -12,6 +12,7 @@ using System.Security.Cryptography;
 using Microsoft.Win32;
 
 using scdesigner.IPhone;
+using SharedLibrary.Helper;
 
 
 namespace scdesigner

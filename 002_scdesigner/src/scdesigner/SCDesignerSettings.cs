@@ -4,8 +4,6 @@ using System.Data;
 using System.Xml.Serialization;
 using System.Windows.Forms;
 using System.Drawing;
-using SharedLibrary;
-using SCDesignerLibrary;
 
 
 using System.Net; 

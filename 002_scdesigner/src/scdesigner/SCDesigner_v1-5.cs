@@ -33,49 +33,12 @@ namespace scdesigner {
         [System.Runtime.InteropServices.DllImport("user32.dll")]
         private static extern int GetForegroundWindow();
 
-        /// <summary>
-        /// Static, so one value is shared by every part of the designer for the whole process
-        /// lifetime.
-        /// </summary>
-        public static string CurrentPassword;
-        /// <summary>
-        /// Static and shared across the process. It stays null until assigned, so callers must
-        /// check before use.
-        /// </summary>
-        public static SentinelKey oSentinelKey;
 
         /// <summary>
         /// Starts false; only code that actually locates the key should set it to true.
         /// </summary>
         private bool DongleFound = false;
-        /// <summary>
-        /// Static license handle shared process-wide. It is null until assigned.
-        /// </summary>
-        public static SentinelKeysLicense oSentinelKeysLicense;
-        /// <summary>
-        /// Window handle kept as an int, matching the int type GetForegroundWindow returns, so the
-        /// two compare without conversion.
-        /// </summary>
-        public static int HandleInt;
-        /// <summary>
-        /// Defaults to true, so update behaviour is on unless something turns it off.
-        /// </summary>
-        public static bool SoftwareUpdate = true;
 
-        /// <summary>
-        /// Starts false. Being static, the flag is visible to every caller in the process while a
-        /// calendar load is in progress.
-        /// </summary>
-        public static bool OutlookLoading = false;
-        /// <summary>
-        /// Starts at 0, the first page, so an unset value still indexes a valid tab when at least
-        /// one page exists.
-        /// </summary>
-        public static int LastPageIndex = 0;
-        /// <summary>
-        /// Starts at 0, the first device, on the same basis as LastPageIndex.
-        /// </summary>
-        public static int LastDeviceIndex = 0;
         /// <summary>
         /// Static reference to the running main window. It stays null until set, so static code
         /// reaching the form through it must not run earlier.
@@ -106,36 +69,6 @@ namespace scdesigner {
         // -- IMMUTABLE PROPERTIES ---------------------------------------------------------
 
         public static System.Resources.ResourceManager RM;                  // public resource manager
-        /// <summary>
-        /// Set once at startup and treated as read-only afterwards; the other fields in this block
-        /// follow the same rule.
-        /// </summary>
-        public static string innerDesignerVersionString;                      // designer version as string
-        /// <summary>
-        /// Must describe the same build as DesignerVersionNumber.
-        /// </summary>
-        public static DateTime DesignerVersionDate;                         // designer version as date
-        /// <summary>
-        /// Integer form, so version checks can use plain numeric comparison instead of string
-        /// comparison.
-        /// </summary>
-        public static int DesignerVersionNumber;                            // designer version as integer
-        /// <summary>
-        /// Projects or devices reporting an engine version below this value are treated as
-        /// incompatible.
-        /// </summary>
-        public static int EngineVersionNumber;                              // last compatible engine version
-        public static string CopyrightText;                                 // copyright text
-        /// <summary>
-        /// Each character in this string is rejected as a whole when it appears anywhere in an
-        /// object name.
-        /// </summary>
-        public static string InvalidChars;                                  // characters not allowed for object names
-        /// <summary>
-        /// Names that exactly match one of these words are rejected even when they contain no
-        /// invalid characters.
-        /// </summary>
-        public static string ReservedWords;                                 // words not allowed for object names
         public static string AvailableProjects;                             // string of available projects
         /// <summary>
         /// Should name the project held in Project; changing one without the other leaves the two
@@ -143,19 +76,6 @@ namespace scdesigner {
         /// </summary>
         public static string ActiveProject;                                 // name of opened project
 
-        /// <summary>
-        /// Network status is static, so every window shows the same state. It starts false until a
-        /// check has run.
-        /// </summary>
-        public static bool WirelessStatus;                                  // designer wireless status
-        /// <summary>
-        /// Starts false until the first LAN check has run.
-        /// </summary>
-        public static bool LANStatus;                                       // designer LAN status
-        /// <summary>
-        /// Initialised to empty rather than null so it can be shown before any check has run.
-        /// </summary>
-        public static string LANStatusText = string.Empty;                  // designer LAN status text
         /// <summary>
         /// Starts at 0. It is refreshed by timer_update_wireless_strength.
         /// </summary>
@@ -226,20 +146,12 @@ namespace scdesigner {
         /// </summary>
         public static SCWingsData WingsData = null;                         // collects wings data
 
-        /// <summary>
-        /// Should line up with DefaultTemplates, one design name per default template.
-        /// </summary>
-        public static string[] DefaultDesignNames;                          // string array with default object designs
 
         /// <summary>
         /// Remembers whether the pool and property panes were visible so they can be reopened
         /// together. It is cleared again by timer_reset_show_pools.
         /// </summary>
         private bool ShowPoolsAgain = false;                                         // for easy reopening of device and properties window (for bugfix)
-        /// <summary>
-        /// Should line up with DefaultDesignNames, one template per default design name.
-        /// </summary>
-        public static SCObjectTemplate[] DefaultTemplates;                  // templates of default objects
 
         // -- TEMPORARY PROPERTIES ---------------------------------------------------------
 
@@ -247,144 +159,16 @@ namespace scdesigner {
 
         // -- LICENSE CODES ----------------------------------------------------------------
 
-        public static SCLicenseModel License;                               // here: license codes
-        /// <summary>
-        /// Held separately from License so the jukebox features are licensed independently.
-        /// </summary>
-        public static SCLicenseModel LicenseJukebox;                        // here: license codes
 
         // -- EVENTS -----------------------------------------------------------------------
 
-        public static SCEvent GetBatteryState;
-        /// <summary>
-        /// Each built-in action is a single static SCEvent shared by every object that uses it.
-        /// Changing one instance changes every reference to it.
-        /// </summary>
-        public static SCEvent GetWiFiStrength;
-        public static SCEvent SetLEDState;
-        public static SCEvent Vibrate;
-        public static SCEvent ConnectAll;
-        public static SCEvent DisconnectAll;
-        public static SCEvent ReconnectAll;
-        public static SCEvent SetObjectProperty;
-        public static SCEvent PageJump;
-        public static SCEvent ProgramClose;
-        public static SCEvent GetConnectionState;
-        public static SCEvent WakeOnLan;
-        public static SCEvent GetMemoryUsage;
-        public static SCEvent GetMacAddress;
-        public static SCEvent GetWlanAdapterStatus;
-        public static SCEvent GetWatchdogStatus;
-        public static SCEvent SetDisplayBacklight;
-        public static SCEvent SetDisplayStatus;
-        public static SCEvent SetVolume;
-        public static SCEvent GetControlServerStatus;
-        public static SCEvent GetLocalIP;
-        public static SCEvent GetControlServerIP;
-        public static SCEvent GetControlServerName;
-        public static SCEvent SetScreenOrientation;
-        public static SCEvent SetFullscreen;
-        public static SCEvent Suspend;
-        public static SCEvent Idle;
-        public static SCEvent RebindNetworkAdapter;
-        public static SCEvent LoadNetworkProfile;
-        public static SCEvent GetCurrentNetworkProfile;
-        public static SCEvent SetDisplayBacklightLink;
-        public static SCEvent GetMulticastAddress;
-        public static SCEvent GetMulticastStatus;
-        public static SCEvent FaderIncrement;
-        public static SCEvent FaderDecrement;
-        public static SCEvent Wait;
-        public static SCEvent PlayAudio;
-        public static SCEvent SoftReset;
-        public static SCEvent HardReset;
-        public static SCEvent GetDateTime;
-        public static SCEvent RunLocalFile;
-        public static SCEvent TimerEnable;
-        public static SCEvent TimerDisable;
-        public static SCEvent MessageBoxShow;
-        public static SCEvent ButtonExecute;
-        public static SCEvent ExecuteLocalCommand;
-        public static SCEvent ObjectEnable;
-        public static SCEvent ObjectDisable;
-        public static SCEvent AssignSystemVariable;
-        public static SCEvent GetMulticastDevices;
-        public static SCEvent GetSystemVariable;
-        public static SCEvent GetObjectValue;
-        public static SCEvent PageJumpBack;
-        public static SCEvent ObjectShow;
-        public static SCEvent ObjectHide;
-        public static SCEvent ControlServerConnect;
-        public static SCEvent ControlServerDisconnect;
-        public static SCEvent Connect;
-        public static SCEvent Disconnect;
-        public static SCEvent Reconnect;
-        public static SCEvent ClearOverlayDrawing;
-        public static SCEvent GetLastReceivedString;
-        public static SCEvent GetLANAdapterStatus;
-        public static SCEvent WebBrowserSetURL;
-        public static SCEvent WebBrowserForward;
-        public static SCEvent WebBrowserBack;
-        public static SCEvent WebBrowserStop;
-        public static SCEvent WebBrowserRefresh;
-        public static SCEvent JukeboxCalendarExecutionEnable;
-        public static SCEvent JukeboxCalendarExecutionDisable;
-        public static SCEvent GetJBCalendarExecutionStatus;
-        public static SCEvent JukeboxModulePLPlay;
-        public static SCEvent JukeboxModulePLStop;
-        public static SCEvent GetJukeboxModulePLStatus;
-        public static SCEvent GetJukeboxModulePLName;
-        public static SCEvent DeleteSelectedCalendarItem;
-        public static SCEvent JukeboxModuleTimelinePlay;
-        public static SCEvent JukeboxModulePLRestart;
-        public static SCEvent JukeboxModulePLNext;
-        public static SCEvent JukeboxModulePLPrev;
-        public static SCEvent JukeboxModuleAppointmentStop;
-        public static SCEvent SaveTextfieldContent;
-        public static SCEvent GetCurrentAppointmentName;
-        public static SCEvent GetCurrentAppointmentStart;
-        public static SCEvent GetCurrentAppointmentEnd;
-        public static SCEvent JukeboxCalendarReactivate;
-        public static SCEvent GetChart12HourMin;
-        public static SCEvent GetChart12HourMax;
-        public static SCEvent GetChart24HourMin;
-        public static SCEvent GetChart24HourMax;
-        public static SCEvent GetChartWeekMin;
-        public static SCEvent GetChartWeekMax;
-        public static SCEvent MacroFunctionExecute;
-        public static SCEvent LoadImageToObject;
-        public static SCEvent LoadTextToObject;
-        public static SCEvent LoadVideoToObject;
-        public static SCEvent LoadQuickTimeToObject;
-        public static SCEvent MediaPlay;
-        public static SCEvent MediaPause;
-        public static SCEvent MediaStop;
 
-        public static SCEvent LoadImageFolderToObject;
-        public static SCEvent ScreensaverEnable;
-        public static SCEvent GetScreensaverStatus;
 
-        public static SCEvent DigitalSignageAdmin;
 
-        public static SCEvent MediaNext;
-        public static SCEvent MediaPrevious;
 
-        public static SCEvent UPnPAdministrator;
-        public static SCEvent LoadPlaylistToObject;
 
-        public static SCEvent DigitalSignageDisable;
-        public static SCEvent DigitalSignageEnable;
-        public static SCEvent LoadPDFToObject;
 
-        public static SCEvent VolumeDecrease;
-        public static SCEvent VolumeIncrease;
-        public static SCEvent LoadLiveVideoToObject;
 
-        /// <summary>
-        /// Collects the built-in actions above for lookup and listing. Any new static SCEvent must
-        /// also be added here, or it will not be offered.
-        /// </summary>
-        public static SCEvent[] EventCollection;
 
         // -- SCRIPT GENERATORS ------------------------------------------------------------
 
@@ -418,24 +202,14 @@ namespace scdesigner {
 
         // -- PROPERTIES -------------------------------------------------------------------
 
-        public static double OPACITY_NORM = 1;
 
-        /// <summary>
-        /// Static list of panels, shared with TouchControlManager.
-        /// </summary>
-        public static SCTouchControl[] TouchControls;
 
         /// <summary>
         /// Static settings object. Anything that reads it before it is loaded will see null.
         /// </summary>
         public static SCDesignerSettings Settings;
 
-        public static SCGraphicsGenerator GraphicsGenerator;
 
-        /// <summary>
-        /// Shared text filled from multicast discovery and shown in multicast_devices.
-        /// </summary>
-        public static string MulticastDeviceString;
 
         // -- WINDOWS FORM DESIGNER VARIABLES ----------------------------------------------
         private System.Windows.Forms.SaveFileDialog DialogSave;

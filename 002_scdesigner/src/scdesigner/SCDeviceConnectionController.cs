@@ -1,3 +1,5 @@
+using ABB.i_bus.eibN146;
+using SharedLibrary.Helper;
 namespace scdesigner
 {
     using System;

@@ -1,4 +1,3 @@
-using SharedLibrary2;
 using System.Threading;
 using System;
 

@@ -66,7 +66,7 @@ namespace scdesigner
                                     // splits into the literal pieces between values. With
                                     // placeholder "%1", the pattern "V=%1;" becomes "V=²;" and
                                     // then the pieces "V=" and ";".
-                                    parsedString = parsedString.Replace(Connection.Controller.AwaitedResponses[_r].Parameter[_p].Placeholder,"²");
+                                    parsedString = parsedString.Replace((string)Connection.Controller.AwaitedResponses[_r].Parameter[_p].Placeholder,"²");
                                 }
                                 string[] strs = parsedString.Split("²".ToCharArray());
                                 // Split always returns at least one element, so this starts true

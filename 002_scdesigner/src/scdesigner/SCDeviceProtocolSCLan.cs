@@ -3,6 +3,7 @@ using System.Windows.Forms;
 using System.Net;
 using System.Net.Sockets;
 using System.Threading;
+using SharedLibrary.Helper;
 
 namespace scdesigner
 {

@@ -3,7 +3,6 @@ using System.Diagnostics;
 using System.Windows.Forms;
 using Microsoft.Win32.SafeHandles;
 
-using scbase;
 
 namespace scdesigner
 {

@@ -1,4 +1,3 @@
-using SharedLibrary;
 
 namespace scdesigner
 {

@@ -1,6 +1,7 @@
 using System;
 using System.Threading;
 using System.Text;
+using ABB.i_bus.eibN146;
 
 namespace scdesigner
 {

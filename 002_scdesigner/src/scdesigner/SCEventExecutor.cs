@@ -6,9 +6,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Timers;
 using System.Threading;
-using SCObjectProject;
 using System.Drawing;
-using SCAppointmentProject;
 using ABB.i_bus.eibN146;
 using System.Net.NetworkInformation;
 using System.Management;
@@ -17,7 +15,7 @@ using System.Security.AccessControl;
 using System.Security.Principal;
 using System.Net.Sockets;
 using System.Xml.Serialization;
-using SCSharedLibrary;
+using SharedLibrary.Helper;
 
 namespace scdesigner {
 	/// <summary>

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Timers;
 using System.Windows.Forms;
 using System.Runtime.Serialization;
-using SCDesigner;
 
 namespace scdesigner
 {
@@ -146,7 +145,7 @@ namespace scdesigner
 
 
 			// initialize image
-			GraphicsGenerator.InitializeTemplate(this);
+			SCDesigner.GraphicsGenerator.InitializeTemplate(this);
 			CreateTimer();
 		}
 
@@ -157,15 +156,15 @@ namespace scdesigner
 			Type=ObjectType.Indicator;
 			DefaultSize=DEFAULT_SIZE_INDICATOR;
 
-			Trigger=Trigger+EventTrigger.OnChange;
-			Trigger=Trigger+EventTrigger.OnChange;
-			Trigger=Trigger+EventTrigger.OnIndicatorOff;
-			Trigger=Trigger+EventTrigger.OnIndicatorOn;
-			Trigger=Trigger+EventTrigger.OnClick;
+			Trigger=Trigger.add(EventTrigger.OnChange);
+			Trigger=Trigger.add(EventTrigger.OnChange);
+			Trigger=Trigger.add(EventTrigger.OnIndicatorOff);
+			Trigger=Trigger.add(EventTrigger.OnIndicatorOn);
+			Trigger=Trigger.add(EventTrigger.OnClick);
 
 			// The entry starts at STATE_OFF and lists STATE_OFF and STATE_ON as its only choices.
-			Properties=Properties+new SCObjectProperty("IndicatorStatus", STATE_OFF, new SCObjectProperty[]{new SCObjectProperty("STATE_OFF",STATE_OFF), 
-				new SCObjectProperty("STATE_ON",	STATE_ON)});
+			Properties=Properties.add(new SCObjectProperty("IndicatorStatus", STATE_OFF, new SCObjectProperty[]{new SCObjectProperty("STATE_OFF",STATE_OFF), 
+				new SCObjectProperty("STATE_ON",	STATE_ON)}));
 
 			// make properties set- or not-settable
 			Properties[0].IsSetable=false;
@@ -179,14 +178,14 @@ namespace scdesigner
 			CreateTimer();
 
 			// setz allowed eventtypes
-			AllowedEventTypes=AllowedEventTypes+EventType.Get;
+			AllowedEventTypes=AllowedEventTypes.add(EventType.Get);
 
 			// initialize graphics
-			GraphicsGenerator.InitializeAppearanceImages(this);
+			SCDesigner.GraphicsGenerator.InitializeAppearanceImages(this);
 
 			// Template hat ein vorgegebenes aussehen
 			// image wird von außen erzeugt
-			GraphicsGenerator.InitializeTemplate(this);
+			SCDesigner.GraphicsGenerator.InitializeTemplate(this);
 
 			// create delegates
 			this.MouseDown+=new System.Windows.Forms.MouseEventHandler(indicator_MouseDown);

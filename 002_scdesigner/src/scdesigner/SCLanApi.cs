@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Net;
 using System.Net.Sockets;
 using System.Runtime.InteropServices;
-using SharedLibrary;
 
 namespace scdesigner
 {

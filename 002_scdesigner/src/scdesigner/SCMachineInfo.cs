@@ -4,7 +4,7 @@ using System.Management;
 using System.Data;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
-using SharedLibrary;
+using SharedLibrary.Helper;
 
 namespace scdesigner
 {

@@ -3,7 +3,6 @@ using System.Windows.Forms;
 using System.Drawing;
 using System.Runtime.Serialization;
 using scdesigner;
-using SharedLibrary;
 
 
 namespace scdesigner

@@ -5,7 +5,6 @@ using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Globalization;
 using Calendar;
-using SharedLibrary;
 
 namespace scdesigner
 {

@@ -33,6 +33,16 @@ namespace scdesigner
         }
 
         /// <summary>
+        /// Constructor with the full range of the value type (Byte 0..255, Word 0..65535, other
+        /// numbers 0..Int32.MaxValue; no range for strings)
+        /// </summary>
+        public SCParameter(object Placeholder, string Label, object Value, ParameterType ValueType)
+            : this(Placeholder, Label, Value, ValueType, 0,
+                   ValueType == ParameterType.Byte ? 255 : ValueType == ParameterType.Word ? 65535 : ValueType == ParameterType.String ? 0 : Int32.MaxValue)
+        {
+        }
+
+        /// <summary>
         /// Default Constructor
         /// </summary>
         /// <remarks>

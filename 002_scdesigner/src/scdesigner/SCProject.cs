@@ -5,6 +5,7 @@ using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Calendar;
+using ABB.i_bus.eibN146;
 
 namespace scdesigner {
     [Serializable()]

@@ -5,9 +5,8 @@ using System.Drawing;
 using System.Data;
 using System.Windows.Forms;
 using ICSharpCode.SharpZipLib.Tar;
-using ICSharpCode.SharpZipLib.GZip;
 using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.BZip2;
+using SharedLibrary.Helper;
 
 namespace scdesigner
 {
@@ -1311,12 +1310,12 @@ namespace scdesigner
 			label_status.Text = SCNetworkServer.StatusText;
 			for (int i = 0; i < SCDesigner.TouchControls.Length; i++){
 				if (SCDesigner.TouchControls[i].Handler.Alive){
-					if (!touchcontrol_pool.Items.Contains(SCDesigner.TouchControls[i])){
-						touchcontrol_pool.Items.Add(SCDesigner.TouchControls[i]);
+					if (!touchcontrol_pool.Items.Contains((ListViewItem)SCDesigner.TouchControls[i])){
+						touchcontrol_pool.Items.Add((ListViewItem)SCDesigner.TouchControls[i]);
 					}
 				}else {
 					LogItems = SCDesigner.add(LogItems,new ListViewItem(new string[]{DateTime.Now.ToLongTimeString(),"Disconnected: " + SCDesigner.TouchControls[i].IP},23));
-					touchcontrol_pool.Items.Remove(SCDesigner.TouchControls[i]);
+					touchcontrol_pool.Items.Remove((ListViewItem)SCDesigner.TouchControls[i]);
                     SCDesigner.TouchControls = SCDesigner.remove(SCDesigner.TouchControls,SCDesigner.TouchControls[i]);
 					// Removing entry i moves the next device into slot i, so the index steps back
 					// to check it too.
@@ -1476,12 +1475,12 @@ namespace scdesigner
         private void status_send_timer_Tick(object sender, System.EventArgs e){
 			for (int i = 0; i < SCDesigner.TouchControls.Length; i++){
 				if (SCDesigner.TouchControls[i].Handler.Alive){
-					if (!touchcontrol_pool.Items.Contains(SCDesigner.TouchControls[i])){
-						touchcontrol_pool.Items.Add(SCDesigner.TouchControls[i]);
+					if (!touchcontrol_pool.Items.Contains((ListViewItem)SCDesigner.TouchControls[i])){
+						touchcontrol_pool.Items.Add((ListViewItem)SCDesigner.TouchControls[i]);
 					}
 				}else {
 					LogItems = SCDesigner.add(LogItems,new ListViewItem(new string[]{DateTime.Now.ToLongTimeString(),"Disconnected: " + SCDesigner.TouchControls[i].IP},23));
-					touchcontrol_pool.Items.Remove(SCDesigner.TouchControls[i]);
+					touchcontrol_pool.Items.Remove((ListViewItem)SCDesigner.TouchControls[i]);
                     SCDesigner.TouchControls = SCDesigner.remove(SCDesigner.TouchControls,SCDesigner.TouchControls[i]);
 					i--;
 				}

@@ -4,6 +4,7 @@ using System.Net.Sockets;
 using System.Text;
 using System.Security.Cryptography;
 using System.Threading;
+using ABB.i_bus.eibN146;
 
 namespace scdesigner
 {

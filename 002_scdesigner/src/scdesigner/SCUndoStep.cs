@@ -22,6 +22,15 @@ namespace scdesigner
         public const int TYPE_NEW = 9;
 
         /// <summary>
+        /// Cut removes objects from a page and paste inserts them, as the remove and insert steps.
+        /// </summary>
+        public static class UndoActionType
+        {
+            public const int OBJECT_CUT = TYPE_OBJECT_REMOVE;
+            public const int OBJECT_PASTE = TYPE_OBJECT_INSERT;
+        }
+
+        /// <summary>
         /// Mode selects which direction the next Do() call runs; any other value, including
         /// MODE_NEW, makes Do() do nothing.
         /// </summary>

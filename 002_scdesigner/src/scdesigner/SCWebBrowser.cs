@@ -45,7 +45,7 @@ namespace scdesigner
             this.BackColor = (Color)info.GetValue("BackColor", typeof(Color));
             this.Name = (String)info.GetValue("Name", typeof(String));
             this.Font = (Font)info.GetValue("Font", typeof(Font));
-            this.events = (SCDesigner.SCEvent[])info.GetValue("Events", typeof(SCDesigner.SCEvent[]));
+            this.events = (SCEvent[])info.GetValue("Events", typeof(SCEvent[]));
             this.MinValue = (int)info.GetValue("MinValue", typeof(int));
             this.MaxValue = (int)info.GetValue("MaxValue", typeof(int));
             this.Template = (SCObjectTemplate)info.GetValue("Template", typeof(SCObjectTemplate));
@@ -92,7 +92,7 @@ namespace scdesigner
         {
             this.BackColor = Color.Transparent;
             this.ListViewItem = new System.Windows.Forms.ListViewItem(new string[]{this.Name,this.Text,"","",this.Width+"",this.Height+""}, (int)SCDesignerItemImages.WebBrowser);
-            this.Type = SCDesigner.ObjectType.WebBrowser;
+            this.Type = ObjectType.WebBrowser;
             this.DefaultSize = SCObject.DEFAULT_SIZE_WEBCLIENT;
             this.Properties[(int)SCObjectPropertyType.Name].IsSetable = false; 
 			this.Properties[(int)SCObjectPropertyType.Text].IsSetable = false; 

@@ -6,6 +6,7 @@ using System.Drawing.Drawing2D;
 using System.Threading;
 using System.Xml.Serialization;
 using System.IO;
+using SharedLibrary.Helper;
 
 namespace scdesigner
 {

@@ -7,7 +7,6 @@ using System.Resources;
 using System.Drawing;
 using System.Security.Principal;
 using System.Management;
-using scdesigner.Properties;
 
 namespace scdesigner
 {
@@ -29,7 +28,7 @@ namespace scdesigner
                         // The third column of each selected row holds the event's position in the
                         // object's events array, so the copy follows the stored index rather than
                         // the row order of the list.
-                        events = (SCEvent[])Helper.ArrayAdd(events, SCDesigner.SelectedObjects[0].events[int.Parse(this.properties_events.SelectedItems[e].SubItems[2].Text)]);
+                        events = (SCEvent[])SCDesigner.add(events, SCDesigner.SelectedObjects[0].events[int.Parse(this.properties_events.SelectedItems[e].SubItems[2].Text)]);
                     }
                     // Passing true keeps the copied events on the clipboard after the application
                     // exits.
@@ -45,7 +44,7 @@ namespace scdesigner
 
         private void cmi_event_paste_Click(object sender, EventArgs e)
         {
-            IDataObject d = Clipboard.GetDataObject();
+            IDataObject d = Clipboard.GetDataObject() ?? new DataObject();
             if (d.GetDataPresent(typeof(SCEvent[])))
             {
                 // The row count before pasting marks where the new rows start, so only the pasted
@@ -80,7 +79,7 @@ namespace scdesigner
 
         private void context_menu_event_Opening(object sender, System.ComponentModel.CancelEventArgs e)
         {
-            IDataObject d = Clipboard.GetDataObject();
+            IDataObject d = Clipboard.GetDataObject() ?? new DataObject();
             cmi_event_new.Enabled = SelectedObjects.Length > 0;
             cmi_event_copy.Enabled = properties_events.SelectedIndices.Count > 0;
             cmi_event_cut.Enabled = properties_events.SelectedIndices.Count > 0;
@@ -96,7 +95,7 @@ namespace scdesigner
         {
             // The enable rules here match context_menu_event_Opening; it is also called with null
             // arguments after a copy or paste to refresh the menu state.
-            IDataObject d = Clipboard.GetDataObject();
+            IDataObject d = Clipboard.GetDataObject() ?? new DataObject();
             cmi_event_new.Enabled = SelectedObjects.Length > 0;
             cmi_event_copy.Enabled = properties_events.SelectedIndices.Count > 0;
             cmi_event_cut.Enabled = properties_events.SelectedIndices.Count > 0;
@@ -122,7 +121,7 @@ namespace scdesigner
                     // offset by the number already removed (my_for). This relies on
                     // SelectedIndices being in ascending order; with indices 2 and 5, the second
                     // removal takes element 5 - 1 = 4.
-                    SCDesigner.SelectedObjects[0].events = (SCEvent[])Helper.ArrayRemove(SCDesigner.SelectedObjects[0].events, SCDesigner.SelectedObjects[0].events[properties_events.SelectedIndices[my_for] - my_for]);
+                    SCDesigner.SelectedObjects[0].events = (SCEvent[])SCDesigner.remove(SCDesigner.SelectedObjects[0].events, SCDesigner.SelectedObjects[0].events[properties_events.SelectedIndices[my_for] - my_for]);
                     // After the loop this holds the list position the last removed event had once
                     // the earlier removals are counted, so the row now sitting there can be
                     // selected.
@@ -200,7 +199,7 @@ namespace scdesigner
             if (this.macro_functions.SelectedItems.Count > 0)
             {
                 // Only the first selected macro is removed, even when several rows are selected.
-                Project.MacroFunctions = (SCMacroFunction[])Helper.ArrayRemove(Project.MacroFunctions, Project.MacroFunctions[this.macro_functions.SelectedIndices[0]]);
+                Project.MacroFunctions = (SCMacroFunction[])SCDesigner.remove(Project.MacroFunctions, Project.MacroFunctions[this.macro_functions.SelectedIndices[0]]);
                 // The events are updated using the index the macro had before removal, so this
                 // must run with the same SelectedIndices[0] value, and before the list is reloaded
                 // and the selection is lost.
@@ -303,7 +302,7 @@ namespace scdesigner
                 // The copy is appended at the end of the array, so after the reload it is the last
                 // row, which is then selected.
                 SCSystemVariable ns = Project.SystemVariables[this.system_variables.SelectedIndices[0]].Clone();
-                Project.SystemVariables = (SCSystemVariable[])Helper.ArrayAdd(Project.SystemVariables, ns);
+                Project.SystemVariables = (SCSystemVariable[])SCDesigner.add(Project.SystemVariables, ns);
                 LoadSystemVariableList();
                 system_variables.Items[system_variables.Items.Count - 1].Selected = true;
                 system_variables.Items[system_variables.Items.Count - 1].EnsureVisible();
@@ -318,7 +317,7 @@ namespace scdesigner
             if (this.project_timer.SelectedIndices.Count > 0)
             {
                 SCTimer ns = Project.Timers[this.project_timer.SelectedIndices[0]].Clone();
-                Project.Timers = (SCTimer[])Helper.ArrayAdd(Project.Timers, ns);
+                Project.Timers = (SCTimer[])SCDesigner.add(Project.Timers, ns);
                 LoadTimerList();
                 project_timer.Items[project_timer.Items.Count - 1].Selected = true;
                 project_timer.Items[project_timer.Items.Count - 1].EnsureVisible();
@@ -333,7 +332,7 @@ namespace scdesigner
             if (this.macro_functions.SelectedIndices.Count > 0)
             {
                 SCMacroFunction ns = Project.MacroFunctions[this.macro_functions.SelectedIndices[0]].Clone();
-                Project.MacroFunctions = (SCMacroFunction[])Helper.ArrayAdd(Project.MacroFunctions, ns);
+                Project.MacroFunctions = (SCMacroFunction[])SCDesigner.add(Project.MacroFunctions, ns);
                 LoadMacroFunctionList();
                 this.macro_functions.Items[this.macro_functions.Items.Count - 1].Selected = true;
                 this.macro_functions.Items[this.macro_functions.Items.Count - 1].EnsureVisible();
@@ -374,7 +373,7 @@ namespace scdesigner
             // This strips the last path segment from the common application data path, so every
             // folder below is one level above the version-specific directory that
             // Application.CommonAppDataPath returns.
-            get { return Application.CommonAppDataPath.Substring(0, Application.CommonAppDataPath.LastIndexOf(@"\")); }
+            get { return System.IO.Path.GetDirectoryName(Application.CommonAppDataPath); }
         }
 
         public static string PathUpdates

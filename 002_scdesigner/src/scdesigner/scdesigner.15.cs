@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Management;
-using scCommon;
 using scdesigner.IPhone;
 
 namespace scdesigner

@@ -669,10 +669,10 @@ namespace scdesigner
 			}
 			else
 			{
-				if (ValidateName(Project.FileName.Replace(System.IO.Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace("\\", "")) == true)
+				if (ValidateName(Project.FileName.Replace(System.IO.Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "")) == true)
 				{
 					Project.Comment = comment.Text;
-					Project.Name = Project.FileName.Replace(System.IO.Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace("\\", "");
+					Project.Name = Project.FileName.Replace(System.IO.Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "");
 					ProgressBar.Value = 20;
 					ProgressBar.Visible = true;
 					ValidateProject(Project);
@@ -719,7 +719,7 @@ namespace scdesigner
 						return;
 					}
 				}
-				if (ValidateName(DialogSave.FileName.Replace(System.IO.Directory.GetParent(DialogSave.FileName).FullName, "").Replace(".tpd", "").Replace("\\", "")) == true)
+				if (ValidateName(DialogSave.FileName.Replace(System.IO.Directory.GetParent(DialogSave.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "")) == true)
 				{					
 					Project.FileName = DialogSave.FileName;
 					ProjectSave(addToMru);

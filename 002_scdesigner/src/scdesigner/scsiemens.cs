@@ -4,6 +4,7 @@ using System.Threading;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using ABB.i_bus.eibN146;
 
 namespace scdesigner
 {

@@ -56,7 +56,7 @@ namespace SCDesigner.Tests.Resources002
             string root = Path.Combine(dir.FullName, "002_scdesigner");
             var domain = AppDomain.CreateDomain("scdesigner", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory });
             var lookups = (Lookups)domain.CreateInstanceAndUnwrap(typeof(Lookups).Assembly.FullName, typeof(Lookups).FullName);
-            lookups.Load(Path.Combine(root, "src"), Path.Combine(root, "bin", config, "net48", "scdesigner.dll"));
+            lookups.Load(Path.Combine(root, "src"), Path.Combine(root, "bin", config, "net48", "scdesigner.exe"));
             return lookups;
         }
 

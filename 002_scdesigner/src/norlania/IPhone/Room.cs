@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Text;
 using System.Runtime.Serialization;
 
-namespace norlania.IPhone
+namespace scdesigner.IPhone
 {
 	/// <summary>
 	/// A named room holding its controls; Switches holds any iLabel, not only switches.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace norlania.IPhone
+namespace scdesigner.IPhone
 {
 	/// <summary>
 	/// Slider range defaults to 0..255; MinValue and MaxValue are not checked against each other.

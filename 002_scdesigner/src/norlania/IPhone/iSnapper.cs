@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace norlania.IPhone
+namespace scdesigner.IPhone
 {
 	/// <summary>
 	/// Adds a Category to the switch; the value round-trips under the "Category" key.

@@ -1,7 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 
-namespace norlania.IPhone
+namespace scdesigner.IPhone
 {
 	/// <summary>
 	/// Serialized through ISerializable, so every field must be written in GetObjectData and read

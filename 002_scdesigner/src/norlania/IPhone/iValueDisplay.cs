@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Runtime.Serialization;
 
-namespace norlania.IPhone
+namespace scdesigner.IPhone
 {
 	/// <summary>
 	/// Label that shows a value from FloatEvent with a unit and a number of decimal places.

@@ -1,4 +1,3 @@
-using scCommon;
 using System.Windows.Forms;
 
 namespace scdesigner.IPhone {

@@ -1,0 +1,157 @@
+using System;
+using System.IO;
+using System.Reflection;
+using Xunit;
+
+namespace SCDesigner.Tests.Designer002
+{
+    /// <summary>
+    /// The 002 program's assembly (scdesigner) and 001's (SCDesigner) have names that differ only
+    /// in case, so they cannot be loaded side by side: the 002 jobs run in a domain of their own,
+    /// based in the program's folder, and report what they saw.
+    /// The program's forms run alone, not beside other tests.
+    /// </summary>
+    [Collection("Program002")]
+    public class ProjectFileTests
+    {
+        internal static string ProgramPath()
+        {
+            // CodeBase, not Location: the test runner may run a shadow copy
+            DirectoryInfo testDir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(ProjectFileTests).Assembly.CodeBase).LocalPath));
+            string framework = testDir.Name, configuration = testDir.Parent.Name;
+            DirectoryInfo root = testDir.Parent.Parent.Parent.Parent.Parent;
+            return Path.Combine(root.FullName, "002_scdesigner", "bin", configuration, framework, "scdesigner.exe");
+        }
+
+        internal static T RunInProgramDomain<T>() where T : MarshalByRefObject
+        {
+            string program = ProgramPath();
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = Path.GetDirectoryName(program);
+            AppDomain domain = AppDomain.CreateDomain("scdesigner", null, setup);
+            return (T)domain.CreateInstanceFromAndUnwrap(new Uri(typeof(T).Assembly.CodeBase).LocalPath, typeof(T).FullName);
+        }
+
+        [Fact]
+        public void NewProjectWithButtonAndPageIsSavedAndOpenedAgain()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "designer002_" + Guid.NewGuid().ToString("N") + ".tpd");
+            try
+            {
+                ProjectRunner runner = RunInProgramDomain<ProjectRunner>();
+                string[] seen = runner.NewSaveOpen(ProgramPath(), path);
+                Assert.Equal(new[] {
+                    "pages after new: 1",
+                    "added: SCButton",
+                    "pages after insert: 2",
+                    "saved: True",
+                    "invalidated: False",
+                    "opened: True",
+                    "pages after open: 2",
+                    "name after open: " + Path.GetFileNameWithoutExtension(path),
+                    "button after open: same name, same place, close event 153",
+                }, seen);
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+    }
+
+    [CollectionDefinition("Program002", DisableParallelization = true)]
+    public class Program002Collection
+    {
+    }
+
+    /// <summary>
+    /// Runs the user's steps through the form's own methods: New project, a button from the
+    /// toolbar clicked onto the page, a new page, Save, Open.
+    /// </summary>
+    public class ProjectRunner : MarshalByRefObject
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        Type form;
+        object app;
+
+        object Call(string method, params object[] args)
+        {
+            foreach (MethodInfo m in form.GetMethods(All))
+            {
+                if (m.Name == method && m.GetParameters().Length == args.Length)
+                    return m.Invoke(m.IsStatic ? null : app, args);
+            }
+            throw new MissingMethodException(method);
+        }
+
+        object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = type.GetField(name, All);
+            if (field != null) return field.GetValue(target is Type ? null : target);
+            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
+        }
+
+        void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, All).SetValue(target, value);
+        }
+
+        public string[] NewSaveOpen(string programPath, string tpdPath)
+        {
+            System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+            Assembly program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            // the form hands work to its window (BeginInvoke), so it needs its handle
+            System.IntPtr handle = ((System.Windows.Forms.Form)app).Handle;
+            try
+            {
+                Call("ProjectNew", false);
+                object project = Get(form, "Project");
+                seen.Add("pages after new: " + ((Array)Get(project, "Pages")).Length);
+
+                System.Windows.Forms.ToolStripButton buttonTool = (System.Windows.Forms.ToolStripButton)Get(app, "tb_button_button");
+                buttonTool.Checked = true;
+                object page0 = ((Array)Get(project, "Pages")).GetValue(0);
+                Call("AddObjectFromToolBar", page0, new System.Drawing.Point(40, 30));
+                System.Windows.Forms.Control button = ((System.Windows.Forms.Control)page0).Controls[0];
+                seen.Add("added: " + button.GetType().Name);
+                // the event that closes the program on the panel, which Save asks every project for
+                object programClose = form.GetField("ProgramClose", All).GetValue(null);
+                object close = programClose.GetType().GetMethod("Clone").Invoke(programClose, null);
+                Array events = Array.CreateInstance(close.GetType(), 1);
+                events.SetValue(close, 0);
+                Set(button, "events", events);
+                string name = button.Name;
+                System.Drawing.Point location = button.Location;
+
+                Call("PageInsert");
+                seen.Add("pages after insert: " + ((Array)Get(project, "Pages")).Length);
+
+                Set(project, "FileName", tpdPath);
+                Call("ProjectSave", false);
+                seen.Add("saved: " + File.Exists(tpdPath));
+                seen.Add("invalidated: " + Get(project, "Invalidated"));
+
+                seen.Add("opened: " + Call("ProjectOpen", tpdPath, false));
+                project = Get(form, "Project");
+                Array pages = (Array)Get(project, "Pages");
+                seen.Add("pages after open: " + pages.Length);
+                seen.Add("name after open: " + Get(project, "Name"));
+                System.Windows.Forms.Control loaded = ((System.Windows.Forms.Control)pages.GetValue(0)).Controls[0];
+                object loadedClose = ((Array)Get(loaded, "events")).GetValue(0);
+                seen.Add("button after open: " + (loaded.Name == name ? "same name" : loaded.Name) + ", "
+                    + (loaded.Location == location ? "same place" : loaded.Location.ToString()) + ", close event "
+                    + ((byte[])Get(loadedClose, "Value"))[0]);
+            }
+            finally
+            {
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
+    }
+}
