@@ -95,6 +95,7 @@ namespace scdesigner
 			LANSwitch8in = new SCLANSwitch8in();
 
 			ValueProcessor = new SCValueProcessor();
+			Calendar.Appointment.Host = new SCAppointmentHost();
 			
 			Settings = new SCDesignerSettings(this);
 			Settings.Load();

@@ -356,7 +356,8 @@ namespace scdesigner
 				for (int i = page.Controls.Count - 1; i >= 0; i--)
 				{
 					SCObject obj = page.Controls[i] as SCObject;
-					if (obj == null || !obj.Visible || obj.Width <= 0 || obj.Height <= 0) continue;
+					// an object reports itself hidden whenever its page is, so Visible counts on a shown page only
+					if (obj == null || (page.Visible && !obj.Visible) || obj.Width <= 0 || obj.Height <= 0) continue;
 					if (obj.Background == null || obj.ForceImageRegeneration)
 					{
 						GenerateObjectAppearance(obj);
