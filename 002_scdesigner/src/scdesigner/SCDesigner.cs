@@ -12,6 +12,7 @@ using System.Security.Cryptography;
 using Microsoft.Win32;
 
 using scdesigner.IPhone;
+using SharedLibrary.Helper;
 
 
 namespace scdesigner
@@ -94,6 +95,7 @@ namespace scdesigner
 			LANSwitch8in = new SCLANSwitch8in();
 
 			ValueProcessor = new SCValueProcessor();
+			Calendar.Appointment.Host = new SCAppointmentHost();
 			
 			Settings = new SCDesignerSettings(this);
 			Settings.Load();

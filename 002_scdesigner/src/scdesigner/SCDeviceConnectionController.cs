@@ -1,3 +1,6 @@
+using ABB.i_bus.eibN146;
+using SharedLibrary.Controls;
+using SharedLibrary.Helper;
 namespace scdesigner
 {
     using System;

@@ -1,4 +1,5 @@
 using System;
+using SharedLibrary.Controls;
 using System.Windows.Forms;
 using System.Drawing;
 

@@ -1,11 +1,11 @@
 using System;
+using SharedLibrary.Controls;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using System.Globalization;
 using Calendar;
-using SharedLibrary;
 
 namespace scdesigner
 {

@@ -9,6 +9,7 @@ namespace scdesigner {
 	using System.Runtime.Serialization;
 
 	using Calendar;
+	using SharedLibrary.Controls;
 
 	#endregion
 	/// <summary>

@@ -1,10 +1,12 @@
 using System;
+using SharedLibrary.Controls;
 using System.Drawing;
 using System.Threading;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
 using System.Windows.Forms;
 using Calendar;
+using ABB.i_bus.eibN146;
 
 namespace scdesigner {
     [Serializable()]

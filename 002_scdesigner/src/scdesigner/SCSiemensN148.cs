@@ -42,14 +42,14 @@ namespace scdesigner
 
 		internal static object[] getAllValueTypeItems()
 		{
-			System.Windows.Forms.ImageComboItem[] items = new System.Windows.Forms.ImageComboItem[0];
+			SharedLibrary.Controls.ImageComboItem[] items = new SharedLibrary.Controls.ImageComboItem[0];
 			// The number before the colon in labels 2 to 5 matches the type_code values that
 			// ProcessInput stores in the cache. For example, "2:1 Bit" matches a cached Type of 2.
-			items = (System.Windows.Forms.ImageComboItem[])SCDesigner.add(items, new System.Windows.Forms.ImageComboItem("2:1 Bit", 95));
-			items = (System.Windows.Forms.ImageComboItem[])SCDesigner.add(items, new System.Windows.Forms.ImageComboItem("6:3 Bit", 95));
-			items = (System.Windows.Forms.ImageComboItem[])SCDesigner.add(items, new System.Windows.Forms.ImageComboItem("3:1 Byte", 95));
-			items = (System.Windows.Forms.ImageComboItem[])SCDesigner.add(items, new System.Windows.Forms.ImageComboItem("4:2 Byte", 95));
-			items = (System.Windows.Forms.ImageComboItem[])SCDesigner.add(items, new System.Windows.Forms.ImageComboItem("5:String", 95));
+			items = (SharedLibrary.Controls.ImageComboItem[])SCDesigner.add(items, new SharedLibrary.Controls.ImageComboItem("2:1 Bit", 95));
+			items = (SharedLibrary.Controls.ImageComboItem[])SCDesigner.add(items, new SharedLibrary.Controls.ImageComboItem("6:3 Bit", 95));
+			items = (SharedLibrary.Controls.ImageComboItem[])SCDesigner.add(items, new SharedLibrary.Controls.ImageComboItem("3:1 Byte", 95));
+			items = (SharedLibrary.Controls.ImageComboItem[])SCDesigner.add(items, new SharedLibrary.Controls.ImageComboItem("4:2 Byte", 95));
+			items = (SharedLibrary.Controls.ImageComboItem[])SCDesigner.add(items, new SharedLibrary.Controls.ImageComboItem("5:String", 95));
 			return items;
 		}
 

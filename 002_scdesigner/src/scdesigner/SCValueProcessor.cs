@@ -170,9 +170,9 @@ namespace scdesigner
 					save = Parameters[k].Value;
 					
 					// The list is fetched again for every parameter.
-					List<System.Windows.Forms.ImageComboItem> customControlList = SCDesigner.Project.GetAllIPhoneCustomControlComboItems();
+					List<SharedLibrary.Controls.ImageComboItem> customControlList = SCDesigner.Project.GetAllIPhoneCustomControlComboItems();
 					bool skipValue = false;
-					foreach (System.Windows.Forms.ImageComboItem item in customControlList)
+					foreach (SharedLibrary.Controls.ImageComboItem item in customControlList)
 					{
 						if (item.Text.Equals(save.ToString()))
 						{
