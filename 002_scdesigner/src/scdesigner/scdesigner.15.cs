@@ -3,7 +3,6 @@ using System.IO.Ports;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using System.Management;
-using scCommon;
 using scdesigner.IPhone;
 
 namespace scdesigner
@@ -22,12 +21,6 @@ namespace scdesigner
 	    MsgOpenExpectLength = 1,
 	    MsgOpenExpectFlag = 2,
 	    MsgOpenExpectBody = 3,
-    }
-    // Serial read MODE
-    enum SerialDriverReadMode
-    {
-	    ReadDriverHeader=0,
-	    ReadDriverBody=1,
     }
     // SCLan discovery module structure
     public struct SCLanModuleStruct
