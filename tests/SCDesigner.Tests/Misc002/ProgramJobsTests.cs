@@ -1,0 +1,181 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SCDesigner.Tests.Designer002;
+using Xunit;
+
+namespace SCDesigner.Tests.Misc002
+{
+    /// <summary>
+    /// Jobs of the 002 program that reach outside code: SC LAN module discovery (the KB_* tools)
+    /// and the tar transfer file. They run in the program's own domain (see ProjectFileTests).
+    /// </summary>
+    [Collection("Program002")]
+    public class ProgramJobsTests
+    {
+        [Fact]
+        public void SCLanDiscoveryListsTheDeclaredModuleOfTheNetworkAndOpensItsEditor()
+        {
+            string modules = Path.Combine(Path.GetTempPath(), "sclan_" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(modules, "127.0.0.5 00:1a:2b:3c:4d:5e 6 146\n127.0.1.9 00:1a:2b:3c:4d:5f 1\n");
+            try
+            {
+                JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+                Assert.Equal(new[] {
+                    "connected: True",
+                    "module: Relay 8 out | 127.0.0.5 | 00:1A:2B:3C:4D:5E",
+                    "editor opened: no error",
+                    "after stop: 0 modules",
+                }, runner.SCLanDiscovery(ProjectFileTests.ProgramPath(), modules, "127.0.0.1"));
+            }
+            finally
+            {
+                File.Delete(modules);
+            }
+        }
+
+        [Fact]
+        public void ProjectIsPackedToTransferTarAndReadBack()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "transfer_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+                Assert.Equal(new[] {
+                    "packed: True",
+                    "left in folder: transfer.tar",
+                    "entry: transfer.xml, a project",
+                }, runner.PackTransfer(ProjectFileTests.ProgramPath(), dir));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+
+    public class JobsRunner : MarshalByRefObject
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        Type form;
+        Form app;
+
+        static object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            foreach (MethodInfo m in type.GetMethods(All))
+            {
+                if (m.Name == method && m.GetParameters().Length == args.Length)
+                    return m.Invoke(m.IsStatic ? null : target, args);
+            }
+            throw new MissingMethodException(method);
+        }
+
+        static object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = type.GetField(name, All);
+            if (field != null) return field.GetValue(target is Type ? null : target);
+            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
+        }
+
+        void Start(string programPath)
+        {
+            Assembly program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = (Form)Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            IntPtr handle = app.Handle;
+        }
+
+        void Stop()
+        {
+            form.GetField("App", All).SetValue(null, null);
+            app.Dispose();
+        }
+
+        /// <summary>
+        /// The network manager's SC LAN start on the network of the given address, as its button
+        /// does; the module list the manager's timer shows; a double click on the module (its
+        /// network editor); the stop button.
+        /// </summary>
+        public string[] SCLanDiscovery(string programPath, string modulesFile, string address)
+        {
+            List<string> seen = new List<string>();
+            Environment.SetEnvironmentVariable("KB_DISCOVERY_MODULES", modulesFile);
+            Start(programPath);
+            try
+            {
+                Form manager = (Form)Get(form, "TouchControlManager");
+                ((Control)Get(manager, "sclan_address_base")).Text = address;
+                Call(manager, "SCLanConnect");
+                seen.Add("connected: " + Get(manager, "SCLanConnected"));
+                ListView devices = (ListView)Get(manager, "sclan_devices");
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (devices.Items.Count == 0 && DateTime.Now < end)
+                {
+                    Thread.Sleep(200);
+                    Call(manager, "timer_Tick", null, EventArgs.Empty);
+                }
+                foreach (ListViewItem item in devices.Items)
+                    seen.Add("module: " + item.SubItems[0].Text + " | " + item.SubItems[1].Text + " | " + item.SubItems[2].Text);
+                if (devices.Items.Count > 0)
+                {
+                    devices.Items[0].Selected = true;
+                    try
+                    {
+                        Call(manager, "sclan_devices_DoubleClick", devices, EventArgs.Empty);
+                        Call(manager, "button_sc_lan_connect_Click", null, EventArgs.Empty);
+                        seen.Add("editor opened: no error");
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        seen.Add("editor opened: " + e.InnerException.GetType().Name + " " + e.InnerException.Message);
+                    }
+                }
+                Call(manager, "SCLanDisconnect");
+                seen.Add("after stop: " + devices.Items.Count + " modules");
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// What Send to device does before the transfer: the new project's XML written into the
+        /// export folder, packed to transfer.tar; the archive then read as the panel reads it.
+        /// </summary>
+        public string[] PackTransfer(string programPath, string dir)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            try
+            {
+                Call(app, "ProjectNew", false);
+                seen.Add("packed: " + Call(app, "ProjectZIPXML", dir, "transfer", false));
+                foreach (string file in Directory.GetFiles(dir))
+                    seen.Add("left in folder: " + Path.GetFileName(file));
+                using (Stream tar = File.OpenRead(Path.Combine(dir, "transfer.tar")))
+                using (ICSharpCode.SharpZipLib.Tar.TarInputStream input = new ICSharpCode.SharpZipLib.Tar.TarInputStream(tar, System.Text.Encoding.UTF8))
+                {
+                    for (ICSharpCode.SharpZipLib.Tar.TarEntry entry = input.GetNextEntry(); entry != null; entry = input.GetNextEntry())
+                    {
+                        string text = new StreamReader(input).ReadToEnd();
+                        seen.Add("entry: " + entry.Name + (text.Contains("<") && text.Length > 100 ? ", a project" : ", " + text.Length + " characters"));
+                    }
+                }
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+    }
+}
