@@ -4,6 +4,7 @@ using System.Management;
 using System.Data;
 using System.Security.Cryptography;
 using System.Net.NetworkInformation;
+using System.Runtime.InteropServices;
 using SharedLibrary.Helper;
 
 namespace scdesigner
@@ -19,11 +20,37 @@ namespace scdesigner
             if (strDriveLetter == "" || strDriveLetter == null)
                 strDriveLetter = "C";
 
-            // The WMI path needs the drive letter with a colon, for example deviceid="C:".
-            ManagementObject driveInfo = new ManagementObject("win32_logicaldisk.deviceid=\"" + strDriveLetter + ":\"");
-            driveInfo.Get();
-            byte[] b = ASCIIEncoding.ASCII.GetBytes(driveInfo["VolumeSerialNumber"].ToString());
+            string serial;
+            try
+            {
+                // The WMI path needs the drive letter with a colon, for example deviceid="C:".
+                ManagementObject driveInfo = new ManagementObject("win32_logicaldisk.deviceid=\"" + strDriveLetter + ":\"");
+                driveInfo.Get();
+                serial = driveInfo["VolumeSerialNumber"].ToString();
+            }
+            catch (NotImplementedException)
+            {
+                // Mono has no WMI. Drive letters stand for the root there (MONO_IOMAP), whose
+                // file system id serves as the volume serial.
+                serial = UnixVolumeSerial("/");
+            }
+            byte[] b = ASCIIEncoding.ASCII.GetBytes(serial);
             return HexEncoding.ToString(b);
+        }
+
+        [DllImport("libc", SetLastError = true)]
+        private static extern int statvfs(string path, byte[] buf);
+
+        /// <summary>
+        /// The low 32 bits of the file system id, as 8 hex digits like a volume serial. f_fsid is
+        /// the ninth of the unsigned long fields of the C library's struct statvfs.
+        /// </summary>
+        private static string UnixVolumeSerial(string path)
+        {
+            byte[] buf = new byte[256];
+            if (statvfs(path, buf) != 0)
+                throw new System.IO.IOException("statvfs " + path + ": error " + Marshal.GetLastWin32Error());
+            return BitConverter.ToUInt32(buf, 8 * IntPtr.Size).ToString("X8");
         }
 
         internal string GetWiredMacAddress()

@@ -38,6 +38,17 @@ namespace SCDesigner.Tests.Misc002
         }
 
         [Fact]
+        public void DeviceIdIsMadeFromThisMachineWithoutWmi()
+        {
+            JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+            Assert.Equal(new[] {
+                "volume serial: 8 hex digits",
+                "device id: 20 hex digits",
+                "same again: True",
+            }, runner.DeviceId(ProjectFileTests.ProgramPath()));
+        }
+
+        [Fact]
         public void ProjectIsPackedToTransferTarAndReadBack()
         {
             string dir = Path.Combine(Path.GetTempPath(), "transfer_" + Guid.NewGuid().ToString("N"));
@@ -139,6 +150,44 @@ namespace SCDesigner.Tests.Misc002
                 }
                 Call(manager, "SCLanDisconnect");
                 seen.Add("after stop: " + devices.Items.Count + " modules");
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// The device ID the start-up makes when an unlock key is set and no dongle is found.
+        /// GenerateDeviceID reports a failure in a message box, so the machine's volume serial is
+        /// asked first.
+        /// </summary>
+        public string[] DeviceId(string programPath)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            try
+            {
+                object info = Activator.CreateInstance(form.Assembly.GetType("scdesigner.SCMachineInfo"));
+                string serial;
+                try
+                {
+                    serial = (string)Call(info, "GetVolumeSerialMD5", "C");
+                }
+                catch (TargetInvocationException e)
+                {
+                    seen.Add("volume serial: " + e.InnerException.GetType().Name);
+                    return seen.ToArray();
+                }
+                string digits = System.Text.Encoding.ASCII.GetString(global::SharedLibrary.Helper.HexEncoding.GetBytes(serial, out int discarded));
+                seen.Add("volume serial: " + (System.Text.RegularExpressions.Regex.IsMatch(digits, "^[0-9A-F]{8}$") ? "8 hex digits" : digits));
+                Call(app, "GenerateDeviceID", false);
+                string id = (string)Get(form, "DeviceID");
+                seen.Add("device id: " + (System.Text.RegularExpressions.Regex.IsMatch(id ?? "", "^[0-9A-F]{20}$") ? "20 hex digits" : id));
+                form.GetField("DeviceID", All).SetValue(null, null);
+                Call(app, "GenerateDeviceID", false);
+                seen.Add("same again: " + (id == (string)Get(form, "DeviceID")));
             }
             finally
             {
