@@ -38,6 +38,19 @@ namespace SCDesigner.Tests.Misc002
         }
 
         [Fact]
+        public void CalendarAppointmentIsMadeEditedStoredAndDeleted()
+        {
+            JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+            Assert.Equal(new[] {
+                "after double click: 1 appointment, Wednesday 10:00-10:30 No Playlist selected, shown: True",
+                "after end 12 and start 11: 11:00-12:30",
+                "after start 13: 13:00-13:00",
+                "read back: 1 appointment, 13:00-13:00",
+                "after Delete: 0 appointments",
+            }, runner.CalendarEdit(ProjectFileTests.ProgramPath()));
+        }
+
+        [Fact]
         public void DeviceIdIsMadeFromThisMachineWithoutWmi()
         {
             JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
@@ -154,6 +167,87 @@ namespace SCDesigner.Tests.Misc002
             finally
             {
                 Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>The day view finds an appointment under the mouse where it last drew it.</summary>
+        static void Paint(Control control)
+        {
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                Call(control, "OnPaint", new PaintEventArgs(g, control.ClientRectangle));
+            }
+        }
+
+        static string Span(Calendar.Appointment a)
+        {
+            return a.StartDate.ToString("HH:mm") + "-" + a.EndDate.ToString("HH:mm");
+        }
+
+        /// <summary>
+        /// The calendar page of a project that shows it, used as the user does: a double click
+        /// on an empty half hour of the week, the appointment clicked and its times set, the
+        /// stored calendar read again, the Delete key.
+        /// </summary>
+        public string[] CalendarEdit(string programPath)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            string stored = null;
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                project.GetType().GetField("Name").SetValue(project, "calendar_" + Guid.NewGuid().ToString("N"));
+                ((Control)((Array)Get(project, "Pages")).GetValue(0)).Size = new System.Drawing.Size(760, 560);
+                project.GetType().GetField("ShowCalendar").SetValue(project, true);
+                Call(project, "UpdateSpecialPages");
+                object page = Get(project, "Calendar");
+                stored = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Example Vendor", "Ixvara Designer", "Runtime Storage", (string)Get(project, "Name"));
+                Calendar.DayView day = (Calendar.DayView)Get(page, "calendar_day");
+                List<Calendar.Appointment> appointments = (List<Calendar.Appointment>)Get(page, "Appointments");
+                // the week starts on Monday; Wednesday 10:05 is in the third column
+                int dayWidth = (int)Get(day, "DayWidth");
+                DateTime wednesday = day.StartDate.Date.AddDays(2);
+                System.Drawing.Point at = new System.Drawing.Point(50 + 2 * dayWidth + dayWidth / 2, (int)Call(day, "TimeToY", wednesday, wednesday.AddHours(10).AddMinutes(5)));
+                Call(day, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnDoubleClick", EventArgs.Empty);
+                Calendar.Appointment made = appointments.Count > 0 ? appointments[0] : null;
+                List<Calendar.Appointment> shown = (List<Calendar.Appointment>)Call(day, "Resolve");
+                seen.Add("after double click: " + appointments.Count + " appointment" + (made == null ? "" : ", " + made.StartDate.DayOfWeek + " " + Span(made) + " " + made.Title + ", shown: " + shown.Contains(made)));
+                if (made == null) return seen.ToArray();
+
+                Paint(day);
+                Call(day, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                ((NumericUpDown)Get(page, "time_stop_h")).Value = 12;
+                ((NumericUpDown)Get(page, "time_start_h")).Value = 11;
+                seen.Add("after end 12 and start 11: " + Span(made));
+                ((NumericUpDown)Get(page, "time_start_h")).Value = 13;
+                seen.Add("after start 13: " + Span(made));
+
+                Call(page, "SaveXML");
+                appointments.Clear();
+                Call(page, "LoadXML");
+                appointments = (List<Calendar.Appointment>)Get(page, "Appointments");
+                seen.Add("read back: " + appointments.Count + " appointment" + (appointments.Count == 1 ? ", " + Span(appointments[0]) : ""));
+
+                shown = (List<Calendar.Appointment>)Call(day, "Resolve");
+                Calendar.Appointment again = shown.Find(a => a.StartDate.Hour == 13 && !a.Locked);
+                at = new System.Drawing.Point(at.X, (int)Call(day, "TimeToY", wednesday, again.StartDate) + 2);
+                Paint(day);
+                Call(day, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                seen.Add("after Delete: " + ((List<Calendar.Appointment>)Get(page, "Appointments")).Count + " appointments");
+            }
+            finally
+            {
+                Stop();
+                if (stored != null && Directory.Exists(stored)) Directory.Delete(stored, true);
             }
             return seen.ToArray();
         }
