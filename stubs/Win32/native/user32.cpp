@@ -2,6 +2,7 @@
 // are on ($DISPLAY). A window handle of Windows Forms here is the X window of the form's client
 // area, a child of the form's top-level X window.
 #include <X11/Xlib.h>
+#include <X11/Xatom.h>
 #include <cstdint>
 
 static Display* display = NULL;
@@ -40,29 +41,44 @@ extern "C"
 		Display* d = Open();
 		if (d == NULL) return 0;
 		XErrorHandler old = XSetErrorHandler(IgnoreErrors);
-		Window focus;
-		int revert;
-		XGetInputFocus(d, &focus, &revert);
-		if (focus == PointerRoot)
+		Window top = 0;
+		// A window manager names the active top-level window on the root window.
+		Atom active = XInternAtom(d, "_NET_ACTIVE_WINDOW", True);
+		if (active != None)
 		{
-			// No window holds the focus (no window manager gives it out): the keys go to the
-			// window under the pointer.
-			Window root, child;
-			int rootX, rootY, x, y;
-			unsigned int mask;
-			focus = XQueryPointer(d, DefaultRootWindow(d), &root, &child, &rootX, &rootY, &x, &y, &mask) ? child : None;
-		}
-		Window result = 0;
-		if (focus != None)
-		{
-			Window top = TopLevel(d, focus);
-			Window root, parent, *children = NULL;
-			unsigned int count = 0;
-			if (top != 0 && XQueryTree(d, top, &root, &parent, &children, &count))
+			Atom type;
+			int format;
+			unsigned long count, after;
+			unsigned char* data = NULL;
+			if (XGetWindowProperty(d, DefaultRootWindow(d), active, 0, 1, False, XA_WINDOW, &type, &format, &count, &after, &data) == Success && data != NULL)
 			{
-				result = count > 0 ? children[0] : top;
-				if (children != NULL) XFree(children);
+				if (type == XA_WINDOW && count == 1) top = *(Window*)data;
+				XFree(data);
 			}
+		}
+		if (top == 0)
+		{
+			Window focus;
+			int revert;
+			XGetInputFocus(d, &focus, &revert);
+			if (focus == PointerRoot)
+			{
+				// No window holds the focus (no window manager gives it out): the keys go to the
+				// window under the pointer.
+				Window root, child;
+				int rootX, rootY, x, y;
+				unsigned int mask;
+				focus = XQueryPointer(d, DefaultRootWindow(d), &root, &child, &rootX, &rootY, &x, &y, &mask) ? child : None;
+			}
+			if (focus != None) top = TopLevel(d, focus);
+		}
+		Window result = top;
+		Window root, parent, *children = NULL;
+		unsigned int count = 0;
+		if (top != 0 && XQueryTree(d, top, &root, &parent, &children, &count))
+		{
+			if (count > 0) result = children[0];
+			if (children != NULL) XFree(children);
 		}
 		XSetErrorHandler(old);
 		return (int32_t)result;
