@@ -66,6 +66,8 @@ namespace scdesigner
 			// localized strings use it. It falls back to "de" when no language is stored.
 			System.Threading.Thread.CurrentThread.CurrentUICulture = new System.Globalization.CultureInfo((string)regkey.GetValue("Language", "de"));
 			RM= new ResourceManager(typeof(SCDesignerLanguage));
+			// The code asks for "END" and "End"; a resource table cannot hold names that differ only in case.
+			RM.IgnoreCase = true;
 			InitializeComponent();
 			TouchControlManager = new SCTouchControlManager(this);
 			
