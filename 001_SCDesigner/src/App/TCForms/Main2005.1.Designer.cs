@@ -668,39 +668,6 @@ namespace SCDesigner.App.TCForms
             this.menuBarTop.ShowAllCommands = true;
             this.menuBarTop.Text = "Menü";
             // 
-            // menuFile
-            // 
-            this.menuFile.CmdBarManager = this.commandBarManager1;
-            this.menuFile.ID = 172;
-            this.menuFile.CommandDescription = "";
-            this.menuFile.CommandName = "File";
-            this.menuFile.CommandText = "File";
-            this.menuFile.FixedPopupMenuTop = -1;
-            this.menuFile.Group = "Datei";
-            this.menuFile.GroupIndexInCategoryList = -1;
-            this.menuFile.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
-            this.menuFile.IgnoreLargeIconsMode = false;
-            this.menuFile.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
-            this.menuFile.LargeImageMode = false;
-            this.menuFile.MenuAlwaysBelow = false;
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnNewProject);
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnOpenProject);
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnLoadBackup);
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnSaveProject);
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnSaveProjectAs);
-            this.menuFile.PopupMenuButtons.Add(this.fileSeperator1);
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnLastProjects);
-            this.menuFile.PopupMenuButtons.Add(this.fileSeperator3);
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnExportFiles);
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnExportPagesAsImages);
-            this.menuFile.PopupMenuButtons.Add(this.fileSeperator2);
-            this.menuFile.PopupMenuButtons.Add(this.menuBtnClose);
-            this.menuFile.ShowTooltipAlways = false;
-            this.menuFile.Text = "Datei";
-            this.menuFile.TransparentColor = System.Drawing.Color.Magenta;
-            this.menuFile.Visible = true;
-            this.menuFile.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Icon;
-            // 
             // menuBtnNewProject
             // 
             this.menuBtnNewProject.CmdBarManager = this.commandBarManager1;
@@ -980,6 +947,39 @@ namespace SCDesigner.App.TCForms
             this.menuBtnClose.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Icon;
             this.menuBtnClose.ExecuteCommand += new BCGSoft.Controls.Shared.ExecuteCommandEventHandler(this.menuBtnClose_ExecuteCommand);
             this.menuBtnClose.AddShortcut(System.Windows.Forms.Shortcut.AltF4);
+            // 
+            // menuFile
+            // 
+            this.menuFile.CmdBarManager = this.commandBarManager1;
+            this.menuFile.ID = 172;
+            this.menuFile.CommandDescription = "";
+            this.menuFile.CommandName = "File";
+            this.menuFile.CommandText = "File";
+            this.menuFile.FixedPopupMenuTop = -1;
+            this.menuFile.Group = "Datei";
+            this.menuFile.GroupIndexInCategoryList = -1;
+            this.menuFile.HdpiImageMode = BCGSoft.ControlBars.HDPIImageMode.ScaleAlways;
+            this.menuFile.IgnoreLargeIconsMode = false;
+            this.menuFile.InternalImageID = ((BCGSoft.Shared.IMAGES_IDS)(-1));
+            this.menuFile.LargeImageMode = false;
+            this.menuFile.MenuAlwaysBelow = false;
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnNewProject);
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnOpenProject);
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnLoadBackup);
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnSaveProject);
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnSaveProjectAs);
+            this.menuFile.PopupMenuButtons.Add(this.fileSeperator1);
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnLastProjects);
+            this.menuFile.PopupMenuButtons.Add(this.fileSeperator3);
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnExportFiles);
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnExportPagesAsImages);
+            this.menuFile.PopupMenuButtons.Add(this.fileSeperator2);
+            this.menuFile.PopupMenuButtons.Add(this.menuBtnClose);
+            this.menuFile.ShowTooltipAlways = false;
+            this.menuFile.Text = "Datei";
+            this.menuFile.TransparentColor = System.Drawing.Color.Magenta;
+            this.menuFile.Visible = true;
+            this.menuFile.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Icon;
             // 
             // menuEdit
             // 
