@@ -1,0 +1,73 @@
+// Builds once the 001 program compiles as a whole (see the Compile Remove list of SCDesigner.csproj):
+// until then DESIGNER001 is not defined and this file is empty.
+#if DESIGNER001
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Linq;
+using System.Windows.Forms;
+using SCDesigner.App.AppCode;
+using SCDesigner.App.TCForms;
+using SharedLibrary.Code;
+using SharedLibrary.Code.Properties;
+using SharedLibrary.Devices;
+using Xunit;
+
+namespace SCDesigner.Tests.Designer001
+{
+    /// <summary>
+    /// Adding a command to a button: the command dialog offers only the device commands allowed
+    /// for buttons, takes the parameter values in the parameter's type and hands back a command
+    /// of its own with device index and trigger.
+    /// </summary>
+    [Collection("Main window")]
+    public class CommandDialogTests
+    {
+        private readonly MainWindowFixture window;
+
+        public CommandDialogTests(MainWindowFixture window)
+        {
+            this.window = window;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+
+        [Fact]
+        public void CommandForButtonGetsDeviceTriggerAndTypedParameter()
+        {
+            window.Call("CreateNewProject");
+            IxvaraDevice device = Program.CurrentProject.Devices[0];
+            IxvaraCommand catalogue = device.Commands.Find(c => c.Name == "SetDisplayBacklight");
+
+            List<CommandTrigger> triggers = new List<CommandTrigger>() { CommandTrigger.ON_CLICK, CommandTrigger.ON_MOUSE_HOLD };
+            using (TCCommandDialog dlg = new TCCommandDialog(ObjectType.Button, triggers, device))
+            {
+                ListBox commands = Field<ListBox>(dlg, "listCommands");
+                Assert.Contains("SetDisplayBacklight", commands.Items.Cast<object>().Select(i => i.ToString()).ToList());
+                Assert.DoesNotContain("GetBatteryState", commands.Items.Cast<object>().Select(i => i.ToString()).ToList());
+
+                commands.SelectedItem = "SetDisplayBacklight";
+                Field<ComboBox>(dlg, "comboTriggers").SelectedItem = CommandTrigger.ON_MOUSE_HOLD;
+                TextBox level = Field<List<TextBox>>(dlg, "parameterBoxes")[0];
+                Button ok = Field<Button>(dlg, "btnOK");
+
+                level.Text = "bright";
+                Assert.False(ok.Enabled);
+                level.Text = "70";
+                Assert.True(ok.Enabled);
+
+                dlg.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { ok, EventArgs.Empty });
+                Assert.Equal(DialogResult.OK, dlg.DialogResult);
+                Assert.Equal("SetDisplayBacklight", dlg.Command.Name);
+                Assert.Equal(0, dlg.Command.ConnectionIndex);
+                Assert.Equal(CommandTrigger.ON_MOUSE_HOLD, dlg.Command.Trigger);
+                Assert.Equal(70, dlg.Command.Parameters[0].Value);
+                Assert.Equal(0, catalogue.Parameters[0].Value);
+            }
+        }
+    }
+}
+#endif
