@@ -1,4 +1,5 @@
 using System;
+using SharedLibrary.Controls;
 using System.Drawing;
 using System.Net.Sockets;
 using System.Runtime.Serialization;

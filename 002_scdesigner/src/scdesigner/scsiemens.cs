@@ -1,9 +1,11 @@
 using System;
+using SharedLibrary.Controls;
 using System.Windows.Forms;
 using System.Threading;
 using System.Net;
 using System.Net.Sockets;
 using System.Text;
+using ABB.i_bus.eibN146;
 
 namespace scdesigner
 {

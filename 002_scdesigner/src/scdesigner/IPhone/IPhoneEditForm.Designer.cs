@@ -107,8 +107,8 @@ namespace scdesigner.IPhone
             this.btnAddWaitCommand = new System.Windows.Forms.ToolStripMenuItem();
             this.btnEditFloatCommand = new System.Windows.Forms.Button();
             this.radioBtnFloatValue = new System.Windows.Forms.RadioButton();
-            this.comboRoomCategory = new System.Windows.Forms.ImageCombo();
-            this.comboSnapperCategory = new System.Windows.Forms.ImageCombo();
+            this.comboRoomCategory = new SharedLibrary.Controls.ImageCombo();
+            this.comboSnapperCategory = new SharedLibrary.Controls.ImageCombo();
             this.btnAddFloor = new System.Windows.Forms.ToolStripButton();
             this.btnFloorRemove = new System.Windows.Forms.ToolStripButton();
             this.btnRoomAdd = new System.Windows.Forms.ToolStripButton();
@@ -1076,7 +1076,7 @@ namespace scdesigner.IPhone
         private System.Windows.Forms.TextBox txtUnitString;
         private System.Windows.Forms.Panel panelRoom;
         private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.ImageCombo comboRoomCategory;
+        private SharedLibrary.Controls.ImageCombo comboRoomCategory;
         private System.Windows.Forms.ToolStripButton btnSendToIPod;
         private System.Windows.Forms.ToolStripDropDownButton btnSwitchAdd;
         private System.Windows.Forms.ToolStripMenuItem btnAddLabel;
@@ -1130,7 +1130,7 @@ namespace scdesigner.IPhone
         private ValueTitleList valueTitleList;
         private System.Windows.Forms.Panel panelSnapperCategory;
         private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.ImageCombo comboSnapperCategory;
+        private SharedLibrary.Controls.ImageCombo comboSnapperCategory;
         private System.Windows.Forms.Panel panelEmpty;
         private System.Windows.Forms.Label label10;
         private System.Windows.Forms.Panel panelSliderChanges;
