@@ -1,4 +1,3 @@
-using scdesigner;
 using SharedLibrary.Code.Properties;
 using SharedLibrary.Code.Templates;
 using System;
