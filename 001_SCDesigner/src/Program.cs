@@ -697,6 +697,8 @@ namespace SCDesigner
         /// </summary>
         public static void NetworkServerStart()
         {
+            // The server listens on the port that invitations name to the devices.
+            NetworkServer.Port = int.Parse(Settings.NetworkServerPort);
             // The server runs on its own thread with the UI culture copied over, so its messages
             // use the same language.
             networkServerThread = new Thread(NetworkServer.StartListening);
