@@ -1,0 +1,324 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using SCDesigner.Tests.Designer002;
+using Xunit;
+
+namespace SCDesigner.Tests.Misc002
+{
+    /// <summary>
+    /// Jobs of the 002 program that reach outside code: SC LAN module discovery (the KB_* tools)
+    /// and the tar transfer file. They run in the program's own domain (see ProjectFileTests).
+    /// </summary>
+    [Collection("Program002")]
+    public class ProgramJobsTests
+    {
+        [Fact]
+        public void SCLanDiscoveryListsTheDeclaredModuleOfTheNetworkAndOpensItsEditor()
+        {
+            string modules = Path.Combine(Path.GetTempPath(), "sclan_" + Guid.NewGuid().ToString("N") + ".txt");
+            File.WriteAllText(modules, "127.0.0.5 00:1a:2b:3c:4d:5e 6 146\n127.0.1.9 00:1a:2b:3c:4d:5f 1\n");
+            try
+            {
+                JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+                Assert.Equal(new[] {
+                    "connected: True",
+                    "module: Relay 8 out | 127.0.0.5 | 00:1A:2B:3C:4D:5E",
+                    "editor opened: no error",
+                    "after stop: 0 modules",
+                }, runner.SCLanDiscovery(ProjectFileTests.ProgramPath(), modules, "127.0.0.1"));
+            }
+            finally
+            {
+                File.Delete(modules);
+            }
+        }
+
+        [Fact]
+        public void CalendarAppointmentIsMadeEditedStoredAndDeleted()
+        {
+            JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+            Assert.Equal(new[] {
+                "after double click: 1 appointment, Wednesday 10:00-10:30 No Playlist selected, shown: True",
+                "after end 12 and start 11: 11:00-12:30",
+                "after start 13: 13:00-13:00",
+                "read back: 1 appointment, 13:00-13:00",
+                "after Delete: 0 appointments",
+            }, runner.CalendarEdit(ProjectFileTests.ProgramPath()));
+        }
+
+        [Fact]
+        public void DeviceIdIsMadeFromThisMachineWithoutWmi()
+        {
+            JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+            Assert.Equal(new[] {
+                "volume serial: 8 hex digits",
+                "device id: 20 hex digits",
+                "same again: True",
+            }, runner.DeviceId(ProjectFileTests.ProgramPath()));
+        }
+
+        [Fact]
+        public void ProjectIsPackedToTransferTarAndReadBack()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "transfer_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+                Assert.Equal(new[] {
+                    "packed: True",
+                    "left in folder: transfer.tar",
+                    "entry: transfer.xml, a project",
+                }, runner.PackTransfer(ProjectFileTests.ProgramPath(), dir));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+
+    public class JobsRunner : MarshalByRefObject
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        Type form;
+        Form app;
+
+        static object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            foreach (MethodInfo m in type.GetMethods(All))
+            {
+                if (m.Name == method && m.GetParameters().Length == args.Length)
+                    return m.Invoke(m.IsStatic ? null : target, args);
+            }
+            throw new MissingMethodException(method);
+        }
+
+        static object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = type.GetField(name, All);
+            if (field != null) return field.GetValue(target is Type ? null : target);
+            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
+        }
+
+        void Start(string programPath)
+        {
+            Assembly program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = (Form)Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            IntPtr handle = app.Handle;
+        }
+
+        void Stop()
+        {
+            form.GetField("App", All).SetValue(null, null);
+            app.Dispose();
+        }
+
+        /// <summary>
+        /// The network manager's SC LAN start on the network of the given address, as its button
+        /// does; the module list the manager's timer shows; a double click on the module (its
+        /// network editor); the stop button.
+        /// </summary>
+        public string[] SCLanDiscovery(string programPath, string modulesFile, string address)
+        {
+            List<string> seen = new List<string>();
+            Environment.SetEnvironmentVariable("KB_DISCOVERY_MODULES", modulesFile);
+            Start(programPath);
+            try
+            {
+                Form manager = (Form)Get(form, "TouchControlManager");
+                ((Control)Get(manager, "sclan_address_base")).Text = address;
+                Call(manager, "SCLanConnect");
+                seen.Add("connected: " + Get(manager, "SCLanConnected"));
+                ListView devices = (ListView)Get(manager, "sclan_devices");
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (devices.Items.Count == 0 && DateTime.Now < end)
+                {
+                    Thread.Sleep(200);
+                    Call(manager, "timer_Tick", null, EventArgs.Empty);
+                }
+                foreach (ListViewItem item in devices.Items)
+                    seen.Add("module: " + item.SubItems[0].Text + " | " + item.SubItems[1].Text + " | " + item.SubItems[2].Text);
+                if (devices.Items.Count > 0)
+                {
+                    devices.Items[0].Selected = true;
+                    try
+                    {
+                        Call(manager, "sclan_devices_DoubleClick", devices, EventArgs.Empty);
+                        Call(manager, "button_sc_lan_connect_Click", null, EventArgs.Empty);
+                        seen.Add("editor opened: no error");
+                    }
+                    catch (TargetInvocationException e)
+                    {
+                        seen.Add("editor opened: " + e.InnerException.GetType().Name + " " + e.InnerException.Message);
+                    }
+                }
+                Call(manager, "SCLanDisconnect");
+                seen.Add("after stop: " + devices.Items.Count + " modules");
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>The day view finds an appointment under the mouse where it last drew it.</summary>
+        static void Paint(Control control)
+        {
+            using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
+            using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+            {
+                Call(control, "OnPaint", new PaintEventArgs(g, control.ClientRectangle));
+            }
+        }
+
+        static string Span(Calendar.Appointment a)
+        {
+            return a.StartDate.ToString("HH:mm") + "-" + a.EndDate.ToString("HH:mm");
+        }
+
+        /// <summary>
+        /// The calendar page of a project that shows it, used as the user does: a double click
+        /// on an empty half hour of the week, the appointment clicked and its times set, the
+        /// stored calendar read again, the Delete key.
+        /// </summary>
+        public string[] CalendarEdit(string programPath)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            string stored = null;
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                project.GetType().GetField("Name").SetValue(project, "calendar_" + Guid.NewGuid().ToString("N"));
+                ((Control)((Array)Get(project, "Pages")).GetValue(0)).Size = new System.Drawing.Size(760, 560);
+                project.GetType().GetField("ShowCalendar").SetValue(project, true);
+                Call(project, "UpdateSpecialPages");
+                object page = Get(project, "Calendar");
+                stored = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Example Vendor", "Ixvara Designer", "Runtime Storage", (string)Get(project, "Name"));
+                Calendar.DayView day = (Calendar.DayView)Get(page, "calendar_day");
+                List<Calendar.Appointment> appointments = (List<Calendar.Appointment>)Get(page, "Appointments");
+                // the week starts on Monday; Wednesday 10:05 is in the third column
+                int dayWidth = (int)Get(day, "DayWidth");
+                DateTime wednesday = day.StartDate.Date.AddDays(2);
+                System.Drawing.Point at = new System.Drawing.Point(50 + 2 * dayWidth + dayWidth / 2, (int)Call(day, "TimeToY", wednesday, wednesday.AddHours(10).AddMinutes(5)));
+                Call(day, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnDoubleClick", EventArgs.Empty);
+                Calendar.Appointment made = appointments.Count > 0 ? appointments[0] : null;
+                List<Calendar.Appointment> shown = (List<Calendar.Appointment>)Call(day, "Resolve");
+                seen.Add("after double click: " + appointments.Count + " appointment" + (made == null ? "" : ", " + made.StartDate.DayOfWeek + " " + Span(made) + " " + made.Title + ", shown: " + shown.Contains(made)));
+                if (made == null) return seen.ToArray();
+
+                Paint(day);
+                Call(day, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                ((NumericUpDown)Get(page, "time_stop_h")).Value = 12;
+                ((NumericUpDown)Get(page, "time_start_h")).Value = 11;
+                seen.Add("after end 12 and start 11: " + Span(made));
+                ((NumericUpDown)Get(page, "time_start_h")).Value = 13;
+                seen.Add("after start 13: " + Span(made));
+
+                Call(page, "SaveXML");
+                appointments.Clear();
+                Call(page, "LoadXML");
+                appointments = (List<Calendar.Appointment>)Get(page, "Appointments");
+                seen.Add("read back: " + appointments.Count + " appointment" + (appointments.Count == 1 ? ", " + Span(appointments[0]) : ""));
+
+                shown = (List<Calendar.Appointment>)Call(day, "Resolve");
+                Calendar.Appointment again = shown.Find(a => a.StartDate.Hour == 13 && !a.Locked);
+                at = new System.Drawing.Point(at.X, (int)Call(day, "TimeToY", wednesday, again.StartDate) + 2);
+                Paint(day);
+                Call(day, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnMouseUp", new MouseEventArgs(MouseButtons.Left, 1, at.X, at.Y, 0));
+                Call(day, "OnKeyDown", new KeyEventArgs(Keys.Delete));
+                seen.Add("after Delete: " + ((List<Calendar.Appointment>)Get(page, "Appointments")).Count + " appointments");
+            }
+            finally
+            {
+                Stop();
+                if (stored != null && Directory.Exists(stored)) Directory.Delete(stored, true);
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// The device ID the start-up makes when an unlock key is set and no dongle is found.
+        /// GenerateDeviceID reports a failure in a message box, so the machine's volume serial is
+        /// asked first.
+        /// </summary>
+        public string[] DeviceId(string programPath)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            try
+            {
+                object info = Activator.CreateInstance(form.Assembly.GetType("scdesigner.SCMachineInfo"));
+                string serial;
+                try
+                {
+                    serial = (string)Call(info, "GetVolumeSerialMD5", "C");
+                }
+                catch (TargetInvocationException e)
+                {
+                    seen.Add("volume serial: " + e.InnerException.GetType().Name);
+                    return seen.ToArray();
+                }
+                string digits = System.Text.Encoding.ASCII.GetString(global::SharedLibrary.Helper.HexEncoding.GetBytes(serial, out int discarded));
+                seen.Add("volume serial: " + (System.Text.RegularExpressions.Regex.IsMatch(digits, "^[0-9A-F]{8}$") ? "8 hex digits" : digits));
+                Call(app, "GenerateDeviceID", false);
+                string id = (string)Get(form, "DeviceID");
+                seen.Add("device id: " + (System.Text.RegularExpressions.Regex.IsMatch(id ?? "", "^[0-9A-F]{20}$") ? "20 hex digits" : id));
+                form.GetField("DeviceID", All).SetValue(null, null);
+                Call(app, "GenerateDeviceID", false);
+                seen.Add("same again: " + (id == (string)Get(form, "DeviceID")));
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// What Send to device does before the transfer: the new project's XML written into the
+        /// export folder, packed to transfer.tar; the archive then read as the panel reads it.
+        /// </summary>
+        public string[] PackTransfer(string programPath, string dir)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            try
+            {
+                Call(app, "ProjectNew", false);
+                seen.Add("packed: " + Call(app, "ProjectZIPXML", dir, "transfer", false));
+                foreach (string file in Directory.GetFiles(dir))
+                    seen.Add("left in folder: " + Path.GetFileName(file));
+                using (Stream tar = File.OpenRead(Path.Combine(dir, "transfer.tar")))
+                using (ICSharpCode.SharpZipLib.Tar.TarInputStream input = new ICSharpCode.SharpZipLib.Tar.TarInputStream(tar, System.Text.Encoding.UTF8))
+                {
+                    for (ICSharpCode.SharpZipLib.Tar.TarEntry entry = input.GetNextEntry(); entry != null; entry = input.GetNextEntry())
+                    {
+                        string text = new StreamReader(input).ReadToEnd();
+                        seen.Add("entry: " + entry.Name + (text.Contains("<") && text.Length > 100 ? ", a project" : ", " + text.Length + " characters"));
+                    }
+                }
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+    }
+}
