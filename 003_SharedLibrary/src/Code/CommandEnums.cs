@@ -105,6 +105,9 @@ namespace SharedLibrary.Code
         WORD = Word,
         INT = Decimal,
         DWORD = Long,
+        Integer = Decimal,
+        Double = 906,
+        Float = 907,
     }
 
     /// <summary>

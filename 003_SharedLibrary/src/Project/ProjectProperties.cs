@@ -13,7 +13,7 @@ namespace SharedLibrary.Code.Properties
     /// saves it inside its project file; Serialize writes it alone, as the player reads it.
     /// </summary>
     [Serializable]
-    public class ProjectProperties
+    public class ProjectProperties : IDisposable
     {
         public List<PageProperties> Pages = new List<PageProperties>();
         public List<IxvaraDevice> Devices = new List<IxvaraDevice>();
@@ -215,6 +215,18 @@ namespace SharedLibrary.Code.Properties
             using (Stream stream = File.Open(path, FileMode.Open, FileAccess.Read))
             {
                 return (ProjectProperties)new BinaryFormatter().Deserialize(stream);
+            }
+        }
+
+        /// <summary>
+        /// Releases the pictures of the pages and their elements.
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (PageProperties page in Pages)
+            {
+                if (page != null)
+                    page.Dispose();
             }
         }
     }

@@ -1,6 +1,5 @@
 // Builds once the 001 program compiles as a whole (see the Compile Remove list of SCDesigner.csproj):
 // until then DESIGNER001 is not defined and this file is empty.
-#if DESIGNER001
 using System.Reflection;
 using SCDesigner.App.AppCode;
 using SCDesigner.App.TCForms;
@@ -39,4 +38,3 @@ namespace SCDesigner.Tests.Designer001
     {
     }
 }
-#endif

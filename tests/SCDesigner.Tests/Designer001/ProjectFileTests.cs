@@ -1,6 +1,5 @@
 // Builds once the 001 program compiles as a whole (see the Compile Remove list of SCDesigner.csproj):
 // until then DESIGNER001 is not defined and this file is empty.
-#if DESIGNER001
 using System;
 using System.IO;
 using SCDesigner.App.AppCode;
@@ -58,4 +57,3 @@ namespace SCDesigner.Tests.Designer001
         }
     }
 }
-#endif

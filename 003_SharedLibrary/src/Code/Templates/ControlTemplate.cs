@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 
 namespace SharedLibrary.Code.Templates
@@ -112,6 +114,23 @@ namespace SharedLibrary.Code.Templates
             if (font != null)
                 t.font = (Font)font.Clone();
             return t;
+        }
+
+        /// <summary>
+        /// Reads a single template file (.tte, BinaryFormatter); null when the file holds no
+        /// template or cannot be read.
+        /// </summary>
+        public static ControlTemplate Deserialize(string fileName)
+        {
+            try
+            {
+                using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
+                    return new BinaryFormatter().Deserialize(stream) as ControlTemplate;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
         }
 
         /// <summary>
