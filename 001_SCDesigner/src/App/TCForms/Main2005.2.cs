@@ -158,7 +158,7 @@ namespace SCDesigner.App.TCForms
                     // The index is taken by reference to the focused control's properties object;
                     // if that object is not in the list, IndexOf gives -1 and the step records -1.
                     Int32 controlIndex = Program.CurrentProject.Pages[pageIndex].Controls.IndexOf(oldItem);
-                    Program.UndoBuffer.AddStep(new AppCode.TCUndoBuffer.TCUndoStep(AppCode.TCUndoBuffer.TCUndoStep.UndoStepType.ObjectPropertyChanged, new List<object> { pageIndex, controlIndex, oldItem }));
+                    Program.UndoBuffer.AddStep(new AppCode.TCUndoBuffer.TCUndoStep(AppCode.TCUndoBuffer.TCUndoStep.UndoStepType.ObjectPropertyChanged, new List<object> { pageIndex, controlIndex, oldItem.Clone() }));
                 }
                 
                 foreach (SCDesigner.App.SCControls.SCObject obj in Program.CurrentProject.ActivePage.SelectedObjects)

@@ -1,0 +1,99 @@
+using System;
+using System.Reflection;
+using SCDesigner.App.AppCode;
+using SCDesigner.App.SCControls;
+using SharedLibrary.Code.Properties;
+using Xunit;
+
+namespace SCDesigner.Tests.Controls001
+{
+    public class CanvasUndoTests
+    {
+        // Program and its settings are internal to the designer; the test sets them as the start-up does.
+        static readonly Type Program = typeof(SCPage).Assembly.GetType("SCDesigner.Program");
+
+        static void SetProgram(string field, object value)
+        {
+            Program.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
+        }
+
+        static DesignerProject NewProject()
+        {
+            object settings = Activator.CreateInstance(typeof(SCPage).Assembly.GetType("SCDesigner.App.AppCode.DesignerSettings"), true);
+            SetProgram("Settings", settings);
+            SetProgram("UndoBuffer", new TCUndoBuffer());
+            if (Program.GetField("MainApplication").GetValue(null) == null)
+                SetProgram("MainApplication", new SCDesigner.App.TCForms.Main2005(null));
+            var project = new DesignerProject();
+            SetProgram("CurrentProject", project);
+            var page = new PageProperties(project.CreateDistinctPageName("Page"), project.Properties.Resolution, project.Properties.CreateUniquePageID());
+            page.Template = project.Design.TemplatePage;
+            project.InsertPage(0, page, false);
+            return project;
+        }
+
+        static TCUndoBuffer Undo => (TCUndoBuffer)Program.GetField("UndoBuffer").GetValue(null);
+
+        [Fact]
+        public void ButtonFaderAndLabelAreAddedAndTheirInsertionIsUndoneAndRedone()
+        {
+            DesignerProject project = NewProject();
+            SCPage page = project.ActivePage;
+            var button = new SCButton { Id = project.Properties.CreateUniqueId() };
+            var fader = new SCFader { Id = project.Properties.CreateUniqueId() };
+            var label = new SCLabel { Id = project.Properties.CreateUniqueId() };
+            page.AddControl(button, true);
+            page.AddControl(fader, true);
+            page.AddControl(label, true);
+
+            Assert.Equal(3, project.Pages[0].Controls.Count);
+            Assert.IsType<ControlPropertiesLabel>(project.Pages[0].Controls[0]);
+
+            Undo.ExecuteCurrentUndoStep();
+            Assert.Equal(2, project.Pages[0].Controls.Count);
+            Undo.ExecuteCurrentRedoStep();
+            Assert.Equal(3, project.Pages[0].Controls.Count);
+            Assert.Contains(project.Pages[0].Controls, c => c is ControlPropertiesLabel);
+        }
+
+        static T Find<T>(System.Windows.Forms.Control parent, string name = null, Func<System.Windows.Forms.Control, bool> match = null) where T : System.Windows.Forms.Control
+        {
+            foreach (System.Windows.Forms.Control c in parent.Controls)
+            {
+                if (c is T && (name == null || c.Name == name) && (match == null || match(c))) return (T)c;
+                T found = Find<T>(c, name, match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
+        [Fact]
+        public void ALabelTextEditedInItsPropertyPanelIsUndoneAndRedone()
+        {
+            DesignerProject project = NewProject();
+            var main = (SCDesigner.App.TCForms.Main2005)Program.GetField("MainApplication").GetValue(null);
+            typeof(SCDesigner.App.TCForms.Main2005).GetMethod("AddMainFormAsListener", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+            SCPage page = project.ActivePage;
+            var label = new SCLabel { Id = project.Properties.CreateUniqueId() };
+            page.AddControl(label, true);
+            string before = label.Text;
+            label.Selected = true;
+            project.FocusedItem = label;
+
+            var panel = Find<SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesLabelUI>(main);
+            Assert.NotNull(panel);
+            // The text row takes its value when the box is left, as when the user tabs away.
+            var rows = Find<System.Windows.Forms.Panel>(panel, null, c => c.GetType().Name == "PropertyRows");
+            var box = Find<System.Windows.Forms.TextBox>(rows);
+            box.Text = "Changed";
+            typeof(System.Windows.Forms.Control).GetMethod("OnValidated", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(box, new object[] { EventArgs.Empty });
+            Assert.Equal("Changed", label.Text);
+
+            Undo.ExecuteCurrentUndoStep();
+            Assert.Single(project.ActivePage.Controls);
+            Assert.Equal(before, ((SCObject)project.ActivePage.Controls[0]).Text);
+            Undo.ExecuteCurrentRedoStep();
+            Assert.Equal("Changed", ((SCObject)project.ActivePage.Controls[0]).Text);
+        }
+    }
+}
