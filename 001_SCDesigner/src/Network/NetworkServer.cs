@@ -114,6 +114,9 @@ namespace SCDesigner.Network
             }
         }
 
+        // Synchronized: the server thread calls Stop as its loop ends while the caller of
+        // Program.NetworkServerStop is still inside it.
+        [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
         public void Stop()
         {
             connected = false;

@@ -260,8 +260,7 @@ namespace SCDesigner.App.AppCode
 
                     // Only the file name is kept. Files is overwritten in place, so it holds bare
                     // names afterwards.
-                    int pos = this.Files[i].LastIndexOf('\\');
-                    this.Files[i] = this.Files[i].Remove(0, pos + 1);
+                    this.Files[i] = Path.GetFileName(this.Files[i]);
 
                     // Filelist grows by triples: name, size, MD5.
                     this.Filelist.Add(this.Files[i]);

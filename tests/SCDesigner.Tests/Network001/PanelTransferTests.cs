@@ -1,0 +1,188 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using SCDesigner.App.AppCode;
+using SCDesigner.Tests.Designer001;
+using SharedLibrary.Network;
+using Xunit;
+
+namespace SCDesigner.Tests.Network001
+{
+    /// <summary>
+    /// A panel on the designer's panel server: it registers, becomes the active device, receives the
+    /// project the designer sends (the file list, then the bytes of each file it asks for) and the
+    /// run and end commands of the menus. The panel is played by a TCP client on this machine.
+    /// </summary>
+    [Collection("Main window")]
+    public class PanelTransferTests
+    {
+        private readonly MainWindowFixture window;
+
+        public PanelTransferTests(MainWindowFixture window)
+        {
+            this.window = window;
+        }
+
+        /// <summary>The panel's end of the connection: reads messages and raw file bytes.</summary>
+        private class Panel : IDisposable
+        {
+            private readonly TcpClient client = new TcpClient();
+            private readonly List<byte> buffer = new List<byte>();
+
+            public Panel(int port)
+            {
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (!client.Connected)
+                {
+                    try { client.Connect(IPAddress.Loopback, port); }
+                    catch (SocketException) { if (DateTime.Now > end) throw; Thread.Sleep(100); }
+                }
+                client.ReceiveTimeout = 10000;
+            }
+
+            private void Fill()
+            {
+                byte[] chunk = new byte[65536];
+                int n = client.GetStream().Read(chunk, 0, chunk.Length);
+                Assert.True(n > 0, "connection closed");
+                buffer.AddRange(new ArraySegment<byte>(chunk, 0, n));
+            }
+
+            public NetworkMessage Read()
+            {
+                while (true)
+                {
+                    string text = Encoding.UTF8.GetString(buffer.ToArray());
+                    int end = text.IndexOf("MSG]");
+                    if (end >= 0)
+                    {
+                        string line = text.Substring(0, end + 4);
+                        buffer.RemoveRange(0, Encoding.UTF8.GetByteCount(line));
+                        return new NetworkMessage(line.Substring(line.IndexOf("[MSG(")));
+                    }
+                    Fill();
+                }
+            }
+
+            public byte[] ReadBytes(int count)
+            {
+                while (buffer.Count < count)
+                    Fill();
+                byte[] bytes = buffer.GetRange(0, count).ToArray();
+                buffer.RemoveRange(0, count);
+                return bytes;
+            }
+
+            public void Send(NetworkMessageFlag type, params string[] body)
+            {
+                byte[] bytes = new NetworkMessage(new List<string>(body), type).GetBytes();
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+
+            public void Register(string status, string projects)
+            {
+                Send(NetworkMessageFlag.Register, "127.0.0.1", "Panel 1", "4051", status, "1.0", projects, "", "PANEL-1", "", "2.0", "");
+            }
+
+            public void Dispose()
+            {
+                client.Close();
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Thread.Sleep(50);
+            }
+        }
+
+        private static string Md5Text(byte[] bytes)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (byte b in MD5.Create().ComputeHash(bytes))
+                text.Append(b);
+            return text.ToString();
+        }
+
+        [Fact]
+        public void RegisteredPanelReceivesTheSentProjectAndTheRunAndEndCommands()
+        {
+            int port = FreePort();
+            Program.Settings.NetworkServerPort = port.ToString();
+            Program.IxvaraEntities.Clear();
+            Program.NetworkServerStart();
+            try
+            {
+                using (Panel panel = new Panel(port))
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null && Program.ActiveIxvaraEntity.Name == "Panel 1");
+                    IxvaraEntity entity = Program.ActiveIxvaraEntity;
+                    Assert.Equal("PANEL-1", entity.DeviceID);
+
+                    // Send to device: the project is exported and announced by name.
+                    window.Call("CreateNewProject");
+                    string name = Program.CurrentProject.Properties.Name;
+                    window.Main.SendToDevice();
+                    NetworkMessage begin = panel.Read();
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_DOWNLOAD_PROJECT, begin.Type);
+                    Assert.Equal(name, begin.Body[0]);
+
+                    // The panel asks for the file list, then for each file; the bytes match the list.
+                    panel.Send(NetworkMessageFlag.StartFileTransfer);
+                    NetworkMessage info = panel.Read();
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_PROJECT_INFO, info.Type);
+                    Assert.True(info.Body.Count >= 3 && info.Body.Count % 3 == 0, string.Join("#", info.Body));
+                    for (int i = 0; i < info.Body.Count; i += 3)
+                    {
+                        Assert.DoesNotContain("/", info.Body[i]);
+                        Assert.DoesNotContain("\\", info.Body[i]);
+                        panel.Send(NetworkMessageFlag.RequestFile, info.Body[i]);
+                        byte[] file = panel.ReadBytes(int.Parse(info.Body[i + 1]));
+                        Assert.True(file.Length > 0);
+                        Assert.Equal(info.Body[i + 2], Md5Text(file));
+                    }
+                    panel.Send(NetworkMessageFlag.SendFile);
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_END_DOWNLOAD, panel.Read().Type);
+
+                    // The panel reports itself idle again; start and stop reach it.
+                    panel.Register("Idle", name + "|1|");
+                    WaitFor(() => entity.Status == ConnectionStatus.Idle && entity.AvailableProjects.Count == 1);
+                    window.Main.StartOnDevice();
+                    NetworkMessage run = panel.Read();
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_RUNPROJECT, run.Type);
+                    Assert.Equal(name, run.Body[0]);
+                    Assert.Equal(ConnectionStatus.Running, entity.Status);
+                    typeof(App.TCForms.Main2005).GetMethod("menuBtnStopOnDevice_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(window.Main, new object[] { null, null });
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
+                }
+            }
+            finally
+            {
+                Program.NetworkServerStop();
+            }
+            Assert.Empty(Program.IxvaraEntities);
+            Assert.Null(Program.ActiveIxvaraEntity);
+        }
+    }
+}
