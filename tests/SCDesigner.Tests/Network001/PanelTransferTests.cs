@@ -122,6 +122,37 @@ namespace SCDesigner.Tests.Network001
             return text.ToString();
         }
 
+        /// <summary>The first column of a list of the device connection manager, as it shows it.</summary>
+        private static List<string> Listed(string list)
+        {
+            using (App.TCForms.DeviceConnectionManager manager = new App.TCForms.DeviceConnectionManager())
+            {
+                manager.RefreshLists();
+                List<string> names = new List<string>();
+                foreach (System.Windows.Forms.ListViewItem item in ((System.Windows.Forms.ListView)typeof(App.TCForms.DeviceConnectionManager)
+                    .GetField(list, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager)).Items)
+                    names.Add(item.Text);
+                return names;
+            }
+        }
+
+        /// <summary>
+        /// The multicast messages as the multicast link hands them on: an alive message lists the
+        /// device once and refreshes its address, a sign-off of another host removes it.
+        /// </summary>
+        [Fact]
+        public void AliveMessagesListTheDeviceAndItsSignOffRemovesIt()
+        {
+            Program.MulticastDevices.Clear();
+            Program.HandleMulticastMessage(new NetworkMessage("[MSG(" + (int)NetworkMessageFlag.Alive + ")Panel 2#127.0.0.2#" + (int)MulticastDeviceType.OSIxvara + "MSG]"));
+            Program.HandleMulticastMessage(new NetworkMessage("[MSG(" + (int)NetworkMessageFlag.Alive + ")Panel 2#127.0.0.3#" + (int)MulticastDeviceType.OSIxvara + "MSG]"));
+            Assert.Equal(new List<string> { "Panel 2" }, Listed("listViewMulticast"));
+            Assert.Equal("127.0.0.3", Program.MulticastDevices[0].IP);
+            Assert.Equal(MulticastDeviceType.OSIxvara, Program.MulticastDevices[0].DeviceType);
+            Program.HandleMulticastMessage(new NetworkMessage("[MSG(" + (int)NetworkMessageFlag.HostDisconnect + ")Panel 2MSG]"));
+            Assert.Empty(Listed("listViewMulticast"));
+        }
+
         [Fact]
         public void RegisteredPanelReceivesTheSentProjectAndTheRunAndEndCommands()
         {
@@ -138,6 +169,7 @@ namespace SCDesigner.Tests.Network001
                     WaitFor(() => Program.ActiveIxvaraEntity != null && Program.ActiveIxvaraEntity.Name == "Panel 1");
                     IxvaraEntity entity = Program.ActiveIxvaraEntity;
                     Assert.Equal("PANEL-1", entity.DeviceID);
+                    Assert.Equal("Panel 1", Listed("listViewDevices")[0]);
 
                     // Send to device: the project is exported and announced by name.
                     window.Call("CreateNewProject");
