@@ -1,12 +1,15 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
 using System.Threading;
+using System.Windows.Forms;
 using SCDesigner.App.AppCode;
+using SCDesigner.App.TCForms;
 using SCDesigner.Tests.Designer001;
 using SharedLibrary.Network;
 using Xunit;
@@ -84,9 +87,9 @@ namespace SCDesigner.Tests.Network001
                 client.GetStream().Write(bytes, 0, bytes.Length);
             }
 
-            public void Register(string status, string projects)
+            public void Register(string status, string projects, string unlockKey = "")
             {
-                Send(NetworkMessageFlag.Register, "127.0.0.1", "Panel 1", "4051", status, "1.0", projects, "", "PANEL-1", "", "2.0", "");
+                Send(NetworkMessageFlag.Register, "127.0.0.1", "Panel 1", "4051", status, "1.0", projects, "", "PANEL-1", unlockKey, "2.0", "");
             }
 
             public void Dispose()
@@ -125,11 +128,11 @@ namespace SCDesigner.Tests.Network001
         /// <summary>The first column of a list of the device connection manager, as it shows it.</summary>
         private static List<string> Listed(string list)
         {
-            using (App.TCForms.DeviceConnectionManager manager = new App.TCForms.DeviceConnectionManager())
+            using (DeviceConnectionManager manager = new DeviceConnectionManager())
             {
                 manager.RefreshLists();
                 List<string> names = new List<string>();
-                foreach (System.Windows.Forms.ListViewItem item in ((System.Windows.Forms.ListView)typeof(App.TCForms.DeviceConnectionManager)
+                foreach (ListViewItem item in ((ListView)typeof(DeviceConnectionManager)
                     .GetField(list, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager)).Items)
                     names.Add(item.Text);
                 return names;
@@ -151,6 +154,71 @@ namespace SCDesigner.Tests.Network001
             Assert.Equal(MulticastDeviceType.OSIxvara, Program.MulticastDevices[0].DeviceType);
             Program.HandleMulticastMessage(new NetworkMessage("[MSG(" + (int)NetworkMessageFlag.HostDisconnect + ")Panel 2MSG]"));
             Assert.Empty(Listed("listViewMulticast"));
+        }
+
+        private static object Field(object form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The manager of one device, opened as the connection manager opens it: it asks the panel
+        /// for its projects and files, lists the projects it reported, keeps an unlock key that no
+        /// licence model accepts unlicensed, and sends the startup project, run and stop commands.
+        /// </summary>
+        [Fact]
+        public void DeviceManagerShowsThePanelsProjectsAndSendsItsCommands()
+        {
+            int port = FreePort();
+            Program.Settings.NetworkServerPort = port.ToString();
+            Program.IxvaraEntities.Clear();
+            Program.NetworkServerStart();
+            try
+            {
+                using (Panel panel = new Panel(port))
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "Show|1|Demo|1|", "12345");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null && Program.ActiveIxvaraEntity.AvailableProjects.Count == 2);
+                    IxvaraEntity entity = Program.ActiveIxvaraEntity;
+                    using (Program.DeviceDialog = new DeviceManagerSingle(entity))
+                    {
+                        Click(Program.DeviceDialog, "TCDeviceManagerSingle_Load");
+                        Assert.Equal(NetworkMessageFlag.cRequestProjectList, panel.Read().Type);
+                        Assert.Equal(NetworkMessageFlag.cRequestDeviceFileList, panel.Read().Type);
+                        ListView pool = (ListView)Field(Program.DeviceDialog, "listViewProjectPool");
+                        Assert.Equal(new[] { "Digital Signage Client", "Show", "Demo" }, new List<ListViewItem>(pool.Items.Cast<ListViewItem>()).ConvertAll(i => i.Text));
+                        Assert.Equal("", ((TextBox)Field(Program.DeviceDialog, "txtUnlockKey")).Text);
+                        Assert.Equal("Demo", entity.LicenseName);
+
+                        // The list holds a selection once its window exists, as in the shown dialog.
+                        IntPtr handle = pool.Handle;
+                        pool.Items[1].Selected = true;
+                        Click(Program.DeviceDialog, "chkLaunchOnStartup_Click");
+                        NetworkMessage startup = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.cSaveStartupProject, startup.Type);
+                        Assert.Equal("Show", startup.Body[0]);
+                        Assert.Equal("Show", entity.StartupProject);
+
+                        Click(Program.DeviceDialog, "btnExecute_Click");
+                        NetworkMessage run = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.CARD_COMMAND_RUNPROJECT, run.Type);
+                        Assert.Equal("Show", run.Body[0]);
+                        Click(Program.DeviceDialog, "btnStop_Click");
+                        Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
+                    }
+                }
+            }
+            finally
+            {
+                Program.DeviceDialog = null;
+                Program.NetworkServerStop();
+            }
         }
 
         [Fact]
@@ -204,7 +272,7 @@ namespace SCDesigner.Tests.Network001
                     Assert.Equal(NetworkMessageFlag.CARD_COMMAND_RUNPROJECT, run.Type);
                     Assert.Equal(name, run.Body[0]);
                     Assert.Equal(ConnectionStatus.Running, entity.Status);
-                    typeof(App.TCForms.Main2005).GetMethod("menuBtnStopOnDevice_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                    typeof(Main2005).GetMethod("menuBtnStopOnDevice_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
                         .Invoke(window.Main, new object[] { null, null });
                     Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
                 }
