@@ -570,6 +570,10 @@ namespace SCDesigner.Network
                                 if (msg.Body.Count > 0)
                                 {
                                     parent.DeviceFiles = IxvaraFileInfo.FromStringArray(msg.Body);
+                                    if (Program.DeviceDialog != null)
+                                    {
+                                        Program.DeviceDialog.ShowClientFiles();
+                                    }
                                 }
                                 break;
 

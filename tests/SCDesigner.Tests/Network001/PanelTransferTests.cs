@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
@@ -87,6 +88,11 @@ namespace SCDesigner.Tests.Network001
                 client.GetStream().Write(bytes, 0, bytes.Length);
             }
 
+            public void SendRaw(byte[] bytes)
+            {
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+
             public void Register(string status, string projects, string unlockKey = "")
             {
                 Send(NetworkMessageFlag.Register, "127.0.0.1", "Panel 1", "4051", status, "1.0", projects, "", "PANEL-1", unlockKey, "2.0", "");
@@ -113,6 +119,7 @@ namespace SCDesigner.Tests.Network001
             while (!condition())
             {
                 Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
                 Thread.Sleep(50);
             }
         }
@@ -211,6 +218,25 @@ namespace SCDesigner.Tests.Network001
                         Assert.Equal("Show", run.Body[0]);
                         Click(Program.DeviceDialog, "btnStop_Click");
                         Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
+
+                        // The files the panel reports are listed; a selected one is fetched into the download folder.
+                        byte[] content = Encoding.UTF8.GetBytes("log of panel 1");
+                        panel.Send(NetworkMessageFlag.FileData, "panel.log", content.Length.ToString(), Md5Text(content));
+                        ListView files = (ListView)Field(Program.DeviceDialog, "listViewFilesOnDevice");
+                        IntPtr filesHandle = files.Handle;
+                        WaitFor(() => files.Items.Count == 1);
+                        Assert.Equal("panel.log", files.Items[0].Text);
+                        files.Items[0].Selected = true;
+                        string saved = Program.PATH + "\\Downloaded Files\\panel.log";
+                        File.Delete(saved);
+                        Click(Program.DeviceDialog, "btnDownloadFile_Click");
+                        NetworkMessage request = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.RequestFile, request.Type);
+                        Assert.Equal("panel.log", request.Body[0]);
+                        panel.SendRaw(content);
+                        Assert.Equal(NetworkMessageFlag.SendFile, panel.Read().Type);
+                        Assert.Equal(content, File.ReadAllBytes(saved));
+                        File.Delete(saved);
                     }
                 }
             }

@@ -146,6 +146,26 @@ namespace SCDesigner.App.TCForms
             }
         }
 
+        /// <summary>
+        /// Lists the files the device reported (name, size, MD5, size in bytes), the row layout
+        /// btnDownloadFile_Click reads.
+        /// </summary>
+        public void ShowClientFiles()
+        {
+            if (this.InvokeRequired)
+            {
+                this.BeginInvoke((MethodInvoker)delegate() { this.ShowClientFiles(); });
+            }
+            else if (ixvaraEntity != null && ixvaraEntity.DeviceFiles != null)
+            {
+                listViewFilesOnDevice.Items.Clear();
+                foreach (IxvaraFileInfo file in ixvaraEntity.DeviceFiles)
+                {
+                    listViewFilesOnDevice.Items.Add(new ListViewItem(new string[] { file.FileName, Math.Round(file.FileSize / 1024.0, 2) + " KB", file.MD5, file.FileSize.ToString() }));
+                }
+            }
+        }
+
         public void RefreshClientProjects()
         {
             if (this.InvokeRequired)
