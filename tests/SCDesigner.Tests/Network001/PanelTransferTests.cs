@@ -247,6 +247,58 @@ namespace SCDesigner.Tests.Network001
             }
         }
 
+        /// <summary>
+        /// The update tab of the device manager offers the downloaded panel updates newer than the
+        /// panel's version; the chosen one is announced and its bytes are sent when the panel asks.
+        /// </summary>
+        [Fact]
+        public void DeviceManagerSendsANewerPanelUpdate()
+        {
+            Directory.CreateDirectory(Program.PathUpdates);
+            string ini = Program.PathUpdates + "\\iseopc2_test.ini";
+            string update = Program.PathUpdates + "\\iseopc2_test.msi";
+            string lang = Program.Settings.Language.ToUpper();
+            byte[] content = Encoding.UTF8.GetBytes("panel update 2.1");
+            File.WriteAllText(ini, "[Global]\r\nVersion=2.1\r\nLocation" + lang + "=files/iseopc2_test.msi\r\nDate" + lang + "=1.1.2026\r\nSize=" + content.Length + "\r\n");
+            File.WriteAllBytes(update, content);
+            int port = FreePort();
+            Program.Settings.NetworkServerPort = port.ToString();
+            Program.IxvaraEntities.Clear();
+            Program.NetworkServerStart();
+            try
+            {
+                using (Panel panel = new Panel(port))
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null && Program.ActiveIxvaraEntity.Version == "2.0");
+                    using (Program.DeviceDialog = new DeviceManagerSingle(Program.ActiveIxvaraEntity))
+                    {
+                        Click(Program.DeviceDialog, "TCDeviceManagerSingle_Load");
+                        panel.Read();
+                        panel.Read();
+                        ListView updates = (ListView)Field(Program.DeviceDialog, "listViewUpdateFiles");
+                        Assert.Equal(new[] { "iseopc2_test.msi" }, updates.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+                        IntPtr handle = updates.Handle;
+                        updates.Items[0].Selected = true;
+                        Click(Program.DeviceDialog, "btnUpdate_Click");
+                        NetworkMessage announce = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.CARD_COMMAND_UPDATE, announce.Type);
+                        Assert.Equal(new List<string> { "iseopc2_test.msi", content.Length.ToString(), Md5Text(content) }, announce.Body);
+                        panel.Send(NetworkMessageFlag.RequestFile, "iseopc2_test.msi");
+                        Assert.Equal(content, panel.ReadBytes(content.Length));
+                    }
+                }
+            }
+            finally
+            {
+                Program.DeviceDialog = null;
+                Program.NetworkServerStop();
+                File.Delete(ini);
+                File.Delete(update);
+            }
+        }
+
         [Fact]
         public void RegisteredPanelReceivesTheSentProjectAndTheRunAndEndCommands()
         {
