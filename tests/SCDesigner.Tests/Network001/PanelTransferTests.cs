@@ -1,0 +1,366 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Security.Cryptography;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using SCDesigner.App.AppCode;
+using SCDesigner.App.TCForms;
+using SCDesigner.Tests.Designer001;
+using SharedLibrary.Network;
+using Xunit;
+
+namespace SCDesigner.Tests.Network001
+{
+    /// <summary>
+    /// A panel on the designer's panel server: it registers, becomes the active device, receives the
+    /// project the designer sends (the file list, then the bytes of each file it asks for) and the
+    /// run and end commands of the menus. The panel is played by a TCP client on this machine.
+    /// </summary>
+    [Collection("Main window")]
+    public class PanelTransferTests
+    {
+        private readonly MainWindowFixture window;
+
+        public PanelTransferTests(MainWindowFixture window)
+        {
+            this.window = window;
+        }
+
+        /// <summary>The panel's end of the connection: reads messages and raw file bytes.</summary>
+        private class Panel : IDisposable
+        {
+            private readonly TcpClient client = new TcpClient();
+            private readonly List<byte> buffer = new List<byte>();
+
+            public Panel(int port)
+            {
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (!client.Connected)
+                {
+                    try { client.Connect(IPAddress.Loopback, port); }
+                    catch (SocketException) { if (DateTime.Now > end) throw; Thread.Sleep(100); }
+                }
+                client.ReceiveTimeout = 10000;
+            }
+
+            private void Fill()
+            {
+                byte[] chunk = new byte[65536];
+                int n = client.GetStream().Read(chunk, 0, chunk.Length);
+                Assert.True(n > 0, "connection closed");
+                buffer.AddRange(new ArraySegment<byte>(chunk, 0, n));
+            }
+
+            public NetworkMessage Read()
+            {
+                while (true)
+                {
+                    string text = Encoding.UTF8.GetString(buffer.ToArray());
+                    int end = text.IndexOf("MSG]");
+                    if (end >= 0)
+                    {
+                        string line = text.Substring(0, end + 4);
+                        buffer.RemoveRange(0, Encoding.UTF8.GetByteCount(line));
+                        return new NetworkMessage(line.Substring(line.IndexOf("[MSG(")));
+                    }
+                    Fill();
+                }
+            }
+
+            public byte[] ReadBytes(int count)
+            {
+                while (buffer.Count < count)
+                    Fill();
+                byte[] bytes = buffer.GetRange(0, count).ToArray();
+                buffer.RemoveRange(0, count);
+                return bytes;
+            }
+
+            public void Send(NetworkMessageFlag type, params string[] body)
+            {
+                byte[] bytes = new NetworkMessage(new List<string>(body), type).GetBytes();
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+
+            public void SendRaw(byte[] bytes)
+            {
+                client.GetStream().Write(bytes, 0, bytes.Length);
+            }
+
+            public void Register(string status, string projects, string unlockKey = "")
+            {
+                Send(NetworkMessageFlag.Register, "127.0.0.1", "Panel 1", "4051", status, "1.0", projects, "", "PANEL-1", unlockKey, "2.0", "");
+            }
+
+            public void Dispose()
+            {
+                client.Close();
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out");
+                Application.DoEvents();
+                Thread.Sleep(50);
+            }
+        }
+
+        private static string Md5Text(byte[] bytes)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (byte b in MD5.Create().ComputeHash(bytes))
+                text.Append(b);
+            return text.ToString();
+        }
+
+        /// <summary>The first column of a list of the device connection manager, as it shows it.</summary>
+        private static List<string> Listed(string list)
+        {
+            using (DeviceConnectionManager manager = new DeviceConnectionManager())
+            {
+                manager.RefreshLists();
+                List<string> names = new List<string>();
+                foreach (ListViewItem item in ((ListView)typeof(DeviceConnectionManager)
+                    .GetField(list, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager)).Items)
+                    names.Add(item.Text);
+                return names;
+            }
+        }
+
+        /// <summary>
+        /// The multicast messages as the multicast link hands them on: an alive message lists the
+        /// device once and refreshes its address, a sign-off of another host removes it.
+        /// </summary>
+        [Fact]
+        public void AliveMessagesListTheDeviceAndItsSignOffRemovesIt()
+        {
+            Program.MulticastDevices.Clear();
+            Program.HandleMulticastMessage(new NetworkMessage("[MSG(" + (int)NetworkMessageFlag.Alive + ")Panel 2#127.0.0.2#" + (int)MulticastDeviceType.OSIxvara + "MSG]"));
+            Program.HandleMulticastMessage(new NetworkMessage("[MSG(" + (int)NetworkMessageFlag.Alive + ")Panel 2#127.0.0.3#" + (int)MulticastDeviceType.OSIxvara + "MSG]"));
+            Assert.Equal(new List<string> { "Panel 2" }, Listed("listViewMulticast"));
+            Assert.Equal("127.0.0.3", Program.MulticastDevices[0].IP);
+            Assert.Equal(MulticastDeviceType.OSIxvara, Program.MulticastDevices[0].DeviceType);
+            Program.HandleMulticastMessage(new NetworkMessage("[MSG(" + (int)NetworkMessageFlag.HostDisconnect + ")Panel 2MSG]"));
+            Assert.Empty(Listed("listViewMulticast"));
+        }
+
+        private static object Field(object form, string name)
+        {
+            return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        private static void Click(object form, string handler)
+        {
+            form.GetType().GetMethod(handler, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(form, new object[] { null, EventArgs.Empty });
+        }
+
+        /// <summary>
+        /// The manager of one device, opened as the connection manager opens it: it asks the panel
+        /// for its projects and files, lists the projects it reported, keeps an unlock key that no
+        /// licence model accepts unlicensed, and sends the startup project, run and stop commands.
+        /// </summary>
+        [Fact]
+        public void DeviceManagerShowsThePanelsProjectsAndSendsItsCommands()
+        {
+            int port = FreePort();
+            Program.Settings.NetworkServerPort = port.ToString();
+            Program.IxvaraEntities.Clear();
+            Program.NetworkServerStart();
+            try
+            {
+                using (Panel panel = new Panel(port))
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "Show|1|Demo|1|", "12345");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null && Program.ActiveIxvaraEntity.AvailableProjects.Count == 2);
+                    IxvaraEntity entity = Program.ActiveIxvaraEntity;
+                    using (Program.DeviceDialog = new DeviceManagerSingle(entity))
+                    {
+                        Click(Program.DeviceDialog, "TCDeviceManagerSingle_Load");
+                        Assert.Equal(NetworkMessageFlag.cRequestProjectList, panel.Read().Type);
+                        Assert.Equal(NetworkMessageFlag.cRequestDeviceFileList, panel.Read().Type);
+                        ListView pool = (ListView)Field(Program.DeviceDialog, "listViewProjectPool");
+                        Assert.Equal(new[] { "Digital Signage Client", "Show", "Demo" }, new List<ListViewItem>(pool.Items.Cast<ListViewItem>()).ConvertAll(i => i.Text));
+                        Assert.Equal("", ((TextBox)Field(Program.DeviceDialog, "txtUnlockKey")).Text);
+                        Assert.Equal("Demo", entity.LicenseName);
+
+                        // The list holds a selection once its window exists, as in the shown dialog.
+                        IntPtr handle = pool.Handle;
+                        pool.Items[1].Selected = true;
+                        Click(Program.DeviceDialog, "chkLaunchOnStartup_Click");
+                        NetworkMessage startup = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.cSaveStartupProject, startup.Type);
+                        Assert.Equal("Show", startup.Body[0]);
+                        Assert.Equal("Show", entity.StartupProject);
+
+                        Click(Program.DeviceDialog, "btnExecute_Click");
+                        NetworkMessage run = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.CARD_COMMAND_RUNPROJECT, run.Type);
+                        Assert.Equal("Show", run.Body[0]);
+                        Click(Program.DeviceDialog, "btnStop_Click");
+                        Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
+
+                        // The files the panel reports are listed; a selected one is fetched into the download folder.
+                        byte[] content = Encoding.UTF8.GetBytes("log of panel 1");
+                        panel.Send(NetworkMessageFlag.FileData, "panel.log", content.Length.ToString(), Md5Text(content));
+                        ListView files = (ListView)Field(Program.DeviceDialog, "listViewFilesOnDevice");
+                        IntPtr filesHandle = files.Handle;
+                        WaitFor(() => files.Items.Count == 1);
+                        Assert.Equal("panel.log", files.Items[0].Text);
+                        files.Items[0].Selected = true;
+                        string saved = Program.PATH + "\\Downloaded Files\\panel.log";
+                        File.Delete(saved);
+                        Click(Program.DeviceDialog, "btnDownloadFile_Click");
+                        NetworkMessage request = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.RequestFile, request.Type);
+                        Assert.Equal("panel.log", request.Body[0]);
+                        panel.SendRaw(content);
+                        Assert.Equal(NetworkMessageFlag.SendFile, panel.Read().Type);
+                        Assert.Equal(content, File.ReadAllBytes(saved));
+                        File.Delete(saved);
+                    }
+                }
+            }
+            finally
+            {
+                Program.DeviceDialog = null;
+                Program.NetworkServerStop();
+            }
+        }
+
+        /// <summary>
+        /// The update tab of the device manager offers the downloaded panel updates newer than the
+        /// panel's version; the chosen one is announced and its bytes are sent when the panel asks.
+        /// </summary>
+        [Fact]
+        public void DeviceManagerSendsANewerPanelUpdate()
+        {
+            Directory.CreateDirectory(Program.PathUpdates);
+            string ini = Program.PathUpdates + "\\iseopc2_test.ini";
+            string update = Program.PathUpdates + "\\iseopc2_test.msi";
+            string lang = Program.Settings.Language.ToUpper();
+            byte[] content = Encoding.UTF8.GetBytes("panel update 2.1");
+            File.WriteAllText(ini, "[Global]\r\nVersion=2.1\r\nLocation" + lang + "=files/iseopc2_test.msi\r\nDate" + lang + "=1.1.2026\r\nSize=" + content.Length + "\r\n");
+            File.WriteAllBytes(update, content);
+            int port = FreePort();
+            Program.Settings.NetworkServerPort = port.ToString();
+            Program.IxvaraEntities.Clear();
+            Program.NetworkServerStart();
+            try
+            {
+                using (Panel panel = new Panel(port))
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null && Program.ActiveIxvaraEntity.Version == "2.0");
+                    using (Program.DeviceDialog = new DeviceManagerSingle(Program.ActiveIxvaraEntity))
+                    {
+                        Click(Program.DeviceDialog, "TCDeviceManagerSingle_Load");
+                        panel.Read();
+                        panel.Read();
+                        ListView updates = (ListView)Field(Program.DeviceDialog, "listViewUpdateFiles");
+                        Assert.Equal(new[] { "iseopc2_test.msi" }, updates.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+                        IntPtr handle = updates.Handle;
+                        updates.Items[0].Selected = true;
+                        Click(Program.DeviceDialog, "btnUpdate_Click");
+                        NetworkMessage announce = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.CARD_COMMAND_UPDATE, announce.Type);
+                        Assert.Equal(new List<string> { "iseopc2_test.msi", content.Length.ToString(), Md5Text(content) }, announce.Body);
+                        panel.Send(NetworkMessageFlag.RequestFile, "iseopc2_test.msi");
+                        Assert.Equal(content, panel.ReadBytes(content.Length));
+                    }
+                }
+            }
+            finally
+            {
+                Program.DeviceDialog = null;
+                Program.NetworkServerStop();
+                File.Delete(ini);
+                File.Delete(update);
+            }
+        }
+
+        [Fact]
+        public void RegisteredPanelReceivesTheSentProjectAndTheRunAndEndCommands()
+        {
+            int port = FreePort();
+            Program.Settings.NetworkServerPort = port.ToString();
+            Program.IxvaraEntities.Clear();
+            Program.NetworkServerStart();
+            try
+            {
+                using (Panel panel = new Panel(port))
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null && Program.ActiveIxvaraEntity.Name == "Panel 1");
+                    IxvaraEntity entity = Program.ActiveIxvaraEntity;
+                    Assert.Equal("PANEL-1", entity.DeviceID);
+                    Assert.Equal("Panel 1", Listed("listViewDevices")[0]);
+
+                    // Send to device: the project is exported and announced by name.
+                    window.Call("CreateNewProject");
+                    string name = Program.CurrentProject.Properties.Name;
+                    window.Main.SendToDevice();
+                    NetworkMessage begin = panel.Read();
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_DOWNLOAD_PROJECT, begin.Type);
+                    Assert.Equal(name, begin.Body[0]);
+
+                    // The panel asks for the file list, then for each file; the bytes match the list.
+                    panel.Send(NetworkMessageFlag.StartFileTransfer);
+                    NetworkMessage info = panel.Read();
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_PROJECT_INFO, info.Type);
+                    Assert.True(info.Body.Count >= 3 && info.Body.Count % 3 == 0, string.Join("#", info.Body));
+                    for (int i = 0; i < info.Body.Count; i += 3)
+                    {
+                        Assert.DoesNotContain("/", info.Body[i]);
+                        Assert.DoesNotContain("\\", info.Body[i]);
+                        panel.Send(NetworkMessageFlag.RequestFile, info.Body[i]);
+                        byte[] file = panel.ReadBytes(int.Parse(info.Body[i + 1]));
+                        Assert.True(file.Length > 0);
+                        Assert.Equal(info.Body[i + 2], Md5Text(file));
+                    }
+                    panel.Send(NetworkMessageFlag.SendFile);
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_END_DOWNLOAD, panel.Read().Type);
+
+                    // The panel reports itself idle again; start and stop reach it.
+                    panel.Register("Idle", name + "|1|");
+                    WaitFor(() => entity.Status == ConnectionStatus.Idle && entity.AvailableProjects.Count == 1);
+                    window.Main.StartOnDevice();
+                    NetworkMessage run = panel.Read();
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_RUNPROJECT, run.Type);
+                    Assert.Equal(name, run.Body[0]);
+                    Assert.Equal(ConnectionStatus.Running, entity.Status);
+                    typeof(Main2005).GetMethod("menuBtnStopOnDevice_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(window.Main, new object[] { null, null });
+                    Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
+                }
+            }
+            finally
+            {
+                Program.NetworkServerStop();
+            }
+            Assert.Empty(Program.IxvaraEntities);
+            Assert.Null(Program.ActiveIxvaraEntity);
+        }
+    }
+}
