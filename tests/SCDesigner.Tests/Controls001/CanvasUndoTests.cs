@@ -7,8 +7,16 @@ using Xunit;
 
 namespace SCDesigner.Tests.Controls001
 {
+    [Collection("Main window")]
     public class CanvasUndoTests
     {
+        private readonly SCDesigner.Tests.Designer001.MainWindowFixture window;
+
+        public CanvasUndoTests(SCDesigner.Tests.Designer001.MainWindowFixture window)
+        {
+            this.window = window;
+        }
+
         // Program and its settings are internal to the designer; the test sets them as the start-up does.
         static readonly Type Program = typeof(SCPage).Assembly.GetType("SCDesigner.Program");
 
@@ -17,13 +25,10 @@ namespace SCDesigner.Tests.Controls001
             Program.GetField(field, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).SetValue(null, value);
         }
 
-        static DesignerProject NewProject()
+        DesignerProject NewProject()
         {
-            object settings = Activator.CreateInstance(typeof(SCPage).Assembly.GetType("SCDesigner.App.AppCode.DesignerSettings"), true);
-            SetProgram("Settings", settings);
             SetProgram("UndoBuffer", new TCUndoBuffer());
-            if (Program.GetField("MainApplication").GetValue(null) == null)
-                SetProgram("MainApplication", new SCDesigner.App.TCForms.Main2005(null));
+            SetProgram("MainApplication", window.Main);
             var project = new DesignerProject();
             SetProgram("CurrentProject", project);
             var page = new PageProperties(project.CreateDistinctPageName("Page"), project.Properties.Resolution, project.Properties.CreateUniquePageID());

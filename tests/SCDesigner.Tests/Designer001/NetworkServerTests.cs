@@ -1,5 +1,3 @@
-// Builds once the 001 program compiles as a whole (see the Compile Remove list of SCDesigner.csproj):
-// until then DESIGNER001 is not defined and this file is empty.
 using System;
 using System.Net;
 using System.Net.Sockets;
