@@ -26,7 +26,9 @@ namespace ABB.i_bus.eibN146
 			{
 				throw new Exception("APDU length must be inside [2..16]");
 			}
-			messagecode = _Messagecode;
+			// The callers send with the stack's set code (0x10); over a tunnel a send is the cEMI
+			// L_Data.req.
+			messagecode = _Messagecode == CEMI_L_DATA.MC_L_DATASET ? CEMI_L_DATA.MC_L_DATAREQ : _Messagecode;
 			saddr = _Source;
 			daddr = _Dest;
 			data = _Data;

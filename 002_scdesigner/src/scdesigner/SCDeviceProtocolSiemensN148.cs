@@ -223,6 +223,8 @@ namespace scdesigner
 				{
 					case 518:
 					{
+						// The connect response is the answer the timer of Initialize waits for.
+						DisposeWaitForTimer();
 						Connect_Response connect_response = new Connect_Response(eip_packet.getBody());
 						// ChannelID must be set before CreateAliveThread, because the keep-alive
 						// request captures it. Connected must be true or that loop exits

@@ -1,0 +1,305 @@
+using System;
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using SCDesigner.Tests.Designer002;
+using Xunit;
+
+namespace SCDesigner.Tests.Runtime002
+{
+    /// <summary>
+    /// A project with a TCP, a UDP, an RSS feed and a KNX tunnelling device, all pointed at
+    /// listeners on 127.0.0.1, run through the program's Start connections.
+    /// </summary>
+    [Collection("Program002")]
+    public class ConnectionTests
+    {
+        [Fact]
+        public void StartedConnectionsCarryButtonFeedKnxAndScheduledEvents()
+        {
+            ConnectionRunner runner = ProjectFileTests.RunInProgramDomain<ConnectionRunner>();
+            string[] seen = runner.Run(ProjectFileTests.ProgramPath());
+            Assert.Equal(new[] {
+                "knx connect request: 06 10 02 05 00 1A, tunnel connection",
+                "tcp: 01 02 03",
+                "udp: 04 05 06",
+                "knx: 06 10 04 20 00 15, channel 7, L_Data.req 11, ctrl BC E0, from 1.1.5 to 1/2/3, 01 00 81",
+                "textfield: First - Second",
+                "scheduled udp: 09 08",
+            }, seen);
+        }
+    }
+
+    public class ConnectionRunner : MarshalByRefObject
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        Assembly program;
+        Type form;
+        object app;
+
+        object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            foreach (MethodInfo m in type.GetMethods(All))
+            {
+                if (m.Name == method && m.GetParameters().Length == args.Length)
+                    return m.Invoke(m.IsStatic ? null : target, args);
+            }
+            throw new MissingMethodException(method);
+        }
+
+        object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = type.GetField(name, All);
+            if (field != null) return field.GetValue(target is Type ? null : target);
+            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
+        }
+
+        void Set(object target, string name, object value)
+        {
+            target.GetType().GetField(name, All).SetValue(target, value);
+        }
+
+        object Enum(string type, string value)
+        {
+            return System.Enum.Parse(program.GetType("scdesigner." + type), value);
+        }
+
+        static bool WaitFor(Func<bool> done, int milliseconds)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(milliseconds);
+            while (DateTime.Now < end)
+            {
+                System.Windows.Forms.Application.DoEvents();
+                if (done()) return true;
+                Thread.Sleep(20);
+            }
+            return done();
+        }
+
+        static string Hex(byte[] bytes, int start, int count)
+        {
+            return BitConverter.ToString(bytes, start, count).Replace("-", " ");
+        }
+
+        object AddConnection(object project, string socket, string device, string ip, int port, string name, object[] info)
+        {
+            Type controller = program.GetType("scdesigner.SCDeviceConnectionController");
+            object c = Activator.CreateInstance(controller, Enum("DeviceSocketType", socket), Enum("DeviceProtocolType", device), ip, port, name, 3600);
+            Set(c, "AdditionalInformation", info);
+            Array old = (Array)Get(project, "Connections");
+            Array connections = Array.CreateInstance(controller, old.Length + 1);
+            Array.Copy(old, connections, old.Length);
+            connections.SetValue(c, old.Length);
+            Set(project, "Connections", connections);
+            return old.Length;
+        }
+
+        object NewEvent(string name, byte[] value, int connection, object[] parameters, string trigger)
+        {
+            Type parameterType = program.GetType("scdesigner.SCParameter");
+            Array ps = Array.CreateInstance(parameterType, parameters.Length);
+            for (int i = 0; i < parameters.Length; i++)
+            {
+                ConstructorInfo ctor = null;
+                foreach (ConstructorInfo c in parameterType.GetConstructors())
+                    if (c.GetParameters().Length == 4) ctor = c;
+                Type valueType = ctor.GetParameters()[3].ParameterType;
+                object kind = System.Enum.Parse(valueType, parameters[i] is string ? "String" : "Decimal");
+                ps.SetValue(ctor.Invoke(new object[] { Enum("ControlParameterType", "Byte"), "p" + i, parameters[i], kind }), i);
+            }
+            object e = Activator.CreateInstance(program.GetType("scdesigner.SCEvent"), name, "", value, connection, ps, Enum("EventType", trigger == "OnChange" ? "Get" : "Send"));
+            Set(e, "Trigger", (int)Enum("EventTrigger", trigger));
+            return e;
+        }
+
+        Array Events(params object[] events)
+        {
+            Array a = Array.CreateInstance(program.GetType("scdesigner.SCEvent"), events.Length);
+            for (int i = 0; i < events.Length; i++) a.SetValue(events[i], i);
+            return a;
+        }
+
+        System.Windows.Forms.Control AddObject(object page, string tool, int x, int y)
+        {
+            System.Windows.Forms.ToolStripButton button = (System.Windows.Forms.ToolStripButton)Get(app, tool);
+            button.Checked = true;
+            System.Windows.Forms.Control.ControlCollection controls = ((System.Windows.Forms.Control)page).Controls;
+            List<System.Windows.Forms.Control> before = new List<System.Windows.Forms.Control>();
+            foreach (System.Windows.Forms.Control c in controls) before.Add(c);
+            Call(app, "AddObjectFromToolBar", page, new System.Drawing.Point(x, y));
+            button.Checked = false;
+            foreach (System.Windows.Forms.Control c in controls)
+                if (!before.Contains(c)) return c;
+            return null;
+        }
+
+        public string[] Run(string programPath)
+        {
+            List<string> seen = new List<string>();
+            program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            IntPtr handle = ((System.Windows.Forms.Form)app).Handle;
+
+            TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            Socket udp = BoundUdp(0);
+            Socket knx = BoundUdp(0);
+            int knxPort = ((IPEndPoint)knx.LocalEndPoint).Port;
+            HttpListener http = new HttpListener();
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int httpPort = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            http.Prefixes.Add("http://127.0.0.1:" + httpPort + "/");
+            http.Start();
+            Thread feed = new Thread(() => ServeFeed(http));
+            feed.IsBackground = true;
+            feed.Start();
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                int tcpIndex = (int)AddConnection(project, "TCP", "Raw", "127.0.0.1", ((IPEndPoint)tcp.LocalEndpoint).Port, "tcp", new object[0]);
+                int udpIndex = (int)AddConnection(project, "UDP", "Raw", "127.0.0.1", ((IPEndPoint)udp.LocalEndPoint).Port, "udp", new object[0]);
+                int rssIndex = (int)AddConnection(project, "UDP", "RSSFeed", "", -1, "rss", new object[] { "http://127.0.0.1:" + httpPort + "/feed.xml", 1, null, false });
+                int knxIndex = (int)AddConnection(project, "UDP", "EIBN148", "127.0.0.1", knxPort, "knx", new object[] { "1.1.5" });
+
+                object page = ((Array)Get(project, "Pages")).GetValue(0);
+                System.Windows.Forms.Control button = AddObject(page, "tb_button_button", 20, 20);
+                Set(button, "events", Events(
+                    NewEvent("tcp", new byte[] { 1, 2, 3 }, tcpIndex, new object[0], "OnClick"),
+                    NewEvent("udp", new byte[] { 4, 5, 6 }, udpIndex, new object[0], "OnClick"),
+                    NewEvent("knx", new byte[] { 0, 0 }, knxIndex, new object[] { "1/2/3", 2, "1" }, "OnClick")));
+                System.Windows.Forms.Control textfield = AddObject(page, "tb_button_textfield", 20, 120);
+                Set(textfield, "events", Events(
+                    NewEvent("rss", new byte[] { 3, 0 }, rssIndex, new object[] { 1000, " - ", 0 }, "OnChange")));
+
+                // a scheduled operation for a minute the scheduler's 10 s checks meet
+                DateTime at = DateTime.Now.AddSeconds(15);
+                object operation = Activator.CreateInstance(program.GetType("scdesigner.SCScheduledOperation"));
+                Set(operation, "Events", Events(NewEvent("scheduled", new byte[] { 9, 8 }, udpIndex, new object[0], "OnTimer")));
+                Set(operation, "Hours", at.Hour);
+                Set(operation, "Minutes", at.Minute);
+                Set(operation, at.DayOfWeek.ToString(), true);
+                Array operations = Array.CreateInstance(operation.GetType(), 1);
+                operations.SetValue(operation, 0);
+                Set(project, "ScheduledOperations", operations);
+
+                PropertyInfo text = program.GetType("scdesigner.SCObject").GetProperty("Text", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                object initialText = text.GetValue(textfield, null);
+                DateTime started = DateTime.Now;
+                Call(app, "ConnectionsStart");
+
+                // the tunnelling gateway: the connect request, answered from another socket to
+                // the designer's port, which the test's listener shares
+                byte[] request = Receive(knx, 3000);
+                seen.Add("knx connect request: " + (request == null ? "none" : Hex(request, 0, 6) + (request.Length > 0x17 && request[0x17] == 4 ? ", tunnel connection" : "")));
+                knx.Close();
+                using (Socket reply = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                {
+                    reply.SendTo(new byte[] { 0x06, 0x10, 0x02, 0x06, 0x00, 0x14, 7, 0, 0x08, 0x01, 127, 0, 0, 1, (byte)(knxPort >> 8), (byte)knxPort, 0x04, 0x04, 0x11, 0x05 },
+                        new IPEndPoint(IPAddress.Loopback, knxPort));
+                }
+                knx = BoundUdp(knxPort);
+                object knxController = ((Array)Get(project, "Connections")).GetValue(knxIndex);
+                WaitFor(() => (bool)Get(knxController, "Connected"), 3000);
+
+                Call(button, "OnMouseDown", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 5, 5, 0));
+
+                tcp.Server.ReceiveTimeout = 3000;
+                byte[] tcpBytes = null;
+                if (tcp.Server.Poll(3000000, SelectMode.SelectRead))
+                {
+                    using (Socket client = tcp.AcceptSocket())
+                    {
+                        tcpBytes = Receive(client, 3000);
+                    }
+                }
+                seen.Add("tcp: " + (tcpBytes == null ? "none" : Hex(tcpBytes, 0, tcpBytes.Length)));
+                byte[] udpBytes = Receive(udp, 3000);
+                seen.Add("udp: " + (udpBytes == null ? "none" : Hex(udpBytes, 0, udpBytes.Length)));
+                byte[] knxBytes = Receive(knx, 3000);
+                seen.Add("knx: " + DescribeTunnelling(knxBytes));
+
+                // the object's own text (SCObject.Text), which its refresh timer fills from the feed
+                WaitFor(() => !initialText.Equals(text.GetValue(textfield, null)), 5000);
+                seen.Add("textfield: " + text.GetValue(textfield, null));
+
+                byte[] scheduled = null;
+                WaitFor(() => (scheduled = Receive(udp, 1)) != null || DateTime.Now > started.AddSeconds(26), 30000);
+                seen.Add("scheduled udp: " + (scheduled == null ? "none" : Hex(scheduled, 0, scheduled.Length)));
+
+                Call(app, "ConnectionsStop");
+            }
+            finally
+            {
+                tcp.Stop();
+                udp.Close();
+                knx.Close();
+                http.Close();
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
+
+        static Socket BoundUdp(int port)
+        {
+            // the designer's UDP connections listen on the device's port on all addresses, so the
+            // device's side shares the port
+            Socket s = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+            s.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
+            s.Bind(new IPEndPoint(IPAddress.Loopback, port));
+            return s;
+        }
+
+        static byte[] Receive(Socket s, int milliseconds)
+        {
+            if (!s.Poll(milliseconds * 1000, SelectMode.SelectRead)) return null;
+            byte[] buffer = new byte[1024];
+            int n = s.Receive(buffer);
+            byte[] result = new byte[n];
+            Array.Copy(buffer, result, n);
+            return result;
+        }
+
+        static string DescribeTunnelling(byte[] f)
+        {
+            if (f == null || f.Length < 21) return f == null ? "none" : Hex(f, 0, f.Length);
+            int cemi = 6 + f[6];
+            int group = (f[cemi + 6] << 8) | f[cemi + 7];
+            int source = (f[cemi + 4] << 8) | f[cemi + 5];
+            return Hex(f, 0, 6) + ", channel " + f[7] + ", L_Data.req " + f[cemi].ToString("X2") + ", ctrl " + Hex(f, cemi + 2, 2)
+                + ", from " + (source >> 12) + "." + ((source >> 8) & 0xf) + "." + (source & 0xff)
+                + " to " + (group >> 11) + "/" + ((group >> 8) & 7) + "/" + (group & 0xff)
+                + ", " + Hex(f, cemi + 8, f.Length - cemi - 8);
+        }
+
+        static void ServeFeed(HttpListener http)
+        {
+            try
+            {
+                while (http.IsListening)
+                {
+                    HttpListenerContext context = http.GetContext();
+                    byte[] body = Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>Local</title>"
+                        + "<item><title>First</title></item><item><title>Second</title></item></channel></rss>");
+                    context.Response.ContentType = "application/rss+xml";
+                    context.Response.ContentLength64 = body.Length;
+                    context.Response.OutputStream.Write(body, 0, body.Length);
+                    context.Response.Close();
+                }
+            }
+            catch (Exception)
+            {
+            }
+        }
+    }
+}
