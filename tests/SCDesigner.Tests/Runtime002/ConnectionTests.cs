@@ -29,6 +29,7 @@ namespace SCDesigner.Tests.Runtime002
                 "knx: 06 10 04 20 00 15, channel 7, L_Data.req 11, ctrl BC E0, from 1.1.5 to 1/2/3, 01 00 81",
                 "textfield: First - Second",
                 "scheduled udp: 09 08",
+                "knx connected after the acknowledge: True",
             }, seen);
         }
     }
@@ -210,6 +211,8 @@ namespace SCDesigner.Tests.Runtime002
                 knx = BoundUdp(knxPort);
                 object knxController = ((Array)Get(project, "Connections")).GetValue(knxIndex);
                 WaitFor(() => (bool)Get(knxController, "Connected"), 3000);
+                // the tunnel stays up while the gateway is quiet
+                WaitFor(() => !(bool)Get(knxController, "Connected"), 2500);
 
                 Call(button, "OnMouseDown", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 5, 5, 0));
 
@@ -227,6 +230,14 @@ namespace SCDesigner.Tests.Runtime002
                 seen.Add("udp: " + (udpBytes == null ? "none" : Hex(udpBytes, 0, udpBytes.Length)));
                 byte[] knxBytes = Receive(knx, 3000);
                 seen.Add("knx: " + DescribeTunnelling(knxBytes));
+                knx.Close();
+                if (knxBytes != null && knxBytes.Length > 9)
+                {
+                    using (Socket reply = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+                    {
+                        reply.SendTo(new byte[] { 0x06, 0x10, 0x04, 0x21, 0x00, 0x0A, 0x04, knxBytes[7], knxBytes[8], 0 }, new IPEndPoint(IPAddress.Loopback, knxPort));
+                    }
+                }
 
                 // the object's own text (SCObject.Text), which its refresh timer fills from the feed
                 WaitFor(() => !initialText.Equals(text.GetValue(textfield, null)), 5000);
@@ -235,6 +246,7 @@ namespace SCDesigner.Tests.Runtime002
                 byte[] scheduled = null;
                 WaitFor(() => (scheduled = Receive(udp, 1)) != null || DateTime.Now > started.AddSeconds(26), 30000);
                 seen.Add("scheduled udp: " + (scheduled == null ? "none" : Hex(scheduled, 0, scheduled.Length)));
+                seen.Add("knx connected after the acknowledge: " + Get(knxController, "Connected"));
 
                 Call(app, "ConnectionsStop");
             }
