@@ -11,8 +11,8 @@ using Xunit;
 namespace SCDesigner.Tests.Runtime002
 {
     /// <summary>
-    /// A project with a TCP, a UDP, an RSS feed and a KNX tunnelling device, all pointed at
-    /// listeners on 127.0.0.1, run through the program's Start connections.
+    /// A project with a TCP, a UDP, an RSS feed, a web resource and a KNX tunnelling device, all
+    /// pointed at listeners on 127.0.0.1, run through the program's Start connections.
     /// </summary>
     [Collection("Program002")]
     public class ConnectionTests
@@ -26,8 +26,10 @@ namespace SCDesigner.Tests.Runtime002
                 "knx connect request: 06 10 02 05 00 1A, tunnel connection",
                 "tcp: 01 02 03",
                 "udp: 04 05 06",
+                "udp log: > 04 05 06",
                 "knx: 06 10 04 20 00 15, channel 7, L_Data.req 11, ctrl BC E0, from 1.1.5 to 1/2/3, 01 00 81",
                 "textfield: First - Second",
+                "web textfield: from the web",
                 "scheduled udp: 09 08",
                 "knx connected after the acknowledge: True",
             }, seen);
@@ -170,6 +172,7 @@ namespace SCDesigner.Tests.Runtime002
                 int tcpIndex = (int)AddConnection(project, "TCP", "Raw", "127.0.0.1", ((IPEndPoint)tcp.LocalEndpoint).Port, "tcp", new object[0]);
                 int udpIndex = (int)AddConnection(project, "UDP", "Raw", "127.0.0.1", ((IPEndPoint)udp.LocalEndPoint).Port, "udp", new object[0]);
                 int rssIndex = (int)AddConnection(project, "UDP", "RSSFeed", "", -1, "rss", new object[] { "http://127.0.0.1:" + httpPort + "/feed.xml", 1, null, false });
+                int webIndex = (int)AddConnection(project, "UDP", "WebResource", "", -1, "web", new object[] { null, null });
                 int knxIndex = (int)AddConnection(project, "UDP", "EIBN148", "127.0.0.1", knxPort, "knx", new object[] { "1.1.5" });
 
                 object page = ((Array)Get(project, "Pages")).GetValue(0);
@@ -181,6 +184,10 @@ namespace SCDesigner.Tests.Runtime002
                 System.Windows.Forms.Control textfield = AddObject(page, "tb_button_textfield", 20, 120);
                 Set(textfield, "events", Events(
                     NewEvent("rss", new byte[] { 3, 0 }, rssIndex, new object[] { 1000, " - ", 0 }, "OnChange")));
+
+                System.Windows.Forms.Control webText = AddObject(page, "tb_button_textfield", 20, 170);
+                Set(webText, "events", Events(
+                    NewEvent("GetText", Encoding.Default.GetBytes("GetText xxx zzz"), webIndex, new object[] { "http://127.0.0.1:" + httpPort + "/text.txt", 1, "failed" }, "OnChange")));
 
                 // a scheduled operation for a minute the scheduler's 10 s checks meet
                 DateTime at = DateTime.Now.AddSeconds(15);
@@ -197,6 +204,7 @@ namespace SCDesigner.Tests.Runtime002
                 object initialText = text.GetValue(textfield, null);
                 DateTime started = DateTime.Now;
                 Call(app, "ConnectionsStart");
+                Call(app, "DeviceLog", udpIndex);
 
                 // the tunnelling gateway: the connect request, answered from another socket to
                 // the designer's port, which the test's listener shares
@@ -228,6 +236,9 @@ namespace SCDesigner.Tests.Runtime002
                 seen.Add("tcp: " + (tcpBytes == null ? "none" : Hex(tcpBytes, 0, tcpBytes.Length)));
                 byte[] udpBytes = Receive(udp, 3000);
                 seen.Add("udp: " + (udpBytes == null ? "none" : Hex(udpBytes, 0, udpBytes.Length)));
+                System.Windows.Forms.ListView log = (System.Windows.Forms.ListView)Get(Get(((Array)Get(project, "Connections")).GetValue(udpIndex), "Logger"), "log");
+                WaitFor(() => log.Items.Count > 0, 2000);
+                seen.Add("udp log: " + (log.Items.Count > 0 ? log.Items[0].SubItems[1].Text + " " + log.Items[0].SubItems[3].Text : "empty"));
                 byte[] knxBytes = Receive(knx, 3000);
                 seen.Add("knx: " + DescribeTunnelling(knxBytes));
                 knx.Close();
@@ -242,6 +253,8 @@ namespace SCDesigner.Tests.Runtime002
                 // the object's own text (SCObject.Text), which its refresh timer fills from the feed
                 WaitFor(() => !initialText.Equals(text.GetValue(textfield, null)), 5000);
                 seen.Add("textfield: " + text.GetValue(textfield, null));
+                WaitFor(() => "from the web".Equals(text.GetValue(webText, null)), 5000);
+                seen.Add("web textfield: " + text.GetValue(webText, null));
 
                 byte[] scheduled = null;
                 WaitFor(() => (scheduled = Receive(udp, 1)) != null || DateTime.Now > started.AddSeconds(26), 30000);
@@ -301,7 +314,7 @@ namespace SCDesigner.Tests.Runtime002
                 while (http.IsListening)
                 {
                     HttpListenerContext context = http.GetContext();
-                    byte[] body = Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>Local</title>"
+                    byte[] body = context.Request.Url.AbsolutePath == "/text.txt" ? Encoding.Default.GetBytes("from the web") : Encoding.UTF8.GetBytes("<?xml version=\"1.0\"?><rss version=\"2.0\"><channel><title>Local</title>"
                         + "<item><title>First</title></item><item><title>Second</title></item></channel></rss>");
                     context.Response.ContentType = "application/rss+xml";
                     context.Response.ContentLength64 = body.Length;
