@@ -36,6 +36,22 @@ namespace SCDesigner.Tests.Runtime002
         }
     }
 
+    [Collection("Program002")]
+    public class WingsPlatinumTests
+    {
+        [Fact]
+        public void DesignerServesWingsPlatinumButtonCommandAndStatus()
+        {
+            ConnectionRunner runner = ProjectFileTests.RunInProgramDomain<ConnectionRunner>();
+            string[] seen = runner.RunWings(ProjectFileTests.ProgramPath());
+            Assert.Equal(new[] {
+                "connected: True",
+                "play: 05 00 03 00 00",
+                "status: Play",
+            }, seen);
+        }
+    }
+
     public class ConnectionRunner : MarshalByRefObject
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
@@ -269,6 +285,71 @@ namespace SCDesigner.Tests.Runtime002
                 udp.Close();
                 knx.Close();
                 http.Close();
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// Wings Platinum connects to the designer, gets a button's Play and reports its status,
+        /// which a text field shows.
+        /// </summary>
+        public string[] RunWings(string programPath)
+        {
+            List<string> seen = new List<string>();
+            program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            IntPtr handle = ((System.Windows.Forms.Form)app).Handle;
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            TcpClient wings = new TcpClient();
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                int index = (int)AddConnection(project, "TCP", "WingsPlatinum", "127.0.0.1", port, "wings", new object[0]);
+                object page = ((Array)Get(project, "Pages")).GetValue(0);
+                System.Windows.Forms.Control button = AddObject(page, "tb_button_button", 20, 20);
+                object play = Call(Get(program.GetType("scdesigner.SCWings"), "Play"), "Clone");
+                Array parameters = (Array)((Array)Get(play, "Parameter")).Clone();
+                for (int i = 0; i < parameters.Length; i++) parameters.SetValue(Call(parameters.GetValue(i), "Clone"), i);
+                Set(parameters.GetValue(0), "Value", 3);
+                Set(play, "Parameter", parameters);
+                Set(play, "ConnectionIndex", index);
+                Set(play, "Trigger", (int)Enum("EventTrigger", "OnClick"));
+                Set(button, "events", Events(play));
+                System.Windows.Forms.Control status = AddObject(page, "tb_button_textfield", 20, 120);
+                Set(status, "events", Events(NewEvent("status", new byte[] { 76, 0 }, index, new object[0], "OnChange")));
+
+                Call(app, "ConnectionsStart");
+                object controller = ((Array)Get(project, "Connections")).GetValue(index);
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (!wings.Connected && DateTime.Now < end)
+                {
+                    try { wings.Connect(IPAddress.Loopback, port); } catch (SocketException) { Thread.Sleep(100); }
+                }
+                WaitFor(() => (bool)Get(controller, "Connected"), 3000);
+                seen.Add("connected: " + Get(controller, "Connected"));
+
+                Call(button, "OnMouseDown", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 5, 5, 0));
+                byte[] command = Receive(wings.Client, 3000);
+                seen.Add("play: " + (command == null ? "none" : Hex(command, 0, command.Length)));
+
+                wings.Client.Send(new byte[] { 76, 1 });
+                PropertyInfo text = program.GetType("scdesigner.SCObject").GetProperty("Text", BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly);
+                WaitFor(() => "Play".Equals(text.GetValue(status, null)), 3000);
+                seen.Add("status: " + text.GetValue(status, null));
+
+                Call(app, "ConnectionsStop");
+            }
+            finally
+            {
+                wings.Close();
                 form.GetField("App", All).SetValue(null, null);
                 ((IDisposable)app).Dispose();
             }
