@@ -61,7 +61,25 @@ namespace BCGSoft.Controls.Shared
 		public bool IsSeparator
 		{
 			get { return isSeparator; }
-			set { isSeparator = value; UpdateViews(); }
+			set
+			{
+				bool changed = isSeparator != value;
+				isSeparator = value;
+				if (changed)
+					foreach (ToolStripItem old in views.ToArray())
+					{
+						// A separator and a command need different items: the view is replaced in place.
+						ToolStrip owner = old.Owner;
+						if (owner == null)
+							continue;
+						int index = owner.Items.IndexOf(old);
+						owner.Items.Remove(old);
+						old.Dispose();
+						foreach (ToolStripItem item in CreateViews(owner is ToolStripDropDown))
+							owner.Items.Insert(index++, item);
+					}
+				UpdateViews();
+			}
 		}
 
 		/// <summary>Set while the pointer is over the entry in a popup menu; raises PropertyChanged.</summary>

@@ -7,6 +7,9 @@ using Xunit;
 
 namespace SCDesigner.Tests.Controls001
 {
+    // Shares the program's static state (main window, current project) with the main window tests,
+    // so it does not run beside them.
+    [Collection("Main window")]
     public class CanvasUndoTests
     {
         // Program and its settings are internal to the designer; the test sets them as the start-up does.

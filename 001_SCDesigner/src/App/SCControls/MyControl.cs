@@ -5,7 +5,7 @@ namespace SCDesigner.App.SCControls
 {
     /// <summary>
     /// Base of the page elements: a double-buffered control that paints itself through OnDraw
-    /// into graphics and sizes itself to the project's zoom through UpdateZoomedSize.
+    /// into graphics and sizes itself to the project's zoom through UpdateZoomedSize on each paint.
     /// </summary>
     public abstract class MyControl : Control
     {
@@ -32,6 +32,9 @@ namespace SCDesigner.App.SCControls
 
         protected override void OnPaint(PaintEventArgs e)
         {
+            // Callers change only the real location and size and then repaint, so the zoomed
+            // bounds on screen follow them here.
+            UpdateZoomedSize();
             graphics = e.Graphics;
             OnDraw();
             graphics = null;
