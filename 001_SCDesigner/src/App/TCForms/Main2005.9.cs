@@ -149,8 +149,8 @@ namespace SCDesigner.App.TCForms
             Program.Settings.ShowControlNames = !Program.Settings.ShowControlNames;
             menuBtnShowControlNames.Checked = Program.Settings.ShowControlNames;
 
-            // Redraws the page so the new setting shows at once.
-            Program.CurrentProject.ActivePage.Invalidate();
+            // Redraws the page with its elements, so the new setting shows at once.
+            Program.CurrentProject.ActivePage.Invalidate(true);
         }
 
             #endregion
