@@ -287,8 +287,15 @@ namespace scdesigner
 
 			if(Directory.Exists(parent.FileSaveToPath))
 			{
-				// Opens the save folder in the shell once all files have arrived.
-				System.Diagnostics.Process.Start(parent.FileSaveToPath);
+				// Opens the save folder in the shell once all files have arrived. Where no program
+				// shows folders the files stay saved all the same.
+				try
+				{
+					System.Diagnostics.Process.Start(parent.FileSaveToPath);
+				}
+				catch(System.ComponentModel.Win32Exception)
+				{
+				}
 			}
 		}
 

@@ -1,4 +1,5 @@
 using System;
+using System.Net;
 using System.Net.Sockets;
 using System.Text;
 using System.Threading;
@@ -46,8 +47,74 @@ namespace scdesigner
             AliveMessageBytes = SCNM.GetBytes();
             SCNM = null;
         }
+        /// <summary>
+        /// Opens the link and then stays in the receive loop until it is closed, so it runs on its
+        /// own thread. The alive messages go out on a second thread.
+        /// </summary>
         public void Main()
-        { }
+        {
+            try
+            {
+                IPAddress group = IPAddress.Parse(IP);
+                IPAddress local = LocalAddress();
+
+                Transmitter = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                Receiver = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+
+                // Both sockets use the interface of the address the alive message announces.
+                Transmitter.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastInterface, local.GetAddressBytes());
+                Transmitter.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 5);
+                Transmitter.Connect(new IPEndPoint(group, Port));
+
+                // ReuseAddress before Bind lets several programs on one machine listen on the port.
+                Receiver.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
+                Receiver.Bind(new IPEndPoint(IPAddress.Any, Port));
+                Receiver.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(group, local));
+
+                Connected = true;
+
+                AliveSendThread = new Thread(new ThreadStart(AliveSendMethod));
+                AliveSendThread.IsBackground = true;
+                AliveSendThread.Start();
+
+                Receive();
+
+                // A link that broke rather than being closed by the user is opened again.
+                SCDesigner.App.BeginInvoke(new EventHandler(SCDesigner.App.VerifyMulticastClosing));
+            }
+            catch (ThreadAbortException)
+            {
+                Close();
+            }
+            catch (Exception ex)
+            {
+                ErrorMessage = ex.Message;
+                Connected = false;
+            }
+        }
+
+        /// <summary>
+        /// The address devices are invited to connect to (LastConnectToIP) when it is one of this
+        /// host's addresses or the loopback, otherwise the host's first IPv4 address.
+        /// </summary>
+        private static IPAddress LocalAddress()
+        {
+            string[] ips = SCTouchControlManager.ServerIP.Split(',');
+            IPAddress address;
+            if (IPAddress.TryParse(SCDesigner.Settings.LastConnectToIP ?? "", out address) && address.AddressFamily == AddressFamily.InterNetwork
+                && (IPAddress.IsLoopback(address) || Array.IndexOf(ips, address.ToString()) > -1))
+            {
+                return address;
+            }
+            for (int i = 0; i < ips.Length; i++)
+            {
+                if (IPAddress.TryParse(ips[i], out address) && address.AddressFamily == AddressFamily.InterNetwork)
+                {
+                    return address;
+                }
+            }
+            return IPAddress.Any;
+        }
         public void ScanNetwork()
         {
             SCNetworkMessage SCNM = new SCNetworkMessage(new string[] { }, NetworkMessageFlag.NetworkScan);

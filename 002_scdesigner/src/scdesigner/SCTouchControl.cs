@@ -166,7 +166,7 @@ namespace scdesigner
 			{
 				using (FileStream fs = System.IO.File.Open(UpdateFile, FileMode.Open))
 				{
-					string Filename = UpdateFile.Replace(Path2LoadFrom + @"\", "");
+					string Filename = Path.GetFileName(UpdateFile);
 					long FileSize = fs.Length;
 					byte[] buffered_file = new byte[fs.Length];
 					// The (int) cast and one whole-file buffer limit this to files under 2 GB that
@@ -253,10 +253,8 @@ namespace scdesigner
 			{
 				tmp_stream = System.IO.File.Open(Files[i], FileMode.Open);
 				filesize = tmp_stream.Length;
-				// Removes the parent folder and then the leading backslash, so "C:\p\a.tar"
-				// becomes "\a.tar" and then "a.tar".
-				Files[i] = Files[i].Replace(Directory.GetParent(Files[i]).FullName, "");
-				Filelist[k] = Files[i].Substring(1, Files[i].Length - 1);
+				// Only the file's own name goes in the list, so "C:\p\a.tar" becomes "a.tar".
+				Filelist[k] = Path.GetFileName(Files[i]);
 				Filelist[k + 1] = "" + filesize;
 				buffered_file = new byte[tmp_stream.Length];
 				tmp_stream.Read(buffered_file, 0, (int)tmp_stream.Length);
@@ -280,7 +278,7 @@ namespace scdesigner
 				string basePath = Path.GetFullPath(folder + @"\");
 				// The trailing separator stops a sibling folder such as "C:\ab" from matching the
 				// base "C:\a".
-				if (!basePath.EndsWith(@"\")) { basePath += @"\"; }
+				if (!basePath.EndsWith(Path.DirectorySeparatorChar.ToString())) { basePath += Path.DirectorySeparatorChar; }
 				string fullPath = Path.GetFullPath(folder + @"\" + name);
 				return fullPath.Length > basePath.Length && fullPath.StartsWith(basePath, StringComparison.OrdinalIgnoreCase);
 			}

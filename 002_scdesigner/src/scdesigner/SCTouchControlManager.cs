@@ -1552,7 +1552,6 @@ namespace scdesigner
                     this.label_error_message.Text = "";
                     ActiveTouchControl = (SCTouchControl)touchcontrol_pool.SelectedItems[0];
 					tp_touchcontrol.Text = ((SCTouchControl)ActiveTouchControl).Name;
-					tabControl1.SelectedTab = tp_touchcontrol;
 					if (!tabControl1.TabPages.Contains(tp_touchcontrol)){
 						// The log tab is taken out and added back so it stays last, after the
 						// device tab.
@@ -1560,6 +1559,7 @@ namespace scdesigner
 						tabControl1.TabPages.Add(tp_touchcontrol);
 						tabControl1.TabPages.Add(tp_log);
 					}
+					tabControl1.SelectedTab = tp_touchcontrol;
                     string tcname = touchcontrol_pool.SelectedItems[0].Text.ToLower();
                     if (tcname.Contains("ipod") || tcname.Contains("iphone")){
                         // tp_tc_files marks whether the licence, update and files pages are
@@ -1617,7 +1617,7 @@ namespace scdesigner
                         if (int.Parse(readen[1]) > version){
                             // Size in MB to two decimals: 1,572,864 bytes / 1,048,576 = 1.5, shown
                             // as "1.5MB".
-                            ListViewItem item = new ListViewItem(new string[]{files[i].Substring(files[i].LastIndexOf("\\")+1), display_version, readen[2], Math.Round(((float)new System.IO.FileInfo(files[i]).Length / (float)(1024 * 1024)), 2) + "MB", readen[3]});
+                            ListViewItem item = new ListViewItem(new string[]{System.IO.Path.GetFileName(files[i]), display_version, readen[2], Math.Round(((float)new System.IO.FileInfo(files[i]).Length / (float)(1024 * 1024)), 2) + "MB", readen[3]});
                             item.ImageIndex = 77;
                             this.available_update_files.Items.Add(item);
                         }                    
@@ -2050,6 +2050,8 @@ namespace scdesigner
                         System.IO.File.Delete(SCDesigner.PathTemp + "\\SCViewer" + xptextension + "Update.upd");
                     }catch(Exception){}
                     
+                    // The update list removes PathTemp after reading the archives, so it is made again.
+                    System.IO.Directory.CreateDirectory(SCDesigner.PathTemp);
                     System.IO.File.Copy(UpdateFile, SCDesigner.PathTemp + "\\SCViewer" + xptextension + "Update.upd");
                     // From here UpdateFile names the temp copy, not the file in PathUpdates.
                     this.UpdateFile = SCDesigner.PathTemp + "\\SCViewer" + xptextension + "Update.upd";

@@ -1,0 +1,682 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using SCDesigner.Tests.Designer002;
+using Xunit;
+
+namespace SCDesigner.Tests.Network002
+{
+    /// <summary>
+    /// The 002 program's panel server and multicast discovery, started from the program's own
+    /// start-up settings, with a panel played by a TCP/UDP client on 127.0.0.1. The steps run in
+    /// the program's domain (see ProjectFileTests) while the network manager dialog is open.
+    /// </summary>
+    [Collection("Program002")]
+    public class PanelServerTests
+    {
+        /// <summary>Runs one job in the program's domain, failing if it is not done within two minutes.</summary>
+        static string[] Job(Func<PanelRunner, string, string[]> job)
+        {
+            string[] seen = null;
+            Exception failed = null;
+            Thread thread = new Thread(delegate ()
+            {
+                try { seen = job(ProjectFileTests.RunInProgramDomain<PanelRunner>(), ProjectFileTests.ProgramPath()); }
+                catch (Exception e) { failed = e; }
+            });
+            thread.IsBackground = true;
+            thread.Start();
+            Assert.True(thread.Join(TimeSpan.FromMinutes(2)), "the job did not end within two minutes");
+            if (failed != null) throw new Exception("job failed", failed);
+            return seen;
+        }
+
+        [Fact]
+        public void PanelConnectsIsListedReceivesProjectAndRunEnd()
+        {
+            string[] seen = Job((runner, program) => runner.ProjectToPanel(program));
+            Assert.Equal(new[] {
+                "greeting names the port: True",
+                "listed: Panel 1, 127.0.0.1, idle",
+                "admin asks for: 410 420",
+                "transfer start: TestProject",
+                "file list: transfer.tar",
+                "transfer.tar arrived: same bytes as the export, md5 as listed",
+                "transfer end answered: 403",
+                "projects listed: Old TestProject",
+                "run: 407 TestProject",
+                "end: 408",
+            }, seen);
+        }
+
+        [Fact]
+        public void DeviceJobsReachThePanel()
+        {
+            string[] seen = Job((runner, program) => runner.DeviceJobs(program));
+            Assert.Equal(new[] {
+                "startup project: 424 Old",
+                "delete: 417 Old",
+                "reset: 422",
+                "wrong unlock key: nothing sent, unlicensed, box emptied",
+                "save settings: 423",
+                "files listed: log.txt 2KB",
+                "download asks for: 404 log.txt",
+                "downloaded: same bytes, transfer end 403",
+                "updates listed: SCViewer.upd CE1.5",
+                "update start: 416 SCViewerCEUpdate.upd, size and md5 of the file",
+                "update file arrived: same bytes",
+                "disconnected: not listed",
+            }, seen);
+        }
+
+        [Fact]
+        public void MulticastAliveListsDeviceAndItsRequestIsAnsweredWithInvitation()
+        {
+            string[] seen = Job((runner, program) => runner.Multicast(program));
+            Assert.Equal(new[] {
+                "designer alive: Designer Test",
+                "listed: Panel M, Ixvara, 127.0.0.1",
+                "invitation: Panel M, server port",
+                "quit: not listed",
+                "designer quit: Designer Test",
+            }, seen);
+        }
+    }
+
+    /// <summary>
+    /// Starts the 002 program's main window with network settings pointing at this machine, opens
+    /// the network manager from its menu and plays one panel.
+    /// </summary>
+    public class PanelRunner : MarshalByRefObject
+    {
+        const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
+        const string SettingsKey = @"Software\AV Daldetor\IxvaraDesigner2";
+        Type form;
+        Form app;
+        Form manager;
+        List<string> seen = new List<string>();
+        int serverPort = FreePort(false);
+        int multicastPort = FreePort(true);
+        const string Group = "239.255.77.77";
+
+        static object Call(object target, string method, params object[] args)
+        {
+            Type type = target as Type ?? target.GetType();
+            for (Type t = type; t != null; t = t.BaseType)
+            {
+                foreach (MethodInfo m in t.GetMethods(All | BindingFlags.DeclaredOnly))
+                {
+                    if (m.Name == method && m.GetParameters().Length == args.Length)
+                        return m.Invoke(m.IsStatic ? null : target, args);
+                }
+            }
+            throw new MissingMethodException(method);
+        }
+
+        static object Get(object target, string name)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = type.GetField(name, All);
+            if (field != null) return field.GetValue(target is Type ? null : target);
+            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
+        }
+
+        static void Set(object target, string name, object value)
+        {
+            Type type = target as Type ?? target.GetType();
+            FieldInfo field = type.GetField(name, All);
+            if (field != null) field.SetValue(target is Type ? null : target, value);
+            else type.GetProperty(name, All).SetValue(target is Type ? null : target, value, null);
+        }
+
+        static int FreePort(bool udp)
+        {
+            using (Socket s = new Socket(AddressFamily.InterNetwork, udp ? SocketType.Dgram : SocketType.Stream, udp ? ProtocolType.Udp : ProtocolType.Tcp))
+            {
+                s.Bind(new IPEndPoint(udp ? IPAddress.Any : IPAddress.Loopback, 0));
+                return ((IPEndPoint)s.LocalEndPoint).Port;
+            }
+        }
+
+        /// <summary>Pumps the window messages until the condition holds or 10 s pass.</summary>
+        static bool Pump(Func<bool> done)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                if (done()) return true;
+                Thread.Sleep(10);
+            }
+            return done();
+        }
+
+        ListView List(string name) { return (ListView)Get(manager, name); }
+
+        ListViewItem Item(string list, string text)
+        {
+            foreach (ListViewItem item in List(list).Items)
+                if (item.Text == text) return item;
+            return null;
+        }
+
+        void Select(string list, string text)
+        {
+            foreach (ListViewItem item in List(list).Items) item.Selected = false;
+            Item(list, text).Selected = true;
+        }
+
+        /// <summary>Brings a tab page to the front, as the user does before using its list.</summary>
+        void Show(string tabs, string page)
+        {
+            ((TabControl)Get(manager, tabs)).SelectedTab = (TabPage)Get(manager, page);
+            Application.DoEvents();
+        }
+
+        void Click(string handler)
+        {
+            Call(manager, handler, null, EventArgs.Empty);
+        }
+
+        Queue<DialogResult> answers = new Queue<DialogResult>();
+
+        /// <summary>The next message box the program shows is answered with this button.</summary>
+        void Answer(DialogResult result)
+        {
+            answers.Enqueue(result);
+        }
+
+        /// <summary>
+        /// Ticks inside every message loop of the window thread: answers the program's message
+        /// boxes as queued, and notes and closes one that no step expected.
+        /// </summary>
+        void WatchMessageBoxes(object sender, EventArgs e)
+        {
+            foreach (Form open in Application.OpenForms)
+            {
+                if (open.GetType().Name.Contains("MessageBox") && open.Visible)
+                {
+                    DialogResult result = DialogResult.OK;
+                    if (answers.Count > 0) result = answers.Dequeue();
+                    else
+                    {
+                        string text = "";
+                        foreach (FieldInfo f in open.GetType().GetFields(All))
+                            if (f.FieldType == typeof(string)) text += f.GetValue(open) + " ";
+                        seen.Add("unexpected message: " + text.Trim());
+                    }
+                    foreach (Control c in open.Controls)
+                    {
+                        Button b = c as Button;
+                        if (b != null && b.DialogResult == result)
+                        {
+                            b.PerformClick();
+                            return;
+                        }
+                    }
+                    open.DialogResult = result;
+                    return;
+                }
+            }
+        }
+
+        /// <summary>
+        /// Sets the program's network settings, starts its main window (which starts the server and
+        /// multicast from them), runs the steps with the manager dialog open and stops it all.
+        /// </summary>
+        string[] Run(string programPath, Action steps)
+        {
+            Dictionary<string, object> settings = new Dictionary<string, object> {
+                { "NetworkServerPort", "" + serverPort },
+                { "LaunchNetworkServerOnStartup", "True" },
+                { "ActivateMulticast", "True" },
+                { "MulticastAddress", Group },
+                { "MulticastPort", "" + multicastPort },
+                { "ServerName", "Designer Test" },
+                { "LastConnectToIP", "127.0.0.1" },
+                { "SendTime", "False" },
+                { "ActivateSCLAN", "False" },
+            };
+            Dictionary<string, object> before = new Dictionary<string, object>();
+            Microsoft.Win32.RegistryKey key = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(SettingsKey);
+            foreach (KeyValuePair<string, object> setting in settings)
+            {
+                before[setting.Key] = key.GetValue(setting.Key);
+                key.SetValue(setting.Key, setting.Value);
+            }
+            try
+            {
+                Assembly program = Assembly.LoadFrom(programPath);
+                form = program.GetType("scdesigner.SCDesigner");
+                app = (Form)Activator.CreateInstance(form, new object[] { new string[0] });
+                Set(form, "App", app);
+                IntPtr handle = app.Handle;
+                manager = (Form)Get(form, "TouchControlManager");
+                handle = manager.Handle;
+                System.Windows.Forms.Timer watch = new System.Windows.Forms.Timer();
+                watch.Interval = 100;
+                watch.Tick += WatchMessageBoxes;
+                watch.Start();
+                try
+                {
+                    Exception failed = null;
+                    System.Windows.Forms.Timer start = new System.Windows.Forms.Timer();
+                    start.Interval = 100;
+                    start.Tick += delegate
+                    {
+                        start.Stop();
+                        try { steps(); }
+                        catch (Exception e) { failed = e; }
+                        Call(manager, "button_ok_Click", null, EventArgs.Empty);
+                    };
+                    start.Start();
+                    // the menu item that opens the network manager
+                    Call(app, "mi_network_manager_Click", null, EventArgs.Empty);
+                    if (failed != null) seen.Add("failed: " + failed);
+                }
+                finally
+                {
+                    // work the server's threads hand to the window ends before the server stops
+                    DateTime settle = DateTime.Now.AddMilliseconds(500);
+                    while (DateTime.Now < settle) { Application.DoEvents(); Thread.Sleep(10); }
+                    watch.Stop();
+                    try { Call(manager, "MulticastDisconnect"); } catch (Exception) { }
+                    try { Call(manager, "ServerStop"); } catch (Exception) { }
+                    Set(form, "App", null);
+                    app.Dispose();
+                }
+            }
+            finally
+            {
+                foreach (KeyValuePair<string, object> setting in before)
+                {
+                    if (setting.Value == null) key.DeleteValue(setting.Key, false);
+                    else key.SetValue(setting.Key, setting.Value);
+                }
+                key.Close();
+            }
+            return seen.ToArray();
+        }
+
+        Panel Connect()
+        {
+            Panel panel = new Panel();
+            if (!Pump(() => panel.TryConnect(serverPort))) throw new Exception("server not listening on " + serverPort);
+            return panel;
+        }
+
+        /// <summary>The status a panel reports: name, state, its projects and the running one.</summary>
+        static string Status(int state, string projects, string running, string startup)
+        {
+            return "[MSG(401)127.0.0.1#Panel 1#4050#" + state + "#CE1.0#" + projects + "#" + running + "#DEV42##100#" + startup + "#MSG]";
+        }
+
+        public string[] ProjectToPanel(string programPath)
+        {
+            return Run(programPath, delegate
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                Set(project, "Name", "TestProject");
+                AddCloseButton(project);
+
+                Panel panel = Connect();
+                string[] greeting = panel.Expect(401);
+                seen.Add("greeting names the port: " + (greeting[2] == "" + serverPort));
+                panel.Send(Status(103, "Old|1.0|", "", "Old"));
+                Pump(() => Item("touchcontrol_pool", "Panel 1") != null);
+                ListViewItem listed = Item("touchcontrol_pool", "Panel 1");
+                seen.Add("listed: " + (listed == null ? "no" : listed.Text + ", " + listed.SubItems[2].Text + ", " + listed.SubItems[3].Text.ToLower()));
+
+                Select("touchcontrol_pool", "Panel 1");
+                Click("button_admin_Click");
+                panel.Expect(410);
+                panel.Expect(420);
+                seen.Add("admin asks for: 410 420");
+
+                Click("button_sendproject_Click");
+                seen.Add("transfer start: " + panel.Expect(402)[0]);
+                panel.Send("[MSG(402)MSG]");
+                string[] files = panel.Expect(406);
+                seen.Add("file list: " + files[0]);
+                string export = Path.Combine((string)Get(form, "PathProjectExport"), "TestProject");
+                Dictionary<string, byte[]> arrived = new Dictionary<string, byte[]>();
+                for (int i = 0; i + 2 < files.Length; i += 3)
+                {
+                    panel.Arrived(0);
+                    panel.Send("[MSG(404)" + files[i] + "MSG]");
+                    arrived[files[i]] = panel.ReadBytes(int.Parse(files[i + 1]));
+                }
+                panel.Send("[MSG(403)MSG]");
+                panel.Expect(403);
+                for (int i = 0; i + 2 < files.Length; i += 3)
+                {
+                    byte[] bytes = arrived[files[i]];
+                    byte[] exported = File.ReadAllBytes(Path.Combine(export, files[i]));
+                    seen.Add(files[i] + " arrived: " + (Convert.ToBase64String(bytes) == Convert.ToBase64String(exported) ? "same bytes as the export" : "other bytes")
+                        + ", md5 " + (Md5Decimal(bytes) == files[i + 2] ? "as listed" : "differs"));
+                }
+                seen.Add("transfer end answered: 403");
+
+                panel.Send(Status(103, "Old|1.0|TestProject|1.0|", "", "Old"));
+                Pump(() => Item("project_pool", "TestProject") != null);
+                List<string> projects = new List<string>();
+                foreach (ListViewItem item in List("project_pool").Items) projects.Add(item.Text);
+                seen.Add("projects listed: " + string.Join(" ", projects.ToArray()));
+
+                Select("project_pool", "TestProject");
+                Click("button_exec_Click");
+                seen.Add("run: 407 " + panel.Expect(407)[0]);
+                panel.Send(Status(104, "Old|1.0|TestProject|1.0|", "TestProject", "Old"));
+                Click("button_end_Click");
+                panel.Expect(408);
+                seen.Add("end: 408");
+                panel.Dispose();
+            });
+        }
+
+        public string[] DeviceJobs(string programPath)
+        {
+            return Run(programPath, delegate
+            {
+                string updates = (string)Get(form, "PathUpdates");
+                Directory.CreateDirectory(updates);
+                string updateFile = Path.Combine(updates, "SCViewer.upd");
+                WriteUpdate(updateFile);
+                try
+                {
+                    Panel panel = Connect();
+                    panel.Expect(401);
+                    panel.Send(Status(103, "Old|1.0|", "", ""));
+                    Pump(() => Item("touchcontrol_pool", "Panel 1") != null);
+                    Select("touchcontrol_pool", "Panel 1");
+                    Click("button_admin_Click");
+                    panel.Expect(420);
+                    // the panel reports its startup project after the admin view opened
+                    panel.Send(Status(103, "Old|1.0|", "", "None"));
+                    Pump(() => Item("project_pool", "Old") != null);
+                    Select("project_pool", "Old");
+                    Click("check_launch_on_startup_Click");
+                    seen.Add("startup project: 424 " + panel.Expect(424)[0]);
+
+                    Answer(DialogResult.Yes);
+                    Click("button_delete_Click");
+                    seen.Add("delete: 417 " + panel.Expect(417)[0]);
+
+                    Answer(DialogResult.Yes);
+                    Click("button_reset_Click");
+                    panel.Expect(422);
+                    seen.Add("reset: 422");
+
+                    ((TextBox)Get(manager, "unlock_key")).Text = "12345";
+                    Answer(DialogResult.OK);
+                    Click("button_copy_unlock_code_Click");
+                    string licence = ((Label)Get(manager, "license_type")).Text;
+                    seen.Add("wrong unlock key: " + (panel.Arrived(412) ? "sent" : "nothing sent") + ", "
+                        + (licence.EndsWith(" Version") ? "unlicensed" : licence) + ", "
+                        + (((TextBox)Get(manager, "unlock_key")).Text == "" ? "box emptied" : "box kept"));
+
+                    Answer(DialogResult.OK);
+                    Click("button_save_settings_Click");
+                    panel.Expect(423);
+                    seen.Add("save settings: 423");
+
+                    byte[] log = new byte[2048];
+                    new Random(7).NextBytes(log);
+                    Show("tc_touch_control", "tp_tc_files");
+                    panel.Send("[MSG(421)log.txt#" + log.Length + "#" + Md5Decimal(log) + "MSG]");
+                    Pump(() => Item("available_files_on_device", "log.txt") != null);
+                    ListViewItem file = Item("available_files_on_device", "log.txt");
+                    seen.Add("files listed: " + (file == null ? "none" : file.Text + " " + file.SubItems[1].Text));
+
+                    string downloaded = Path.Combine((string)Get(form, "PathDownloadedFiles"), "log.txt");
+                    File.Delete(downloaded);
+                    Select("available_files_on_device", "log.txt");
+                    Click("button_download_file_Click");
+                    seen.Add("download asks for: 404 " + panel.Expect(404)[0]);
+                    panel.Send(log);
+                    string[] end = panel.Expect(403);
+                    seen.Add("downloaded: " + (File.Exists(downloaded) && Convert.ToBase64String(File.ReadAllBytes(downloaded)) == Convert.ToBase64String(log) ? "same bytes" : "missing")
+                        + ", transfer end " + (end != null ? "403" : "none"));
+
+                    Show("tc_touch_control", "tp_tc_update");
+                    ListViewItem update = Item("available_update_files", "SCViewer.upd");
+                    seen.Add("updates listed: " + (update == null ? "none" : update.Text + " " + update.SubItems[2].Text));
+                    Select("available_update_files", "SCViewer.upd");
+                    Click("button_update_Click");
+                    string[] start = panel.Expect(416);
+                    byte[] sent = File.ReadAllBytes(updateFile);
+                    seen.Add("update start: 416 " + start[0] + ", " + (start[1] == "" + sent.Length && start[2] == Md5Decimal(sent) ? "size and md5 of the file" : "other size or md5"));
+                    panel.Arrived(0);
+                    panel.Send("[MSG(404)" + start[0] + "MSG]");
+                    seen.Add("update file arrived: " + (Convert.ToBase64String(panel.ReadBytes(sent.Length)) == Convert.ToBase64String(sent) ? "same bytes" : "other bytes"));
+
+                    Click("button_disconnect_device_Click");
+                    Pump(() => Item("touchcontrol_pool", "Panel 1") == null);
+                    seen.Add("disconnected: " + (Item("touchcontrol_pool", "Panel 1") == null ? "not listed" : "still listed"));
+                    panel.Dispose();
+                }
+                finally
+                {
+                    File.Delete(updateFile);
+                }
+            });
+        }
+
+        public string[] Multicast(string programPath)
+        {
+            using (Socket device = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp))
+            {
+                // the device joins the group on the loopback, so nothing leaves this machine
+                IPAddress group = IPAddress.Parse(Group);
+                device.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, 1);
+                device.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastInterface, IPAddress.Loopback.GetAddressBytes());
+                device.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 0);
+                device.Bind(new IPEndPoint(IPAddress.Any, multicastPort));
+                device.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(group, IPAddress.Loopback));
+                return Run(programPath, delegate
+                {
+                    IPEndPoint to = new IPEndPoint(group, multicastPort);
+
+                    string[] alive = Receive(device, 401, "Designer Test");
+                    seen.Add("designer alive: " + (alive == null ? "none" : alive[0]));
+
+                    Show("tabControl1", "tp_multicast");
+                    device.SendTo(Encoding.ASCII.GetBytes("[MSG(401)Panel M#127.0.0.1#1MSG]"), to);
+                    Pump(() => Item("multicast_devices", "Panel M") != null);
+                    ListViewItem listed = Item("multicast_devices", "Panel M");
+                    seen.Add("listed: " + (listed == null ? "no" : listed.Text + ", " + listed.SubItems[1].Text + ", " + listed.SubItems[2].Text));
+
+                    device.SendTo(Encoding.ASCII.GetBytes("[MSG(419)Designer Test#Panel MMSG]"), to);
+                    string[] invitation = Receive(device, 414, "Panel M");
+                    seen.Add("invitation: " + (invitation == null ? "none" : invitation[0] + ", " + (invitation[1] == "" + serverPort ? "server port" : invitation[1])));
+
+                    device.SendTo(Encoding.ASCII.GetBytes("[MSG(409)Panel MMSG]"), to);
+                    Pump(() => Item("multicast_devices", "Panel M") == null);
+                    seen.Add("quit: " + (Item("multicast_devices", "Panel M") == null ? "not listed" : "still listed"));
+
+                    Click("button_multicast_disconnect_Click");
+                    string[] quit = Receive(device, 409, "Designer Test");
+                    seen.Add("designer quit: " + (quit == null ? "none" : quit[0]));
+                });
+            }
+        }
+
+        /// <summary>The body of the first datagram of that type whose first field is the name.</summary>
+        static string[] Receive(Socket socket, int type, string first)
+        {
+            string[] found = null;
+            byte[] buffer = new byte[2048];
+            Pump(delegate
+            {
+                while (found == null && socket.Available > 0)
+                {
+                    string text = Encoding.ASCII.GetString(buffer, 0, socket.Receive(buffer));
+                    string[] body = Panel.Body(text, type);
+                    if (body != null && body[0] == first) found = body;
+                }
+                return found != null;
+            });
+            return found;
+        }
+
+        /// <summary>A button on the first page with the event that closes the program on the panel.</summary>
+        void AddCloseButton(object project)
+        {
+            ((ToolStripButton)Get(app, "tb_button_button")).Checked = true;
+            object page0 = ((Array)Get(project, "Pages")).GetValue(0);
+            Call(app, "AddObjectFromToolBar", page0, new System.Drawing.Point(40, 30));
+            Control button = ((Control)page0).Controls[0];
+            object programClose = Get(form, "ProgramClose");
+            object close = programClose.GetType().GetMethod("Clone").Invoke(programClose, null);
+            Array events = Array.CreateInstance(close.GetType(), 1);
+            events.SetValue(close, 0);
+            Set(button, "events", events);
+        }
+
+        /// <summary>The MD5 as the program writes it: each byte in decimal, no separators.</summary>
+        static string Md5Decimal(byte[] data)
+        {
+            StringBuilder s = new StringBuilder();
+            foreach (byte b in System.Security.Cryptography.MD5.Create().ComputeHash(data)) s.Append(b);
+            return s.ToString();
+        }
+
+        /// <summary>An update archive: a tar holding FileInfo.ini, as the update list reads it.</summary>
+        static void WriteUpdate(string path)
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "upd_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                File.WriteAllText(Path.Combine(dir, "FileInfo.ini"), "[Global]\r\nName=SCViewer\r\nVersion=120\r\nDisplayVersion=CE1.5\r\nDateDE=01.02.2010\r\nDateEN=2010-02-01\r\n");
+                using (Stream output = File.Create(path))
+                using (ICSharpCode.SharpZipLib.Tar.TarArchive tar = ICSharpCode.SharpZipLib.Tar.TarArchive.CreateOutputTarArchive(output))
+                {
+                    tar.RootPath = dir.Replace('\\', '/');
+                    ICSharpCode.SharpZipLib.Tar.TarEntry entry = ICSharpCode.SharpZipLib.Tar.TarEntry.CreateEntryFromFile(Path.Combine(dir, "FileInfo.ini"));
+                    entry.Name = "FileInfo.ini";
+                    tar.WriteEntry(entry, false);
+                }
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+    }
+
+    /// <summary>A panel's end of the TCP link: frames "[MSG(nnn)a#bMSG]" and raw file bytes.</summary>
+    class Panel : IDisposable
+    {
+        TcpClient client;
+        List<byte> received = new List<byte>();
+
+        public bool TryConnect(int port)
+        {
+            try
+            {
+                client = new TcpClient();
+                client.Connect(IPAddress.Loopback, port);
+                return true;
+            }
+            catch (SocketException)
+            {
+                return false;
+            }
+        }
+
+        public void Send(string frame)
+        {
+            Send(Encoding.ASCII.GetBytes(frame));
+        }
+
+        public void Send(byte[] data)
+        {
+            client.GetStream().Write(data, 0, data.Length);
+        }
+
+        void Read()
+        {
+            while (client.Available > 0)
+            {
+                byte[] buffer = new byte[client.Available];
+                int n = client.GetStream().Read(buffer, 0, buffer.Length);
+                for (int i = 0; i < n; i++) received.Add(buffer[i]);
+            }
+        }
+
+        /// <summary>
+        /// Whether a frame of that type arrives within half a second; what came is passed over, as
+        /// a panel does with status requests before a file.
+        /// </summary>
+        public bool Arrived(int type)
+        {
+            DateTime end = DateTime.Now.AddMilliseconds(500);
+            while (DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Read();
+                Thread.Sleep(10);
+            }
+            bool arrived = Encoding.ASCII.GetString(received.ToArray()).Contains("[MSG(" + type + ")");
+            received.Clear();
+            return arrived;
+        }
+
+        /// <summary>The body of the next frame of that type; frames of other types before it are passed over.</summary>
+        public string[] Expect(int type)
+        {
+            string[] found = null;
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (found == null && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Read();
+                string text = Encoding.ASCII.GetString(received.ToArray());
+                int start = text.IndexOf("[MSG(");
+                int stop = start < 0 ? -1 : text.IndexOf("MSG]", start);
+                if (stop < 0)
+                {
+                    Thread.Sleep(10);
+                    continue;
+                }
+                received.RemoveRange(0, stop + 4);
+                found = Body(text.Substring(start, stop + 4 - start), type);
+            }
+            if (found == null) throw new TimeoutException("no frame " + type);
+            return found;
+        }
+
+        public byte[] ReadBytes(int count)
+        {
+            DateTime end = DateTime.Now.AddSeconds(10);
+            while (received.Count < count && DateTime.Now < end)
+            {
+                Application.DoEvents();
+                Read();
+                Thread.Sleep(5);
+            }
+            byte[] data = received.GetRange(0, Math.Min(count, received.Count)).ToArray();
+            received.RemoveRange(0, data.Length);
+            return data;
+        }
+
+        internal static string[] Body(string frame, int type)
+        {
+            if (!frame.StartsWith("[MSG(" + type + ")") || !frame.EndsWith("MSG]")) return null;
+            return frame.Substring(9, frame.Length - 13).Split('#');
+        }
+
+        public void Dispose()
+        {
+            client.Close();
+        }
+    }
+}
