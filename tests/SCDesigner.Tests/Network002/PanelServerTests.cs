@@ -179,6 +179,17 @@ namespace SCDesigner.Tests.Network002
             Application.DoEvents();
         }
 
+        /// <summary>
+        /// Waits for the manager's timer to take up the panel's new project list (it asks the
+        /// panel for its status once more), so no status request falls among a file's bytes.
+        /// </summary>
+        void Settle(Panel panel)
+        {
+            object active = Get(manager, "ActiveTouchControl");
+            Pump(() => !(bool)Get(active, "Invalidated"));
+            panel.Arrived(0);
+        }
+
         void Click(string handler)
         {
             Call(manager, handler, null, EventArgs.Empty);
@@ -339,6 +350,7 @@ namespace SCDesigner.Tests.Network002
                 panel.Expect(410);
                 panel.Expect(420);
                 seen.Add("admin asks for: 410 420");
+                Settle(panel);
 
                 Click("button_sendproject_Click");
                 seen.Add("transfer start: " + panel.Expect(402)[0]);
@@ -378,6 +390,7 @@ namespace SCDesigner.Tests.Network002
                 panel.Expect(408);
                 seen.Add("end: 408");
                 panel.Dispose();
+                Directory.Delete(export, true);
             });
         }
 
@@ -398,6 +411,7 @@ namespace SCDesigner.Tests.Network002
                     Select("touchcontrol_pool", "Panel 1");
                     Click("button_admin_Click");
                     panel.Expect(420);
+                    Settle(panel);
                     // the panel reports its startup project after the admin view opened
                     panel.Send(Status(103, "Old|1.0|", "", "None"));
                     Pump(() => Item("project_pool", "Old") != null);
@@ -465,6 +479,8 @@ namespace SCDesigner.Tests.Network002
                 finally
                 {
                     File.Delete(updateFile);
+                    File.Delete(Path.Combine((string)Get(form, "PathDownloadedFiles"), "log.txt"));
+                    File.Delete(Path.Combine((string)Get(form, "PathTemp"), "SCViewerCEUpdate.upd"));
                 }
             });
         }
