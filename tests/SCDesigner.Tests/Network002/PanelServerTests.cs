@@ -72,7 +72,16 @@ namespace SCDesigner.Tests.Network002
                 "update start: 416 SCViewerCEUpdate.upd, size and md5 of the file",
                 "update file arrived: same bytes",
                 "disconnected: not listed",
+                "server stop: quit 409, list empty",
+                "server start: greeting " + Port(seen),
             }, seen);
+        }
+
+        /// <summary>The port the panel was greeted with, which the program took from its setting.</summary>
+        static string Port(string[] seen)
+        {
+            string last = seen[seen.Length - 1];
+            return last.StartsWith("server start: greeting ") ? last.Substring(23) : "";
         }
 
         [Fact]
@@ -475,6 +484,23 @@ namespace SCDesigner.Tests.Network002
                     Pump(() => Item("touchcontrol_pool", "Panel 1") == null);
                     seen.Add("disconnected: " + (Item("touchcontrol_pool", "Panel 1") == null ? "not listed" : "still listed"));
                     panel.Dispose();
+
+                    Panel again = Connect();
+                    again.Expect(401);
+                    again.Send(Status(103, "Old|1.0|", "", ""));
+                    Pump(() => Item("touchcontrol_pool", "Panel 1") != null);
+                    // a panel closes its end on Quit, which the server waits for while it stops
+                    bool quit = false;
+                    Thread closing = new Thread(delegate () { quit = again.CloseOnQuit(); });
+                    closing.IsBackground = true;
+                    closing.Start();
+                    Click("button_server_stop_Click");
+                    closing.Join(10000);
+                    seen.Add("server stop: " + (quit ? "quit 409" : "no quit") + ", " + (List("touchcontrol_pool").Items.Count == 0 ? "list empty" : "still listed"));
+                    Click("button_server_start_Click");
+                    Panel third = Connect();
+                    seen.Add("server start: greeting " + third.Expect(401)[2]);
+                    third.Dispose();
                 }
                 finally
                 {
@@ -682,6 +708,31 @@ namespace SCDesigner.Tests.Network002
             byte[] data = received.GetRange(0, Math.Min(count, received.Count)).ToArray();
             received.RemoveRange(0, data.Length);
             return data;
+        }
+
+        /// <summary>Reads, without the window's messages, until a Quit frame comes, then closes.</summary>
+        public bool CloseOnQuit()
+        {
+            try
+            {
+                client.ReceiveTimeout = 10000;
+                string text = Encoding.ASCII.GetString(received.ToArray());
+                byte[] buffer = new byte[1024];
+                int n;
+                while (!text.Contains("[MSG(409)") && (n = client.GetStream().Read(buffer, 0, buffer.Length)) > 0)
+                {
+                    text += Encoding.ASCII.GetString(buffer, 0, n);
+                }
+                return text.Contains("[MSG(409)");
+            }
+            catch (IOException)
+            {
+                return false;
+            }
+            finally
+            {
+                client.Close();
+            }
         }
 
         internal static string[] Body(string frame, int type)
