@@ -52,6 +52,9 @@ namespace SCDesigner.Tests.Network002
                 "projects listed: Old TestProject",
                 "run: 407 TestProject",
                 "end: 408",
+                "tool bar send: transfer.tar arrived",
+                "tool bar run: 407 TestProject",
+                "tool bar close: 408",
             }, seen);
         }
 
@@ -110,6 +113,7 @@ namespace SCDesigner.Tests.Network002
         Form app;
         Form manager;
         List<string> seen = new List<string>();
+        Panel panel;
         int serverPort = FreePort(false);
         int multicastPort = FreePort(true);
         const string Group = "239.255.77.77";
@@ -250,7 +254,7 @@ namespace SCDesigner.Tests.Network002
         /// Sets the program's network settings, starts its main window (which starts the server and
         /// multicast from them), runs the steps with the manager dialog open and stops it all.
         /// </summary>
-        string[] Run(string programPath, Action steps)
+        string[] Run(string programPath, Action steps, Action afterwards = null)
         {
             Dictionary<string, object> settings = new Dictionary<string, object> {
                 { "NetworkServerPort", "" + serverPort },
@@ -298,6 +302,11 @@ namespace SCDesigner.Tests.Network002
                     start.Start();
                     // the menu item that opens the network manager
                     Call(app, "mi_network_manager_Click", null, EventArgs.Empty);
+                    if (failed == null && afterwards != null)
+                    {
+                        try { afterwards(); }
+                        catch (Exception e) { failed = e; }
+                    }
                     if (failed != null) seen.Add("failed: " + failed);
                 }
                 finally
@@ -346,7 +355,7 @@ namespace SCDesigner.Tests.Network002
                 Set(project, "Name", "TestProject");
                 AddCloseButton(project);
 
-                Panel panel = Connect();
+                panel = Connect();
                 string[] greeting = panel.Expect(401);
                 seen.Add("greeting names the port: " + (greeting[2] == "" + serverPort));
                 panel.Send(Status(103, "Old|1.0|", "", "Old"));
@@ -398,8 +407,29 @@ namespace SCDesigner.Tests.Network002
                 Click("button_end_Click");
                 panel.Expect(408);
                 seen.Add("end: 408");
+                panel.Send(Status(103, "Old|1.0|TestProject|1.0|", "", "Old"));
+            }, delegate
+            {
+                // the main window's tool bar acts on the panel chosen in the manager, now closed
+                Panel panel = this.panel;
+                Settle(panel);
+                Call(app, "tb_send_to_device_Click", null, EventArgs.Empty);
+                panel.Expect(402);
+                panel.Send("[MSG(402)MSG]");
+                string[] files = panel.Expect(406);
+                panel.Arrived(0);
+                panel.Send("[MSG(404)" + files[0] + "MSG]");
+                bool whole = panel.ReadBytes(int.Parse(files[1])).Length == int.Parse(files[1]);
+                panel.Send("[MSG(403)MSG]");
+                panel.Expect(403);
+                seen.Add("tool bar send: " + files[0] + (whole ? " arrived" : " cut short"));
+                Call(app, "tb_run_on_device_Click", null, EventArgs.Empty);
+                seen.Add("tool bar run: 407 " + panel.Expect(407)[0]);
+                Call(app, "tb_close_on_device_Click", null, EventArgs.Empty);
+                panel.Expect(408);
+                seen.Add("tool bar close: 408");
                 panel.Dispose();
-                Directory.Delete(export, true);
+                Directory.Delete(Path.Combine((string)Get(form, "PathProjectExport"), "TestProject"), true);
             });
         }
 
