@@ -1,5 +1,7 @@
 using System;
 using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using System.Threading;
 
 using SharedLibrary.Network;
@@ -11,6 +13,12 @@ namespace SCDesigner.Network
         public MulticastServer(String ip, int port, bool sendTime)
             : base(ip, port, sendTime)
         {
+            // The link uses the interface of the address devices are invited to (LastConnectToIP)
+            // when it is the loopback or one of this host's addresses.
+            IPAddress local;
+            if (IPAddress.TryParse(Program.Settings.LastConnectToIP ?? "", out local) && local.AddressFamily == AddressFamily.InterNetwork
+                && (IPAddress.IsLoopback(local) || Array.IndexOf(Program.ServerIP.Split(','), local.ToString()) > -1))
+                LocalAddress = local;
         }
 
         protected override void RegenerateAliveMessage()

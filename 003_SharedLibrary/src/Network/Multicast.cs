@@ -24,6 +24,8 @@ namespace SharedLibrary.Network
 
         protected byte[] aliveMessageBytes;
         protected bool sendTime;
+        /// <summary>The interface the link sends and joins on; Any leaves it to the system.</summary>
+        protected IPAddress LocalAddress = IPAddress.Any;
 
         protected Multicast(string ip, int port, bool sendTime)
         {
@@ -59,13 +61,15 @@ namespace SharedLibrary.Network
                 IPAddress group = IPAddress.Parse(IP);
 
                 transmitter = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
+                if (!LocalAddress.Equals(IPAddress.Any))
+                    transmitter.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastInterface, LocalAddress.GetAddressBytes());
                 transmitter.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.MulticastTimeToLive, 2);
                 transmitter.Connect(new IPEndPoint(group, Port));
 
                 receiver = new Socket(AddressFamily.InterNetwork, SocketType.Dgram, ProtocolType.Udp);
                 receiver.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
                 receiver.Bind(new IPEndPoint(IPAddress.Any, Port));
-                receiver.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(group));
+                receiver.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, new MulticastOption(group, LocalAddress));
 
                 Connected = true;
                 aliveSendThread = new Thread(AliveSendMethod);

@@ -26,6 +26,8 @@ namespace SCDesigner.Tests.Designer002
         internal static T RunInProgramDomain<T>() where T : MarshalByRefObject
         {
             string program = ProgramPath();
+            // The program's network links (multicast) stay on this machine.
+            Microsoft.Win32.Registry.CurrentUser.CreateSubKey("Software\\AV Daldetor\\IxvaraDesigner2").SetValue("LastConnectToIP", "127.0.0.1");
             AppDomainSetup setup = new AppDomainSetup();
             setup.ApplicationBase = Path.GetDirectoryName(program);
             AppDomain domain = AppDomain.CreateDomain("scdesigner", null, setup);
