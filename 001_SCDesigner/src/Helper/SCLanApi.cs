@@ -41,7 +41,7 @@ namespace SCDesigner.Helper {
         private static extern void io_editor_close();
 
         [DllImport("KB_IO_Editor.dll", EntryPoint = "editor_open", ExactSpelling = true, SetLastError = true)]
-        private static extern int io_editor_open(int ParentHandle, uint TargetIP, uint Slot, uint ExtraParam, Object Reserved);
+        private static extern int io_editor_open(int ParentHandle, uint TargetIP, uint Slot, uint ExtraParam, [MarshalAs(UnmanagedType.Struct)] Object Reserved);
 
         [DllImport("KB_Net_Editor.dll", EntryPoint = "editor_create", ExactSpelling = true, SetLastError = true)]
         private static extern int net_editor_create();
@@ -53,7 +53,7 @@ namespace SCDesigner.Helper {
         private static extern void net_editor_close();
 
         [DllImport("KB_Net_Editor.dll", EntryPoint = "editor_open", ExactSpelling = true, SetLastError = true)]
-        private static extern int net_editor_open(int ParentHandle, uint TargetIP, uint Slot, uint ExtraParam, Object Reserved);
+        private static extern int net_editor_open(int ParentHandle, uint TargetIP, uint Slot, uint ExtraParam, [MarshalAs(UnmanagedType.Struct)] Object Reserved);
 
         [DllImport("KB_Firmware_Uploader.dll", EntryPoint = "editor_create", ExactSpelling = true, SetLastError = true)]
         private static extern int firmware_editor_create();
@@ -64,7 +64,7 @@ namespace SCDesigner.Helper {
         [DllImport("KB_Firmware_Uploader.dll", EntryPoint = "editor_close", ExactSpelling = true, SetLastError = true)]
         private static extern void firmware_editor_close();
         [DllImport("KB_Firmware_Uploader.dll", EntryPoint = "editor_open", ExactSpelling = true, SetLastError = true)]
-        private static extern int firmware_editor_open(int ParentHandle, uint TargetIP, uint Slot, uint ExtraParam, Object Reserved);
+        private static extern int firmware_editor_open(int ParentHandle, uint TargetIP, uint Slot, uint ExtraParam, [MarshalAs(UnmanagedType.Struct)] Object Reserved);
 
         [DllImport("KB_Discovery.dll", EntryPoint = "StartDiscovery", ExactSpelling = true, SetLastError = true)]
         private static extern int StartDiscovery(uint BaseAddress);

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Threading;
+using Org.BouncyCastle.Crypto;
+using Org.BouncyCastle.OpenSsl;
+using Org.BouncyCastle.Security;
+using SCDesigner.App.AppCode;
+using SCDesigner.Helper;
+using SCDesigner.IPhone;
+using SCDesigner.Tests.Designer001;
+using Xunit;
+
+namespace SCDesigner.Tests.Misc001
+{
+    /// <summary>
+    /// Jobs of the 001 program that reach outside code: the signed iPhone plist export and SC LAN
+    /// module discovery (the KB_* tools).
+    /// </summary>
+    [Collection("Main window")]
+    public class ProgramJobsTests : IDisposable
+    {
+        private readonly string dir = Path.Combine(Path.GetTempPath(), "misc001-" + Guid.NewGuid().ToString("N"));
+        private readonly MainWindowFixture window;
+
+        public ProgramJobsTests(MainWindowFixture window)
+        {
+            this.window = window;
+            Directory.CreateDirectory(dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(dir, true);
+        }
+
+        [Fact]
+        public void IPhonePlistIsExportedAndItsSignatureVerifiesWithTheCertificate()
+        {
+            window.Call("CreateNewProject");
+            Floor floor = new Floor("Ground floor");
+            Room room = new Room("Kitchen", RoomCategory.Kitchen);
+            room.Switches.Add(new iButton("Light"));
+            floor.Rooms.Add(room);
+            Program.CurrentProject.IPhoneStructure.Add(floor);
+
+            // As the send-to-device menu exports for an iPhone of a licensed (not AyControl) device
+            string export = Path.Combine(dir, "Export");
+            Assert.True(Program.CurrentProject.Project2IPhoneXML(export, "Mobile Basic", false));
+            string plist = Path.Combine(export, "Standard.plist");
+            byte[] data = File.ReadAllBytes(plist);
+            string text = File.ReadAllText(plist);
+            Assert.Contains("Kitchen", text);
+            Assert.Contains("Light", text);
+
+            Org.BouncyCastle.X509.X509Certificate cert = (Org.BouncyCastle.X509.X509Certificate)new PemReader(
+                new StringReader(System.Text.Encoding.ASCII.GetString(SCDesigner.Properties.Resources.SignValidTest1))).ReadObject();
+            ISigner verifier = SignerUtilities.GetSigner("SHA1withRSA");
+            verifier.Init(false, cert.GetPublicKey());
+            verifier.BlockUpdate(data, 0, data.Length);
+            Assert.True(verifier.VerifySignature(File.ReadAllBytes(plist + ".sig")));
+
+            // A changed plist no longer matches the signature
+            data[data.Length / 2] ^= 1;
+            verifier.Init(false, cert.GetPublicKey());
+            verifier.BlockUpdate(data, 0, data.Length);
+            Assert.False(verifier.VerifySignature(File.ReadAllBytes(plist + ".sig")));
+        }
+
+        [Fact]
+        public void SCLanDiscoveryAtStartFindsTheDeclaredModuleOfTheNetwork()
+        {
+            string modules = Path.Combine(dir, "sclan.txt");
+            File.WriteAllText(modules, "127.0.0.5 00:1a:2b:3c:4d:5e 6 146\n127.0.1.9 00:1a:2b:3c:4d:5f 1\n");
+            DirectoryInfo testDir = new DirectoryInfo(Path.GetDirectoryName(new Uri(typeof(ProgramJobsTests).Assembly.CodeBase).LocalPath));
+            AppDomainSetup setup = new AppDomainSetup();
+            setup.ApplicationBase = Path.Combine(testDir.Parent.Parent.Parent.Parent.Parent.FullName, "001_SCDesigner", "bin", testDir.Parent.Name, testDir.Name);
+            AppDomain domain = AppDomain.CreateDomain("SCDesigner", null, setup);
+            try
+            {
+                SCLanRunner runner = (SCLanRunner)domain.CreateInstanceFromAndUnwrap(new Uri(typeof(SCLanRunner).Assembly.CodeBase).LocalPath, typeof(SCLanRunner).FullName);
+                Assert.Equal(new[] {
+                    "connected: True",
+                    "module: Relay 8 out127.0.0.5, MAC 00-1A-2B-3C-4D-5E",
+                    "after disconnect: 0 modules",
+                }, runner.Discover(modules, "127.0.0.1"));
+            }
+            finally
+            {
+                AppDomain.Unload(domain);
+            }
+        }
+    }
+
+    /// <summary>Runs SC LAN discovery in the program's folder as Program.Main starts it when the setting is on.</summary>
+    public class SCLanRunner : MarshalByRefObject
+    {
+        public string[] Discover(string modulesFile, string networkRange)
+        {
+            List<string> seen = new List<string>();
+            Environment.SetEnvironmentVariable("KB_DISCOVERY_MODULES", modulesFile);
+            if (Program.Settings == null)
+                Program.Settings = DesignerSettings.Load();
+            Program.Settings.SCLANNetworkRange = networkRange;
+            try
+            {
+                Program.SCLanConnect();
+                seen.Add("connected: " + (Program.SCLan != null && Program.SCLan.Connected));
+                DateTime end = DateTime.Now.AddSeconds(10);
+                while (Program.SCLanModules.Count == 0 && DateTime.Now < end)
+                    Thread.Sleep(200);
+                foreach (SCLanModuleStruct module in Program.SCLanModules)
+                    seen.Add("module: " + Program.SCLan.BoxNames + ", MAC " + BitConverter.ToString(module.MACAddr));
+            }
+            finally
+            {
+                Program.SCLanDisconnect();
+            }
+            seen.Add("after disconnect: " + Program.SCLanModules.Count + " modules");
+            return seen.ToArray();
+        }
+    }
+}
