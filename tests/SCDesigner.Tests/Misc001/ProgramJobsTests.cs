@@ -1,11 +1,14 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using Org.BouncyCastle.Crypto;
 using Org.BouncyCastle.OpenSsl;
 using Org.BouncyCastle.Security;
 using SCDesigner.App.AppCode;
+using SCDesigner.App.TCForms;
 using SCDesigner.Helper;
 using SCDesigner.IPhone;
 using SCDesigner.Tests.Designer001;
@@ -68,6 +71,38 @@ namespace SCDesigner.Tests.Misc001
         }
 
         [Fact]
+        public void IPhoneEditorAddsFloorRoomAndButtonAndUndoTakesTheButtonBack()
+        {
+            window.Call("CreateNewProject");
+            // As the Extras menu's iPhone view command runs it
+            typeof(Main2005).GetMethod("toolbarBtnSwitchToIPhoneView_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window.Main, new object[] { null, null });
+            IPhoneEditForm editor = window.Main.IPhoneForm;
+            TreeView tree = Field<TreeView>(editor, "treeView");
+
+            Field<ToolStripButton>(editor, "btnAddFloor").PerformClick();
+            Field<ToolStripButton>(editor, "btnAddRoom").PerformClick();
+            ToolStripDropDownButton addControl = Field<ToolStripDropDownButton>(editor, "btnAddControl");
+            addControl.DropDownItems[0].PerformClick();
+
+            Floor floor = Assert.Single(Program.CurrentProject.IPhoneStructure);
+            Room room = Assert.Single(floor.Rooms);
+            Assert.IsType<iButton>(Assert.Single(room.Switches));
+            Assert.Equal("Floor 1\\Room 1\\Button 1", tree.SelectedNode.FullPath);
+            Assert.Same(room.Switches[0], tree.SelectedNode.Tag);
+
+            Program.UndoBuffer.ExecuteCurrentUndoStep();
+            room = Assert.Single(Assert.Single(Program.CurrentProject.IPhoneStructure).Rooms);
+            Assert.Empty(room.Switches);
+            Assert.Empty(tree.Nodes[0].Nodes[0].Nodes);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
         public void SCLanDiscoveryAtStartFindsTheDeclaredModuleOfTheNetwork()
         {
             string modules = Path.Combine(dir, "sclan.txt");
@@ -107,7 +142,8 @@ namespace SCDesigner.Tests.Misc001
                 Program.SCLanConnect();
                 seen.Add("connected: " + (Program.SCLan != null && Program.SCLan.Connected));
                 DateTime end = DateTime.Now.AddSeconds(10);
-                while (Program.SCLanModules.Count == 0 && DateTime.Now < end)
+                // a pass of the discovery sets the modules first, then their names
+                while ((Program.SCLanModules.Count == 0 || string.IsNullOrEmpty(Program.SCLan.BoxNames)) && DateTime.Now < end)
                     Thread.Sleep(200);
                 foreach (SCLanModuleStruct module in Program.SCLanModules)
                     seen.Add("module: " + Program.SCLan.BoxNames + ", MAC " + BitConverter.ToString(module.MACAddr));
