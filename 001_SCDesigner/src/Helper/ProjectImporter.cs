@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using SharedLibrary.Code.Properties;
@@ -25,7 +26,9 @@ namespace scdesigner
             object old;
             using (Stream stream = File.OpenRead(args[0]))
             {
-                old = new BinaryFormatter().Deserialize(stream);
+                BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new OldProgramBinder();
+                old = formatter.Deserialize(stream);
             }
 
             ProjectProperties project = new ProjectProperties();
@@ -90,6 +93,35 @@ namespace scdesigner
             if (remoteIndex is int)
                 control.RemoteIndex = (int)remoteIndex;
             return control;
+        }
+
+        /// <summary>
+        /// The .tpd names the types of the older designer's assembly "scdesigner". Assembly names
+        /// ignore case, so loading that name gives this program (SCDesigner) instead, and so does
+        /// loading the file by its path; the older program beside this one (scdesigner.exe) is
+        /// loaded from its bytes and its types are taken from there. Other assemblies load by their
+        /// names as usual.
+        /// </summary>
+        private sealed class OldProgramBinder : SerializationBinder
+        {
+            private static Assembly oldProgram;
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (oldProgram == null)
+                    oldProgram = Assembly.Load(File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "scdesigner.exe")));
+                if (new AssemblyName(assemblyName).Name == oldProgram.GetName().Name)
+                    return oldProgram.GetType(typeName, true);
+                // a generic type of another assembly over the older program's types, e.g. a List of them
+                if (typeName.Contains(", " + oldProgram.GetName().Name + ","))
+                    return Type.GetType(typeName + ", " + assemblyName, ResolveAssembly, null, true);
+                return null;
+            }
+
+            private static Assembly ResolveAssembly(AssemblyName name)
+            {
+                return name.Name == oldProgram.GetName().Name ? oldProgram : Assembly.Load(name);
+            }
         }
 
         /// <summary>Value of the public field or property name of o; null when it has none.</summary>
