@@ -63,7 +63,7 @@ namespace SCDesigner.Tests.Forms001
                 () => new IPhoneLicenseManager("0"), () => new IPhoneManager(new IxvaraEntity(null)),
                 () => new JukeboxModule(), () => new MultipleRemoteUpdate(), () => new NewProjectDialog(),
                 () => new SCPage(), () => new SplashScreen(), () => new TCIPSelector("127.0.0.1", "127.0.0.1"),
-                () => new TCProjectPropertiesDialog(),
+                () => new TCProjectPropertiesDialog(), () => new NorlaNia.App.TCForms.TCProjectWizard(),
                 () => new TemplateSelector(), () => new UpdateManager(), () => new WaitCommandDialog(1000),
                 () => new TCCommandDialog(ObjectType.Button, new List<CommandTrigger> { CommandTrigger.ON_CLICK }),
                 () => new TCCommandListDialog(TCCommandListDialog.ElementType.Timer),
