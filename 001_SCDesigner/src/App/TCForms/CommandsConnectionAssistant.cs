@@ -94,7 +94,7 @@ namespace SCDesigner.App.TCForms
             {
                 Button b = new Button();
                 b.Text = op;
-                b.Size = new Size(48, 24);
+                b.Size = new Size(48, 22);
                 string token = op;
                 b.Click += delegate { Append(token); };
                 operators.Controls.Add(b);
