@@ -19,8 +19,8 @@ namespace SCDesigner.App.TCForms
             logo.Size = new Size(96, 64);
             Assembly a = Assembly.GetExecutingAssembly();
             object[] copyright = a.GetCustomAttributes(typeof(AssemblyCopyrightAttribute), false);
-            Button btnOK = SimpleDialogLayout.Button("OK", 230, 100, DialogResult.OK);
-            SimpleDialogLayout.Finish(this, "About " + Application.ProductName, new Size(332, 137), btnOK, btnOK, logo,
+            Button btnOK = SimpleDialogLayout.Button("OK", 398, 100, DialogResult.OK);
+            SimpleDialogLayout.Finish(this, "About " + Application.ProductName, new Size(500, 137), btnOK, btnOK, logo,
                 SimpleDialogLayout.Label(Application.ProductName, 120, 14),
                 SimpleDialogLayout.Label("Version " + Application.ProductVersion, 120, 36),
                 SimpleDialogLayout.Label(copyright.Length > 0 ? ((AssemblyCopyrightAttribute)copyright[0]).Copyright : Application.CompanyName, 120, 58),
