@@ -100,5 +100,33 @@ namespace SCDesigner.Tests.Controls001
             Undo.ExecuteCurrentRedoStep();
             Assert.Equal("Changed", ((SCObject)project.ActivePage.Controls[0]).Text);
         }
+
+        [Fact]
+        public void ABorderChangedInTheDesignPaneRedrawsTheButtonOnThePage()
+        {
+            DesignerProject project = NewProject();
+            var main = (SCDesigner.App.TCForms.Main2005)Program.GetField("MainApplication").GetValue(null);
+            typeof(SCDesigner.App.TCForms.Main2005).GetMethod("AddMainFormAsListener", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+            SCPage page = project.ActivePage;
+            var button = new SCButton { Id = project.Properties.CreateUniqueId() };
+            page.AddControl(button, true);
+            button.Selected = true;
+            project.FocusedItem = button;
+            var pane = Find<SCDesigner.App.TCControls.DesignPropertiesButton>(main);
+
+            // The page stands on a shown window, as on the canvas.
+            using (var form = new System.Windows.Forms.Form())
+            {
+                form.Controls.Add(page);
+                form.Show();
+                bool redrawn = false;
+                button.Invalidated += delegate { redrawn = true; };
+                Find<System.Windows.Forms.NumericUpDown>(pane, "numericUpDownBorder").Value += 3;
+
+                Assert.Equal(((global::SharedLibrary.Code.Templates.ControlTemplateButton)button.Template).BorderWidth,
+                    (int)Find<System.Windows.Forms.NumericUpDown>(pane, "numericUpDownBorder").Value);
+                Assert.True(redrawn);
+            }
+        }
     }
 }

@@ -37,7 +37,8 @@ namespace SCDesigner.App.SCControls
             if (ChangedEvent != null)
             {
                 ChangedEvent.Invoke();
-                Invalidate();
+                // The page is redrawn with its elements, so a changed design shows on them at once.
+                Invalidate(true);
                 Program.CurrentProject.Invalidated = true;
                 if (updateControlsTree)
                 {
