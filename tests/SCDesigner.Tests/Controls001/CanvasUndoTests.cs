@@ -128,5 +128,19 @@ namespace SCDesigner.Tests.Controls001
                 Assert.True(redrawn);
             }
         }
+
+        [Fact]
+        public void ATemplateAddedToTheProjectShowsItsPictureInTheDesignsPane()
+        {
+            DesignerProject project = NewProject();
+            var main = (SCDesigner.App.TCForms.Main2005)Program.GetField("MainApplication").GetValue(null);
+            typeof(SCDesigner.App.TCForms.Main2005).GetMethod("AddMainFormAsListener", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+            var template = new global::SharedLibrary.Code.Templates.ControlTemplateButton { Name = "Thick" };
+            project.AddTemplate(template);
+
+            var preview = Find<SCDesigner.App.TCControls.TemplatePreview>(main, null, c => c.Text == "Thick");
+            Assert.NotNull(preview);
+            Assert.NotNull(preview.Image);
+        }
     }
 }

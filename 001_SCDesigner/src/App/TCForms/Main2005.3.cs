@@ -362,6 +362,7 @@ namespace SCDesigner.App.TCForms
                     control.Properties.Template = template;
                     TemplatePreview preview = new TemplatePreview(control.ObjectType);
                     control.Properties.RealSize = preview.ImageSize;
+                    control.Properties.CreateObjectImages();
                     preview.Image = control.Properties.DefaultImage;
                     preview.Text = template.Name;
 
