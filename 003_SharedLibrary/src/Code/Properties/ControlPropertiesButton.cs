@@ -129,6 +129,9 @@ namespace SharedLibrary.Code.Properties
                     using (Pen pen = new Pen(LineColor, t.BorderWidth))
                     {
                         pen.Alignment = PenAlignment.Inset;
+                        // As with the indicator, a one-pixel pen is drawn centred at 2 pixels, so its
+                        // right and bottom lines stay inside the image.
+                        if (t.BorderWidth == 1) { pen.Alignment = PenAlignment.Center; pen.Width = 2F; }
                         g.DrawPath(pen, path);
                     }
                 }
