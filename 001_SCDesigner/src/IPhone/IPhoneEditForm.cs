@@ -270,7 +270,10 @@ namespace SCDesigner.IPhone
             this.commandsControl.Dock = DockStyle.Fill;
             this.commandsControl.Visible = false;
 
+            // The tree keeps its width; the commands pane (512 wide in its layout) gets the rest.
             this.splitContainer = new SplitContainer();
+            this.splitContainer.Size = new Size(800, 400);
+            this.splitContainer.FixedPanel = FixedPanel.Panel1;
             this.splitContainer.Dock = DockStyle.Fill;
             this.splitContainer.SplitterDistance = 260;
             this.splitContainer.Panel1.Controls.Add(this.treeView);

@@ -68,6 +68,7 @@ namespace SCDesigner.App.TCForms
         // </summary>
         public static void CloseForm()
         {
+            Thread thread = ms_frmSplash != null ? ms_oThread : null;
             if (ms_frmSplash != null && !(ms_frmSplash.IsDisposed))
             {
                 // Closing only reverses the fade. The timer then fades out by 0.08 per tick,
@@ -79,6 +80,12 @@ namespace SCDesigner.App.TCForms
             // ms_sStatus and SplashForm returns null.
             ms_oThread = null;  // Werfen Sie unsere Variablen weg
             ms_frmSplash = null;
+
+            // The caller goes on once the fade-out has ended the splash thread: under Mono's X11
+            // driver the message loop of a second thread takes events the main window waits for
+            // (a tree view's scroll waits for its NoExpose), and the main window hangs.
+            if (thread != null)
+                thread.Join();
         }
 
         // <summary>
