@@ -76,7 +76,7 @@ namespace SCDesigner.Tests.Import001
 
         public string[] Save(string programPath, string tpdPath)
         {
-            Type form = Assembly.LoadFrom(programPath).GetType("scdesigner.SCDesigner");
+            Type form = Assembly.Load(File.ReadAllBytes(programPath)).GetType("scdesigner.SCDesigner");
             object app = Activator.CreateInstance(form, new object[] { new string[0] });
             form.GetField("App", All).SetValue(null, app);
             IntPtr handle = ((Form)app).Handle;
