@@ -4,6 +4,7 @@ using System.Drawing;
 using System.Windows.Forms;
 
 using SCDesigner.App.AppCode;
+using SharedLibrary.Code;
 
 namespace SCDesigner.IPhone
 {
@@ -23,6 +24,68 @@ namespace SCDesigner.IPhone
         private ToolStripButton btnRemove;
         private SplitContainer splitContainer;
         private CommandsControl commandsControl;
+        private ComboBox comboCommandLists;
+        private iLabel shownControl;
+
+        /// <summary>
+        /// One command list of a control as the plist export reads it: the commands of one
+        /// trigger (NormalEvents), or the on/off or value commands.
+        /// </summary>
+        private class CommandList
+        {
+            public readonly string Text;
+            public readonly EventType Type;
+            public readonly CommandTrigger Trigger;
+
+            public CommandList(string text, EventType type, CommandTrigger trigger)
+            {
+                Text = text;
+                Type = type;
+                Trigger = trigger;
+            }
+
+            public override string ToString()
+            {
+                return Text;
+            }
+        }
+
+        /// <summary>The command lists IPhone.ProjectToIPhoneXml exports for a control.</summary>
+        private static List<CommandList> CommandListsOf(iLabel control)
+        {
+            List<CommandList> lists = new List<CommandList>();
+            if (control is iBlindsControl)
+            {
+                lists.Add(new CommandList("Left short", EventType.NormalEvents, CommandTrigger.TriggerShortUp));
+                lists.Add(new CommandList("Left long", EventType.NormalEvents, CommandTrigger.TriggerLongUp));
+                lists.Add(new CommandList("Right short", EventType.NormalEvents, CommandTrigger.TriggerShortDown));
+                lists.Add(new CommandList("Right long", EventType.NormalEvents, CommandTrigger.TriggerLongDown));
+            }
+            else if (control is iSlider)
+            {
+                lists.Add(new CommandList("Slider", EventType.NormalEvents, CommandTrigger.Slider));
+                lists.Add(new CommandList("Switch", EventType.NormalEvents, CommandTrigger.Button));
+                lists.Add(new CommandList("On/off value", EventType.OnOffEvents, CommandTrigger.Button));
+                lists.Add(new CommandList("Value", EventType.FloatEvents, CommandTrigger.Slider));
+            }
+            else if (control is iSnapper)
+            {
+                lists.Add(new CommandList("Switch", EventType.NormalEvents, CommandTrigger.Button));
+                lists.Add(new CommandList("Clockwise", EventType.NormalEvents, CommandTrigger.ScrollClockwise));
+                lists.Add(new CommandList("Counter-clockwise", EventType.NormalEvents, CommandTrigger.ScrollCounterClockwise));
+                lists.Add(new CommandList("On/off value", EventType.OnOffEvents, CommandTrigger.Button));
+            }
+            else if (control is iSwitch)
+            {
+                lists.Add(new CommandList("Switch", EventType.NormalEvents, CommandTrigger.Button));
+                lists.Add(new CommandList("On/off value", EventType.OnOffEvents, CommandTrigger.Button));
+            }
+            else if (control is iButton)
+                lists.Add(new CommandList("Button", EventType.NormalEvents, CommandTrigger.Button));
+            else if (control is iValueDisplay)
+                lists.Add(new CommandList("Value", EventType.FloatEvents, CommandTrigger.OnChange));
+            return lists;
+        }
 
         public IPhoneEditForm()
         {
@@ -125,13 +188,29 @@ namespace SCDesigner.IPhone
             btnRemove.Enabled = tag != null;
 
             iLabel control = tag as iLabel;
-            commandsControl.Visible = control != null;
-            if (control != null)
-            {
-                commandsControl.Title = control.Name;
-                commandsControl.EventType = EventType.NormalEvents;
-                commandsControl.MyControl = control;
-            }
+            List<CommandList> lists = control != null ? CommandListsOf(control) : new List<CommandList>();
+            commandsControl.Visible = comboCommandLists.Visible = lists.Count > 0;
+            // The same control shown again (ReselectTreeView) keeps the chosen list.
+            int index = control != null && control == shownControl ? comboCommandLists.SelectedIndex : 0;
+            shownControl = control;
+            comboCommandLists.Items.Clear();
+            foreach (CommandList list in lists)
+                comboCommandLists.Items.Add(list);
+            if (lists.Count > 0)
+                comboCommandLists.SelectedIndex = Math.Max(0, Math.Min(index, lists.Count - 1));
+        }
+
+        /// <summary>Shows the commands of the chosen list; new commands get its trigger.</summary>
+        private void comboCommandLists_SelectedIndexChanged(object sender, EventArgs e)
+        {
+            CommandList list = comboCommandLists.SelectedItem as CommandList;
+            iLabel control = treeView.SelectedNode != null ? treeView.SelectedNode.Tag as iLabel : null;
+            if (list == null || control == null)
+                return;
+            commandsControl.Title = control.Name;
+            commandsControl.EventType = list.Type;
+            commandsControl.Trigger = list.Trigger;
+            commandsControl.MyControl = control;
         }
 
         /// <summary>Records the structure before a change, so that undo brings it back.</summary>
@@ -270,6 +349,12 @@ namespace SCDesigner.IPhone
             this.commandsControl.Dock = DockStyle.Fill;
             this.commandsControl.Visible = false;
 
+            this.comboCommandLists = new ComboBox();
+            this.comboCommandLists.Dock = DockStyle.Top;
+            this.comboCommandLists.DropDownStyle = ComboBoxStyle.DropDownList;
+            this.comboCommandLists.Visible = false;
+            this.comboCommandLists.SelectedIndexChanged += new EventHandler(comboCommandLists_SelectedIndexChanged);
+
             // The tree keeps its width; the commands pane (512 wide in its layout) gets the rest.
             this.splitContainer = new SplitContainer();
             this.splitContainer.Size = new Size(800, 400);
@@ -278,6 +363,7 @@ namespace SCDesigner.IPhone
             this.splitContainer.SplitterDistance = 260;
             this.splitContainer.Panel1.Controls.Add(this.treeView);
             this.splitContainer.Panel2.Controls.Add(this.commandsControl);
+            this.splitContainer.Panel2.Controls.Add(this.comboCommandLists);
 
             this.Controls.Add(this.splitContainer);
             this.Controls.Add(this.toolStrip);

@@ -1,13 +1,16 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using System.Threading;
 using System.Windows.Forms;
 using SCDesigner.App.AppCode;
 using SCDesigner.App.TCForms;
 using SCDesigner.IPhone;
 using SCDesigner.Tests.Designer001;
+using SharedLibrary.Code;
 using SharedLibrary.Devices;
 using Xunit;
 
@@ -73,6 +76,42 @@ namespace SCDesigner.Tests.IPhone001
             bool alive = splash.IsAlive;
             splash.Join(20000);
             Assert.False(alive);
+        }
+
+        private static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        [Fact]
+        public void TheEditorShowsTheButtonCommandsTheExportSends()
+        {
+            window.Call("CreateNewProject");
+            typeof(Main2005).GetMethod("toolbarBtnSwitchToIPhoneView_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window.Main, new object[] { null, null });
+            DeviceLANDMX512InOut dmx = new DeviceLANDMX512InOut("DMX", null, 9);
+            Program.CurrentProject.InsertDevice(dmx, Program.CurrentProject.Devices.Count, false);
+            IPhoneEditForm editor = window.Main.IPhoneForm;
+            Field<ToolStripButton>(editor, "btnAddFloor").PerformClick();
+            Field<ToolStripButton>(editor, "btnAddRoom").PerformClick();
+            Field<ToolStripDropDownButton>(editor, "btnAddControl").DropDownItems[0].PerformClick();
+            iButton button = (iButton)Assert.Single(Assert.Single(Assert.Single(Program.CurrentProject.IPhoneStructure).Rooms).Switches);
+            IxvaraCommand command = (IxvaraCommand)dmx.Commands.Find(c => c.Name == "SetChannelValue").Clone();
+            command.ConnectionIndex = Program.CurrentProject.Devices.IndexOf(dmx);
+            command.Trigger = CommandTrigger.Button;
+            button.Events.Add(command);
+
+            // The export sends it when the button is touched ...
+            string export = Path.Combine(dir, "Export");
+            Assert.True(Program.CurrentProject.Project2IPhoneXML(export, "Mobile Basic", false));
+            Assert.Matches(new Regex(@"<key>button</key>\s*<dict>\s*<key>events</key>\s*<array>\s*<integer>0</integer>"),
+                File.ReadAllText(Path.Combine(export, "Standard.plist")));
+
+            // ... and the commands pane of the button lists it (and adds new ones with that trigger)
+            editor.ReselectTreeView();
+            CommandsControl commands = Field<CommandsControl>(editor, "commandsControl");
+            Assert.Equal(CommandTrigger.Button, commands.Trigger);
+            Assert.Equal(1, Field<ListBox>(commands, "listBoxEvents").Items.Count);
         }
     }
 }
