@@ -136,6 +136,9 @@ namespace scdesigner
 					obj.Background = NewImage(obj.Width, obj.Height, Transparent);
 					PrintText(obj.Background, obj.Text, obj, Alignment(obj, true), StringAlignment.Center);
 					break;
+				case ObjectType.Textfield:
+					GenerateTextfieldAppearance((SCTextfield)obj);
+					break;
 				case ObjectType.Image:
 					Image image = obj.AppearanceImages[0];
 					obj.Background = NewImage(obj.Width, obj.Height, Transparent);
@@ -166,17 +169,43 @@ namespace scdesigner
 			using (Graphics g = Graphics.FromImage(background))
 			{
 				Color line = t != null ? t.LineColor : obj.ForeColor;
+				// the fader keeps its knob at its right edge (vertical) or bottom edge
+				// (horizontal), so the track runs there under the knob's middle
 				using (Pen pen = new Pen(line, 3))
 				{
 					if (vertical)
-						g.DrawLine(pen, obj.Width / 2, knob.Height / 2, obj.Width / 2, obj.Height - knob.Height / 2);
+						g.DrawLine(pen, obj.Width - knob.Width / 2, knob.Height / 2, obj.Width - knob.Width / 2, obj.Height - knob.Height / 2);
 					else
-						g.DrawLine(pen, knob.Width / 2, obj.Height / 2, obj.Width - knob.Width / 2, obj.Height / 2);
+						g.DrawLine(pen, knob.Width / 2, obj.Height - knob.Height / 2, obj.Width - knob.Width / 2, obj.Height - knob.Height / 2);
 				}
 			}
 			obj.Background = background;
 			obj.AppearanceImages[0] = DrawBox(knob, t, 0, obj.BackColor, null, obj);
 			obj.AppearanceImages[1] = DrawBox(knob, t, 2, obj.BackColor, null, obj);
+		}
+
+		/// <summary>
+		/// A text field as it paints itself: its back colour unless transparent, its border of
+		/// LineWidth in LineColor and its text in its alignment.
+		/// </summary>
+		private void GenerateTextfieldAppearance(SCTextfield field)
+		{
+			field.Background = NewImage(field.Width, field.Height, field.BackColor);
+			if (field.LineWidth > 0)
+			{
+				using (Graphics g = Graphics.FromImage(field.Background))
+				using (Pen pen = new Pen(field.LineColor, field.LineWidth))
+				{
+					int inset = field.LineWidth / 2;
+					g.DrawRectangle(pen, inset, inset, field.Width - field.LineWidth, field.Height - field.LineWidth);
+				}
+			}
+			PrintText(field.Background, field.Text, field, TextAlignment(field.AlignmentHorizontal), TextAlignment(field.AlignmentVertical));
+		}
+
+		private static StringAlignment TextAlignment(int alignment)
+		{
+			return alignment == 1 ? StringAlignment.Center : alignment == 2 ? StringAlignment.Far : StringAlignment.Near;
 		}
 
 		/// <summary>
@@ -370,8 +399,11 @@ namespace scdesigner
 					SCFaderBase fader = obj as SCFaderBase;
 					if (fader != null && fader.Knob_Normal != null)
 					{
+						// the knob at the place the fader itself draws it for its value
 						Image knob = fader.Knob_Normal;
-						Rectangle knobPlace = new Rectangle(obj.Left + (obj.Width - knob.Width) / 2, obj.Top + (obj.Height - knob.Height) / 2, knob.Width, knob.Height);
+						fader.Knob = knob;
+						fader.UpdateKnobLocation();
+						Rectangle knobPlace = new Rectangle(obj.Left + fader.KnobLocation.X, obj.Top + fader.KnobLocation.Y, knob.Width, knob.Height);
 						g.DrawImage(knob, knobPlace, 0, 0, knob.Width, knob.Height, GraphicsUnit.Pixel, attributes);
 					}
 				}
@@ -420,19 +452,31 @@ namespace scdesigner
 		}
 
 		/// <summary>
-		/// Writes text onto an image in the object's font and fore colour.
+		/// Writes text onto a bitmap in the object's font and fore colour.
 		/// </summary>
 		public void PrintText(Image image, string text, SCObject obj, StringAlignment horizontal, StringAlignment vertical)
 		{
 			if (image == null || text == null) return;
-			using (Graphics g = Graphics.FromImage(image))
-			using (StringFormat format = new StringFormat())
-			using (SolidBrush brush = new SolidBrush(obj.ForeColor.A == 0 ? Color.Black : obj.ForeColor))
+			Color color = obj.ForeColor.A == 0 ? Color.Black : obj.ForeColor;
+			// The text is drawn one bit per pixel: on the magenta that is keyed out, a smoothed
+			// edge would leave a magenta fringe. Graphics libraries that smooth text whatever the
+			// rendering hint get their text set apart and laid on the image pixel by pixel.
+			using (Bitmap glyphs = new Bitmap(image.Width, image.Height, PixelFormat.Format32bppArgb))
 			{
-				format.Alignment = horizontal;
-				format.LineAlignment = vertical;
-				g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
-				g.DrawString(text, obj.Font, brush, new RectangleF(0, 0, image.Width, image.Height), format);
+				using (Graphics g = Graphics.FromImage(glyphs))
+				using (StringFormat format = new StringFormat())
+				using (SolidBrush brush = new SolidBrush(Color.FromArgb(255, color)))
+				{
+					format.Alignment = horizontal;
+					format.LineAlignment = vertical;
+					g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.SingleBitPerPixelGridFit;
+					g.DrawString(text, obj.Font, brush, new RectangleF(0, 0, image.Width, image.Height), format);
+				}
+				Bitmap target = (Bitmap)image;
+				for (int x = 0; x < glyphs.Width; x++)
+					for (int y = 0; y < glyphs.Height; y++)
+						if (glyphs.GetPixel(x, y).A >= 128)
+							target.SetPixel(x, y, color);
 			}
 		}
 
