@@ -1105,9 +1105,9 @@ namespace scdesigner
             {
                 // An existing default template file is overwritten only after the user agrees. The
                 // default list is reloaded whether or not the save succeeded.
-                if (!File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\AV Daldetor\\Ixvara Designer\\DefaultTemplates\\" + ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + ".tte") || (File.Exists(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\AV Daldetor\\Ixvara Designer\\DefaultTemplates\\" + ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + ".tte") && System.Windows.Forms.MessageBox.Show(RM.GetString("QUESTION_TEMPLATE_EXISTS"), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
+                if (!File.Exists(PathDefaultTemplates + "\\" + ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + ".tte") || (File.Exists(PathDefaultTemplates + "\\" + ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + ".tte") && System.Windows.Forms.MessageBox.Show(RM.GetString("QUESTION_TEMPLATE_EXISTS"), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes))
                 {
-                    TemplateSerialize(((SCObjectTemplate)(template_pool.SelectedItems[0])), Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData) + "\\AV Daldetor\\Ixvara Designer\\DefaultTemplates\\" + ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + ".tte");
+                    TemplateSerialize(((SCObjectTemplate)(template_pool.SelectedItems[0])), PathDefaultTemplates + "\\" + ((SCObjectTemplate)(template_pool.SelectedItems[0])).Name + ".tte");
                 }
             }
             catch (Exception ex)

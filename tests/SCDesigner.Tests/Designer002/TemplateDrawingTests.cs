@@ -53,6 +53,15 @@ namespace SCDesigner.Tests.Designer002
         }
 
         [Fact]
+        public void TemplateSavedAsDefaultServesNewProjects()
+        {
+            Assert.Equal(new[] {
+                "default templates: orange_default",
+                "button in a new project: template orange_default, orange top",
+            }, Run("default"));
+        }
+
+        [Fact]
         public void FaderKnobSitsOnItsTrackInEditorAndExport()
         {
             Assert.Equal(new[] {
@@ -171,6 +180,7 @@ namespace SCDesigner.Tests.Designer002
                 {
                     case "template": RunTemplate(seen, project, page, dir); break;
                     case "design": RunDesign(seen, project, dir); break;
+                    case "default": RunDefault(seen, project, page); break;
                     case "fader": RunFader(seen, page); break;
                     case "label": RunLabel(seen, page); break;
                 }
@@ -211,6 +221,54 @@ namespace SCDesigner.Tests.Designer002
             Rectangle place = button.Bounds;
             seen.Add("editor: " + Box(Editor(button), new Rectangle(Point.Empty, place.Size), Color.Orange, "orange", Color.Yellow, "yellow"));
             seen.Add("export: " + Box(Export(page), place, Color.Orange, "orange", Color.Yellow, "yellow"));
+        }
+
+        void RunDefault(List<string> seen, object project, object page)
+        {
+            // Templates > New, coloured, then "Save as default" from the template list's menu
+            Call(app, "TemplateNew");
+            Array templates = (Array)Get(project, "Templates");
+            object template = templates.GetValue(templates.Length - 1);
+            Set(template, "Name", "orange_default");
+            Set(template, "Type", Enum("ObjectType", "Button"));
+            Set(template, "BackColor1_Normal", Color.Orange);
+            Set(template, "BackColor2_Normal", Color.DarkRed);
+            Call(app, "UpdateTemplateList");
+            ListView pool = (ListView)Get(app, "template_pool");
+            // the list as the user sees it, on its tab
+            IntPtr shown = pool.Handle;
+            pool.Items[pool.Items.Count - 1].Selected = true;
+            string file = Path.Combine(Path.GetFullPath((string)Get(form, "PathDefaultTemplates")), "orange_default.tte");
+            // a message box the job shows is closed and told, not waited on
+            Timer dialogs = new Timer();
+            dialogs.Interval = 3000;
+            dialogs.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                    if (open != app) { seen.Add("dialog: " + open.Text); open.Close(); break; }
+            };
+            dialogs.Start();
+            try
+            {
+                Call(app, "cmi_template_save_to_default_Click", null, EventArgs.Empty);
+                List<string> names = new List<string>();
+                foreach (ListViewItem item in ((ListView)Get(app, "template_standard_pool")).Items) names.Add(item.Text);
+                seen.Add("default templates: " + string.Join(", ", names.ToArray()));
+
+                // in a new project, the default dragged from its list onto a button
+                Call(app, "ProjectNew", false);
+                page = ((Array)Get(Get(form, "Project"), "Pages")).GetValue(0);
+                Control button = AddObject(page, "tb_button_button", 20, 20);
+                DataObject data = new DataObject(DataFormats.Text, "orange_default");
+                Call(button, "object_DragDrop", button, new DragEventArgs(data, 0, 0, 0, DragDropEffects.All, DragDropEffects.Copy));
+                object applied = Get(button, "Template");
+                seen.Add("button in a new project: template " + (applied == null ? "none" : Get(applied, "Name")) + ", " + Box(Export(page), button.Bounds, Color.Orange, "orange", Color.Empty, "").Split(',')[0]);
+            }
+            finally
+            {
+                dialogs.Dispose();
+                File.Delete(file);
+            }
         }
 
         void RunDesign(List<string> seen, object project, string dir)
