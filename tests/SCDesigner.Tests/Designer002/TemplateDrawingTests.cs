@@ -187,7 +187,8 @@ namespace SCDesigner.Tests.Designer002
             }
             catch (Exception e)
             {
-                seen.Add((e.InnerException ?? e).GetType().Name + ": " + (e.InnerException ?? e).Message + (e.InnerException ?? e).StackTrace);
+                Exception inner = e.InnerException ?? e;
+                seen.Add(inner.GetType().Name + ": " + inner.Message);
             }
             finally
             {
