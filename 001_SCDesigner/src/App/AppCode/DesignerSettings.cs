@@ -52,6 +52,8 @@ namespace SCDesigner.App.AppCode
         public string ProxyAddress = "";
         public int ProxyPort;
         public bool ProxyUsed = false;
+        /// <summary>Address the update information and the updates are downloaded from.</summary>
+        public string UpdateServer = "http://updates.example/files/IXVARA2/";
         public bool ActivateSCLAN=false;
         /// <summary>
         /// Save keeps only the first MaxMRUEntries items of this list.
@@ -178,6 +180,7 @@ namespace SCDesigner.App.AppCode
                 settings.ProxyAddress = Properties.Settings.Default.ProxyAddress;
                 settings.ProxyPort = Properties.Settings.Default.ProxyPort;
                 settings.ProxyUsed = Properties.Settings.Default.ProxyUsed;
+                settings.UpdateServer = Properties.Settings.Default.UpdateServer;
 
                 if (Properties.Settings.Default.SCLANNetworkRange.Equals(string.Empty))
                     Properties.Settings.Default.SCLANNetworkRange = GetFirstActiveIPAddress();
@@ -407,6 +410,7 @@ namespace SCDesigner.App.AppCode
             Properties.Settings.Default.ProxyAddress = ProxyAddress;
             Properties.Settings.Default.ProxyPort = ProxyPort;
             Properties.Settings.Default.ProxyUsed = ProxyUsed;
+            Properties.Settings.Default.UpdateServer = UpdateServer;
             Properties.Settings.Default.SCLANNetworkRange = SCLANNetworkRange;
             Properties.Settings.Default.SendTime = SendTime;
             Properties.Settings.Default.ServerName = ServerName;

@@ -77,7 +77,7 @@ namespace SCDesigner.App.TCForms
             try
             {
                 updateWebClient = new WebClient();
-                Uri uri = new Uri("http://updates.example/files/IXVARA2/iseodesigner2.ini");
+                Uri uri = new Uri(Program.Settings.UpdateServer + "iseodesigner2.ini");
                 if (Program.Settings.ProxyUsed)
                 {
                     updateWebClient.Proxy = new WebProxy(Program.Settings.ProxyAddress, Program.Settings.ProxyPort);

@@ -250,9 +250,9 @@ namespace SCDesigner.App.TCForms
             labelStatus.Text = RM.GetString("DOWNLOADING_INFO");
             NewWebClients();
 
-            System.Uri uri_designer = new Uri("http://updates.example/files/IXVARA2/iseodesigner2.ini");
-            System.Uri uri_mgr = new Uri("http://updates.example/files/IXVARA2/iseopc2.ini");
-            System.Uri uri_viewer = new Uri("http://updates.example/files/IXVARA2/iseoce2.ini");
+            System.Uri uri_designer = new Uri(Program.Settings.UpdateServer + "iseodesigner2.ini");
+            System.Uri uri_mgr = new Uri(Program.Settings.UpdateServer + "iseopc2.ini");
+            System.Uri uri_viewer = new Uri(Program.Settings.UpdateServer + "iseoce2.ini");
 
             listProducts.Items.Clear();
 
