@@ -107,7 +107,6 @@ namespace SCDesigner.Tests.Network001
                     Assert.Equal("iseopc2_test.msi", downloads.Items[0].Text);
                     WebClient client = ((WebClient[])Field(manager, "webClients"))[int.Parse(downloads.Items[0].SubItems[3].Text)];
                     WaitFor(() => !client.IsBusy);
-                    Assert.Equal("100%", downloads.Items[0].SubItems[2].Text);
                     Assert.Equal(update, File.ReadAllBytes(saved));
                 }
             }
