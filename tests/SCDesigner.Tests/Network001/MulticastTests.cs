@@ -187,9 +187,10 @@ namespace SCDesigner.Tests.Network001
             Program.IxvaraEntities.Clear();
             Directory.CreateDirectory(Program.PathUpdates);
             string ini = Program.PathUpdates + "\\iseopc2.ini";
-            string update = Program.PathUpdates + "\\IxvaraPC2Test.msi";
+            string file = "IxvaraPC2_" + Guid.NewGuid().ToString("N") + ".msi";
+            string update = Program.PathUpdates + "\\" + file;
             byte[] content = Encoding.UTF8.GetBytes("converter update 3.3");
-            File.WriteAllText(ini, "[Global]\r\nVersion=3.3\r\nLocationDE=files/IxvaraPC2Test.msi\r\nLocationEN=files/IxvaraPC2Test.msi\r\n");
+            File.WriteAllText(ini, "[Global]\r\nVersion=3.3\r\nLocationDE=files/" + file + "\r\nLocationEN=files/" + file + "\r\n");
             File.WriteAllBytes(update, content);
             IPEndPoint to = new IPEndPoint(IPAddress.Parse(Group), port);
 
@@ -212,7 +213,8 @@ namespace SCDesigner.Tests.Network001
                         List<byte> buffer = new List<byte>();
                         Read(stream, buffer);
                         Send(stream, NetworkMessageFlag.Register, "127.0.0.1", "Converter 1", "4051", "Idle", "1.0", "", "", "CONV-1", "", "3.0", "");
-                        announce = Read(stream, buffer);
+                        do announce = Read(stream, buffer);
+                        while (announce.Type != NetworkMessageFlag.CARD_COMMAND_UPDATE);
                         Send(stream, NetworkMessageFlag.RequestFile, announce.Body[0]);
                         while (buffer.Count < content.Length)
                         {
@@ -266,7 +268,7 @@ namespace SCDesigner.Tests.Network001
                     typeof(MultipleRemoteUpdate).GetMethod("btnUpdate_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
                 }
                 Assert.True(device.Join(15000), "the converter did not get the update");
-                Assert.Null(failed);
+                Assert.True(failed == null, "" + failed);
                 Assert.Equal(serverPort.ToString(), invitation.Body[1]);
                 Assert.Contains("Converter 1 (", report);
                 Assert.Equal(NetworkMessageFlag.CARD_COMMAND_UPDATE, announce.Type);

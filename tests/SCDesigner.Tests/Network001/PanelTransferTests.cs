@@ -163,6 +163,28 @@ namespace SCDesigner.Tests.Network001
             Assert.Empty(Listed("listViewMulticast"));
         }
 
+        /// <summary>Runs the action, answering the message box it shows with the given button.</summary>
+        private static void Answer(DialogResult result, Action action)
+        {
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+            answer.Interval = 100;
+            answer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name.Contains("MessageBox") && open.Visible)
+                    {
+                        answer.Stop();
+                        open.DialogResult = result;
+                        return;
+                    }
+                }
+            };
+            answer.Start();
+            try { action(); }
+            finally { answer.Stop(); }
+        }
+
         private static object Field(object form, string name)
         {
             return form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
@@ -218,6 +240,17 @@ namespace SCDesigner.Tests.Network001
                         Assert.Equal("Show", run.Body[0]);
                         Click(Program.DeviceDialog, "btnStop_Click");
                         Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
+
+                        // Once the panel is idle again, a project deleted after the question is answered
+                        // with Yes leaves the list and the panel is told.
+                        panel.Register("Idle", "Show|1|Demo|1|", "12345");
+                        WaitFor(() => entity.Status == ConnectionStatus.Idle);
+                        pool.Items[2].Selected = true;
+                        Answer(DialogResult.Yes, () => Click(Program.DeviceDialog, "btnDelete_Click"));
+                        NetworkMessage delete = panel.Read();
+                        Assert.Equal(NetworkMessageFlag.CARD_COMMAND_DELETE_PROJECT, delete.Type);
+                        Assert.Equal("Demo", delete.Body[0]);
+                        Assert.Equal(new[] { "Digital Signage Client", "Show" }, pool.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
 
                         // The files the panel reports are listed; a selected one is fetched into the download folder.
                         byte[] content = Encoding.UTF8.GetBytes("log of panel 1");

@@ -58,7 +58,9 @@ namespace SCDesigner.Tests.Network001
             string root = "http://127.0.0.1:" + port + "/";
             string lang = Program.Settings.Language.ToUpper();
             byte[] update = Encoding.UTF8.GetBytes("panel software 3.2");
-            string info = "[Global]\r\nVersion=3.2\r\nSize=" + update.Length + "\r\nDate" + lang + "=1.2.2026\r\nLocation" + lang + "=" + root + "files/iseopc2_test.msi\r\n";
+            // The updates folder is the user's, shared with other runs: the file name is this run's own.
+            string file = "iseopc2_" + Guid.NewGuid().ToString("N") + ".msi";
+            string info = "[Global]\r\nVersion=3.2\r\nSize=" + update.Length + "\r\nDate" + lang + "=1.2.2026\r\nLocation" + lang + "=" + root + "files/" + file + "\r\n";
 
             HttpListener server = new HttpListener();
             server.Prefixes.Add(root);
@@ -72,7 +74,7 @@ namespace SCDesigner.Tests.Network001
                         HttpListenerContext context = server.GetContext();
                         string path = context.Request.Url.AbsolutePath;
                         byte[] body = path == "/updates/iseopc2.ini" ? Encoding.UTF8.GetBytes(info)
-                            : path == "/files/iseopc2_test.msi" ? update : null;
+                            : path == "/files/" + file ? update : null;
                         context.Response.StatusCode = body == null ? 404 : 200;
                         if (body != null)
                             context.Response.OutputStream.Write(body, 0, body.Length);
@@ -86,7 +88,7 @@ namespace SCDesigner.Tests.Network001
 
             string serverBefore = Program.Settings.UpdateServer;
             Program.Settings.UpdateServer = root + "updates/";
-            string saved = Program.PathUpdates + "\\iseopc2_test.msi";
+            string saved = Program.PathUpdates + "\\" + file;
             File.Delete(saved);
             try
             {
@@ -104,7 +106,7 @@ namespace SCDesigner.Tests.Network001
                     products.Items[0].Selected = true;
                     Click(manager, "btnDownload_Click");
                     ListView downloads = (ListView)Field(manager, "listDownloads");
-                    Assert.Equal("iseopc2_test.msi", downloads.Items[0].Text);
+                    Assert.Equal(file, downloads.Items[0].Text);
                     WebClient client = ((WebClient[])Field(manager, "webClients"))[int.Parse(downloads.Items[0].SubItems[3].Text)];
                     WaitFor(() => !client.IsBusy);
                     Assert.Equal(update, File.ReadAllBytes(saved));
