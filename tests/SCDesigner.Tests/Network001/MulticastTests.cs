@@ -259,6 +259,8 @@ namespace SCDesigner.Tests.Network001
                 device.Start();
                 using (MultipleRemoteUpdate dialog = new MultipleRemoteUpdate())
                 {
+                    // Shown and closed as the user does, so its refresh timer stops with it.
+                    dialog.Show();
                     ListView list = (ListView)typeof(MultipleRemoteUpdate).GetField("listViewMulticastDevices", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(dialog);
                     Assert.True(list.Enabled);
                     ListViewItem item = list.FindItemWithText("Converter 1");
@@ -266,6 +268,7 @@ namespace SCDesigner.Tests.Network001
                     item.Selected = true;
                     boxes.Start();
                     typeof(MultipleRemoteUpdate).GetMethod("btnUpdate_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    dialog.Close();
                 }
                 Assert.True(device.Join(15000), "the converter did not get the update");
                 Assert.True(failed == null, "" + failed);
