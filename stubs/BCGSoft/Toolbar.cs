@@ -104,6 +104,8 @@ namespace BCGSoft.ControlBars
 		public MenuBar()
 		{
 			RenderMode = ToolStripRenderMode.ManagerRenderMode;
+			// A menu shows no tool tips: they would lie over the first entries of the open menu.
+			ShowItemToolTips = false;
 		}
 
 		internal override bool IsMenu

@@ -99,6 +99,7 @@ namespace BCGSoft.ControlBars
 				return base.CreateView(false);
 
 			CommandObject.Fill(item.DropDownItems, popupMenuButtons, true);
+			item.DropDown.ShowItemToolTips = false;
 			item.DropDownOpening += delegate
 			{
 				foreach (CommandObject command in popupMenuButtons)
@@ -129,7 +130,7 @@ namespace BCGSoft.ControlBars
 
 		public void ShowPopupMenu(Point screenPosition)
 		{
-			ContextMenuStrip menu = new ContextMenuStrip();
+			ContextMenuStrip menu = new ContextMenuStrip { ShowItemToolTips = false };
 			CommandBarManager manager = CommandBarManager ?? CmdBarManager;
 			foreach (CommandObject command in PopupMenuButtons)
 			{

@@ -244,7 +244,6 @@ namespace SCDesigner.App.TCForms {
             this.menuBtnOptions.Visible = true;
             this.menuBtnOptions.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Standard;
             this.menuBtnOptions.ExecuteCommand += new BCGSoft.Controls.Shared.ExecuteCommandEventHandler(this.menuBtnOptions_ExecuteCommand);
-            this.menuBtnOptions.AddShortcut(System.Windows.Forms.Shortcut.CtrlO);
             // 
             // toolbarBtnSwitchToIPhoneView
             // 
