@@ -231,6 +231,8 @@ namespace BCGSoft.Controls.TabStrip
 		{
 			if (initializing)
 				return;
+			// A tab picked from the overflow menu is disposed below; the menu is closed first, or it stays on screen.
+			strip.OverflowButton.HideDropDown();
 			strip.SuspendLayout();
 			while (strip.Items.Count > 0)
 				strip.Items[0].Dispose();
