@@ -100,8 +100,17 @@ namespace BCGSoft.ControlBars
 
 			CommandObject.Fill(item.DropDownItems, popupMenuButtons, true);
 			item.DropDown.ShowItemToolTips = false;
+			// The tool tip of the button would lie over the first entries of its open menu.
+			bool autoTip = item.AutoToolTip;
+			item.DropDownClosed += delegate
+			{
+				item.AutoToolTip = autoTip;
+				UpdateView(item);
+			};
 			item.DropDownOpening += delegate
 			{
+				item.AutoToolTip = false;
+				item.ToolTipText = "";
 				foreach (CommandObject command in popupMenuButtons)
 				{
 					command.ClearHighlight();

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Globalization;
+using System.Linq;
 using System.Windows.Forms;
 
 using SharedLibrary.Code;
@@ -20,6 +21,7 @@ namespace SCDesigner.App.TCForms
     public class TCCommandDialog : BaseWindow
     {
         private ObjectType objectType;
+        private bool kindNamed;
         private List<CommandTrigger> triggers;
         private IxvaraCommand command;
         private List<IxvaraDevice> devices = new List<IxvaraDevice>();
@@ -52,6 +54,7 @@ namespace SCDesigner.App.TCForms
 
             if (Program.CurrentProject != null)
                 devices.AddRange(Program.CurrentProject.Devices);
+            kindNamed = Program.BaseDevices.Concat(devices).Any(d => d.Commands.Any(c => c.AllowedObjectTypes != null && Array.IndexOf(c.AllowedObjectTypes, objectType) >= 0));
             foreach (IxvaraDevice d in devices)
                 comboDevices.Items.Add(d.DisplayName);
 
@@ -86,9 +89,14 @@ namespace SCDesigner.App.TCForms
             get { return command; }
         }
 
+        /// <summary>
+        /// The commands name the page element kinds they may sit on. A kind no command names (the
+        /// project's on-load, hardware, timer, macro, variable and scheduled commands) takes every
+        /// command.
+        /// </summary>
         private bool IsAllowed(IxvaraCommand c)
         {
-            if (c.AllowedObjectTypes == null || c.AllowedObjectTypes.Length == 0)
+            if (c.AllowedObjectTypes == null || c.AllowedObjectTypes.Length == 0 || !kindNamed)
                 return true;
             return Array.IndexOf(c.AllowedObjectTypes, objectType) >= 0;
         }
