@@ -3,9 +3,13 @@ using System.Collections.Generic;
 using System.Reflection;
 using System.Windows.Forms;
 using SCDesigner.App.AppCode;
+using SCDesigner.App.SCControls;
+using SCDesigner.App.TCControls;
+using SCDesigner.App.TCControls.PropertiesUI;
 using SCDesigner.App.TCForms;
 using SharedLibrary.Code;
 using SharedLibrary.Code.Properties;
+using SharedLibrary.Devices;
 using Xunit;
 
 namespace SCDesigner.Tests.Designer001
@@ -72,9 +76,52 @@ namespace SCDesigner.Tests.Designer001
 
         private void Run(string handler, params object[] args)
         {
-            typeof(Main2005).GetMethod(handler, All).Invoke(window.Main, args);
+            RunOn(window.Main, typeof(Main2005), handler, args);
+        }
+
+        /// <summary>Calls the handler as its button or menu entry does, then reports failed steps.</summary>
+        private void RunOn(object target, Type declaring, string handler, params object[] args)
+        {
+            declaring.GetMethod(handler, All).Invoke(target, args);
             if (failures.Count > 0)
                 throw new AggregateException(failures);
+        }
+
+        private static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (match == null || match((T)c)))
+                    return (T)c;
+                T found = Find<T>(c, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static TreeNode FindNode(TreeNodeCollection nodes, Func<TreeNode, bool> match)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (match(n))
+                    return n;
+                TreeNode found = FindNode(n.Nodes, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>A new project with a button on its page, the button selected as by a click.</summary>
+        private SCButton NewButton()
+        {
+            window.Call("CreateNewProject");
+            SCButton button = new SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(button, true);
+            button.Selected = true;
+            Program.CurrentProject.FocusedItem = button;
+            return button;
         }
 
         [Fact]
@@ -132,6 +179,81 @@ namespace SCDesigner.Tests.Designer001
                 s.BackupInterval = oldInterval;
                 s.NetworkServerPort = oldPort;
                 s.Save();
+            }
+        }
+        [Fact]
+        public void VisibilityConditionAndTemplateChosenInTheirDialogsGoToTheButton()
+        {
+            SCButton button = NewButton();
+            ControlPropertiesUI panel = Find<ControlPropertiesUI>(window.Main);
+            WhenShown<VisiblityEditor>(dlg =>
+            {
+                Field<TextBox>(dlg, "txtCondition1").Text = "Mode";
+                Field<ComboBox>(dlg, "comboOperator").SelectedItem = IfClauseType.GreaterThan;
+                Field<TextBox>(dlg, "txtCondition2").Text = "2";
+                ButtonOf(dlg, "OK").PerformClick();
+            });
+            RunOn(panel, typeof(ControlPropertiesUI), "btnVisibility_Click", null, EventArgs.Empty);
+            Assert.Equal("Mode", button.VisibilityConditionValue1);
+            Assert.Equal("2", button.VisibilityConditionValue2);
+            Assert.Equal(IfClauseType.GreaterThan, button.VisibilityConditionOperator);
+
+            WhenShown<TCTemplateDialog>(dlg =>
+            {
+                Field<TextBox>(dlg, "txtName").Text = "Round blue";
+                Field<TextBox>(dlg, "txtDescription").Text = "for lights";
+                ButtonOf(dlg, "OK").PerformClick();
+            });
+            RunOn(button, typeof(SCObject), "itemProjectTemplate_Click", null, EventArgs.Empty);
+            var template = Program.CurrentProject.Properties.GetObjectTemplateByName("Round blue", ObjectType.Button);
+            Assert.NotNull(template);
+            Assert.Equal("for lights", template.Description);
+            Assert.Same(template, button.Template);
+        }
+
+        [Fact]
+        public void UserDriverIsCreatedAndItsCommandGetsAParameter()
+        {
+            string oldDrivers = Program.Settings.PathDrivers;
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "drivers-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                Program.Settings.PathDrivers = folder;
+                using (DeviceParametersUser parameters = new DeviceParametersUser(new DeviceUserDevice()))
+                {
+                    WhenShown<DriverCreateDialog>(dlg =>
+                    {
+                        Field<TextBox>(dlg, "txtName").Text = "Beamer";
+                        Field<TextBox>(dlg, "txtDescription").Text = "RS232 beamer";
+                        Field<Button>(dlg, "btnOK").PerformClick();
+                    });
+                    RunOn(parameters, typeof(DeviceParametersUser), "btnCreate_Click", null, EventArgs.Empty);
+                }
+                string file = folder + "\\" + "Beamer.ptd";
+                Assert.True(System.IO.File.Exists(file));
+                SerialDriver driver = SerialDriver.LoadFromFile(file);
+                Assert.Equal("Beamer", driver.Name);
+                Assert.Equal("RS232 beamer", driver.Comment);
+
+                using (DriverEditDialog editor = new DriverEditDialog(driver, new DeviceUserDevice()))
+                {
+                    editor.Show();
+                    TreeView commands = Field<TreeView>(editor, "treeViewCommands");
+                    commands.SelectedNode = FindNode(commands.Nodes, n => n.Tag is SCSerialDriverFunction);
+                    WhenShown<DriverCommandParameter>(dlg =>
+                    {
+                        Field<ComboBox>(dlg, "comboType").SelectedItem = "Byte";
+                        ButtonOf(dlg, "OK").PerformClick();
+                    });
+                    RunOn(editor, typeof(DriverEditDialog), "btnAddSendParameter_Click", null, EventArgs.Empty);
+                    Assert.Equal("#Data(Par1)#Byte(Par2)", Field<TextBox>(editor, "txtSendCommand").Text);
+                }
+            }
+            finally
+            {
+                Program.Settings.PathDrivers = oldDrivers;
+                System.IO.Directory.Delete(folder, true);
             }
         }
     }
