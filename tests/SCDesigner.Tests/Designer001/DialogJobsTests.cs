@@ -256,5 +256,36 @@ namespace SCDesigner.Tests.Designer001
                 System.IO.Directory.Delete(folder, true);
             }
         }
+        [Fact]
+        public void ConnectionOfASlidersCommandsBuiltInTheAssistantIsKeptOnTheSlider()
+        {
+            window.Call("CreateNewProject");
+            IxvaraDevice device = Program.CurrentProject.Devices[0];
+            SCDesigner.IPhone.iSlider slider = new SCDesigner.IPhone.iSlider("Dimmer");
+            IxvaraCommand first = (IxvaraCommand)device.Commands[0].Clone();
+            IxvaraCommand second = (IxvaraCommand)device.Commands[1].Clone();
+            slider.FloatEvents.Add(first);
+            slider.FloatEvents.Add(second);
+            Program.CurrentProject.Invalidated = false;
+            using (SCDesigner.IPhone.CommandsControl commands = new SCDesigner.IPhone.CommandsControl())
+            {
+                commands.EventType = SCDesigner.IPhone.EventType.FloatEvents;
+                commands.MyControl = slider;
+                WhenShown<CommandsConnectionAssistant>(dlg =>
+                {
+                    ListBox list = Field<ListBox>(dlg, "listCommands");
+                    Button add = ButtonOf(dlg, "Add >");
+                    list.SelectedIndex = 0;
+                    add.PerformClick();
+                    Find<Button>(dlg, b => b.Text == "+").PerformClick();
+                    list.SelectedIndex = 1;
+                    add.PerformClick();
+                    ButtonOf(dlg, "OK").PerformClick();
+                });
+                RunOn(commands, typeof(SCDesigner.IPhone.CommandsControl), "btnAddConn_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(new object[] { first, "+", second }, slider.FloatEventConnection.ToArray());
+            Assert.True(Program.CurrentProject.Invalidated);
+        }
     }
 }
