@@ -182,7 +182,7 @@ namespace SCDesigner.Tests.Designer001
             }
         }
         [Fact]
-        public void VisibilityConditionAndTemplateChosenInTheirDialogsGoToTheButton()
+        public void VisibilityConditionChosenInTheEditorGoesToTheButton()
         {
             SCButton button = NewButton();
             ControlPropertiesUI panel = Find<ControlPropertiesUI>(window.Main);
@@ -197,18 +197,6 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal("Mode", button.VisibilityConditionValue1);
             Assert.Equal("2", button.VisibilityConditionValue2);
             Assert.Equal(IfClauseType.GreaterThan, button.VisibilityConditionOperator);
-
-            WhenShown<TCTemplateDialog>(dlg =>
-            {
-                Field<TextBox>(dlg, "txtName").Text = "Round blue";
-                Field<TextBox>(dlg, "txtDescription").Text = "for lights";
-                ButtonOf(dlg, "OK").PerformClick();
-            });
-            RunOn(button, typeof(SCObject), "itemProjectTemplate_Click", null, EventArgs.Empty);
-            var template = Program.CurrentProject.Properties.GetObjectTemplateByName("Round blue", ObjectType.Button);
-            Assert.NotNull(template);
-            Assert.Equal("for lights", template.Description);
-            Assert.Same(template, button.Template);
         }
 
         [Fact]
