@@ -99,8 +99,18 @@ namespace BCGSoft.ControlBars
 				return base.CreateView(false);
 
 			CommandObject.Fill(item.DropDownItems, popupMenuButtons, true);
+			item.DropDown.ShowItemToolTips = false;
+			// The tool tip of the button would lie over the first entries of its open menu.
+			bool autoTip = item.AutoToolTip;
+			item.DropDownClosed += delegate
+			{
+				item.AutoToolTip = autoTip;
+				UpdateView(item);
+			};
 			item.DropDownOpening += delegate
 			{
+				item.AutoToolTip = false;
+				item.ToolTipText = "";
 				foreach (CommandObject command in popupMenuButtons)
 				{
 					command.ClearHighlight();
@@ -129,7 +139,7 @@ namespace BCGSoft.ControlBars
 
 		public void ShowPopupMenu(Point screenPosition)
 		{
-			ContextMenuStrip menu = new ContextMenuStrip();
+			ContextMenuStrip menu = new ContextMenuStrip { ShowItemToolTips = false };
 			CommandBarManager manager = CommandBarManager ?? CmdBarManager;
 			foreach (CommandObject command in PopupMenuButtons)
 			{

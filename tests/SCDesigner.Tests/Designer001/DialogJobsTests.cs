@@ -1,0 +1,279 @@
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using System.Windows.Forms;
+using SCDesigner.App.AppCode;
+using SCDesigner.App.SCControls;
+using SCDesigner.App.TCControls;
+using SCDesigner.App.TCControls.PropertiesUI;
+using SCDesigner.App.TCForms;
+using SharedLibrary.Code;
+using SharedLibrary.Code.Properties;
+using SharedLibrary.Devices;
+using Xunit;
+
+namespace SCDesigner.Tests.Designer001
+{
+    /// <summary>
+    /// The dialogs' jobs on the project, run from the main window's handlers as the user runs
+    /// them: the dialog is filled in and confirmed while it is shown.
+    /// </summary>
+    [Collection("Main window")]
+    public class DialogJobsTests
+    {
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly MainWindowFixture window;
+        private readonly List<Exception> failures = new List<Exception>();
+
+        public DialogJobsTests(MainWindowFixture window)
+        {
+            this.window = window;
+        }
+
+        private static T Field<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, All).GetValue(o);
+        }
+
+        private static Button ButtonOf(Form form, string text)
+        {
+            foreach (Control c in form.Controls)
+                if (c is Button && c.Text == text)
+                    return (Button)c;
+            return null;
+        }
+
+        /// <summary>
+        /// Runs act on the dialog of type T once it is shown. A failing step is noted and the
+        /// dialog cancelled, so the handler that showed it returns.
+        /// </summary>
+        private void WhenShown<T>(Action<T> act) where T : Form
+        {
+            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                {
+                    if (f is T && f.Visible)
+                    {
+                        timer.Stop();
+                        timer.Dispose();
+                        try
+                        {
+                            act((T)f);
+                        }
+                        catch (Exception x)
+                        {
+                            failures.Add(x);
+                            f.DialogResult = DialogResult.Cancel;
+                        }
+                        return;
+                    }
+                }
+            };
+            timer.Start();
+        }
+
+        private void Run(string handler, params object[] args)
+        {
+            RunOn(window.Main, typeof(Main2005), handler, args);
+        }
+
+        /// <summary>Calls the handler as its button or menu entry does, then reports failed steps.</summary>
+        private void RunOn(object target, Type declaring, string handler, params object[] args)
+        {
+            declaring.GetMethod(handler, All).Invoke(target, args);
+            if (failures.Count > 0)
+                throw new AggregateException(failures);
+        }
+
+        private static T Find<T>(Control parent, Func<T, bool> match = null) where T : Control
+        {
+            foreach (Control c in parent.Controls)
+            {
+                if (c is T && (match == null || match((T)c)))
+                    return (T)c;
+                T found = Find<T>(c, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        private static TreeNode FindNode(TreeNodeCollection nodes, Func<TreeNode, bool> match)
+        {
+            foreach (TreeNode n in nodes)
+            {
+                if (match(n))
+                    return n;
+                TreeNode found = FindNode(n.Nodes, match);
+                if (found != null)
+                    return found;
+            }
+            return null;
+        }
+
+        /// <summary>A new project with a button on its page, the button selected as by a click.</summary>
+        private SCButton NewButton()
+        {
+            window.Call("CreateNewProject");
+            SCButton button = new SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(button, true);
+            button.Selected = true;
+            Program.CurrentProject.FocusedItem = button;
+            return button;
+        }
+
+        [Fact]
+        public void TimerAddedToTheProjectRunsTheCommandChosenForIt()
+        {
+            window.Call("CreateNewProject");
+            WhenShown<TCCommandListDialog>(list =>
+            {
+                Field<TextBox>(list, "txtName").Text = "Lights";
+                Field<NumericUpDown>(list, "numericValue").Value = 500;
+                WhenShown<TCCommandDialog>(dlg =>
+                {
+                    Field<ListBox>(dlg, "listCommands").SelectedItem = "SetDisplayBacklight";
+                    Field<List<TextBox>>(dlg, "parameterBoxes")[0].Text = "40";
+                    Field<Button>(dlg, "btnOK").PerformClick();
+                });
+                Field<Button>(list, "btnAdd").PerformClick();
+                Field<Button>(list, "btnOK").PerformClick();
+            });
+            Run("AddTimer");
+
+            IxvaraTimer timer = Program.CurrentProject.Properties.Timers.Find(t => t.Name == "Lights");
+            Assert.NotNull(timer);
+            Assert.Equal(500, timer.Interval);
+            IxvaraCommand command = Assert.Single(timer.Commands);
+            Assert.Equal("SetDisplayBacklight", command.Name);
+            Assert.Equal(CommandTrigger.TimerTriggered, command.Trigger);
+            Assert.Equal(40, command.Parameters[0].Value);
+        }
+
+        [Fact]
+        public void ProgramOptionsAreSavedAndReadBack()
+        {
+            DesignerSettings s = Program.Settings;
+            int oldInterval = s.BackupInterval;
+            string oldPort = s.NetworkServerPort;
+            int interval = oldInterval == 7 ? 8 : 7;
+            try
+            {
+                WhenShown<TCProgramOptionsDialog>(dlg =>
+                {
+                    Field<NumericUpDown>(dlg, "numBackupInterval").Value = interval;
+                    Field<TextBox>(dlg, "txtServerPort").Text = "4061";
+                    ButtonOf(dlg, "OK").PerformClick();
+                });
+                Run("menuBtnOptions_ExecuteCommand", null, null);
+
+                SCDesigner.Properties.Settings.Default.Reload();
+                DesignerSettings read = DesignerSettings.Load();
+                Assert.Equal(interval, read.BackupInterval);
+                Assert.Equal("4061", read.NetworkServerPort);
+            }
+            finally
+            {
+                s.BackupInterval = oldInterval;
+                s.NetworkServerPort = oldPort;
+                s.Save();
+            }
+        }
+        [Fact]
+        public void VisibilityConditionChosenInTheEditorGoesToTheButton()
+        {
+            SCButton button = NewButton();
+            ControlPropertiesUI panel = Find<ControlPropertiesUI>(window.Main);
+            WhenShown<VisiblityEditor>(dlg =>
+            {
+                Field<TextBox>(dlg, "txtCondition1").Text = "Mode";
+                Field<ComboBox>(dlg, "comboOperator").SelectedItem = IfClauseType.GreaterThan;
+                Field<TextBox>(dlg, "txtCondition2").Text = "2";
+                ButtonOf(dlg, "OK").PerformClick();
+            });
+            RunOn(panel, typeof(ControlPropertiesUI), "btnVisibility_Click", null, EventArgs.Empty);
+            Assert.Equal("Mode", button.VisibilityConditionValue1);
+            Assert.Equal("2", button.VisibilityConditionValue2);
+            Assert.Equal(IfClauseType.GreaterThan, button.VisibilityConditionOperator);
+        }
+
+        [Fact]
+        public void UserDriverIsCreatedAndItsCommandGetsAParameter()
+        {
+            string oldDrivers = Program.Settings.PathDrivers;
+            string folder = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "drivers-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                Program.Settings.PathDrivers = folder;
+                using (DeviceParametersUser parameters = new DeviceParametersUser(new DeviceUserDevice()))
+                {
+                    WhenShown<DriverCreateDialog>(dlg =>
+                    {
+                        Field<TextBox>(dlg, "txtName").Text = "Beamer";
+                        Field<TextBox>(dlg, "txtDescription").Text = "RS232 beamer";
+                        Field<Button>(dlg, "btnOK").PerformClick();
+                    });
+                    RunOn(parameters, typeof(DeviceParametersUser), "btnCreate_Click", null, EventArgs.Empty);
+                }
+                string file = folder + "\\" + "Beamer.ptd";
+                Assert.True(System.IO.File.Exists(file));
+                SerialDriver driver = SerialDriver.LoadFromFile(file);
+                Assert.Equal("Beamer", driver.Name);
+                Assert.Equal("RS232 beamer", driver.Comment);
+
+                using (DriverEditDialog editor = new DriverEditDialog(driver, new DeviceUserDevice()))
+                {
+                    editor.Show();
+                    TreeView commands = Field<TreeView>(editor, "treeViewCommands");
+                    commands.SelectedNode = FindNode(commands.Nodes, n => n.Tag is SCSerialDriverFunction);
+                    WhenShown<DriverCommandParameter>(dlg =>
+                    {
+                        Field<ComboBox>(dlg, "comboType").SelectedItem = "Byte";
+                        ButtonOf(dlg, "OK").PerformClick();
+                    });
+                    RunOn(editor, typeof(DriverEditDialog), "btnAddSendParameter_Click", null, EventArgs.Empty);
+                    Assert.Equal("#Data(Par1)#Byte(Par2)", Field<TextBox>(editor, "txtSendCommand").Text);
+                }
+            }
+            finally
+            {
+                Program.Settings.PathDrivers = oldDrivers;
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
+        [Fact]
+        public void ConnectionOfASlidersCommandsBuiltInTheAssistantIsKeptOnTheSlider()
+        {
+            window.Call("CreateNewProject");
+            IxvaraDevice device = Program.CurrentProject.Devices[0];
+            SCDesigner.IPhone.iSlider slider = new SCDesigner.IPhone.iSlider("Dimmer");
+            IxvaraCommand first = (IxvaraCommand)device.Commands[0].Clone();
+            IxvaraCommand second = (IxvaraCommand)device.Commands[1].Clone();
+            slider.FloatEvents.Add(first);
+            slider.FloatEvents.Add(second);
+            Program.CurrentProject.Invalidated = false;
+            using (SCDesigner.IPhone.CommandsControl commands = new SCDesigner.IPhone.CommandsControl())
+            {
+                commands.EventType = SCDesigner.IPhone.EventType.FloatEvents;
+                commands.MyControl = slider;
+                WhenShown<CommandsConnectionAssistant>(dlg =>
+                {
+                    ListBox list = Field<ListBox>(dlg, "listCommands");
+                    Button add = ButtonOf(dlg, "Add >");
+                    list.SelectedIndex = 0;
+                    add.PerformClick();
+                    Find<Button>(dlg, b => b.Text == "+").PerformClick();
+                    list.SelectedIndex = 1;
+                    add.PerformClick();
+                    ButtonOf(dlg, "OK").PerformClick();
+                });
+                RunOn(commands, typeof(SCDesigner.IPhone.CommandsControl), "btnAddConn_Click", null, EventArgs.Empty);
+            }
+            Assert.Equal(new object[] { first, "+", second }, slider.FloatEventConnection.ToArray());
+            Assert.True(Program.CurrentProject.Invalidated);
+        }
+    }
+}
