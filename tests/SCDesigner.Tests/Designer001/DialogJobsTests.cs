@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SCDesigner.App.AppCode;
@@ -217,6 +218,8 @@ namespace SCDesigner.Tests.Designer001
                         Field<Button>(dlg, "btnOK").PerformClick();
                     });
                     RunOn(parameters, typeof(DeviceParametersUser), "btnCreate_Click", null, EventArgs.Empty);
+                    // the driver list names the new driver by its name alone
+                    Assert.Contains("Beamer", Field<global::SharedLibrary.Controls.ImageCombo>(parameters, "comboBoxDrivers").Items.Cast<object>().Select(o => o.ToString()));
                 }
                 string file = folder + "\\" + "Beamer.ptd";
                 Assert.True(System.IO.File.Exists(file));

@@ -219,7 +219,7 @@ namespace SCDesigner.App.TCControls
                 }
                 LoadDriverList();
                 // Selects the imported driver by its file name without ".ptd".
-                comboBoxDrivers.Text = openFileDialog1.FileName.Replace(System.IO.Directory.GetParent(openFileDialog1.FileName) + "\\", "").Replace(".ptd", "");
+                comboBoxDrivers.Text = Path.GetFileName(openFileDialog1.FileName).Replace(".ptd", "");
             }
         }
 
@@ -347,7 +347,7 @@ namespace SCDesigner.App.TCControls
                     string[] fs = Directory.GetFiles(Program.Settings.PathDrivers);
                     for (int i = 0; i < fs.Length; i++)
                     {
-                        comboBoxDrivers.Items.Add(new ImageComboItem(fs[i].Replace(Program.Settings.PathDrivers + "\\", "").Replace(".ptd", ""), -1));
+                        comboBoxDrivers.Items.Add(new ImageComboItem(Path.GetFileName(fs[i]).Replace(".ptd", ""), -1));
                     }
                 }
             }
