@@ -126,6 +126,12 @@ namespace SCDesigner.Tests.Controls001
                 Assert.Equal(((global::SharedLibrary.Code.Templates.ControlTemplateButton)button.Template).BorderWidth,
                     (int)Find<System.Windows.Forms.NumericUpDown>(pane, "numericUpDownBorder").Value);
                 Assert.True(redrawn);
+
+                int border = (int)Find<System.Windows.Forms.NumericUpDown>(pane, "numericUpDownBorder").Value;
+                Undo.ExecuteCurrentUndoStep();
+                Assert.Equal(border - 3, ((global::SharedLibrary.Code.Templates.ControlTemplateButton)project.Properties.FindControl(button.Id).Template).BorderWidth);
+                Undo.ExecuteCurrentRedoStep();
+                Assert.Equal(border, ((global::SharedLibrary.Code.Templates.ControlTemplateButton)project.Properties.FindControl(button.Id).Template).BorderWidth);
             }
         }
 

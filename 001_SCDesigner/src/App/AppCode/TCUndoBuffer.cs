@@ -623,8 +623,13 @@ namespace SCDesigner.App.AppCode {
                                     } else if (templates[controlId] is ControlTemplateTextfield) {
                                         Program.CurrentProject.Design.TemplateTextfield = (ControlTemplateTextfield)templates[controlId];
                                     }
-                                } else if (templates[0].Name != Components.RM.GetString("NO_TEMPLATE")) {
-                                    Program.CurrentProject.Properties.Templates[0] = templates[0];
+                                } else if (templates[controlId].Name != Components.RM.GetString("NO_TEMPLATE")) {
+                                    // The project's template of that name and kind is replaced, as
+                                    // Main2005.SCObject_TemplateChanged does.
+                                    ControlTemplate stored = Program.CurrentProject.Properties.GetObjectTemplateByName(templates[controlId].Name,
+                                        Program.CurrentProject.Properties.FindControl(controlId).ObjectType);
+                                    if (stored != null)
+                                        Program.CurrentProject.Properties.Templates[Program.CurrentProject.Properties.Templates.IndexOf(stored)] = templates[controlId];
                                 }
                                 previousTemplates.Add(controlId, previousTemplate);
                             }
