@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Reflection;
 using Xunit;
+using static SCDesigner.Tests.Designer002.ProgramReflection;
 
 namespace SCDesigner.Tests.Designer002
 {
@@ -84,19 +85,6 @@ namespace SCDesigner.Tests.Designer002
                     return m.Invoke(m.IsStatic ? null : app, args);
             }
             throw new MissingMethodException(method);
-        }
-
-        object Get(object target, string name)
-        {
-            Type type = target as Type ?? target.GetType();
-            FieldInfo field = type.GetField(name, All);
-            if (field != null) return field.GetValue(target is Type ? null : target);
-            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
-        }
-
-        void Set(object target, string name, object value)
-        {
-            target.GetType().GetField(name, All).SetValue(target, value);
         }
 
         public string[] NewSaveOpen(string programPath, string tpdPath)

@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
+using static SCDesigner.Tests.Designer002.ProgramReflection;
 
 namespace SCDesigner.Tests.Designer002
 {
@@ -85,32 +86,6 @@ namespace SCDesigner.Tests.Designer002
         Assembly program;
         Type form;
         object app;
-
-        object Call(object target, string method, params object[] args)
-        {
-            Type type = target as Type ?? target.GetType();
-            foreach (MethodInfo m in type.GetMethods(All))
-            {
-                if (m.Name == method && m.GetParameters().Length == args.Length)
-                    return m.Invoke(m.IsStatic ? null : target, args);
-            }
-            throw new MissingMethodException(method);
-        }
-
-        object Get(object target, string name)
-        {
-            Type type = target as Type ?? target.GetType();
-            FieldInfo field = type.GetField(name, All);
-            if (field != null) return field.GetValue(target is Type ? null : target);
-            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
-        }
-
-        void Set(object target, string name, object value)
-        {
-            FieldInfo field = target.GetType().GetField(name, All);
-            if (field != null) field.SetValue(target, value);
-            else target.GetType().GetProperty(name, All).SetValue(target, value, null);
-        }
 
         object Enum(string type, string value)
         {

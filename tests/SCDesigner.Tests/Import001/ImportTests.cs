@@ -8,6 +8,7 @@ using SCDesigner.App.TCForms;
 using SCDesigner.Tests.Designer002;
 using SharedLibrary.Code.Properties;
 using Xunit;
+using static SCDesigner.Tests.Designer002.ProgramReflection;
 
 namespace SCDesigner.Tests.Import001
 {
@@ -65,14 +66,6 @@ namespace SCDesigner.Tests.Import001
     public class SaveRunner002 : MarshalByRefObject
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
-
-        static object Get(object target, string name)
-        {
-            Type type = target as Type ?? target.GetType();
-            FieldInfo field = type.GetField(name, All);
-            if (field != null) return field.GetValue(target is Type ? null : target);
-            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
-        }
 
         public string[] Save(string programPath, string tpdPath)
         {

@@ -6,6 +6,7 @@ using System.Threading;
 using System.Windows.Forms;
 using SCDesigner.Tests.Designer002;
 using Xunit;
+using static SCDesigner.Tests.Designer002.ProgramReflection;
 
 namespace SCDesigner.Tests.Misc002
 {
@@ -87,25 +88,6 @@ namespace SCDesigner.Tests.Misc002
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
         Type form;
         Form app;
-
-        static object Call(object target, string method, params object[] args)
-        {
-            Type type = target as Type ?? target.GetType();
-            foreach (MethodInfo m in type.GetMethods(All))
-            {
-                if (m.Name == method && m.GetParameters().Length == args.Length)
-                    return m.Invoke(m.IsStatic ? null : target, args);
-            }
-            throw new MissingMethodException(method);
-        }
-
-        static object Get(object target, string name)
-        {
-            Type type = target as Type ?? target.GetType();
-            FieldInfo field = type.GetField(name, All);
-            if (field != null) return field.GetValue(target is Type ? null : target);
-            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
-        }
 
         void Start(string programPath)
         {

@@ -9,6 +9,7 @@ using System.Threading;
 using System.Windows.Forms;
 using SCDesigner.Tests.Designer002;
 using Xunit;
+using static SCDesigner.Tests.Designer002.ProgramReflection;
 
 namespace SCDesigner.Tests.Network002
 {
@@ -117,36 +118,6 @@ namespace SCDesigner.Tests.Network002
         int serverPort = FreePort(false);
         int multicastPort = FreePort(true);
         const string Group = "239.255.77.77";
-
-        static object Call(object target, string method, params object[] args)
-        {
-            Type type = target as Type ?? target.GetType();
-            for (Type t = type; t != null; t = t.BaseType)
-            {
-                foreach (MethodInfo m in t.GetMethods(All | BindingFlags.DeclaredOnly))
-                {
-                    if (m.Name == method && m.GetParameters().Length == args.Length)
-                        return m.Invoke(m.IsStatic ? null : target, args);
-                }
-            }
-            throw new MissingMethodException(method);
-        }
-
-        static object Get(object target, string name)
-        {
-            Type type = target as Type ?? target.GetType();
-            FieldInfo field = type.GetField(name, All);
-            if (field != null) return field.GetValue(target is Type ? null : target);
-            return type.GetProperty(name, All).GetValue(target is Type ? null : target, null);
-        }
-
-        static void Set(object target, string name, object value)
-        {
-            Type type = target as Type ?? target.GetType();
-            FieldInfo field = type.GetField(name, All);
-            if (field != null) field.SetValue(target is Type ? null : target, value);
-            else type.GetProperty(name, All).SetValue(target is Type ? null : target, value, null);
-        }
 
         static int FreePort(bool udp)
         {
