@@ -125,16 +125,6 @@ namespace SCDesigner.App.TCControls
             }
         }
 
-        private static Label CreateLabel(string text, int x, int y)
-        {
-            Label l = new Label();
-            l.AutoSize = true;
-            l.ForeColor = Color.White;
-            l.Location = new Point(x, y);
-            l.Text = text;
-            return l;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
@@ -185,9 +175,9 @@ namespace SCDesigner.App.TCControls
             openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Filter = "Image Files|*.jpg;*.gif;*.bmp;*.png;*.jpeg|All Files|*.*";
 
-            this.Controls.AddRange(new Control[] { radioColor, CreateLabel("Colours", 20, 33), panelColor1, panelColor2,
-                CreateLabel("Gradient", 20, 59), comboGradient, radioImage, CreateLabel("Picture", 20, 117), pictureBoxImage,
-                CreateLabel("Layout", 20, 183), comboImageMode });
+            this.Controls.AddRange(new Control[] { radioColor, TCForms.SimpleDialogLayout.Label("Colours", 20, 33), panelColor1, panelColor2,
+                TCForms.SimpleDialogLayout.Label("Gradient", 20, 59), comboGradient, radioImage, TCForms.SimpleDialogLayout.Label("Picture", 20, 117), pictureBoxImage,
+                TCForms.SimpleDialogLayout.Label("Layout", 20, 183), comboImageMode });
             this.BackColor = Color.Transparent;
             this.Size = new Size(230, 210);
             this.Name = "DesignPropertiesPage";

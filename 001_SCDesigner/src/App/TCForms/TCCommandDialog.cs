@@ -217,16 +217,6 @@ namespace SCDesigner.App.TCForms
             DialogResult = DialogResult.OK;
         }
 
-        private static Label CreateLabel(string text, int x, int y)
-        {
-            Label l = new Label();
-            l.AutoSize = true;
-            l.ForeColor = Color.White;
-            l.Location = new Point(x, y);
-            l.Text = text;
-            return l;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
@@ -248,7 +238,7 @@ namespace SCDesigner.App.TCForms
             this.comboTriggers.Size = new Size(370, 21);
             this.comboTriggers.SelectedIndexChanged += delegate { UpdateOK(); };
 
-            this.lblDescription = CreateLabel("", 280, 56);
+            this.lblDescription = SimpleDialogLayout.Label("", 280, 56);
             this.lblDescription.AutoSize = false;
             this.lblDescription.Size = new Size(370, 36);
 
@@ -270,8 +260,8 @@ namespace SCDesigner.App.TCForms
             this.btnCancel.DialogResult = DialogResult.Cancel;
 
             this.ClientSize = new Size(662, 415);
-            this.Controls.AddRange(new Control[] { CreateLabel("Device", 12, 10), comboDevices, CreateLabel("Command", 12, 58), listCommands,
-                CreateLabel("Trigger", 280, 10), comboTriggers, lblDescription, panelParameters, btnOK, btnCancel });
+            this.Controls.AddRange(new Control[] { SimpleDialogLayout.Label("Device", 12, 10), comboDevices, SimpleDialogLayout.Label("Command", 12, 58), listCommands,
+                SimpleDialogLayout.Label("Trigger", 280, 10), comboTriggers, lblDescription, panelParameters, btnOK, btnCancel });
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -293,16 +293,6 @@ namespace SCDesigner.App.TCForms
             return b;
         }
 
-        private static Label CreateLabel(string text, int x, int y)
-        {
-            Label l = new Label();
-            l.AutoSize = true;
-            l.ForeColor = Color.White;
-            l.Location = new Point(x, y);
-            l.Text = text;
-            return l;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
@@ -310,7 +300,7 @@ namespace SCDesigner.App.TCForms
             this.txtName.Location = new Point(110, 12);
             this.txtName.Size = new Size(250, 20);
             this.txtName.TextChanged += delegate { UpdateButtons(); };
-            this.lblValue = CreateLabel("", 12, 44);
+            this.lblValue = SimpleDialogLayout.Label("", 12, 44);
             this.txtValue = new TextBox();
             this.txtValue.Location = new Point(110, 41);
             this.txtValue.Size = new Size(250, 20);
@@ -342,8 +332,8 @@ namespace SCDesigner.App.TCForms
             this.btnCancel.DialogResult = DialogResult.Cancel;
 
             this.ClientSize = new Size(564, 362);
-            this.Controls.AddRange(new Control[] { CreateLabel("Name", 12, 15), txtName, lblValue, txtValue, numericValue,
-                CreateLabel("Commands", 12, 76), listCommands, btnAdd, btnEdit, btnRemove, btnUp, btnDown, btnOK, btnCancel });
+            this.Controls.AddRange(new Control[] { SimpleDialogLayout.Label("Name", 12, 15), txtName, lblValue, txtValue, numericValue,
+                SimpleDialogLayout.Label("Commands", 12, 76), listCommands, btnAdd, btnEdit, btnRemove, btnUp, btnDown, btnOK, btnCancel });
             this.AcceptButton = this.btnOK;
             this.CancelButton = this.btnCancel;
             this.FormBorderStyle = FormBorderStyle.FixedDialog;

@@ -77,16 +77,6 @@ namespace SCDesigner.App.TCControls.PropertiesUI
             }
         }
 
-        private static Label CreateLabel(string text, int x, int y)
-        {
-            Label l = new Label();
-            l.AutoSize = true;
-            l.ForeColor = Color.White;
-            l.Location = new Point(x, y);
-            l.Text = text;
-            return l;
-        }
-
         private void InitializeComponent()
         {
             this.SuspendLayout();
@@ -104,8 +94,8 @@ namespace SCDesigner.App.TCControls.PropertiesUI
             txtPassword.Location = new Point(100, 62);
             txtPassword.Width = 130;
             txtPassword.Validated += new EventHandler(txtPassword_Validated);
-            this.Controls.AddRange(new Control[] { CreateLabel("Name", 6, 9), txtName, CreateLabel("Remote index", 6, 37), numericRemoteIndex,
-                CreateLabel("Password", 6, 65), txtPassword });
+            this.Controls.AddRange(new Control[] { TCForms.SimpleDialogLayout.Label("Name", 6, 9), txtName, TCForms.SimpleDialogLayout.Label("Remote index", 6, 37), numericRemoteIndex,
+                TCForms.SimpleDialogLayout.Label("Password", 6, 65), txtPassword });
             this.BackColor = Color.Transparent;
             this.Size = new Size(240, 92);
             this.Name = "PagePropertiesUI";
