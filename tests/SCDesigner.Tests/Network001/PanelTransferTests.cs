@@ -104,12 +104,13 @@ namespace SCDesigner.Tests.Network001
             }
         }
 
-        private static int FreePort()
+        /// <summary>Starts the designer's panel server on a free port of this machine, as set in its settings.</summary>
+        private static int StartServer()
         {
-            TcpListener l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port = FreePort(SocketType.Stream, ProtocolType.Tcp);
+            Program.Settings.NetworkServerPort = port.ToString();
+            Program.IxvaraEntities.Clear();
+            Program.NetworkServerStart();
             return port;
         }
 
@@ -203,10 +204,7 @@ namespace SCDesigner.Tests.Network001
         [Fact]
         public void DeviceManagerShowsThePanelsProjectsAndSendsItsCommands()
         {
-            int port = FreePort();
-            Program.Settings.NetworkServerPort = port.ToString();
-            Program.IxvaraEntities.Clear();
-            Program.NetworkServerStart();
+            int port = StartServer();
             try
             {
                 using (Panel panel = new Panel(port))
@@ -294,10 +292,7 @@ namespace SCDesigner.Tests.Network001
             byte[] content = Encoding.UTF8.GetBytes("panel update 2.1");
             File.WriteAllText(ini, "[Global]\r\nVersion=2.1\r\nLocation" + lang + "=files/iseopc2_test.msi\r\nDate" + lang + "=1.1.2026\r\nSize=" + content.Length + "\r\n");
             File.WriteAllBytes(update, content);
-            int port = FreePort();
-            Program.Settings.NetworkServerPort = port.ToString();
-            Program.IxvaraEntities.Clear();
-            Program.NetworkServerStart();
+            int port = StartServer();
             try
             {
                 using (Panel panel = new Panel(port))
@@ -335,10 +330,7 @@ namespace SCDesigner.Tests.Network001
         [Fact]
         public void RegisteredPanelReceivesTheSentProjectAndTheRunAndEndCommands()
         {
-            int port = FreePort();
-            Program.Settings.NetworkServerPort = port.ToString();
-            Program.IxvaraEntities.Clear();
-            Program.NetworkServerStart();
+            int port = StartServer();
             try
             {
                 using (Panel panel = new Panel(port))
@@ -652,16 +644,10 @@ namespace SCDesigner.Tests.Network001
 
 
 
-
-
         [Fact]
         public void ProductsFromTheUpdateServerAreListedAndTheChosenUpdateIsDownloaded()
         {
-            int port;
-            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
-            free.Start();
-            port = ((IPEndPoint)free.LocalEndpoint).Port;
-            free.Stop();
+            int port = FreePort(SocketType.Stream, ProtocolType.Tcp);
             string root = "http://127.0.0.1:" + port + "/";
             string lang = Program.Settings.Language.ToUpper();
             byte[] update = Encoding.UTF8.GetBytes("panel software 3.2");
