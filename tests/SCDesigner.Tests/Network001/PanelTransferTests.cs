@@ -327,6 +327,82 @@ namespace SCDesigner.Tests.Network001
             }
         }
 
+        /// <summary>
+        /// With an Apple-device project the connection manager opens the iPhone manager for the
+        /// panel: its send exports the plist and its signature, hands both to the panel and, at the
+        /// end of the transfer, reports it finished and offers sending again.
+        /// </summary>
+        [Fact]
+        public void ManagingAPanelOfAnAppleProjectSendsThePlistAndItsSignature()
+        {
+            int port = StartServer();
+            try
+            {
+                using (Panel panel = new Panel(port))
+                using (DeviceConnectionManager manager = new DeviceConnectionManager())
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null);
+                    window.Call("CreateNewProject");
+                    typeof(Main2005).GetMethod("toolbarBtnSwitchToIPhoneView_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                        .Invoke(window.Main, new object[] { null, null });
+                    manager.Show();
+                    manager.RefreshLists();
+                    ListView devices = (ListView)Field(manager, "listViewDevices");
+                    devices.Items[0].Selected = true;
+
+                    List<string> sent = new List<string>();
+                    Exception failure = null;
+                    System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                    timer.Tick += delegate
+                    {
+                        Form dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Visible && f.Modal);
+                        if (dialog == null)
+                            return;
+                        timer.Stop();
+                        try
+                        {
+                            Assert.IsType<IPhoneManager>(dialog);
+                            Assert.Same(dialog, Program.IPhoneDialog);
+                            Click(dialog, "btnSendProject_Click");
+                            Assert.Equal(NetworkMessageFlag.CARD_COMMAND_DOWNLOAD_PROJECT, panel.Read().Type);
+                            panel.Send(NetworkMessageFlag.StartFileTransfer);
+                            NetworkMessage info = panel.Read();
+                            for (int i = 0; i < info.Body.Count; i += 3)
+                            {
+                                sent.Add(info.Body[i]);
+                                panel.Send(NetworkMessageFlag.RequestFile, info.Body[i]);
+                                Assert.Equal(info.Body[i + 2], Md5Text(panel.ReadBytes(int.Parse(info.Body[i + 1]))));
+                            }
+                            panel.Send(NetworkMessageFlag.SendFile);
+                            Assert.Equal(NetworkMessageFlag.CARD_COMMAND_END_DOWNLOAD, panel.Read().Type);
+                            Button send = (Button)Field(dialog, "btnSendProject");
+                            WaitFor(() => send.Enabled);
+                            Assert.Equal("Finished", ((Label)Field(dialog, "lblStatusText")).Text);
+                        }
+                        catch (Exception x)
+                        {
+                            failure = x;
+                        }
+                        dialog.Close();
+                    };
+                    timer.Start();
+                    Click(manager, "btnManage_Click");
+                    timer.Dispose();
+                    manager.Close();
+                    if (failure != null)
+                        throw new Exception("iPhone manager", failure);
+                    Assert.Null(Program.IPhoneDialog);
+                    Assert.Equal(new[] { "Standard.plist", "Standard.plist.sig" }, sent.OrderBy(n => n).ToArray());
+                }
+            }
+            finally
+            {
+                Program.NetworkServerStop();
+            }
+        }
+
         [Fact]
         public void RegisteredPanelReceivesTheSentProjectAndTheRunAndEndCommands()
         {

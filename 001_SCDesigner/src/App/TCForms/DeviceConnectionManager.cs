@@ -11,8 +11,9 @@ namespace SCDesigner.App.TCForms
     /// <summary>
     /// Devices on the network: the devices connected to the network server (Program.IxvaraEntities),
     /// the devices that announce themselves by multicast (Program.MulticastDevices) and the log of
-    /// the connections and transfers (LogItems). A connected device opens in its device manager,
-    /// a multicast device can be invited to connect.
+    /// the connections and transfers (LogItems). A connected device opens in its device manager
+    /// (the iPhone manager for an Apple-device project), a multicast device can be invited to
+    /// connect.
     /// </summary>
     public class DeviceConnectionManager : BaseWindow
     {
@@ -111,11 +112,23 @@ namespace SCDesigner.App.TCForms
                 return;
             Program.ActiveIxvaraEntity = entity;
             refreshTimer.Stop();
-            using (Program.DeviceDialog = new DeviceManagerSingle(entity))
+            // An Apple-device project goes to the device as an iPhone export (see SendToDevice).
+            if (Program.CurrentProject != null && Program.CurrentProject.IsAppleDevice)
             {
-                Program.DeviceDialog.ShowDialog(this);
+                using (Program.IPhoneDialog = new IPhoneManager(entity))
+                {
+                    Program.IPhoneDialog.ShowDialog(this);
+                }
+                Program.IPhoneDialog = null;
             }
-            Program.DeviceDialog = null;
+            else
+            {
+                using (Program.DeviceDialog = new DeviceManagerSingle(entity))
+                {
+                    Program.DeviceDialog.ShowDialog(this);
+                }
+                Program.DeviceDialog = null;
+            }
             refreshTimer.Start();
             RefreshLists();
         }
