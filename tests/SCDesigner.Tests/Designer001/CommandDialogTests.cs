@@ -48,7 +48,7 @@ namespace SCDesigner.Tests.Designer001
 
                 commands.SelectedItem = "SetDisplayBacklight";
                 Field<ComboBox>(dlg, "comboTriggers").SelectedItem = CommandTrigger.ON_MOUSE_HOLD;
-                TextBox level = Field<List<TextBox>>(dlg, "parameterBoxes")[0];
+                Control level = Field<List<Control>>(dlg, "parameterBoxes")[0];
                 Button ok = Field<Button>(dlg, "btnOK");
 
                 level.Text = "bright";
@@ -63,6 +63,34 @@ namespace SCDesigner.Tests.Designer001
                 Assert.Equal(CommandTrigger.ON_MOUSE_HOLD, dlg.Command.Trigger);
                 Assert.Equal(70, dlg.Command.Parameters[0].Value);
                 Assert.Equal(0, catalogue.Parameters[0].Value);
+            }
+        }
+
+        /// <summary>
+        /// A list parameter (the value type of a KNX group write) is chosen from the choices of the
+        /// device's command; the command keeps the one chosen and shows it again when edited.
+        /// </summary>
+        [Fact]
+        public void ListParameterIsChosenFromTheChoicesOfTheDevicesCommand()
+        {
+            window.Call("CreateNewProject");
+            DeviceSiemensN148 knx = new DeviceSiemensN148("KNX", null, 13);
+            Program.CurrentProject.InsertDevice(knx, Program.CurrentProject.Devices.Count, false);
+            List<CommandTrigger> triggers = new List<CommandTrigger>() { CommandTrigger.ON_CLICK };
+            IxvaraCommand chosen;
+            using (TCCommandDialog dlg = new TCCommandDialog(ObjectType.Button, triggers, knx))
+            {
+                Field<ListBox>(dlg, "listCommands").SelectedItem = "GroupAddressWrite";
+                ComboBox valueType = (ComboBox)Field<List<Control>>(dlg, "parameterBoxes")[1];
+                Assert.Equal(new[] { "1 Bit", "3 Bit", "1 Byte", "2 Byte", "String" }, valueType.Items.Cast<string>());
+                valueType.SelectedItem = "2 Byte";
+                dlg.GetType().GetMethod("btnOK_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dlg, new object[] { null, EventArgs.Empty });
+                chosen = dlg.Command;
+            }
+            Assert.Equal("2 Byte", chosen.Parameters[1].Value);
+            using (TCCommandDialog dlg = new TCCommandDialog(ObjectType.Button, triggers, knx, chosen))
+            {
+                Assert.Equal("2 Byte", Field<List<Control>>(dlg, "parameterBoxes")[1].Text);
             }
         }
     }

@@ -136,7 +136,7 @@ namespace SCDesigner.Tests.Designer001
                 WhenShown<TCCommandDialog>(dlg =>
                 {
                     Field<ListBox>(dlg, "listCommands").SelectedItem = "SetDisplayBacklight";
-                    Field<List<TextBox>>(dlg, "parameterBoxes")[0].Text = "40";
+                    Field<List<Control>>(dlg, "parameterBoxes")[0].Text = "40";
                     Field<Button>(dlg, "btnOK").PerformClick();
                 });
                 Field<Button>(list, "btnAdd").PerformClick();

@@ -26,7 +26,7 @@ namespace SCDesigner.App.TCForms
         private IxvaraCommand command;
         private List<IxvaraDevice> devices = new List<IxvaraDevice>();
         private List<IxvaraCommand> shownCommands = new List<IxvaraCommand>();
-        private List<TextBox> parameterBoxes = new List<TextBox>();
+        private List<Control> parameterBoxes = new List<Control>();
 
         private ComboBox comboDevices;
         private ListBox listCommands;
@@ -143,7 +143,11 @@ namespace SCDesigner.App.TCForms
             get { return listCommands.SelectedIndex >= 0 ? shownCommands[listCommands.SelectedIndex] : null; }
         }
 
-        /// <summary>One text field per parameter, filled with the values of source.</summary>
+        /// <summary>
+        /// One field per parameter, filled with the values of source. A list parameter's value in
+        /// the device's command holds its choices ("1 Bit|3 Bit|..."); it gets a list of them, and
+        /// the command keeps the one chosen.
+        /// </summary>
         private void ShowParameters(IxvaraCommand source)
         {
             panelParameters.Controls.Clear();
@@ -159,10 +163,25 @@ namespace SCDesigner.App.TCForms
                 l.Size = new Size(150, 20);
                 l.ForeColor = Color.White;
                 l.Text = p.Label;
-                TextBox box = new TextBox();
+                Control box;
+                IxvaraCommand template = SelectedCommand;
+                if (p.ControlType == ControlType.StringList && template != null && parameterBoxes.Count < template.Parameters.Count)
+                {
+                    ComboBox choices = new ComboBox();
+                    choices.DropDownStyle = ComboBoxStyle.DropDownList;
+                    choices.Items.AddRange(template.Parameters[parameterBoxes.Count].Value.ToString().Split('|'));
+                    choices.SelectedItem = p.Value;
+                    if (choices.SelectedIndex < 0)
+                        choices.SelectedIndex = 0;
+                    box = choices;
+                }
+                else
+                {
+                    box = new TextBox();
+                    box.Text = p.Value != null ? p.Value.ToString() : "";
+                }
                 box.Location = new Point(160, y);
                 box.Size = new Size(200, 20);
-                box.Text = p.Value != null ? p.Value.ToString() : "";
                 box.TextChanged += delegate { UpdateOK(); };
                 panelParameters.Controls.Add(l);
                 panelParameters.Controls.Add(box);
