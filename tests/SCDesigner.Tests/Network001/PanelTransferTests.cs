@@ -569,32 +569,6 @@ namespace SCDesigner.Tests.Network001
             }
         }
 
-        /// <summary>The next message of the TCP stream, read through the buffer of what came before.</summary>
-        private static NetworkMessage Read(NetworkStream stream, List<byte> buffer)
-        {
-            while (true)
-            {
-                string text = Encoding.UTF8.GetString(buffer.ToArray());
-                int end = text.IndexOf("MSG]");
-                if (end >= 0)
-                {
-                    string line = text.Substring(0, end + 4);
-                    buffer.RemoveRange(0, Encoding.UTF8.GetByteCount(line));
-                    return new NetworkMessage(line.Substring(line.IndexOf("[MSG(")));
-                }
-                byte[] chunk = new byte[65536];
-                int n = stream.Read(chunk, 0, chunk.Length);
-                if (n <= 0) throw new IOException("connection closed");
-                buffer.AddRange(new ArraySegment<byte>(chunk, 0, n));
-            }
-        }
-
-        private static void Send(NetworkStream stream, NetworkMessageFlag type, params string[] body)
-        {
-            byte[] bytes = new NetworkMessage(new List<string>(body), type).GetBytes();
-            stream.Write(bytes, 0, bytes.Length);
-        }
-
         /// <summary>
         /// The remote update of the connection manager: a converter that announces itself is
         /// offered, the update invites it, and once it has connected to the panel server it gets
@@ -631,25 +605,14 @@ namespace SCDesigner.Tests.Network001
                 try
                 {
                     invitation = Receive(converter, NetworkMessageFlag.NetworkServerInit, "Converter 1", false);
-                    using (TcpClient client = new TcpClient())
+                    using (Panel client = new Panel(int.Parse(invitation.Body[1])))
                     {
-                        client.Connect(IPAddress.Loopback, int.Parse(invitation.Body[1]));
-                        client.ReceiveTimeout = 15000;
-                        NetworkStream stream = client.GetStream();
-                        List<byte> buffer = new List<byte>();
-                        Read(stream, buffer);
-                        Send(stream, NetworkMessageFlag.Register, "127.0.0.1", "Converter 1", "4051", "Idle", "1.0", "", "", "CONV-1", "", "3.0", "");
-                        do announce = Read(stream, buffer);
+                        client.Read();
+                        client.Send(NetworkMessageFlag.Register, "127.0.0.1", "Converter 1", "4051", "Idle", "1.0", "", "", "CONV-1", "", "3.0", "");
+                        do announce = client.Read();
                         while (announce.Type != NetworkMessageFlag.CARD_COMMAND_UPDATE);
-                        Send(stream, NetworkMessageFlag.RequestFile, announce.Body[0]);
-                        while (buffer.Count < content.Length)
-                        {
-                            byte[] chunk = new byte[65536];
-                            int n = stream.Read(chunk, 0, chunk.Length);
-                            if (n <= 0) break;
-                            buffer.AddRange(new ArraySegment<byte>(chunk, 0, n));
-                        }
-                        received = buffer.ToArray();
+                        client.Send(NetworkMessageFlag.RequestFile, announce.Body[0]);
+                        received = client.ReadBytes(content.Length);
                     }
                 }
                 catch (Exception e) { failed = e; }

@@ -154,6 +154,7 @@ namespace SCDesigner.App.TCForms
             parameterBoxes.Clear();
             if (source == null || source.Parameters == null)
                 return;
+            IxvaraCommand template = SelectedCommand;
             int y = 4;
             foreach (IxvaraCommandParameter p in source.Parameters)
             {
@@ -164,7 +165,6 @@ namespace SCDesigner.App.TCForms
                 l.ForeColor = Color.White;
                 l.Text = p.Label;
                 Control box;
-                IxvaraCommand template = SelectedCommand;
                 if (p.ControlType == ControlType.StringList && template != null && parameterBoxes.Count < template.Parameters.Count)
                 {
                     ComboBox choices = new ComboBox();
