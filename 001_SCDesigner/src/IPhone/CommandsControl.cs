@@ -457,7 +457,7 @@ namespace SCDesigner.IPhone
 
         private void btnPasteCmds_Click(object sender, EventArgs e)
         {
-            IDataObject dataObject = Clipboard.GetDataObject();
+            IDataObject dataObject = Clipboard.GetDataObject() ?? new DataObject();
             if (dataObject.GetDataPresent(typeof(List<IxvaraCommand>)))
             {
                 List<IxvaraCommand> commands = dataObject.GetData(typeof(List<IxvaraCommand>)) as List<IxvaraCommand>;

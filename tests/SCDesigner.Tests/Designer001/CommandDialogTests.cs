@@ -67,6 +67,49 @@ namespace SCDesigner.Tests.Designer001
         }
 
         /// <summary>
+        /// The main window's "add command" on a selected button: the command chosen in the dialog
+        /// joins the button and its commands list, where it is selected (with or without anything
+        /// on the clipboard).
+        /// </summary>
+        [Fact]
+        public void CommandChosenForTheSelectedButtonIsAddedAndListed()
+        {
+            window.Call("CreateNewProject");
+            window.Call("UpdateMainForm");
+            SCDesigner.App.SCControls.SCButton button = new SCDesigner.App.SCControls.SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(button, true);
+            button.Select();
+            Program.CurrentProject.FocusedItem = button;
+            ListView commands = Field<ListView>(window.Main, "listViewCommands");
+            IntPtr handle = commands.Handle;
+            Exception failure = null;
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += delegate
+            {
+                TCCommandDialog dlg = Application.OpenForms.OfType<TCCommandDialog>().FirstOrDefault(f => f.Visible);
+                if (dlg == null)
+                    return;
+                answer.Stop();
+                try
+                {
+                    Field<ListBox>(dlg, "listCommands").SelectedItem = "SetDisplayBacklight";
+                    Field<Button>(dlg, "btnOK").PerformClick();
+                }
+                catch (Exception x)
+                {
+                    failure = x;
+                    dlg.Close();
+                }
+            };
+            answer.Start();
+            typeof(Main2005).GetMethod("toolbarBtnAddCommand_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.Main, new object[] { null, null });
+            answer.Dispose();
+            Assert.Null(failure);
+            Assert.Equal("SetDisplayBacklight", Assert.Single(button.Commands).Name);
+            Assert.Equal("SetDisplayBacklight", Assert.Single(commands.Items.Cast<ListViewItem>()).Text);
+        }
+
+        /// <summary>
         /// A list parameter (the value type of a KNX group write) is chosen from the choices of the
         /// device's command; the command keeps the one chosen and shows it again when edited.
         /// </summary>

@@ -646,7 +646,7 @@ namespace SCDesigner.App.AppCode
 		public void Paste()
 
 		{
-			IDataObject iData = Clipboard.GetDataObject();
+			IDataObject iData = Clipboard.GetDataObject() ?? new DataObject();
 
 			if (iData.GetDataPresent(typeof(List<SCObject>)))
 			{

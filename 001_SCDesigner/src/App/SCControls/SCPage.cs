@@ -1548,7 +1548,7 @@ namespace SCDesigner.App.SCControls
                     itemPageNext.Enabled = false;
                 }
                 // Paste is offered only when the clipboard holds a non-empty SCObject list.
-                System.Windows.Forms.IDataObject data = Clipboard.GetDataObject();
+                System.Windows.Forms.IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
                 if (data.GetDataPresent(typeof(System.Collections.Generic.List<SCObject>)))
                 {
                     System.Collections.Generic.List<SCObject> myList = data.GetData(typeof(System.Collections.Generic.List<SCObject>)) as System.Collections.Generic.List<SCObject>;

@@ -34,7 +34,7 @@ namespace SCDesigner.App.TCForms
         /// </summary>
         private void PasteCommands()
         {
-            IDataObject data = Clipboard.GetDataObject();
+            IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
             if (data.GetDataPresent(typeof(List<IxvaraCommand>)))
             {
                 List<IxvaraCommand> cmds = (List<IxvaraCommand>)data.GetData(typeof(List<IxvaraCommand>));

@@ -793,7 +793,7 @@ namespace SCDesigner.App.TCForms
         {
             toolbarBtnRemoveCommand.Enabled = toolbarBtnUp.Enabled = toolbarBtnDown.Enabled = toolbarButtonCutCommands.Enabled = toolbarButtonCopyCommands.Enabled = cmiCommandRemove.Enabled = cmiCommandCopy.Enabled = cmiCommandCut.Enabled =
                 listViewCommands.SelectedItems.Count > 0;
-            toolbarButtonPasteCommands.Enabled = cmiCommandPaste.Enabled = Clipboard.GetDataObject().GetDataPresent(typeof(List<IxvaraCommand>));
+            toolbarButtonPasteCommands.Enabled = cmiCommandPaste.Enabled = (Clipboard.GetDataObject() ?? new DataObject()).GetDataPresent(typeof(List<IxvaraCommand>));
         }
 
         private void UpdateMainForm()

@@ -1144,10 +1144,10 @@ namespace scdesigner.IPhone
                 btnRemoveCommands.Visible = toolStripSeparator9.Visible = btnCopyCommands.Visible = btnCutCommands.Visible = (sourceListBox.SelectedItems.Count >= 1);
                 btnMoveUpCommands.Visible = (sourceListBox.SelectedIndex > 0);
                 btnMoveDownCommands.Visible = (sourceListBox.SelectedIndex >= 0 && sourceListBox.SelectedIndex < sourceListBox.Items.Count - 1);
-                btnPasteCommands.Visible = Clipboard.GetDataObject().GetDataPresent(typeof(List<SCEvent>));
+                btnPasteCommands.Visible = (Clipboard.GetDataObject() ?? new DataObject()).GetDataPresent(typeof(List<SCEvent>));
                 // The separator is shown only if something follows it, either paste or the
                 // selection-based items.
-                toolStripSeparator5.Visible = (Clipboard.GetDataObject().GetDataPresent(typeof(List<SCEvent>)) || sourceListBox.SelectedItems.Count >= 1);
+                toolStripSeparator5.Visible = ((Clipboard.GetDataObject() ?? new DataObject()).GetDataPresent(typeof(List<SCEvent>)) || sourceListBox.SelectedItems.Count >= 1);
             }
             else
             {
@@ -1521,7 +1521,7 @@ namespace scdesigner.IPhone
         {
             if (sourceListBox != null)
             {
-                IDataObject data = Clipboard.GetDataObject();
+                IDataObject data = Clipboard.GetDataObject() ?? new DataObject();
                 if (data.GetDataPresent(typeof(List<SCEvent>)))
                 {
                     List<SCEvent> events = data.GetData(typeof(List<SCEvent>)) as List<SCEvent>;
