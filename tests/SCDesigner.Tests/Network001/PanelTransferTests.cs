@@ -683,17 +683,10 @@ namespace SCDesigner.Tests.Network001
 
 
 
-        [Fact]
-        public void ProductsFromTheUpdateServerAreListedAndTheChosenUpdateIsDownloaded()
+        /// <summary>An HTTP server on this machine under root: a path is answered with body(path), or 404 for null.</summary>
+        private static HttpListener ServeHttp(Func<string, byte[]> body, out string root)
         {
-            int port = FreePort(SocketType.Stream, ProtocolType.Tcp);
-            string root = "http://127.0.0.1:" + port + "/";
-            string lang = Program.Settings.Language.ToUpper();
-            byte[] update = Encoding.UTF8.GetBytes("panel software 3.2");
-            // The updates folder is the user's, shared with other runs: the file name is this run's own.
-            string file = "iseopc2_" + Guid.NewGuid().ToString("N") + ".msi";
-            string info = "[Global]\r\nVersion=3.2\r\nSize=" + update.Length + "\r\nDate" + lang + "=1.2.2026\r\nLocation" + lang + "=" + root + "files/" + file + "\r\n";
-
+            root = "http://127.0.0.1:" + FreePort(SocketType.Stream, ProtocolType.Tcp) + "/";
             HttpListener server = new HttpListener();
             server.Prefixes.Add(root);
             server.Start();
@@ -704,12 +697,10 @@ namespace SCDesigner.Tests.Network001
                     while (server.IsListening)
                     {
                         HttpListenerContext context = server.GetContext();
-                        string path = context.Request.Url.AbsolutePath;
-                        byte[] body = path == "/updates/iseopc2.ini" ? Encoding.UTF8.GetBytes(info)
-                            : path == "/files/" + file ? update : null;
-                        context.Response.StatusCode = body == null ? 404 : 200;
-                        if (body != null)
-                            context.Response.OutputStream.Write(body, 0, body.Length);
+                        byte[] answer = body(context.Request.Url.AbsolutePath);
+                        context.Response.StatusCode = answer == null ? 404 : 200;
+                        if (answer != null)
+                            context.Response.OutputStream.Write(answer, 0, answer.Length);
                         context.Response.Close();
                     }
                 }
@@ -717,6 +708,55 @@ namespace SCDesigner.Tests.Network001
             });
             serve.IsBackground = true;
             serve.Start();
+            return server;
+        }
+
+        /// <summary>
+        /// The update check of the main window's start on a first start, when no updates folder
+        /// exists yet: the window fetches the designer's update information and asks about the
+        /// newer version.
+        /// </summary>
+        [Fact]
+        public void FirstStartAsksAboutTheUpdateTheServerOffers()
+        {
+            string root;
+            HttpListener server = ServeHttp(path => path == "/iseodesigner2.ini" ? Encoding.UTF8.GetBytes("[Global]\r\nVersion=99.0\r\n") : null, out root);
+            string serverBefore = Program.Settings.UpdateServer;
+            Program.Settings.UpdateServer = root;
+            // The user's updates folder is put aside for the test and brought back after it.
+            string aside = Program.PathUpdates + ".aside";
+            bool existed = Directory.Exists(Program.PathUpdates);
+            if (existed)
+                Directory.Move(Program.PathUpdates, aside);
+            try
+            {
+                typeof(Main2005).GetMethod("OnFormLoad", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.Main, new object[] { null, EventArgs.Empty });
+                Form question = null;
+                WaitFor(() => (question = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Text == "Ixvara Designer Update" && f.Visible)) != null);
+                question.DialogResult = DialogResult.No;
+            }
+            finally
+            {
+                Program.Settings.UpdateServer = serverBefore;
+                server.Close();
+                if (Directory.Exists(Program.PathUpdates))
+                    Directory.Delete(Program.PathUpdates, true);
+                if (existed)
+                    Directory.Move(aside, Program.PathUpdates);
+            }
+        }
+
+        [Fact]
+        public void ProductsFromTheUpdateServerAreListedAndTheChosenUpdateIsDownloaded()
+        {
+            string lang = Program.Settings.Language.ToUpper();
+            byte[] update = Encoding.UTF8.GetBytes("panel software 3.2");
+            // The updates folder is the user's, shared with other runs: the file name is this run's own.
+            string file = "iseopc2_" + Guid.NewGuid().ToString("N") + ".msi";
+            string info = null, root;
+            HttpListener server = ServeHttp(path => path == "/updates/iseopc2.ini" ? Encoding.UTF8.GetBytes(info)
+                : path == "/files/" + file ? update : null, out root);
+            info = "[Global]\r\nVersion=3.2\r\nSize=" + update.Length + "\r\nDate" + lang + "=1.2.2026\r\nLocation" + lang + "=" + root + "files/" + file + "\r\n";
 
             string serverBefore = Program.Settings.UpdateServer;
             Program.Settings.UpdateServer = root + "updates/";

@@ -83,6 +83,7 @@ namespace SCDesigner.App.TCForms
                     updateWebClient.Proxy = new WebProxy(Program.Settings.ProxyAddress, Program.Settings.ProxyPort);
                 }
                 updateWebClient.DownloadFileCompleted += new AsyncCompletedEventHandler(updateWebClient_DownloadFileCompleted);
+                Directory.CreateDirectory(Program.PathUpdates);
                 updateWebClient.DownloadFileAsync(uri, Program.PathUpdates + "\\iseodesigner2.ini");
             }
             catch
