@@ -125,6 +125,46 @@ namespace SCDesigner.Tests.Designer001
             return button;
         }
 
+        /// <summary>
+        /// Commands of a button that act on another element or on a timer: the element is picked
+        /// from the page (only text fields are offered for a text), the timer from the project's
+        /// timers, and the commands list names both.
+        /// </summary>
+        [Fact]
+        public void CommandTargetsArePickedFromThePageAndTheTimersAndListedByName()
+        {
+            NewButton();
+            window.Call("UpdateMainForm");
+            Program.CurrentProject.ActivePage.AddControl(new SCTextfield { Id = Program.CurrentProject.Properties.CreateUniqueId(), Name = "News" }, false);
+            Program.CurrentProject.Properties.Timers.Add(new IxvaraTimer { Name = "Blink" });
+            foreach (string name in new[] { "LoadTextToObject", "TimerEnable" })
+            {
+                WhenShown<TCCommandDialog>(dlg =>
+                {
+                    Field<ComboBox>(dlg, "comboDevices").SelectedIndex = Program.CurrentProject.Devices.FindIndex(d => d is DeviceOwnApplication);
+                    Field<ListBox>(dlg, "listCommands").SelectedItem = name;
+                    Button find = Find<Button>(Field<Panel>(dlg, "panelParameters"));
+                    if (find == null)
+                        ((ComboBox)Field<List<Control>>(dlg, "parameterBoxes")[0]).SelectedItem = "Blink";
+                    else
+                    {
+                        WhenShown<FindObjectDialog>(objects =>
+                        {
+                            ListView list = Field<ListView>(objects, "objects");
+                            Assert.Equal("News", Assert.Single(list.Items.Cast<ListViewItem>()).SubItems[1].Text);
+                            list.Items[0].Selected = true;
+                            Field<Button>(objects, "btnOK").PerformClick();
+                        });
+                        find.PerformClick();
+                    }
+                    Field<Button>(dlg, "btnOK").PerformClick();
+                });
+                Run("toolbarBtnAddCommand_ExecuteCommand", null, null);
+            }
+            ListView commands = Field<ListView>(window.Main, "listViewCommands");
+            Assert.Equal(new[] { "News, ", "Blink" }, commands.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
+        }
+
         [Fact]
         public void TimerAddedToTheProjectRunsTheCommandChosenForIt()
         {

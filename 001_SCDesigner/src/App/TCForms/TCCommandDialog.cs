@@ -28,6 +28,20 @@ namespace SCDesigner.App.TCForms
         private List<IxvaraCommand> shownCommands = new List<IxvaraCommand>();
         private List<Control> parameterBoxes = new List<Control>();
 
+        /// <summary>
+        /// The page element kinds that a parameter pointing at an element (its ControlType names
+        /// the kind) is chosen from.
+        /// </summary>
+        private static readonly Dictionary<ControlType, List<ObjectType>> elementKinds = new Dictionary<ControlType, List<ObjectType>>()
+        {
+            { ControlType.Progress, new List<ObjectType> { ObjectType.Fader, ObjectType.Indicator, ObjectType.Statusbar } },
+            { ControlType.Image, new List<ObjectType> { ObjectType.Media } },
+            { ControlType.MediaPlayer, new List<ObjectType> { ObjectType.Media } },
+            { ControlType.Text, new List<ObjectType> { ObjectType.Textfield } },
+            { ControlType.Label, new List<ObjectType> { ObjectType.Label } },
+            { ControlType.Button, new List<ObjectType> { ObjectType.Button } },
+        };
+
         private ComboBox comboDevices;
         private ListBox listCommands;
         private ComboBox comboTriggers;
@@ -146,7 +160,9 @@ namespace SCDesigner.App.TCForms
         /// <summary>
         /// One field per parameter, filled with the values of source. A list parameter's value in
         /// the device's command holds its choices ("1 Bit|3 Bit|..."); it gets a list of them, and
-        /// the command keeps the one chosen.
+        /// the command keeps the one chosen. A timer or macro parameter gets the list of the
+        /// project's timers or macros and keeps the position of the one chosen; a parameter that
+        /// points at an element gets a button that picks it from a page (FindObjectDialog).
         /// </summary>
         private void ShowParameters(IxvaraCommand source)
         {
@@ -175,13 +191,42 @@ namespace SCDesigner.App.TCForms
                         choices.SelectedIndex = 0;
                     box = choices;
                 }
+                else if (p.ControlType == ControlType.Timer || p.ControlType == ControlType.Macro)
+                {
+                    ComboBox choices = new ComboBox();
+                    choices.DropDownStyle = ComboBoxStyle.DropDownList;
+                    if (p.ControlType == ControlType.Timer)
+                        choices.Items.AddRange(Program.CurrentProject.Properties.Timers.Select(t => t.Name).ToArray());
+                    else
+                        choices.Items.AddRange(Program.CurrentProject.Properties.MacroFunctions.Select(m => m.Name).ToArray());
+                    if (p.Value is int && (int)p.Value < choices.Items.Count)
+                        choices.SelectedIndex = (int)p.Value;
+                    box = choices;
+                }
                 else
                 {
                     box = new TextBox();
                     box.Text = p.Value != null ? p.Value.ToString() : "";
+                    if (elementKinds.ContainsKey(p.ControlType))
+                    {
+                        Button find = new Button();
+                        find.Text = "...";
+                        find.Location = new Point(334, y);
+                        find.Size = new Size(26, 23);
+                        find.Click += delegate
+                        {
+                            int id;
+                            using (FindObjectDialog dialog = new FindObjectDialog(elementKinds[p.ControlType], int.TryParse(box.Text, out id) ? id : -1))
+                            {
+                                if (dialog.ShowDialog(this) == DialogResult.OK)
+                                    box.Text = dialog.SelectedID.ToString();
+                            }
+                        };
+                        panelParameters.Controls.Add(find);
+                    }
                 }
                 box.Location = new Point(160, y);
-                box.Size = new Size(200, 20);
+                box.Size = new Size(elementKinds.ContainsKey(p.ControlType) ? 170 : 200, 20);
                 box.TextChanged += delegate { UpdateOK(); };
                 panelParameters.Controls.Add(l);
                 panelParameters.Controls.Add(box);
@@ -210,6 +255,19 @@ namespace SCDesigner.App.TCForms
             }
         }
 
+        /// <summary>
+        /// The text of parameter field i; a list of timers or macros gives the position of the one
+        /// chosen (none chosen: empty, which does not convert).
+        /// </summary>
+        private string ParameterText(int i)
+        {
+            ControlType kind = SelectedCommand.Parameters[i].ControlType;
+            if (kind != ControlType.Timer && kind != ControlType.Macro)
+                return parameterBoxes[i].Text;
+            int chosen = ((ComboBox)parameterBoxes[i]).SelectedIndex;
+            return chosen >= 0 ? chosen.ToString() : "";
+        }
+
         private void UpdateOK()
         {
             bool ok = SelectedCommand != null && comboTriggers.SelectedIndex >= 0;
@@ -217,7 +275,7 @@ namespace SCDesigner.App.TCForms
             {
                 for (int i = 0; i < parameterBoxes.Count; i++)
                 {
-                    bool valid = ConvertValue(SelectedCommand.Parameters[i], parameterBoxes[i].Text) != null;
+                    bool valid = ConvertValue(SelectedCommand.Parameters[i], ParameterText(i)) != null;
                     parameterBoxes[i].BackColor = valid ? SystemColors.Window : Color.MistyRose;
                     ok &= valid;
                 }
@@ -231,7 +289,7 @@ namespace SCDesigner.App.TCForms
             c.ConnectionIndex = comboDevices.SelectedIndex;
             c.Trigger = (CommandTrigger)comboTriggers.SelectedItem;
             for (int i = 0; i < parameterBoxes.Count; i++)
-                c.Parameters[i].Value = ConvertValue(c.Parameters[i], parameterBoxes[i].Text);
+                c.Parameters[i].Value = ConvertValue(c.Parameters[i], ParameterText(i));
             command = c;
             DialogResult = DialogResult.OK;
         }
