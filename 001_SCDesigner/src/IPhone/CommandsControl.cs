@@ -452,7 +452,7 @@ namespace SCDesigner.IPhone
             foreach (IxvaraCommand command in GetSelectedCommands())
                 commands.Add(command.Clone() as IxvaraCommand);
 
-            Clipboard.SetDataObject(commands, true);
+            Clipboard.SetDataObject(new DataObject(commands), true);
         }
 
         private void btnPasteCmds_Click(object sender, EventArgs e)

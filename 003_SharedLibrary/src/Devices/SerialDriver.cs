@@ -94,7 +94,7 @@ namespace SharedLibrary.Devices
                 if (filename == "") { return null; }
 
                 SerialDriver DRM = new SerialDriver();
-                DRM.FileName = filename.Replace(Directory.GetParent(filename)+"\\", "").Replace(".ptd","");
+                DRM.FileName = Path.GetFileName(filename).Replace(".ptd","");
 
                 FileStream fs = File.Open(filename, FileMode.Open);
                 byte[] content = new byte[fs.Length];

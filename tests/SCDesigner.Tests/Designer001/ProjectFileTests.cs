@@ -53,5 +53,17 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal(secondPage, Program.CurrentProject.Pages[1].Name);
             Assert.Equal(file, Program.CurrentProject.Properties.FileName);
         }
+
+        /// <summary>
+        /// Export of project files into a folder named after the project, joined to the chosen
+        /// folder as the main window's export menu joins it: the preview lands in that folder.
+        /// </summary>
+        [Fact]
+        public void ExportedProjectFilesHoldThePreviewInTheirFolder()
+        {
+            window.Call("CreateNewProject");
+            Assert.True(Program.CurrentProject.ProjectSaveInFolder(dir + "\\" + Program.CurrentProject.Name));
+            Assert.True(File.Exists(Path.Combine(dir, Program.CurrentProject.Name, "preview.png")));
+        }
     }
 }

@@ -573,7 +573,7 @@ namespace SCDesigner.App.AppCode
 				{
 					if (objs.Count > 0)
 					{
-						Clipboard.SetDataObject(objs, true);
+						Clipboard.SetDataObject(new DataObject(objs), true);
 						PasteDistance = 0;
 						List<ControlProperties> props = new List<ControlProperties>();
 						cutOrCopyPageIndex = ActivePageIndex;
@@ -627,7 +627,7 @@ namespace SCDesigner.App.AppCode
 				{
 					if (objs.Count > 0)
 					{
-						Clipboard.SetDataObject(objs, false);
+						Clipboard.SetDataObject(new DataObject(objs), false);
 						cutOrCopyPageIndex = ActivePageIndex;
 						PasteDistance = DIST;
 					}

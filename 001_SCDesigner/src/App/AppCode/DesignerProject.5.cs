@@ -111,7 +111,7 @@ namespace SCDesigner.App.AppCode
 
             for (int i = 0; i < this.Properties.AudioFiles.Count; i++)
             {
-                lstToReturn.Add(new ImageComboItem(this.Properties.AudioFiles[i].Substring(this.Properties.AudioFiles[i].LastIndexOf("\\") + 1), -1));
+                lstToReturn.Add(new ImageComboItem(Path.GetFileName(this.Properties.AudioFiles[i]), -1));
             }
             return lstToReturn;
         }

@@ -553,7 +553,7 @@ namespace SCDesigner.App.AppCode
                 // block disposes the bitmap once it is written.
                 using (Image image = Program.CurrentProject.Pages[Program.CurrentProject.Properties.StartPageIndex].GeneratePreviewImage(new Size(120, 90), false, true, Program.CurrentProject.Properties.NoImageOperation, Program.CurrentProject.Properties.DefaultImage, Program.CurrentProject.Properties.DefaultImageText))
                 {
-                    image.Save(dir + "\\preview.png");
+                    image.Save(Path.Combine(Path.GetFullPath(dir), "preview.png"));
                 }
                 if (Program.CurrentProject.Properties.AudioFiles.Count > 0)
                 {

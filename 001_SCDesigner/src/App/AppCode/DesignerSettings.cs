@@ -472,10 +472,10 @@ namespace SCDesigner.App.AppCode
                     {
                         try
                         {
-                            // The name is the part after the last backslash with every ".tde"
-                            // removed. Example: "C:\D\Main.tde" becomes "Main". A file that fails
-                            // here is skipped without stopping the rest.
-                            DefaultDesignNames.Add(files[i].Substring(files[i].LastIndexOf(@"\") + 1).Replace(".tde", ""));
+                            // The name is the file name with every ".tde" removed. Example:
+                            // "C:\D\Main.tde" becomes "Main". A file that fails here is skipped
+                            // without stopping the rest.
+                            DefaultDesignNames.Add(Path.GetFileName(files[i]).Replace(".tde", ""));
                         }
                         catch (Exception)
                         {

@@ -146,9 +146,7 @@ namespace SCDesigner.App.AppCode
 
                 using (FileStream fs = File.Open(updateFile, FileMode.Open))
                 {
-                    // Backslash split: a path with no '\' yields the whole string, since
-                    // LastIndexOf returns -1.
-                    name = updateFile.Substring(updateFile.LastIndexOf("\\") + 1);
+                    name = Path.GetFileName(updateFile);
                     size = fs.Length;
                     Byte[] tmp = new Byte[fs.Length];
                     // The whole file is hashed in memory, so it must fit in an int-sized array.

@@ -1464,9 +1464,9 @@ namespace SCDesigner.App.SCControls
                         cmd.ConnectionIndex = 1;
                         cmd.Trigger = CommandTrigger.Click;
                         string path = Program.CurrentProject.Properties.AudioFiles[node.Index];
-                        // Only the file name after the last backslash is stored, so a path like
-                        // C:\snd\beep.wav becomes beep.wav.
-                        cmd.Parameters[0].Value = path.Substring(path.LastIndexOf("\\") + 1);
+                        // Only the file name is stored, so a path like C:\snd\beep.wav becomes
+                        // beep.wav.
+                        cmd.Parameters[0].Value = System.IO.Path.GetFileName(path);
                         obj.Commands.Add(cmd);
                     }
                 }

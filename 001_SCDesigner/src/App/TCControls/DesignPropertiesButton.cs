@@ -545,8 +545,8 @@ namespace SCDesigner.App.TCControls
 					CallChangedEvent();
 				}
 				// Remembers the folder of the chosen file. For example, a file "dir\\sub\\a.png"
-				// stores "dir\\sub". The cut is made at the last backslash.
-				Program.LastUsedPathImages = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+				// stores "dir\\sub".
+				Program.LastUsedPathImages = System.IO.Path.GetDirectoryName(openFileDialog1.FileName);
 			}
 		}
 		
@@ -564,7 +564,7 @@ namespace SCDesigner.App.TCControls
 					
 					CallChangedEvent();
 				}
-				Program.LastUsedPathImages = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+				Program.LastUsedPathImages = System.IO.Path.GetDirectoryName(openFileDialog1.FileName);
 			}
 		}
 		
@@ -582,7 +582,7 @@ namespace SCDesigner.App.TCControls
 					
 					CallChangedEvent();
 				}
-				Program.LastUsedPathImages = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+				Program.LastUsedPathImages = System.IO.Path.GetDirectoryName(openFileDialog1.FileName);
 			}
 		}
 		

@@ -221,7 +221,7 @@ namespace SCDesigner.App.TCControls
 
 				// Remembers the folder of the chosen file, e.g. "C:\\img\\a.png" gives "C:\\img",
 				// as the starting folder for the next image dialog.
-				SCDesigner.Program.LastUsedPathImages = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+				SCDesigner.Program.LastUsedPathImages = System.IO.Path.GetDirectoryName(openFileDialog1.FileName);
 			}
 		}
 

@@ -68,7 +68,7 @@ namespace SCDesigner.App.TCControls
                 }
                 // Keeps only the folder for the next dialog, e.g. "C:\img\a.png" gives "C:\img".
                 // This runs even when the template's image is left unchanged.
-                Program.LastUsedPathImages = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+                Program.LastUsedPathImages = System.IO.Path.GetDirectoryName(openFileDialog1.FileName);
             }
         }
 

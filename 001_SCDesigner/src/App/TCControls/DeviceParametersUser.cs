@@ -188,11 +188,11 @@ namespace SCDesigner.App.TCControls
                 // Builds the target path from the driver folder plus the bare file name of the
                 // chosen file. For example, a file in another folder named "foo.ptd" becomes
                 // "<PathDrivers>\foo.ptd".
-                string fn = Program.Settings.PathDrivers + "\\" + openFileDialog1.FileName.Replace(System.IO.Directory.GetParent(openFileDialog1.FileName) + "\\", "");
+                string fn = Program.Settings.PathDrivers + "\\" + Path.GetFileName(openFileDialog1.FileName);
                 // Copies only when the chosen path does not already contain the driver folder. The
                 // check is a case-insensitive substring test, so files picked inside that folder
                 // are used where they are.
-                if (openFileDialog1.FileName.ToUpper().IndexOf(Program.Settings.PathDrivers.ToUpper()) == -1)
+                if (Path.GetFullPath(openFileDialog1.FileName).ToUpper().IndexOf(Path.GetFullPath(Program.Settings.PathDrivers).ToUpper()) == -1)
                 {
                     try
                     {

@@ -786,10 +786,8 @@ namespace SCDesigner.App.TCForms
             {
                 foreach (string f in Program.CurrentProject.Properties.AudioFiles)
                 {
-                    // With no backslash, LastIndexOf returns -1, so pos is 0 and the whole string
-                    // is kept. For example, "C:\a\b.wav" becomes "b.wav".
-                    int pos = f.LastIndexOf("\\") + 1;
-                    string fileName = f.Substring(pos);
+                    // For example, "C:\a\b.wav" becomes "b.wav".
+                    string fileName = System.IO.Path.GetFileName(f);
 
                     nodeAudioFiles.Nodes.Add(new TreeNode(fileName,
                         nodeAudioFiles.ImageIndex, nodeAudioFiles.SelectedImageIndex));

@@ -117,9 +117,8 @@ public partial class Main2005 : System.Windows.Forms.Form
                 {
                     string path = System.Windows.Forms.Application.StartupPath;
                     // This cuts the last folder off the startup path so the player is looked for
-                    // in a sibling folder. It assumes the path contains at least one backslash,
-                    // because LastIndexOf returning -1 would make Remove throw.
-                    path = path.Remove(path.LastIndexOf("\\"));
+                    // in a sibling folder.
+                    path = System.IO.Path.GetDirectoryName(path);
                     Program.Settings.PathIxvaraPC = path + @"\Ixvara PC 2.0\IxvaraPC2.exe";
                 }
                 // in the folder of the last manual select

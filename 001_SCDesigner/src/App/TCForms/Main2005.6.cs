@@ -663,9 +663,9 @@ namespace SCDesigner.App.TCForms
                     {
                         lastUsedPathProjects = Directory.GetParent(this.saveFileDialogProject.FileName).FullName;
                         Program.CurrentProject.Properties.FileName = this.saveFileDialogProject.FileName;
-                        // The name is the text between the last backslash and ".tcp". For example,
+                        // The name is the text between the folder and ".tcp". For example,
                         // "C:\p\My.tcp" gives from 5 and count 7, so Substring(5, 2) returns "My".
-                        int from = Program.CurrentProject.Properties.FileName.LastIndexOf("\\") + 1;
+                        int from = Program.CurrentProject.Properties.FileName.Length - Path.GetFileName(Program.CurrentProject.Properties.FileName).Length;
                         int count = Program.CurrentProject.Properties.FileName.LastIndexOf(".tcp");
                         Program.CurrentProject.Name = Program.CurrentProject.Properties.FileName.Substring(from, count - from);
 

@@ -803,7 +803,7 @@ namespace SCDesigner.App.TCForms
                 }
                 // The list is placed on the clipboard with copy set to true, so the data is meant
                 // to remain after the application exits.
-                Clipboard.SetDataObject(commands, true);
+                Clipboard.SetDataObject(new DataObject(commands), true);
             }
             UpdateMenues();
         }

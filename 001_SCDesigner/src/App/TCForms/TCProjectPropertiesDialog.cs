@@ -459,8 +459,8 @@ namespace SCDesigner.App.TCForms
                     {
                         // Strips the directory, keeping only the file name with its extension, for
                         // example "Blue.tde".
-                        string fileName = datei.Replace(System.IO.Directory.GetParent(datei) + "\\", "");
-                        if (!datei.Equals(Program.Settings.PathDesigns + "\\" + fileName)) // Original-Datei in Designs-Ordner wird nicht kopiert.
+                        string fileName = System.IO.Path.GetFileName(datei);
+                        if (!System.IO.Path.GetFullPath(datei).Equals(System.IO.Path.GetFullPath(Program.Settings.PathDesigns + "\\" + fileName))) // Original-Datei in Designs-Ordner wird nicht kopiert.
                         {
                             // The overwrite question is asked only when the target already exists.
                             // Copy then overwrites.

@@ -253,7 +253,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 				btnDeleteImage.Visible = true;
 				// Keeps the folder of the chosen file, e.g. "C:\img\a.png" gives "C:\img", so the
 				// next dialog opens there.
-				Program.LastUsedPathImages = openFileDialog1.FileName.Substring(0, openFileDialog1.FileName.LastIndexOf("\\"));
+				Program.LastUsedPathImages = System.IO.Path.GetDirectoryName(openFileDialog1.FileName);
 			}
 		}
 

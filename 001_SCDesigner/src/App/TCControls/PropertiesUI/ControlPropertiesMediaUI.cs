@@ -129,7 +129,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
                 CallChangedEvent(ControlPropertiesUI.PropertyType.StartImage);
                 // Stores the folder of the chosen file as the next starting folder. For example,
                 // C:\img\a.png becomes C:\img.
-                Program.LastUsedPathImages = this.openFileDialog1.FileName.Substring(0, this.openFileDialog1.FileName.LastIndexOf("\\"));
+                Program.LastUsedPathImages = System.IO.Path.GetDirectoryName(this.openFileDialog1.FileName);
             }  
 
         }

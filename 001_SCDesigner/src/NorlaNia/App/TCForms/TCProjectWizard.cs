@@ -944,10 +944,10 @@ namespace NorlaNia.App.TCForms
 					string firstFileName = "";
 					foreach(string f in fileOpenDialogDesigns.FileNames)
 					{
-						string fileName = f.Replace(Directory.GetParent(f) + "\\", "");
+						string fileName = Path.GetFileName(f);
 						// Files picked from the designs folder itself are not copied onto
 						// themselves.
-						if (!f.Equals((Program.Settings.PathDesigns + "\\" + fileName)))
+						if (!Path.GetFullPath(f).Equals(Path.GetFullPath(Program.Settings.PathDesigns + "\\" + fileName)))
 						{
 							// The overwrite question appears only when a file of that name already
 							// exists.
