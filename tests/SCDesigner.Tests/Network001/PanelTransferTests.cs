@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using SCDesigner.App.AppCode;
 using SCDesigner.App.TCForms;
 using SCDesigner.Tests.Designer001;
+using SharedLibrary.Components;
 using SharedLibrary.Network;
 using Xunit;
 
@@ -164,9 +165,13 @@ namespace SCDesigner.Tests.Network001
             Assert.Empty(Listed("listViewMulticast"));
         }
 
-        /// <summary>Runs the action, answering the message box it shows with the given button.</summary>
-        private static void Answer(DialogResult result, Action action)
+        /// <summary>
+        /// Runs the action, answering the message box it shows with the given button; returns the
+        /// texts of the box (null when none was shown).
+        /// </summary>
+        private static string Answer(DialogResult result, Action action)
         {
+            string text = null;
             System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
             answer.Interval = 100;
             answer.Tick += delegate
@@ -176,6 +181,8 @@ namespace SCDesigner.Tests.Network001
                     if (open.GetType().Name.Contains("MessageBox") && open.Visible)
                     {
                         answer.Stop();
+                        text = string.Join(" ", open.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                            .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(open)));
                         open.DialogResult = result;
                         return;
                     }
@@ -184,6 +191,7 @@ namespace SCDesigner.Tests.Network001
             answer.Start();
             try { action(); }
             finally { answer.Stop(); }
+            return text;
         }
 
         private static object Field(object form, string name)
@@ -399,6 +407,80 @@ namespace SCDesigner.Tests.Network001
             }
             finally
             {
+                Program.NetworkServerStop();
+            }
+        }
+
+        /// <summary>
+        /// The licence manager started from the iPhone manager of a panel asks the licence
+        /// database for an unlock code. With the database address set to this machine, whose
+        /// licence port closes every connection at once, a request without serial number is
+        /// incomplete and a complete one is refused with the database error; no unlock code
+        /// reaches the iPhone manager.
+        /// </summary>
+        [Fact]
+        public void LicenceManagerIsRefusedWhereNoLicenceDatabaseAnswers()
+        {
+            int port = StartServer();
+            string serverBefore = Program.Settings.LicenseServer;
+            Program.Settings.LicenseServer = "127.0.0.1";
+            TcpListener licenceHost = new TcpListener(IPAddress.Loopback, 3305);
+            licenceHost.Start();
+            System.Threading.Tasks.Task<TcpClient> asked = licenceHost.AcceptTcpClientAsync();
+            asked.ContinueWith(t => t.Result.Close());
+            try
+            {
+                using (Panel panel = new Panel(port))
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null);
+                    window.Call("CreateNewProject");
+                    using (IPhoneManager manager = new IPhoneManager(Program.ActiveIxvaraEntity))
+                    {
+                        manager.Show();
+                        List<string> answers = new List<string>();
+                        Exception failure = null;
+                        System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+                        timer.Tick += delegate
+                        {
+                            IPhoneLicenseManager dialog = Application.OpenForms.OfType<IPhoneLicenseManager>().FirstOrDefault(f => f.Visible);
+                            if (dialog == null)
+                                return;
+                            timer.Stop();
+                            try
+                            {
+                                Assert.Equal("PANEL-1", ((TextBox)Field(dialog, "txtHardwareID")).Text);
+                                ((TextBox)Field(dialog, "txtName")).Text = "Test User";
+                                ((TextBox)Field(dialog, "txtMailAddress")).Text = "user@test.invalid";
+                                answers.Add(Answer(DialogResult.OK, () => Click(dialog, "btnGetUnlockCode_Click")));
+                                ((MaskedTextBox)Field(dialog, "txtSerialNumber")).Text = "12345";
+                                answers.Add(Answer(DialogResult.OK, () => Click(dialog, "btnGetUnlockCode_Click")));
+                                Assert.Equal(RM.GetString("ERROR_DB"), ((Label)Field(dialog, "lblStatus")).Text);
+                                Assert.Equal("", dialog.UnlockCode);
+                            }
+                            catch (Exception x)
+                            {
+                                failure = x;
+                            }
+                            Click(dialog, "btnExit_Click");
+                        };
+                        timer.Start();
+                        Click(manager, "btnStartLicenseManager_Click");
+                        timer.Dispose();
+                        if (failure != null)
+                            throw new Exception("licence manager", failure);
+                        Assert.Contains(RM.GetString("INCOMPLETE"), answers[0]);
+                        Assert.Contains(RM.GetString("ERROR_DB"), answers[1]);
+                        Assert.Equal("", ((TextBox)Field(manager, "txtUnlockCode")).Text);
+                        Assert.True(asked.IsCompleted, "the licence database of the setting was not asked");
+                    }
+                }
+            }
+            finally
+            {
+                licenceHost.Stop();
+                Program.Settings.LicenseServer = serverBefore;
                 Program.NetworkServerStop();
             }
         }

@@ -54,6 +54,8 @@ namespace SCDesigner.App.AppCode
         public bool ProxyUsed = false;
         /// <summary>Address the update information and the updates are downloaded from.</summary>
         public string UpdateServer = "http://updates.example/files/IXVARA2/";
+        /// <summary>Address of the licence database when the licence host does not answer.</summary>
+        public string LicenseServer = "10.0.0.11";
         public bool ActivateSCLAN=false;
         /// <summary>
         /// Save keeps only the first MaxMRUEntries items of this list.
@@ -181,6 +183,7 @@ namespace SCDesigner.App.AppCode
                 settings.ProxyPort = Properties.Settings.Default.ProxyPort;
                 settings.ProxyUsed = Properties.Settings.Default.ProxyUsed;
                 settings.UpdateServer = Properties.Settings.Default.UpdateServer;
+                settings.LicenseServer = Properties.Settings.Default.LicenseServer;
 
                 if (Properties.Settings.Default.SCLANNetworkRange.Equals(string.Empty))
                     Properties.Settings.Default.SCLANNetworkRange = GetFirstActiveIPAddress();
@@ -411,6 +414,7 @@ namespace SCDesigner.App.AppCode
             Properties.Settings.Default.ProxyPort = ProxyPort;
             Properties.Settings.Default.ProxyUsed = ProxyUsed;
             Properties.Settings.Default.UpdateServer = UpdateServer;
+            Properties.Settings.Default.LicenseServer = LicenseServer;
             Properties.Settings.Default.SCLANNetworkRange = SCLANNetworkRange;
             Properties.Settings.Default.SendTime = SendTime;
             Properties.Settings.Default.ServerName = ServerName;

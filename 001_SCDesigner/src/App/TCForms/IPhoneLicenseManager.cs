@@ -114,7 +114,7 @@ namespace SCDesigner.App.TCForms
 		            }
 		            catch
 		            {
-		                connection = new MySqlConnection("Network Address=10.0.0.11;Port=" + port + ";Database='" + database + "';User Name='" + user + "';Password='" + password + "'");
+		                connection = new MySqlConnection("Network Address=" + Program.Settings.LicenseServer + ";Port=" + port + ";Database='" + database + "';User Name='" + user + "';Password='" + password + "'");
 		                connection.Open();
 		            }
 
