@@ -20,7 +20,7 @@ namespace scdesigner
         /// </summary>
         public override string OnExport()
         {
-            byte[] Ret = eventdef.GenerateBinary(GetParameterValues());
+            byte[] Ret = SCDesigner.App.ValueProcessor.ProcessValue(eventdef.Value, GetParameterValues(), 0);
             // Encoding.Default is the machine's ANSI code page, so bytes above 0x7F depend on the
             // regional settings of the machine doing the export.
             string RetString = new string(Encoding.Default.GetChars(Ret));
@@ -30,7 +30,7 @@ namespace scdesigner
         public override void OnExportTemplate(XmlDocument document, XmlNode root)
         {
             XmlNode subnode = document.CreateNode(XmlNodeType.Element, "Identifier", "");
-            subnode.InnerText = eventdef.EventIdentifier;
+            subnode.InnerText = eventdef.Name;
             root.AppendChild(subnode);
 
             subnode = document.CreateNode(XmlNodeType.Element, "Parameters", "");
@@ -45,12 +45,12 @@ namespace scdesigner
             SCParameter[] parameter = new SCParameter[2];
             // The first value is the constant 1 and is not read from the module node. Only the
             // second parameter comes from the template.
-            parameter[0] = new SCParameter(1, SCDesigner.AssignSystemVariable.Parameter[0].Type, 
-                                           SCDesigner.AssignSystemVariable.Parameter[0].Minimal, 
-                                           SCDesigner.AssignSystemVariable.Parameter[0].Maximal);
-            parameter[1] = new SCParameter(module, SCDesigner.AssignSystemVariable.Parameter[1].Type, 
-                                           SCDesigner.AssignSystemVariable.Parameter[1].Minimal,
-                                           SCDesigner.AssignSystemVariable.Parameter[1].Maximal);
+            parameter[0] = new SCParameter(1, SCDesigner.AssignSystemVariable.Parameter[0].ValueType, 
+                                           SCDesigner.AssignSystemVariable.Parameter[0].MinValue, 
+                                           SCDesigner.AssignSystemVariable.Parameter[0].MaxValue);
+            parameter[1] = new SCParameter(module, SCDesigner.AssignSystemVariable.Parameter[1].ValueType, 
+                                           SCDesigner.AssignSystemVariable.Parameter[1].MinValue,
+                                           SCDesigner.AssignSystemVariable.Parameter[1].MaxValue);
             SetParameterValues(parameter);
         }
     }

@@ -21,7 +21,7 @@ namespace scdesigner
         /// </summary>
         public override string OnExport()
         {
-            byte[] Ret = eventdef.GenerateBinary(GetParameterValues());
+            byte[] Ret = SCDesigner.App.ValueProcessor.ProcessValue(eventdef.Value, GetParameterValues(), 0);
             // Encoding.Default is the machine's ANSI code page, so bytes above 0x7F can come out
             // as different characters on machines with different regional settings.
             string RetString = new string(Encoding.Default.GetChars(Ret));
@@ -31,7 +31,7 @@ namespace scdesigner
         public override void OnExportTemplate(XmlDocument document, XmlNode root)
         {
             XmlNode subnode = document.CreateNode(XmlNodeType.Element, "Identifier", "");
-            subnode.InnerText = eventdef.EventIdentifier;
+            subnode.InnerText = eventdef.Name;
             root.AppendChild(subnode);
 
             subnode = document.CreateNode(XmlNodeType.Element, "Parameters", "");
@@ -47,9 +47,9 @@ namespace scdesigner
         public override void OnImportTemplate(XmlNode module)
         {
             SCParameter[] parameter = new SCParameter[1];
-            parameter[0] = new SCParameter(module, SCDesigner.MacroFunctionExecute.Parameter[0].Type,
-                                           SCDesigner.MacroFunctionExecute.Parameter[0].Minimal,
-                                           SCDesigner.MacroFunctionExecute.Parameter[0].Maximal);
+            parameter[0] = new SCParameter(module, SCDesigner.MacroFunctionExecute.Parameter[0].ValueType,
+                                           SCDesigner.MacroFunctionExecute.Parameter[0].MinValue,
+                                           SCDesigner.MacroFunctionExecute.Parameter[0].MaxValue);
             SetParameterValues(parameter);
         }
     }

@@ -601,5 +601,19 @@ namespace scdesigner
             }
             return ret;
         }
+
+        /// <summary>
+        /// The values of the given parameters as text, joined with ", " as the events list of the
+        /// object properties shows them, e.g. "3, 1".
+        /// </summary>
+        public string ExportParameterValues(SCParameter[] parameter)
+        {
+            string[] values = new string[parameter.Length];
+            for (int i = 0; i < parameter.Length; i++)
+            {
+                values[i] = "" + parameter[i].Value;
+            }
+            return string.Join(", ", values);
+        }
 	}
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Runtime.Serialization;
+using System.Xml;
 
 
 namespace scdesigner
@@ -39,6 +40,22 @@ namespace scdesigner
         public SCParameter(object Placeholder, string Label, object Value, ParameterType ValueType)
             : this(Placeholder, Label, Value, ValueType, 0,
                    ValueType == ParameterType.Byte ? 255 : ValueType == ParameterType.Word ? 65535 : ValueType == ParameterType.String ? 0 : Int32.MaxValue)
+        {
+        }
+
+        /// <summary>
+        /// Constructor of a value of the given type and range, without placeholder and label
+        /// </summary>
+        public SCParameter(object Value, ParameterType ValueType, int MinValue, int MaxValue)
+            : this(null, null, Value, ValueType, MinValue, MaxValue)
+        {
+        }
+
+        /// <summary>
+        /// Constructor of a value read from a template node: the node's text
+        /// </summary>
+        public SCParameter(XmlNode module, ParameterType ValueType, int MinValue, int MaxValue)
+            : this(module.InnerText, ValueType, MinValue, MaxValue)
         {
         }
 

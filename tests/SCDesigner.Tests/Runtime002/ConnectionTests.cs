@@ -103,7 +103,7 @@ namespace SCDesigner.Tests.Runtime002
             {
                 ConstructorInfo ctor = null;
                 foreach (ConstructorInfo c in parameterType.GetConstructors())
-                    if (c.GetParameters().Length == 4) ctor = c;
+                    if (c.GetParameters().Length == 4 && c.GetParameters()[1].ParameterType == typeof(string)) ctor = c;
                 Type valueType = ctor.GetParameters()[3].ParameterType;
                 object kind = System.Enum.Parse(valueType, parameters[i] is string ? "String" : "Decimal");
                 ps.SetValue(ctor.Invoke(new object[] { Enum("ControlParameterType", "Byte"), "p" + i, parameters[i], kind }), i);
