@@ -1024,6 +1024,8 @@ namespace scdesigner
                 {
 
                 }
+                // Mono writes registry changes to disk only seconds later, after the kill below.
+                regkey.Flush();
                 // Unless a software update is pending, the process is killed so that no background
                 // connections keep it alive. Application.Exit is only the fallback.
                 if (!SoftwareUpdate)

@@ -294,9 +294,7 @@ namespace scdesigner
 
                 if (UnlockKeyJukebox.Length == 0) {
                     // try local key
-                    k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\AV Daldetor\Licensing");
-                    UnlockKeyJukebox = (string)k.GetValue("LocalSCViewerUnlockKeyJukebox", "");
-                    k.Close();
+                    UnlockKeyJukebox = (string)regkey_license.GetValue("LocalSCViewerUnlockKeyJukebox", "");
                 }
             }
 
@@ -325,9 +323,7 @@ namespace scdesigner
 
                 if (UnlockKey.Length == 0) {
                     // try local key
-                    k = Microsoft.Win32.Registry.CurrentUser.CreateSubKey(@"Software\AV Daldetor\Licensing");
-                    UnlockKey = (string)k.GetValue("LocalSCViewerUnlockKey", "");
-                    k.Close();
+                    UnlockKey = (string)regkey_license.GetValue("LocalSCViewerUnlockKey", "");
                 }
             }
 
