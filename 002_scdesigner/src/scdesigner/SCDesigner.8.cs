@@ -897,6 +897,10 @@ namespace scdesigner
 					try
 					{
 						((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).UpdateListItem();
+						// Mono's list view crashes on a selected item that joins a group or the list,
+						// so the selection is set again once the item is in.
+						bool selected = ((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).ListViewItem.Selected;
+						((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).ListViewItem.Selected = false;
 
 						switch (((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).Type)
 						{
@@ -940,6 +944,7 @@ namespace scdesigner
 					
 						if (!project_pool.Items.Contains(((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).ListViewItem)) 
 							project_pool.Items.Add(((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).ListViewItem);
+						((SCObject)Project.Pages[Project.ActivePageIndex].Controls[i]).ListViewItem.Selected = selected;
 					}
 					catch (Exception) { }
 				}

@@ -76,7 +76,7 @@ namespace scdesigner
                             // is zero.
                             for (int n = 0; n < template_pool.Items.Count; n++)
                             {
-                                if (template_pool.Items[n].Name.Equals(tpl.Name))
+                                if (template_pool.Items[n].Text.Equals(tpl.Name))
                                 {
                                     duplicates++;
                                     break;
@@ -85,7 +85,7 @@ namespace scdesigner
 
                             for (int n = 0; n < template_standard_pool.Items.Count; n++)
                             {
-                                if (template_standard_pool.Items[n].Name.Equals(tpl.Name))
+                                if (template_standard_pool.Items[n].Text.Equals(tpl.Name))
                                 {
                                     duplicates++;
                                     break;
@@ -316,6 +316,7 @@ namespace scdesigner
             // template names. The ObjectType.TEMPLATE_FROM_DEFAULT value decides what the template
             // starts from.
             Project.Templates = Project.Templates.add(new SCObjectTemplate(ObjectType.TEMPLATE_FROM_DEFAULT, "template_" + FindUniqueIndex(Project.getAllTemplateNames(), "template_")));
+            UpdateTemplateList();
         }
 
         private void TemplateEdit(SCObjectTemplate template)

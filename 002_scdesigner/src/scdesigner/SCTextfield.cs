@@ -755,9 +755,10 @@ namespace scdesigner
 							if (Italic) Style = FontStyle.Italic;
 						}
 
-						// A new Font is built on every paint from FontName, TextSize and the style
-						// flags.
-						Font = new Font(FontName,TextSize,Style);
+						// The Font is built from FontName, TextSize and the style flags, and set
+						// only when it differs: setting a Font repaints the field.
+						Font font = new Font(FontName,TextSize,Style);
+						if (!font.Equals(Font)) Font = font;
 					
 						e.Graphics.DrawString(Text,Font,brush,
 							new RectangleF(0,0,Size.Width,Size.Height),format);

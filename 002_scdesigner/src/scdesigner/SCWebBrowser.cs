@@ -91,6 +91,8 @@ namespace scdesigner
         private void Initialize()
         {
             this.BackColor = Color.Transparent;
+            this.Browser = new WebBrowser();
+            this.Controls.Add(this.Browser);
             this.ListViewItem = new System.Windows.Forms.ListViewItem(new string[]{this.Name,this.Text,"","",this.Width+"",this.Height+""}, (int)SCDesignerItemImages.WebBrowser);
             this.Type = ObjectType.WebBrowser;
             this.DefaultSize = SCObject.DEFAULT_SIZE_WEBCLIENT;
