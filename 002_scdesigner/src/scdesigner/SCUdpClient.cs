@@ -187,8 +187,6 @@ namespace scdesigner
 
 		public override void Main()
 		{
-			// Short delay before the sockets are set up.
-			Thread.Sleep(500);
 			try
 			{
 				if (IP != null && IP.Length > 0 && RemoteEnd != null)

@@ -53,6 +53,17 @@ namespace SCDesigner.Tests.Runtime002
         }
     }
 
+    [Collection("Program002")]
+    public class OnLoadTests
+    {
+        [Fact]
+        public void OnLoadEventOfTheProjectReachesUdpDevice()
+        {
+            ConnectionRunner runner = ProjectFileTests.RunInProgramDomain<ConnectionRunner>();
+            Assert.Equal("on load udp: 07 01", runner.RunOnLoad(ProjectFileTests.ProgramPath()));
+        }
+    }
+
     public class ConnectionRunner : MarshalByRefObject
     {
         const BindingFlags All = BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public;
@@ -331,6 +342,34 @@ namespace SCDesigner.Tests.Runtime002
                 ((IDisposable)app).Dispose();
             }
             return seen.ToArray();
+        }
+
+        /// <summary>The project's on-load event to a UDP device, sent when connections start.</summary>
+        public string RunOnLoad(string programPath)
+        {
+            program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            IntPtr handle = ((System.Windows.Forms.Form)app).Handle;
+            Socket udp = BoundUdp(0);
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                int index = (int)AddConnection(project, "UDP", "Raw", "127.0.0.1", ((IPEndPoint)udp.LocalEndPoint).Port, "udp", new object[0]);
+                Set(project, "events", Events(NewEvent("hello", new byte[] { 7, 1 }, index, new object[0], "OnLoad")));
+                Call(app, "ConnectionsStart");
+                byte[] sent = Receive(udp, 3000);
+                Call(app, "ConnectionsStop");
+                return "on load udp: " + (sent == null ? "none" : Hex(sent, 0, sent.Length));
+            }
+            finally
+            {
+                udp.Close();
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
         }
 
         static Socket BoundUdp(int port)
