@@ -5,6 +5,7 @@ using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml;
+using SCDesigner.Tests.Misc002;
 using Xunit;
 using static SCDesigner.Tests.Designer002.ProgramReflection;
 
@@ -159,15 +160,6 @@ namespace SCDesigner.Tests.Designer002
             }
         }
 
-        static void Paint(Control control)
-        {
-            using (Bitmap bitmap = new Bitmap(control.Width, control.Height))
-            using (Graphics g = Graphics.FromImage(bitmap))
-            {
-                Call(control, "OnPaint", new PaintEventArgs(g, control.ClientRectangle));
-            }
-        }
-
         public string[] Paint(string programPath)
         {
             List<string> seen = new List<string>();
@@ -176,16 +168,16 @@ namespace SCDesigner.Tests.Designer002
             {
                 Control field = Insert("tb_button_textfield", 20, 20);
                 IntPtr handle = field.Handle;
-                Paint(field);
+                JobsRunner.Paint(field);
                 int asked = 0;
                 field.Invalidated += delegate { asked++; };
-                Paint(field);
+                JobsRunner.Paint(field);
                 seen.Add("text field repaints asked by its paint: " + asked);
 
                 Control web = Insert("tb_button_webbrowser", 20, 80);
-                Paint(web);
+                JobsRunner.Paint(web);
                 Mode(1);
-                Paint(web);
+                JobsRunner.Paint(web);
                 Control browser = (Control)Get(web, "Browser");
                 seen.Add("web browser in view mode: browser at " + browser.Left + "," + browser.Top + (browser.Size == web.Size - new Size(2, 2) ? " inside the frame" : " " + browser.Size));
             }

@@ -154,7 +154,7 @@ namespace SCDesigner.Tests.Misc002
         }
 
         /// <summary>The day view finds an appointment under the mouse where it last drew it.</summary>
-        static void Paint(Control control)
+        internal static void Paint(Control control)
         {
             using (System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(control.Width, control.Height))
             using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
