@@ -53,7 +53,7 @@ namespace scdesigner
                 if (SelectedObjects.Length > 0)
                 {
                     // With true the clipboard keeps the data after the application exits.
-                    Clipboard.SetDataObject(SelectedObjects, true);
+                    Clipboard.SetDataObject(new DataObject(SelectedObjects), true);
                     // The undo step is recorded before the objects are removed, while they still
                     // belong to the active page.
                     UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.UndoActionType.OBJECT_CUT, RM.GetString("CUT"), new object[] { Project.Pages[Project.ActivePageIndex], SelectedObjects }));
@@ -96,7 +96,7 @@ namespace scdesigner
                     // Unlike Cut, the data is not kept after the application exits. The source
                     // page index is remembered so Paste can offset objects pasted back onto the
                     // same page.
-                    Clipboard.SetDataObject(SelectedObjects, false);
+                    Clipboard.SetDataObject(new DataObject(SelectedObjects), false);
                     CutOrCopyPageIndex = Project.ActivePageIndex;
                     UpdateHistory();
                 }

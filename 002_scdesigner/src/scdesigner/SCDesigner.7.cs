@@ -166,10 +166,10 @@ namespace scdesigner
                         LastUsedPathProjects = Directory.GetParent(Project.FileName).FullName;
 
                         ProgressBar.Value = 100;
-                        // Strips the folder, the ".tpd" extension and the path separators, so
+                        // Strips the folder and the ".tpd" extension, so
                         // "C:\\proj\\hall.tpd" gives the name "hall". Replace removes every
                         // occurrence, so ".tpd" inside the file name is also removed.
-                        Project.Name = Project.FileName.Replace(Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "");
+                        Project.Name = Path.GetFileName(Project.FileName).Replace(".tpd", "");
                         
                         this.Text = Project.Name + " - Ixvara Designer";
                         comment.Text = Project.Comment;

@@ -308,7 +308,7 @@ namespace scdesigner
 		                {
 		                    // Folder and ".tde" are stripped, so "C:\d\Blue.tde" becomes "Blue". A
 		                    // name that fails is skipped and the rest are still added.
-		                    DefaultDesignNames = DefaultDesignNames.add(tfiles[i].Substring(tfiles[i].LastIndexOf("\\") + 1).Replace(".tde", ""));
+		                    DefaultDesignNames = DefaultDesignNames.add(Path.GetFileName(tfiles[i]).Replace(".tde", ""));
 		                }
 		                catch(Exception e)
 		                {

@@ -937,7 +937,7 @@ namespace scdesigner {
         public ImageComboItem[] getAllAudioImageComboItems() {
             ImageComboItem[] list = new ImageComboItem[0];
             for (int i = 0; i < this.Audio.Length; i++) {
-                list = SCDesigner.add(list, new ImageComboItem(i + ":" + this.Audio[i].Substring(this.Audio[i].LastIndexOf("\\") + 1), (int)Images.IT_AUDIO));
+                list = SCDesigner.add(list, new ImageComboItem(i + ":" + System.IO.Path.GetFileName(this.Audio[i]), (int)Images.IT_AUDIO));
             }
             return list;
         }

@@ -267,7 +267,7 @@ namespace scdesigner
 						{
 							filenumber++;
 						}
-						img.Save(directory + "\\I" + filenumber + ".gif", System.Drawing.Imaging.ImageFormat.Gif);
+						img.Save(Path.Combine(directory, "I" + filenumber + ".gif"), System.Drawing.Imaging.ImageFormat.Gif);
 						return "I" + filenumber + ".gif";
 					}
 					else 
@@ -276,7 +276,7 @@ namespace scdesigner
 						{
 							filenumber++;
 						}
-						img.Save(directory + "\\I" + filenumber + ".tif", System.Drawing.Imaging.ImageFormat.Tiff);
+						img.Save(Path.Combine(directory, "I" + filenumber + ".tif"), System.Drawing.Imaging.ImageFormat.Tiff);
 						return "I" + filenumber + ".tif";
 					}
 				}

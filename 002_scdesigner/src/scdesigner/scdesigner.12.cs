@@ -32,7 +32,7 @@ namespace scdesigner
                     }
                     // Passing true keeps the copied events on the clipboard after the application
                     // exits.
-                    Clipboard.SetDataObject(events, true);
+                    Clipboard.SetDataObject(new DataObject(events), true);
                     properties_events_SelectedIndexChanged(null, null);
                 }
             }
@@ -464,8 +464,7 @@ namespace scdesigner
             try
             {
                
-                // GetTempPath ends with a separator, so the subfolder name is joined on directly.
-                string s = Path.GetTempPath() + @"Ixvara\" + @"transfer.xml";
+                string s = Path.Combine(Path.GetTempPath(), "Ixvara", "transfer.xml");
                 try
                 {
                     // The whole transfer folder is cleared before each export. Failures such as a
@@ -482,7 +481,7 @@ namespace scdesigner
                 // viewer receives a complete file as its argument.
                 this.projectSerializeXML(s);
                 ProgressBar.Value = 0;
-                System.Diagnostics.Process.Start(Settings.PathSCViewerXP + @"\scviewerxp.exe", s);
+                System.Diagnostics.Process.Start(Settings.PathSCViewerXP + @"\SCViewerXP.exe", s);
             }
             catch (System.Exception ex)
             {

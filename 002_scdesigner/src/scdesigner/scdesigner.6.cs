@@ -670,10 +670,10 @@ namespace scdesigner
 			}
 			else
 			{
-				if (ValidateName(Project.FileName.Replace(System.IO.Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "")) == true)
+				if (ValidateName(Path.GetFileName(Project.FileName).Replace(".tpd", "")) == true)
 				{
 					Project.Comment = comment.Text;
-					Project.Name = Project.FileName.Replace(System.IO.Directory.GetParent(Project.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "");
+					Project.Name = Path.GetFileName(Project.FileName).Replace(".tpd", "");
 					ProgressBar.Value = 20;
 					ProgressBar.Visible = true;
 					ValidateProject(Project);
@@ -720,7 +720,7 @@ namespace scdesigner
 						return;
 					}
 				}
-				if (ValidateName(DialogSave.FileName.Replace(System.IO.Directory.GetParent(DialogSave.FileName).FullName, "").Replace(".tpd", "").Replace(System.IO.Path.DirectorySeparatorChar.ToString(), "")) == true)
+				if (ValidateName(Path.GetFileName(DialogSave.FileName).Replace(".tpd", "")) == true)
 				{					
 					Project.FileName = DialogSave.FileName;
 					ProjectSave(addToMru);
@@ -835,7 +835,7 @@ namespace scdesigner
 			Stream stream = null;
 			try
 			{
-				design.Name = path.Substring(path.LastIndexOf("\\")+1).Replace(".tde", "");
+				design.Name = Path.GetFileName(path).Replace(".tde", "");
 				stream = System.IO.File.Open(path, System.IO.FileMode.Create);
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
 				binaryFormatter.Serialize(stream, design);
@@ -862,7 +862,7 @@ namespace scdesigner
 				SCProjectDesign ret;
 				ret = (SCProjectDesign)binaryFormatter.Deserialize(stream);
 				stream.Close();
-				ret.Name = path.Substring(path.LastIndexOf("\\")+1).Replace(".tde", "");
+				ret.Name = Path.GetFileName(path).Replace(".tde", "");
 				return ret;
 			}
 			catch (Exception ex)

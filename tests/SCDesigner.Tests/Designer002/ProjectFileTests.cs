@@ -60,6 +60,17 @@ namespace SCDesigner.Tests.Designer002
                 File.Delete(path);
             }
         }
+
+        [Fact]
+        public void CopiedButtonIsPastedOntoAnotherPage()
+        {
+            ProjectRunner runner = RunInProgramDomain<ProjectRunner>();
+            Assert.Equal(new[] {
+                "paste enabled after copy: True",
+                "page 1 after paste: SCButton button_00",
+                "page 0 keeps: button_0",
+            }, runner.CopyPasteOntoNewPage(ProgramPath()));
+        }
     }
 
     [CollectionDefinition("Program002", DisableParallelization = true)]
@@ -69,7 +80,7 @@ namespace SCDesigner.Tests.Designer002
 
     /// <summary>
     /// Runs the user's steps through the form's own methods: New project, a button from the
-    /// toolbar clicked onto the page, a new page, Save, Open.
+    /// toolbar clicked onto the page, a new page, Save, Open; Copy and Paste.
     /// </summary>
     public class ProjectRunner : MarshalByRefObject
     {
@@ -87,26 +98,71 @@ namespace SCDesigner.Tests.Designer002
             throw new MissingMethodException(method);
         }
 
-        public string[] NewSaveOpen(string programPath, string tpdPath)
+        void Start(string programPath)
         {
-            System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
             Assembly program = Assembly.LoadFrom(programPath);
             form = program.GetType("scdesigner.SCDesigner");
             app = Activator.CreateInstance(form, new object[] { new string[0] });
             form.GetField("App", All).SetValue(null, app);
             // the form hands work to its window (BeginInvoke), so it needs its handle
             System.IntPtr handle = ((System.Windows.Forms.Form)app).Handle;
+        }
+
+        /// <summary>A new project with a button clicked onto its first page from the toolbar.</summary>
+        System.Windows.Forms.Control NewProjectWithButton(out object project, out object page0)
+        {
+            Call("ProjectNew", false);
+            project = Get(form, "Project");
+            ((System.Windows.Forms.ToolStripButton)Get(app, "tb_button_button")).Checked = true;
+            page0 = ((Array)Get(project, "Pages")).GetValue(0);
+            Call("AddObjectFromToolBar", page0, new System.Drawing.Point(40, 30));
+            return ((System.Windows.Forms.Control)page0).Controls[0];
+        }
+
+        /// <summary>
+        /// The button chosen in the object list, Edit/Copy, a new page, Edit/Paste.
+        /// </summary>
+        public string[] CopyPasteOntoNewPage(string programPath)
+        {
+            System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+            Start(programPath);
             try
             {
-                Call("ProjectNew", false);
-                object project = Get(form, "Project");
-                seen.Add("pages after new: " + ((Array)Get(project, "Pages")).Length);
+                System.Windows.Forms.Control button = NewProjectWithButton(out object project, out object page0);
+                // the mouse let go after the click, which lists the new button in the object list
+                Call("page_MouseUp", page0, new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 40, 30, 0));
+                // the button chosen in the object list (which keeps a selection once it has its window)
+                IntPtr list = ((System.Windows.Forms.Control)Get(app, "project_pool")).Handle;
+                ((System.Windows.Forms.ListViewItem)Get(button, "ListViewItem")).Selected = true;
+                Call("mi_copy_Click", null, EventArgs.Empty);
+                seen.Add("paste enabled after copy: " + ((System.Windows.Forms.ToolStripMenuItem)Get(app, "mi_paste")).Enabled);
+                Call("PageInsert");
+                Call("mi_paste_Click", null, EventArgs.Empty);
+                System.Windows.Forms.Control.ControlCollection page1 = ((System.Windows.Forms.Control)((Array)Get(project, "Pages")).GetValue(1)).Controls;
+                foreach (System.Windows.Forms.Control pasted in page1)
+                    seen.Add("page 1 after paste: " + pasted.GetType().Name + " " + Get(pasted, "Name"));
+                foreach (System.Windows.Forms.Control kept in ((System.Windows.Forms.Control)page0).Controls)
+                    seen.Add("page 0 keeps: " + Get(kept, "Name"));
+            }
+            finally
+            {
+                // this domain stops serving the clipboard, which the next programs would wait for
+                System.Windows.Forms.Clipboard.Clear();
+                System.Windows.Forms.Clipboard.ContainsText();
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
 
-                System.Windows.Forms.ToolStripButton buttonTool = (System.Windows.Forms.ToolStripButton)Get(app, "tb_button_button");
-                buttonTool.Checked = true;
-                object page0 = ((Array)Get(project, "Pages")).GetValue(0);
-                Call("AddObjectFromToolBar", page0, new System.Drawing.Point(40, 30));
-                System.Windows.Forms.Control button = ((System.Windows.Forms.Control)page0).Controls[0];
+        public string[] NewSaveOpen(string programPath, string tpdPath)
+        {
+            System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+            Start(programPath);
+            try
+            {
+                System.Windows.Forms.Control button = NewProjectWithButton(out object project, out object page0);
+                seen.Add("pages after new: " + ((Array)Get(project, "Pages")).Length);
                 seen.Add("added: " + button.GetType().Name);
                 // the event that closes the program on the panel, which Save asks every project for
                 object programClose = form.GetField("ProgramClose", All).GetValue(null);

@@ -11,8 +11,9 @@ using static SCDesigner.Tests.Designer002.ProgramReflection;
 namespace SCDesigner.Tests.Misc002
 {
     /// <summary>
-    /// Jobs of the 002 program that reach outside code: SC LAN module discovery (the KB_* tools)
-    /// and the tar transfer file. They run in the program's own domain (see ProjectFileTests).
+    /// Jobs of the 002 program that reach outside code: SC LAN module discovery (the KB_* tools),
+    /// the tar transfer file and the images GDI+ writes on export. They run in the program's own
+    /// domain (see ProjectFileTests).
     /// </summary>
     [Collection("Program002")]
     public class ProgramJobsTests
@@ -74,7 +75,27 @@ namespace SCDesigner.Tests.Misc002
                     "packed: True",
                     "left in folder: transfer.tar",
                     "entry: transfer.xml, a project",
+                    "entry: I0.gif, an image",
                 }, runner.PackTransfer(ProjectFileTests.ProgramPath(), dir));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void ExportForDeviceWritesEachImageIntoTheFolderUnderTheNameTransferXmlGives()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "export_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+                Assert.Equal(new[] {
+                    "in folder: I0.gif I1.gif I2.gif transfer.xml",
+                    "named in transfer.xml: I0.gif I1.gif I2.gif",
+                }, runner.ExportForDevice(ProjectFileTests.ProgramPath(), dir));
             }
             finally
             {
@@ -273,8 +294,8 @@ namespace SCDesigner.Tests.Misc002
         }
 
         /// <summary>
-        /// What Send to device does before the transfer: the new project's XML written into the
-        /// export folder, packed to transfer.tar; the archive then read as the panel reads it.
+        /// What Send to device does before the transfer: the new project's XML and its image written
+        /// into the export folder, packed to transfer.tar; the archive then read as the panel reads it.
         /// </summary>
         public string[] PackTransfer(string programPath, string dir)
         {
@@ -292,9 +313,39 @@ namespace SCDesigner.Tests.Misc002
                     for (ICSharpCode.SharpZipLib.Tar.TarEntry entry = input.GetNextEntry(); entry != null; entry = input.GetNextEntry())
                     {
                         string text = new StreamReader(input).ReadToEnd();
-                        seen.Add("entry: " + entry.Name + (text.Contains("<") && text.Length > 100 ? ", a project" : ", " + text.Length + " characters"));
+                        seen.Add("entry: " + entry.Name + (text.StartsWith("GIF8") ? ", an image" : text.Contains("<") && text.Length > 100 ? ", a project" : ", " + text.Length + " characters"));
                     }
                 }
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// Export files for device of a new project into the chosen folder, joined with
+        /// transfer.xml as the menu joins them.
+        /// </summary>
+        public string[] ExportForDevice(string programPath, string dir)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            try
+            {
+                Call(app, "ProjectNew", false);
+                // a button, so that the project has images of more than one kind
+                ((ToolStripButton)Get(app, "tb_button_button")).Checked = true;
+                Call(app, "AddObjectFromToolBar", ((Array)Get(Get(form, "Project"), "Pages")).GetValue(0), new System.Drawing.Point(40, 30));
+                Call(app, "projectSerializeXML", dir + "\\transfer.xml");
+                List<string> files = new List<string>(Array.ConvertAll(Directory.GetFiles(dir), Path.GetFileName));
+                files.Sort();
+                seen.Add("in folder: " + string.Join(" ", files));
+                SortedSet<string> named = new SortedSet<string>();
+                foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(Path.Combine(dir, "transfer.xml")), @"I\d+\.(gif|tif)"))
+                    named.Add(m.Value);
+                seen.Add("named in transfer.xml: " + string.Join(" ", named));
             }
             finally
             {

@@ -1496,7 +1496,7 @@ namespace scdesigner.IPhone
             {
                 newEvents.Add((SCEvent)evt.Clone());
             }
-            Clipboard.SetDataObject(newEvents, true);
+            Clipboard.SetDataObject(new DataObject(newEvents), true);
 
             // A null sender skips the confirmation in btnRemoveCommands_Click, so a cut removes
             // without asking. The clones are put on the clipboard first, so they outlive the
@@ -1514,7 +1514,7 @@ namespace scdesigner.IPhone
             // The second argument keeps the data on the clipboard after the application exits. The
             // copies are clones, so later edits to the control do not change what is on the
             // clipboard.
-            Clipboard.SetDataObject(newEvents, true);
+            Clipboard.SetDataObject(new DataObject(newEvents), true);
         }
 
         private void btnPasteCommands_Click(object sender, EventArgs e)
