@@ -61,6 +61,33 @@ namespace SCDesigner.Tests.Controls001
             Assert.Contains(project.Pages[0].Controls, c => c is ControlPropertiesLabel);
         }
 
+        [Fact]
+        public void ADeletedTemplateComesBackOnUndoOnlyToTheObjectsOfItsKind()
+        {
+            DesignerProject project = NewProject();
+            SCPage page = project.ActivePage;
+            var button = new SCButton { Id = project.Properties.CreateUniqueId() };
+            page.AddControl(button, true);
+            var indicator = new SCIndicator { Id = project.Properties.CreateUniqueId() };
+            page.AddControl(indicator, true);
+            // Names are unique only within a kind: a button design and an indicator design both named "Blue".
+            var buttonTemplate = (global::SharedLibrary.Code.Templates.ControlTemplate)button.Template.Clone();
+            var indicatorTemplate = (global::SharedLibrary.Code.Templates.ControlTemplate)indicator.Template.Clone();
+            buttonTemplate.Name = indicatorTemplate.Name = "Blue";
+            project.AddTemplate(indicatorTemplate);
+            project.AddTemplate(buttonTemplate);
+            project.Properties.FindControl(button.Id).Template = buttonTemplate;
+            project.Properties.FindControl(indicator.Id).Template = indicatorTemplate;
+
+            project.RemoveTemplate(buttonTemplate, true);
+            Assert.Equal("Blue", project.Properties.FindControl(indicator.Id).Template.Name);
+            Undo.ExecuteCurrentUndoStep();
+
+            Assert.IsType<global::SharedLibrary.Code.Templates.ControlTemplateButton>(project.Properties.FindControl(button.Id).Template);
+            Assert.Equal("Blue", project.Properties.FindControl(button.Id).Template.Name);
+            Assert.Same(indicatorTemplate, project.Properties.FindControl(indicator.Id).Template);
+        }
+
         static T Find<T>(System.Windows.Forms.Control parent, string name = null, Func<System.Windows.Forms.Control, bool> match = null) where T : System.Windows.Forms.Control
         {
             foreach (System.Windows.Forms.Control c in parent.Controls)

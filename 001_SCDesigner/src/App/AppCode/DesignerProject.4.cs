@@ -239,8 +239,8 @@ namespace SCDesigner.App.AppCode
         /// <summary>
         /// Before removing the template, this detaches every control that uses it by renaming its
         /// template to the localized NO_TEMPLATE text. The ids of those controls are stored with a
-        /// clone of the template so undo can rebind them. Controls are matched by template name,
-        /// not by reference.
+        /// clone of the template so undo can rebind them. Controls are matched by template name
+        /// and kind, not by reference, as names are unique only within a kind.
         /// </summary>
         public void RemoveTemplate(ControlTemplate template, bool addToUndoBuffer)
         {
@@ -259,7 +259,7 @@ namespace SCDesigner.App.AppCode
                     {
                         foreach (ControlProperties current2 in current.Controls)
                         {
-                            if (current2.Template != null && current2.Template.Name == template.Name)
+                            if (current2.Template != null && current2.Template.Name == template.Name && current2.Template.GetType() == template.GetType())
                             {
                                 current2.Template.Name = RM.GetString("NO_TEMPLATE");
                                 list.Add(current2.Id);
