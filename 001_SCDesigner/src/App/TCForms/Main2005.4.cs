@@ -326,16 +326,16 @@ namespace SCDesigner.App.TCForms
         {
             if (Program.CurrentProject.IsAppleDevice)
             {
-                if (System.IO.File.Exists(Program.PathDefault + "\\DockingState_iPhoneBase.xml"))
+                if (System.IO.File.Exists(Program.PATH + "\\DockingState_iPhoneBase.xml"))
                 {
-                    dockManager1.LoadStateFromFile(Program.PathDefault + "\\DockingState_iPhoneBase.xml");
+                    dockManager1.LoadStateFromFile(Program.PATH + "\\DockingState_iPhoneBase.xml");
                 }
             }
             else
             {
-                if (System.IO.File.Exists(Program.PathDefault + "\\DockingState_Base.xml"))
+                if (System.IO.File.Exists(Program.PATH + "\\DockingState_Base.xml"))
                 {
-                    dockManager1.LoadStateFromFile(Program.PathDefault + "\\DockingState_Base.xml");
+                    dockManager1.LoadStateFromFile(Program.PATH + "\\DockingState_Base.xml");
                 }
             }
             // The locale is applied after any layout load, and also when no layout file was found.
