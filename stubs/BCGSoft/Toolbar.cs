@@ -1,5 +1,6 @@
 // Stands in for the BCGSoft library: toolbars, the menu bar and the status bars, built on the
-// Windows Forms ToolStrip. The items come from the command objects in ItemCollection.
+// Windows Forms ToolStrip. The items come from the command objects in ItemCollection; the context
+// menu of a toolbar offers Customize.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -7,6 +8,7 @@ using System.Drawing;
 using System.Windows.Forms;
 using BCGSoft.Controls.Shared;
 using BCGSoft.Design.Shared;
+using BCGSoft.Localization;
 using BCGSoft.Shared;
 
 namespace BCGSoft.ControlBars
@@ -22,6 +24,9 @@ namespace BCGSoft.ControlBars
 		{
 			GripStyle = ToolStripGripStyle.Hidden;
 			itemCollection.Changed += delegate { RebuildItems(); };
+			// Its context menu's Customize entry raises the manager's customize command.
+			ContextMenuStrip = new ContextMenuStrip();
+			ContextMenuStrip.Items.Add(Localizer.GetString("Customize", "Customize") + "...", null, delegate { parentManager?.OnExecuteCommand(null, new ExecuteCommandEventArgs(parentManager.CustomizeButtonID, null)); });
 		}
 
 		public CommandObjectCollection ItemCollection

@@ -1,5 +1,6 @@
 using System.IO;
 using System.Reflection;
+using System.Windows.Forms;
 using SCDesigner.App.TCForms;
 using Xunit;
 
@@ -45,6 +46,28 @@ namespace SCDesigner.Tests.Designer001
             File.Delete(state);
             Assert.Contains("panePages", saved);
             Assert.DoesNotContain("Visible=\"false\"", saved);
+        }
+
+        [Fact]
+        public void CustomizeFromAToolbarsContextMenuOpensTheToolbarList()
+        {
+            string shown = null;
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal)
+                    {
+                        timer.Stop();
+                        shown = f.Text;
+                        f.Close();
+                        return;
+                    }
+            };
+            timer.Start();
+            Field<BCGSoft.ControlBars.Toolbar>("toolbarStandard").ContextMenuStrip.Items[0].PerformClick();
+            timer.Dispose();
+            Assert.Equal("Customize", shown);
         }
     }
 }
