@@ -1,6 +1,9 @@
+using System;
 using System.IO;
 using System.Reflection;
 using System.Windows.Forms;
+using SCDesigner.App.SCControls;
+using SCDesigner.App.TCControls;
 using SCDesigner.App.TCForms;
 using Xunit;
 
@@ -48,26 +51,89 @@ namespace SCDesigner.Tests.Designer001
             Assert.DoesNotContain("Visible=\"false\"", saved);
         }
 
-        [Fact]
-        public void CustomizeFromAToolbarsContextMenuOpensTheToolbarList()
+        /// <summary>Runs act; the first modal window it opens is given to answer, which closes it.</summary>
+        private static void OnModal(Action<Form> answer, Action act)
         {
-            string shown = null;
             Timer timer = new Timer { Interval = 50 };
             timer.Tick += delegate
             {
                 foreach (Form f in Application.OpenForms)
-                    if (f.Modal)
+                    if (f.Modal && f.Visible)
                     {
                         timer.Stop();
-                        shown = f.Text;
-                        f.Close();
+                        answer(f);
                         return;
                     }
             };
             timer.Start();
-            Field<BCGSoft.ControlBars.Toolbar>("toolbarStandard").ContextMenuStrip.Items[0].PerformClick();
-            timer.Dispose();
+            try { act(); }
+            finally { timer.Dispose(); }
+        }
+
+        [Fact]
+        public void CustomizeFromAToolbarsContextMenuOpensTheToolbarList()
+        {
+            string shown = null;
+            OnModal(f => { shown = f.Text; f.Close(); },
+                () => Field<BCGSoft.ControlBars.Toolbar>("toolbarStandard").ContextMenuStrip.Items[0].PerformClick());
             Assert.Equal("Customize", shown);
+        }
+
+        /// <summary>A new project with a button on its page, the button selected as by a click.</summary>
+        private SCButton NewButton()
+        {
+            window.Call("CreateNewProject");
+            SCButton button = new SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(button, true);
+            button.Selected = true;
+            Program.CurrentProject.FocusedItem = button;
+            return button;
+        }
+
+        [Fact]
+        public void AnObjectDeletedFromTheToolbarLeavesTheControlsTree()
+        {
+            SCButton button = NewButton();
+            MyCheckboxTreeView tree = Field<MyCheckboxTreeView>("treeViewControls");
+            Assert.Equal(button.Name, tree.Nodes[0].Nodes[0].Text);
+
+            OnModal(f => f.DialogResult = DialogResult.Yes, () => Run("menuBtnDelete_ExecuteCommand"));
+
+            Assert.Empty(Program.CurrentProject.ActivePage.Controls);
+            Assert.Empty(tree.Nodes[0].Nodes);
+        }
+
+        [Fact]
+        public void AClickOnTheSelectedObjectsNodeRenamesItByLabelEdit()
+        {
+            SCButton button = NewButton();
+            MyCheckboxTreeView tree = Field<MyCheckboxTreeView>("treeViewControls");
+            Control pane = tree.Parent, canvas = Program.CurrentProject.ActivePage.Parent;
+            Form form = new Form();
+            try
+            {
+                // The tree and the page stand on a shown window, as in the main window.
+                form.Controls.Add(tree);
+                form.Controls.Add(Program.CurrentProject.ActivePage);
+                form.Show();
+                TreeNode node = tree.Nodes[0].Nodes[0];
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0);
+                MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", All);
+                mouseDown.Invoke(tree, new object[] { click });
+                mouseDown.Invoke(tree, new object[] { click });
+                Assert.True(node.IsEditing);
+                Assert.True(tree.ContainsFocus);
+
+                typeof(TreeView).GetMethod("OnAfterLabelEdit", All).Invoke(tree, new object[] { new NodeLabelEditEventArgs(node, "Lamp") });
+            }
+            finally
+            {
+                pane.Controls.Add(tree);
+                canvas?.Controls.Add(Program.CurrentProject.ActivePage);
+                form.Dispose();
+            }
+            Assert.Equal("Lamp", button.Name);
+            Assert.Equal("Lamp", tree.Nodes[0].Nodes[0].Text);
         }
     }
 }

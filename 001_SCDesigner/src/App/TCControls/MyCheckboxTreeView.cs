@@ -8,8 +8,8 @@ namespace SCDesigner.App.TCControls
     /// <summary>
     /// Tree view of pages and elements with several selected nodes: a click selects one node,
     /// Ctrl+click adds or removes a node, Shift+click selects the nodes between the last clicked
-    /// one and this one (same parent). Selected nodes are highlighted; every change of the
-    /// selection raises SelectedObjectsChangedEvent.
+    /// one and this one (same parent), a click on the label of the one selected node edits it.
+    /// Selected nodes are highlighted; every change of the selection raises SelectedObjectsChangedEvent.
     /// </summary>
     public class MyCheckboxTreeView : TreeView
     {
@@ -47,6 +47,15 @@ namespace SCDesigner.App.TCControls
                 return;
 
             TreeNode node = hit.Node;
+            if (LabelEdit && e.Clicks == 1 && ModifierKeys == Keys.None && selectedNodes.Count == 1 && selectedNodes[0] == node
+                && hit.Location == TreeViewHitTestLocations.Label)
+            {
+                // a click on the label of the one selected node edits it; the selection stays, so
+                // no change is raised that would take the focus from the edit box
+                if (!node.IsEditing)
+                    node.BeginEdit();
+                return;
+            }
             RemovePaint();
             if ((ModifierKeys & Keys.Control) == Keys.Control)
             {

@@ -766,6 +766,7 @@ namespace SCDesigner.App.TCForms
                     }
                     // The page change event is raised even when every object was skipped.
                     this.OnPage_ChangedEvent();
+                    UpdateTreeViewControls();
                 }
             }
         }
