@@ -79,6 +79,14 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal("Customize", shown);
         }
 
+        [Fact]
+        public void TheProjectFileDialogsOfferProjectFiles()
+        {
+            // The window's layout resources leave the filters the code gives the dialogs.
+            Assert.Equal("Projekte (*.tcp)|*.tcp", Field<SaveFileDialog>("saveFileDialogProject").Filter);
+            Assert.Equal("Projekte (*.tcp)|*.tcp|Alte Projekte (*.tpd)|*.tpd", Field<OpenFileDialog>("openFileDialogProject").Filter);
+        }
+
         /// <summary>A new project with a button on its page, the button selected as by a click.</summary>
         private SCButton NewButton()
         {
