@@ -5,6 +5,7 @@ using System.Windows.Forms;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.TCForms;
+using SharedLibrary.Devices;
 using Xunit;
 
 namespace SCDesigner.Tests.Designer001
@@ -142,6 +143,32 @@ namespace SCDesigner.Tests.Designer001
             }
             Assert.Equal("Lamp", button.Name);
             Assert.Equal("Lamp", tree.Nodes[0].Nodes[0].Text);
+        }
+
+        private static MaskedTextBox PortBox(Control parent, string name)
+        {
+            return (MaskedTextBox)parent.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void ThePortBoxesOfTheKnxGatewayAndTheDriverEditorShowTheirPort()
+        {
+            window.Call("CreateNewProject");
+            // Both stand on the program's dark windows with white text.
+            using (BaseWindow dialog = new BaseWindow())
+            {
+                DeviceParametersKNX knx = new DeviceParametersKNX(new DeviceSiemensN146 { Port = 3671 });
+                dialog.Controls.Add(knx);
+                MaskedTextBox box = PortBox(knx, "txtPortN146");
+                Assert.Equal("3671", box.Text);
+                Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
+            }
+            using (DriverEditDialog editor = new DriverEditDialog(new SerialDriver { NetworkPort = "7000" }, new DeviceUserDevice()))
+            {
+                MaskedTextBox box = PortBox(editor, "txtPort");
+                Assert.Equal("7000", box.Text);
+                Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
+            }
         }
     }
 }

@@ -512,6 +512,7 @@ namespace SCDesigner.App.TCControls
 			resources.ApplyResources(this.txtPortN146, "txtPortN146");
 			this.txtPortN146.BackgroundImage = null;
 			this.txtPortN146.Font = null;
+			this.txtPortN146.ForeColor = System.Drawing.Color.Black;
 			this.txtPortN146.Name = "txtPortN146";
 			this.txtPortN146.TextChanged += new System.EventHandler(this.txtPortN146_TextChanged);
 			this.label6.AccessibleDescription = null;
@@ -546,6 +547,7 @@ namespace SCDesigner.App.TCControls
 			resources.ApplyResources(this.txtPortN148, "txtPortN148");
 			this.txtPortN148.BackgroundImage = null;
 			this.txtPortN148.Font = null;
+			this.txtPortN148.ForeColor = System.Drawing.Color.Black;
 			this.txtPortN148.Name = "txtPortN148";
 			this.txtPortN148.TextChanged += new System.EventHandler(this.txtPortN148_TextChanged);
 			this.label8.AccessibleDescription = null;

@@ -239,6 +239,7 @@ namespace SCDesigner.App.TCForms
             // 
             resources.ApplyResources(this.txtPort, "txtPort");
             this.txtPort.Name = "txtPort";
+            this.txtPort.ForeColor = System.Drawing.Color.Black;
             // 
             // txtIPAddress
             // 
