@@ -170,5 +170,25 @@ namespace SCDesigner.Tests.Designer001
                 Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
             }
         }
+
+        [Fact]
+        public void TheRowsAnObjectKindAddsLieInsideThePropertyRowsPanel()
+        {
+            window.Call("CreateNewProject");
+            SCLabel label = new SCLabel { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(label, true);
+            Program.CurrentProject.FocusedItem = label;
+            using (Form form = new Form())
+            {
+                var ui = new SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesLabelUI((global::SharedLibrary.Code.Properties.ControlPropertiesLabel)label.Properties);
+                form.Controls.Add(ui);
+                form.Show();
+                FlowLayoutPanel rows = (FlowLayoutPanel)ui.Controls.Find("flowLayoutPanel1", true)[0];
+                // The label's text row comes after the rows every kind has.
+                Control text = rows.Controls[rows.Controls.Count - 1];
+                Assert.Equal("PropertyRows", text.GetType().Name);
+                Assert.InRange(text.Bottom, 1, rows.ClientSize.Height);
+            }
+        }
     }
 }
