@@ -88,6 +88,34 @@ namespace SCDesigner.Tests.Controls001
             Assert.Same(indicatorTemplate, project.Properties.FindControl(indicator.Id).Template);
         }
 
+        [Fact]
+        public void AnObjectRenamedAndDeletedComesBackOnUndoWithoutTakingAnothersPlace()
+        {
+            DesignerProject project = NewProject();
+            var main = (SCDesigner.App.TCForms.Main2005)Program.GetField("MainApplication").GetValue(null);
+            typeof(SCDesigner.App.TCForms.Main2005).GetMethod("AddMainFormAsListener", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+            var indicator = new SCIndicator { Id = project.Properties.CreateUniqueId() };
+            project.ActivePage.AddControl(indicator, true);
+            var button = new SCButton { Id = project.Properties.CreateUniqueId() };
+            project.ActivePage.AddControl(button, true);
+            SCObject shown = Find<SCIndicator>(project.ActivePage);
+            shown.Selected = true;
+            project.FocusedItem = shown;
+            string before = shown.Name;
+
+            // Renamed in the property pane, then deleted: it comes back at the front of the page.
+            var panel = Find<SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesIndicatorUI>(main);
+            Find<System.Windows.Forms.TextBox>(panel, "txtName").Text = "Lamp";
+            typeof(SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesUI).GetMethod("txtName_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, null });
+            project.ActivePage.RemoveControl(shown, true);
+            Undo.ExecuteCurrentUndoStep();
+            Undo.ExecuteCurrentUndoStep();
+
+            Assert.Equal(before, project.Properties.FindControl(indicator.Id).Name);
+            Assert.IsType<ControlPropertiesButton>(project.Properties.FindControl(button.Id));
+            Assert.Equal(2, project.Pages[0].Controls.Count);
+        }
+
         static T Find<T>(System.Windows.Forms.Control parent, string name = null, Func<System.Windows.Forms.Control, bool> match = null) where T : System.Windows.Forms.Control
         {
             foreach (System.Windows.Forms.Control c in parent.Controls)

@@ -567,14 +567,15 @@ namespace SCDesigner.App.AppCode {
                         break;
 
                     case UndoStepType.ObjectPropertyChanged:
-                        // Swaps the stored ControlProperties with the one at the same index.
+                        // Swaps the stored ControlProperties with the control of the same id; its
+                        // index may have changed since (deleted controls come back at the front).
                         // Afterwards Data[2] holds the replaced instance, so the next Execute
                         // swaps them back. A bad index or cast is swallowed, and in that case Mode
                         // is still flipped below.
                         try {
                             pageIndex = (int)this.Data[0];
-                            int controlIndex = (int)this.Data[1];
                             ControlProperties newControl = (ControlProperties)this.Data[2];
+                            int controlIndex = Program.CurrentProject.Properties.Pages[pageIndex].Controls.FindIndex(c => c.Id == newControl.Id);
                             ControlProperties oldControl = Program.CurrentProject.Properties.Pages[pageIndex].Controls[controlIndex];
                             Program.CurrentProject.Properties.Pages[pageIndex].Controls[controlIndex] = newControl;
                             this.Data[2] = oldControl;
