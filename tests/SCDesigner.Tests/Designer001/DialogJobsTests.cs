@@ -114,17 +114,6 @@ namespace SCDesigner.Tests.Designer001
             return null;
         }
 
-        /// <summary>A new project with a button on its page, the button selected as by a click.</summary>
-        private SCButton NewButton()
-        {
-            window.Call("CreateNewProject");
-            SCButton button = new SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
-            Program.CurrentProject.ActivePage.AddControl(button, true);
-            button.Selected = true;
-            Program.CurrentProject.FocusedItem = button;
-            return button;
-        }
-
         [Fact]
         public void TimerAddedToTheProjectRunsTheCommandChosenForIt()
         {
@@ -185,7 +174,7 @@ namespace SCDesigner.Tests.Designer001
         [Fact]
         public void VisibilityConditionChosenInTheEditorGoesToTheButton()
         {
-            SCButton button = NewButton();
+            SCButton button = window.NewButton();
             ControlPropertiesUI panel = Find<ControlPropertiesUI>(window.Main);
             WhenShown<VisiblityEditor>(dlg =>
             {

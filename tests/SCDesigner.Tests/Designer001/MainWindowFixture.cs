@@ -1,5 +1,6 @@
 using System.Reflection;
 using SCDesigner.App.AppCode;
+using SCDesigner.App.SCControls;
 using SCDesigner.App.TCForms;
 using Xunit;
 
@@ -21,6 +22,17 @@ namespace SCDesigner.Tests.Designer001
             Program.MainApplication = Main;
             if (Program.BaseDevices.Count == 0)
                 typeof(Program).GetMethod("GenerateBaseDevices", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
+        }
+
+        /// <summary>A new project with a button on its page, the button selected as by a click.</summary>
+        public SCButton NewButton()
+        {
+            Call("CreateNewProject");
+            SCButton button = new SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(button, true);
+            button.Selected = true;
+            Program.CurrentProject.FocusedItem = button;
+            return button;
         }
 
         /// <summary>Calls a method of the main window by name (also the private ones its menus call).</summary>

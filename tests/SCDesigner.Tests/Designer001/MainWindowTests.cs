@@ -88,21 +88,10 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal("Projekte (*.tcp)|*.tcp|Alte Projekte (*.tpd)|*.tpd", Field<OpenFileDialog>("openFileDialogProject").Filter);
         }
 
-        /// <summary>A new project with a button on its page, the button selected as by a click.</summary>
-        private SCButton NewButton()
-        {
-            window.Call("CreateNewProject");
-            SCButton button = new SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
-            Program.CurrentProject.ActivePage.AddControl(button, true);
-            button.Selected = true;
-            Program.CurrentProject.FocusedItem = button;
-            return button;
-        }
-
         [Fact]
         public void AnObjectDeletedFromTheToolbarLeavesTheControlsTree()
         {
-            SCButton button = NewButton();
+            SCButton button = window.NewButton();
             MyCheckboxTreeView tree = Field<MyCheckboxTreeView>("treeViewControls");
             Assert.Equal(button.Name, tree.Nodes[0].Nodes[0].Text);
 
@@ -115,7 +104,7 @@ namespace SCDesigner.Tests.Designer001
         [Fact]
         public void AClickOnTheSelectedObjectsNodeRenamesItByLabelEdit()
         {
-            SCButton button = NewButton();
+            SCButton button = window.NewButton();
             MyCheckboxTreeView tree = Field<MyCheckboxTreeView>("treeViewControls");
             Control pane = tree.Parent, canvas = Program.CurrentProject.ActivePage.Parent;
             Form form = new Form();
