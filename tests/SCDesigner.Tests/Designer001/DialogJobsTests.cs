@@ -114,17 +114,6 @@ namespace SCDesigner.Tests.Designer001
             return null;
         }
 
-        /// <summary>A new project with a button on its page, the button selected as by a click.</summary>
-        private SCButton NewButton()
-        {
-            window.Call("CreateNewProject");
-            SCButton button = new SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
-            Program.CurrentProject.ActivePage.AddControl(button, true);
-            button.Selected = true;
-            Program.CurrentProject.FocusedItem = button;
-            return button;
-        }
-
         /// <summary>
         /// Commands of a button that act on another element or on a timer: the element is picked
         /// from the page (only text fields are offered for a text), the timer from the project's
@@ -133,7 +122,7 @@ namespace SCDesigner.Tests.Designer001
         [Fact]
         public void CommandTargetsArePickedFromThePageAndTheTimersAndListedByName()
         {
-            NewButton();
+            window.NewButton();
             window.Call("UpdateMainForm");
             Program.CurrentProject.ActivePage.AddControl(new SCTextfield { Id = Program.CurrentProject.Properties.CreateUniqueId(), Name = "News" }, false);
             Program.CurrentProject.Properties.Timers.Add(new IxvaraTimer { Name = "Blink" });
@@ -225,7 +214,7 @@ namespace SCDesigner.Tests.Designer001
         [Fact]
         public void VisibilityConditionChosenInTheEditorGoesToTheButton()
         {
-            SCButton button = NewButton();
+            SCButton button = window.NewButton();
             ControlPropertiesUI panel = Find<ControlPropertiesUI>(window.Main);
             WhenShown<VisiblityEditor>(dlg =>
             {

@@ -1,0 +1,183 @@
+using System;
+using System.IO;
+using System.Reflection;
+using System.Windows.Forms;
+using SCDesigner.App.SCControls;
+using SCDesigner.App.TCControls;
+using SCDesigner.App.TCForms;
+using SharedLibrary.Devices;
+using Xunit;
+
+namespace SCDesigner.Tests.Designer001
+{
+    /// <summary>The main window's own commands, run through their handlers as the menus run them.</summary>
+    [Collection("Main window")]
+    public class MainWindowTests
+    {
+        private const BindingFlags All = BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public;
+        private readonly MainWindowFixture window;
+
+        public MainWindowTests(MainWindowFixture window)
+        {
+            this.window = window;
+        }
+
+        private T Field<T>(string name)
+        {
+            return (T)typeof(Main2005).GetField(name, All).GetValue(window.Main);
+        }
+
+        /// <summary>Runs a command handler as its menu entry or button does.</summary>
+        private void Run(string handler)
+        {
+            typeof(Main2005).GetMethod(handler, All).Invoke(window.Main, new object[] { null, null });
+        }
+
+        [Fact]
+        public void ResetLayoutOpensTheClosedPanesAgain()
+        {
+            // The program's folder, where the default layouts ship (the test host starts elsewhere).
+            Program.PATH = System.AppDomain.CurrentDomain.BaseDirectory;
+            window.Call("CreateNewProject");
+            Field<BCGSoft.ControlBars.DockingPane>("panePages").Close();
+            Field<BCGSoft.ControlBars.DockingPane>("paneProperties").Close();
+
+            Run("AutoAllignWindows_OnExecuteCommand");
+
+            string state = Path.GetTempFileName();
+            Field<BCGSoft.ControlBars.DockManager>("dockManager1").SaveStateToFile(state);
+            string saved = File.ReadAllText(state);
+            File.Delete(state);
+            Assert.Contains("panePages", saved);
+            Assert.DoesNotContain("Visible=\"false\"", saved);
+        }
+
+        /// <summary>Runs act; the first modal window it opens is given to answer, which closes it.</summary>
+        private static void OnModal(Action<Form> answer, Action act)
+        {
+            Timer timer = new Timer { Interval = 50 };
+            timer.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f.Modal && f.Visible)
+                    {
+                        timer.Stop();
+                        answer(f);
+                        return;
+                    }
+            };
+            timer.Start();
+            try { act(); }
+            finally { timer.Dispose(); }
+        }
+
+        [Fact]
+        public void CustomizeFromAToolbarsContextMenuOpensTheToolbarList()
+        {
+            string shown = null;
+            OnModal(f => { shown = f.Text; f.Close(); },
+                () => Field<BCGSoft.ControlBars.Toolbar>("toolbarStandard").ContextMenuStrip.Items[0].PerformClick());
+            Assert.Equal("Customize", shown);
+        }
+
+        [Fact]
+        public void TheProjectFileDialogsOfferProjectFiles()
+        {
+            // The window's layout resources leave the filters the code gives the dialogs.
+            Assert.Equal("Projekte (*.tcp)|*.tcp", Field<SaveFileDialog>("saveFileDialogProject").Filter);
+            Assert.Equal("Projekte (*.tcp)|*.tcp|Alte Projekte (*.tpd)|*.tpd", Field<OpenFileDialog>("openFileDialogProject").Filter);
+        }
+
+        [Fact]
+        public void AnObjectDeletedFromTheToolbarLeavesTheControlsTree()
+        {
+            SCButton button = window.NewButton();
+            MyCheckboxTreeView tree = Field<MyCheckboxTreeView>("treeViewControls");
+            Assert.Equal(button.Name, tree.Nodes[0].Nodes[0].Text);
+
+            OnModal(f => f.DialogResult = DialogResult.Yes, () => Run("menuBtnDelete_ExecuteCommand"));
+
+            Assert.Empty(Program.CurrentProject.ActivePage.Controls);
+            Assert.Empty(tree.Nodes[0].Nodes);
+        }
+
+        [Fact]
+        public void AClickOnTheSelectedObjectsNodeRenamesItByLabelEdit()
+        {
+            SCButton button = window.NewButton();
+            MyCheckboxTreeView tree = Field<MyCheckboxTreeView>("treeViewControls");
+            Control pane = tree.Parent, canvas = Program.CurrentProject.ActivePage.Parent;
+            Form form = new Form();
+            try
+            {
+                // The tree and the page stand on a shown window, as in the main window.
+                form.Controls.Add(tree);
+                form.Controls.Add(Program.CurrentProject.ActivePage);
+                form.Show();
+                TreeNode node = tree.Nodes[0].Nodes[0];
+                MouseEventArgs click = new MouseEventArgs(MouseButtons.Left, 1, node.Bounds.X + 2, node.Bounds.Y + 2, 0);
+                MethodInfo mouseDown = typeof(Control).GetMethod("OnMouseDown", All);
+                mouseDown.Invoke(tree, new object[] { click });
+                mouseDown.Invoke(tree, new object[] { click });
+                Assert.True(node.IsEditing);
+                Assert.True(tree.ContainsFocus);
+
+                typeof(TreeView).GetMethod("OnAfterLabelEdit", All).Invoke(tree, new object[] { new NodeLabelEditEventArgs(node, "Lamp") });
+            }
+            finally
+            {
+                pane.Controls.Add(tree);
+                canvas?.Controls.Add(Program.CurrentProject.ActivePage);
+                form.Dispose();
+            }
+            Assert.Equal("Lamp", button.Name);
+            Assert.Equal("Lamp", tree.Nodes[0].Nodes[0].Text);
+        }
+
+        private static MaskedTextBox PortBox(Control parent, string name)
+        {
+            return (MaskedTextBox)parent.Controls.Find(name, true)[0];
+        }
+
+        [Fact]
+        public void ThePortBoxesOfTheKnxGatewayAndTheDriverEditorShowTheirPort()
+        {
+            window.Call("CreateNewProject");
+            // Both stand on the program's dark windows with white text.
+            using (BaseWindow dialog = new BaseWindow())
+            {
+                DeviceParametersKNX knx = new DeviceParametersKNX(new DeviceSiemensN146 { Port = 3671 });
+                dialog.Controls.Add(knx);
+                MaskedTextBox box = PortBox(knx, "txtPortN146");
+                Assert.Equal("3671", box.Text);
+                Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
+            }
+            using (DriverEditDialog editor = new DriverEditDialog(new SerialDriver { NetworkPort = "7000" }, new DeviceUserDevice()))
+            {
+                MaskedTextBox box = PortBox(editor, "txtPort");
+                Assert.Equal("7000", box.Text);
+                Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
+            }
+        }
+
+        [Fact]
+        public void TheRowsAnObjectKindAddsLieInsideThePropertyRowsPanel()
+        {
+            window.Call("CreateNewProject");
+            SCLabel label = new SCLabel { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(label, true);
+            Program.CurrentProject.FocusedItem = label;
+            using (Form form = new Form())
+            {
+                var ui = new SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesLabelUI((global::SharedLibrary.Code.Properties.ControlPropertiesLabel)label.Properties);
+                form.Controls.Add(ui);
+                form.Show();
+                FlowLayoutPanel rows = (FlowLayoutPanel)ui.Controls.Find("flowLayoutPanel1", true)[0];
+                // The label's text row comes after the rows every kind has.
+                Control text = rows.Controls[rows.Controls.Count - 1];
+                Assert.Equal("PropertyRows", text.GetType().Name);
+                Assert.InRange(text.Bottom, 1, rows.ClientSize.Height);
+            }
+        }
+    }
+}
