@@ -503,8 +503,8 @@ namespace SCDesigner.App.TCForms
                 if (System.IO.File.Exists(Program.PathDefault + @"\DockingState_iPhone.xml"))
                     dockManager1.LoadStateFromFile(Program.PathDefault + @"\DockingState_iPhone.xml");
                 else
-                    if (System.IO.File.Exists(Program.PathDefault + @"\DockingState_iPhoneBase.xml"))
-                        dockManager1.LoadStateFromFile(Program.PathDefault + @"\DockingState_iPhoneBase.xml");
+                    if (System.IO.File.Exists(Program.PATH + @"\DockingState_iPhoneBase.xml"))
+                        dockManager1.LoadStateFromFile(Program.PATH + @"\DockingState_iPhoneBase.xml");
             }            
             
             IPhoneForm.UpdateWindow();
@@ -567,8 +567,8 @@ namespace SCDesigner.App.TCForms
                 if (System.IO.File.Exists(Program.PathDefault + @"\DockingState_TCMain2005.xml"))
                     dockManager1.LoadStateFromFile(Program.PathDefault + @"\DockingState_TCMain2005.xml");
                 else
-                    if (System.IO.File.Exists(Program.PathDefault + @"\DockingState_Base.xml"))
-                        dockManager1.LoadStateFromFile(Program.PathDefault + @"\DockingState_Base.xml");
+                    if (System.IO.File.Exists(Program.PATH + @"\DockingState_Base.xml"))
+                        dockManager1.LoadStateFromFile(Program.PATH + @"\DockingState_Base.xml");
             }            
 
             IPhoneForm.Visible = false;

@@ -63,9 +63,9 @@ namespace SCDesigner.App.TCForms
                 {
                     dockManager1.LoadStateFromFile(Program.PathDefault + "\\DockingState_TCMain2005.xml");
                 }
-                else if (File.Exists(Program.PathDefault + "\\DockingState_Base.xml"))
+                else if (File.Exists(Program.PATH + "\\DockingState_Base.xml"))
                 {
-                    dockManager1.LoadStateFromFile(Program.PathDefault + "\\DockingState_Base.xml");
+                    dockManager1.LoadStateFromFile(Program.PATH + "\\DockingState_Base.xml");
                 }
             }
             catch (Exception ex)
