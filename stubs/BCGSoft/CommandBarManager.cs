@@ -1,6 +1,7 @@
 // Stands in for the BCGSoft library: the command bar manager. It puts its menu bar, toolbars and
 // status bar on ParentForm, runs keyboard shortcuts, and raises ExecuteCommand for every command
-// the user runs and UpdateCmdUI for the entries of a menu that is about to open.
+// the user runs and UpdateCmdUI for the entries of a menu that is about to open. It knows its
+// commands by ID.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -22,6 +23,7 @@ namespace BCGSoft.ControlBars
 	{
 		private readonly List<Toolbar> bars = new List<Toolbar>();
 		private readonly List<CommandObject> shortcutCommands = new List<CommandObject>();
+		private readonly List<CommandObject> commands = new List<CommandObject>();
 		private Form parentForm;
 		private bool keysHooked;
 
@@ -138,6 +140,21 @@ namespace BCGSoft.ControlBars
 		{
 			if (!bars.Contains(bar))
 				bars.Add(bar);
+		}
+
+		internal void RegisterCommand(CommandObject command)
+		{
+			if (!commands.Contains(command))
+				commands.Add(command);
+		}
+
+		/// <summary>The commands with the given ID, the asking one among them.</summary>
+		internal List<CommandObject> CommandsWithID(int id, CommandObject asking)
+		{
+			List<CommandObject> found = commands.FindAll(c => c.ID == id);
+			if (!found.Contains(asking))
+				found.Add(asking);
+			return found;
 		}
 
 		internal void RegisterShortcut(CommandObject command)

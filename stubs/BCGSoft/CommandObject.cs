@@ -1,6 +1,8 @@
 // Stands in for the BCGSoft library: the command objects behind menu entries and toolbar buttons.
 // A command object is not a control; each place that shows it (a toolbar, a menu, a popup menu)
 // gets its own Windows Forms ToolStripItem ("view"), and every state change is pushed to all views.
+// The commands of one manager that share an ID (a menu entry and a toolbar button) share their
+// enabled and checked state.
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
@@ -49,13 +51,33 @@ namespace BCGSoft.Controls.Shared
 		public bool Enabled
 		{
 			get { return enabled; }
-			set { enabled = value; UpdateViews(); }
+			set
+			{
+				foreach (CommandObject command in SameCommand())
+				{
+					command.enabled = value;
+					command.UpdateViews();
+				}
+			}
 		}
 
 		public bool Checked
 		{
 			get { return isChecked; }
-			set { isChecked = value; UpdateViews(); }
+			set
+			{
+				foreach (CommandObject command in SameCommand())
+				{
+					command.isChecked = value;
+					command.UpdateViews();
+				}
+			}
+		}
+
+		/// <summary>This command and the others of its manager with its ID; an ID below 1 is no command's own.</summary>
+		private IEnumerable<CommandObject> SameCommand()
+		{
+			return manager != null && ID > 0 ? manager.CommandsWithID(ID, this) : new CommandObject[] { this };
 		}
 
 		public bool IsSeparator
@@ -102,6 +124,7 @@ namespace BCGSoft.Controls.Shared
 			set
 			{
 				manager = value;
+				manager?.RegisterCommand(this);
 				if (manager != null && shortcut != Keys.None)
 					manager.RegisterShortcut(this);
 			}
