@@ -398,10 +398,8 @@ namespace SCDesigner.App.TCForms
                     dockManager1.SaveStateToFile(Program.PathDefault + "\\DockingState_TCMain2005.xml");
                 }
 
-                Program.DeleteTempFolder();
-                DestroyHandle();
-                Dispose(true);
-
+                // Networking ends while the window still exists: stopping the server ends the
+                // polling of the active device, which updates the toolbar through this window.
                 try
                 {
                     // Termination of networking
@@ -412,6 +410,11 @@ namespace SCDesigner.App.TCForms
                 }
                 catch (Exception)
                 { }
+
+                Program.DeleteTempFolder();
+                DestroyHandle();
+                Dispose(true);
+
                 if (updateWebClient != null && updateWebClient.IsBusy)
                 {
                     updateWebClient.CancelAsync();
