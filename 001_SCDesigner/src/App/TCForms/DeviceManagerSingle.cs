@@ -190,8 +190,8 @@ namespace SCDesigner.App.TCForms
                         foreach (ListViewItem li in ixvaraEntity.AvailableProjects)
                         {
                             // A ListViewItem can belong to only one ListView, so the entity's
-                            // items are cloned rather than added directly.
-                            listViewProjectPool.Items.Add((ListViewItem)li.Clone());
+                            // items are copied rather than added directly.
+                            listViewProjectPool.Items.Add(new ListViewItem(new string[] { li.Text, li.SubItems[1].Text }, li.ImageIndex));
                         }
                     }
                 }
