@@ -117,6 +117,8 @@ namespace SCDesigner.Tests.Misc001
                 Assert.Equal(new[] {
                     "connected: True",
                     "module: Relay 8 out127.0.0.5, MAC 00-1A-2B-3C-4D-5E",
+                    "connection manager: Relay 8 out 127.0.0.5 00:1A:2B:3C:4D:5E",
+                    "editor opened",
                     "after disconnect: 0 modules",
                 }, runner.Discover(modules, "127.0.0.1"));
             }
@@ -127,7 +129,10 @@ namespace SCDesigner.Tests.Misc001
         }
     }
 
-    /// <summary>Runs SC LAN discovery in the program's folder as Program.Main starts it when the setting is on.</summary>
+    /// <summary>
+    /// Runs SC LAN discovery in the program's folder as Program.Main starts it when the setting is on;
+    /// the connection manager lists the modules and opens the selected one's editor under it.
+    /// </summary>
     public class SCLanRunner : MarshalByRefObject
     {
         public string[] Discover(string modulesFile, string networkRange)
@@ -147,6 +152,18 @@ namespace SCDesigner.Tests.Misc001
                     Thread.Sleep(200);
                 foreach (SCLanModuleStruct module in Program.SCLanModules)
                     seen.Add("module: " + Program.SCLan.BoxNames + ", MAC " + BitConverter.ToString(module.MACAddr));
+                using (DeviceConnectionManager manager = Program.DeviceConnectionManager = new DeviceConnectionManager())
+                {
+                    manager.RefreshLists();
+                    ListView list = (ListView)typeof(DeviceConnectionManager).GetField("listViewSCLan", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
+                    foreach (ListViewItem item in list.Items)
+                        seen.Add("connection manager: " + item.Text + " " + item.SubItems[1].Text + " " + item.SubItems[2].Text);
+                    IntPtr handle = list.Handle;
+                    list.Items[0].Selected = true;
+                    object editor = typeof(DeviceConnectionManager).GetField("btnSCLanEditor", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(manager);
+                    typeof(DeviceConnectionManager).GetMethod("SCLanModule_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(manager, new object[] { editor, EventArgs.Empty });
+                    seen.Add("editor opened");
+                }
             }
             finally
             {

@@ -164,6 +164,50 @@ namespace SCDesigner.Tests.Network001
             Assert.Empty(Listed("listViewMulticast"));
         }
 
+        /// <summary>
+        /// Two panels on one address are each selected as themselves in the connection manager; the
+        /// one that signs off leaves the list, and the log tells it on its row.
+        /// </summary>
+        [Fact]
+        public void PanelsOnOneAddressKeepTheirSelectionAndOneThatSignsOffLeavesTheList()
+        {
+            int port = StartServer();
+            try
+            {
+                using (Panel first = new Panel(port))
+                using (Panel second = new Panel(port))
+                using (DeviceConnectionManager manager = new DeviceConnectionManager())
+                {
+                    first.Read();
+                    second.Read();
+                    first.Register("Idle", "");
+                    second.Send(NetworkMessageFlag.Register, "127.0.0.1", "Panel 2", "4051", "Idle", "1.0", "", "", "PANEL-2", "", "2.0", "");
+                    WaitFor(() => Program.IxvaraEntities.Count == 2 && Program.IxvaraEntities.TrueForAll(e => e.Name != null));
+                    ListView devices = (ListView)Field(manager, "listViewDevices");
+                    IntPtr handle = devices.Handle;
+                    manager.RefreshLists();
+                    devices.Items[0].Selected = true;
+                    string chosen = devices.Items[0].Text;
+                    manager.RefreshLists();
+                    Assert.Equal(chosen, Assert.Single(devices.SelectedItems.Cast<ListViewItem>()).Text);
+
+                    IxvaraEntity leaving = Program.IxvaraEntities.Find(e => e.Name == "Panel 2");
+                    second.Send(NetworkMessageFlag.Error);
+                    WaitFor(() => !leaving.Handler.Alive);
+                    manager.RefreshLists();
+                    Assert.Equal(new[] { "Panel 1" }, devices.Items.Cast<ListViewItem>().Select(i => i.Text).ToArray());
+                    ListView log = (ListView)Field(manager, "listViewLog");
+                    ListViewItem last = log.Items[log.Items.Count - 1];
+                    Assert.Equal("Disconnected: 127.0.0.1", last.SubItems[1].Text);
+                    Assert.Equal(last.Bounds.Y, last.SubItems[1].Bounds.Y);
+                }
+            }
+            finally
+            {
+                Program.NetworkServerStop();
+            }
+        }
+
         /// <summary>Runs the action, answering the message box it shows with the given button.</summary>
         private static void Answer(DialogResult result, Action action)
         {
@@ -220,11 +264,16 @@ namespace SCDesigner.Tests.Network001
                         Assert.Equal(NetworkMessageFlag.cRequestDeviceFileList, panel.Read().Type);
                         ListView pool = (ListView)Field(Program.DeviceDialog, "listViewProjectPool");
                         Assert.Equal(new[] { "Digital Signage Client", "Show", "Demo" }, new List<ListViewItem>(pool.Items.Cast<ListViewItem>()).ConvertAll(i => i.Text));
+                        // Each tab has its place in the tab strip.
+                        ToolStrip tabs = ((Control)Field(Program.DeviceDialog, "tabControlEx1")).Controls.OfType<ToolStrip>().Single();
+                        Assert.DoesNotContain(tabs.Items.Cast<ToolStripItem>(), t => t.Placement == ToolStripItemPlacement.Overflow);
                         Assert.Equal("", ((TextBox)Field(Program.DeviceDialog, "txtUnlockKey")).Text);
                         Assert.Equal("Demo", entity.LicenseName);
 
                         // The list holds a selection once its window exists, as in the shown dialog.
                         IntPtr handle = pool.Handle;
+                        // A project's details show on its row.
+                        Assert.Equal(pool.Items[1].Bounds.Y, pool.Items[1].SubItems[1].Bounds.Y);
                         pool.Items[1].Selected = true;
                         Click(Program.DeviceDialog, "chkLaunchOnStartup_Click");
                         NetworkMessage startup = panel.Read();
@@ -443,16 +492,18 @@ namespace SCDesigner.Tests.Network001
                     panel.Send(NetworkMessageFlag.SendFile);
                     Assert.Equal(NetworkMessageFlag.CARD_COMMAND_END_DOWNLOAD, panel.Read().Type);
 
-                    // The panel reports itself idle again; start and stop reach it.
+                    // The panel reports itself idle again; the Extras menu follows the toolbar, and its
+                    // keys F7 and F8 start and stop the project.
                     panel.Register("Idle", name + "|1|");
                     WaitFor(() => entity.Status == ConnectionStatus.Idle && entity.AvailableProjects.Count == 1);
-                    window.Main.StartOnDevice();
+                    WaitFor(() => MenuEntry("menuBtnStartOnDevice").Enabled);
+                    Press(Keys.F7);
                     NetworkMessage run = panel.Read();
                     Assert.Equal(NetworkMessageFlag.CARD_COMMAND_RUNPROJECT, run.Type);
                     Assert.Equal(name, run.Body[0]);
                     Assert.Equal(ConnectionStatus.Running, entity.Status);
-                    typeof(Main2005).GetMethod("menuBtnStopOnDevice_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
-                        .Invoke(window.Main, new object[] { null, null });
+                    WaitFor(() => MenuEntry("menuBtnStopOnDevice").Enabled && !MenuEntry("menuBtnSendToDevice").Enabled);
+                    Press(Keys.F8);
                     Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
                 }
             }
@@ -464,6 +515,17 @@ namespace SCDesigner.Tests.Network001
             Assert.Null(Program.ActiveIxvaraEntity);
         }
 
+
+        private BCGSoft.ControlBars.ToolbarButton MenuEntry(string name)
+        {
+            return (BCGSoft.ControlBars.ToolbarButton)Field(window.Main, name);
+        }
+
+        /// <summary>A key pressed in the main window.</summary>
+        private void Press(Keys key)
+        {
+            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.Main, new object[] { new KeyEventArgs(key) });
+        }
 
         private const string Group = "239.255.77.78";
 

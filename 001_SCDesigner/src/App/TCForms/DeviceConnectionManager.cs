@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using SharedLibrary.Network;
 using SCDesigner.App.AppCode;
+using SCDesigner.Helper;
 
 namespace SCDesigner.App.TCForms
 {
@@ -13,7 +14,7 @@ namespace SCDesigner.App.TCForms
     /// the devices that announce themselves by multicast (Program.MulticastDevices) and the log of
     /// the connections and transfers (LogItems). A connected device opens in its device manager
     /// (the iPhone manager for an Apple-device project), a multicast device can be invited to
-    /// connect.
+    /// connect. The SC LAN modules found (Program.SCLanModules) open in their module tools.
     /// </summary>
     public class DeviceConnectionManager : BaseWindow
     {
@@ -22,17 +23,23 @@ namespace SCDesigner.App.TCForms
 
         private ListView listViewDevices;
         private ListView listViewMulticast;
+        private ListView listViewSCLan;
         private ListView listViewLog;
         private ImageList imageListIcons;
         private Button btnManage;
         private Button btnInvite;
         private Button btnRemoteUpdate;
+        private Button btnSCLanEditor;
+        private Button btnSCLanIP;
+        private Button btnSCLanFirmware;
         private Button btnClose;
         private Label lblDevices;
         private Label lblMulticast;
+        private Label lblSCLan;
         private Label lblLog;
         private Timer refreshTimer;
         private int shownLogItems = -1;
+        private string shownBoxNames;
 
         public DeviceConnectionManager()
         {
@@ -55,17 +62,23 @@ namespace SCDesigner.App.TCForms
             RefreshLists();
         }
 
-        /// <summary>Shows the current devices and the new log entries.</summary>
+        /// <summary>Shows the current devices and the new log entries; a device that has signed off leaves the list.</summary>
         public void RefreshLists()
         {
-            string selectedEntity = listViewDevices.SelectedItems.Count > 0 ? listViewDevices.SelectedItems[0].SubItems[3].Text : null;
+            IxvaraEntity selectedEntity = listViewDevices.SelectedItems.Count > 0 ? (IxvaraEntity)listViewDevices.SelectedItems[0] : null;
             listViewDevices.BeginUpdate();
             listViewDevices.Items.Clear();
             foreach (IxvaraEntity entity in Program.IxvaraEntities.ToArray())
             {
+                if (!entity.Handler.Alive)
+                {
+                    LogItems.Add(new ListViewItem(new string[] { DateTime.Now.ToLongTimeString(), "Disconnected: " + entity.IP }, (int)UISettings.Images.Status));
+                    Program.IxvaraEntities.Remove(entity);
+                    continue;
+                }
                 ListViewItem item = (ListViewItem)entity;
                 listViewDevices.Items.Add(item);
-                item.Selected = item.SubItems[3].Text == selectedEntity;
+                item.Selected = entity == selectedEntity;
             }
             listViewDevices.EndUpdate();
 
@@ -81,13 +94,29 @@ namespace SCDesigner.App.TCForms
             }
             listViewMulticast.EndUpdate();
 
+            // The discovery replaces the modules and then their names; the list is rebuilt when the names change.
+            string boxNames = Program.SCLan != null ? Program.SCLan.BoxNames : null;
+            if (boxNames != shownBoxNames)
+            {
+                listViewSCLan.Items.Clear();
+                foreach (SCLanModuleStruct module in Program.SCLanModules.ToArray())
+                {
+                    ListViewItem item = new ListViewItem(new string[] { SCLanApi.BoxType2Name(module.BoxType, module.IOSlotInfo[0].IOType),
+                        module.IPAddr[3] + "." + module.IPAddr[2] + "." + module.IPAddr[1] + "." + module.IPAddr[0], BitConverter.ToString(module.MACAddr).Replace('-', ':'),
+                        "" + BitConverter.ToInt16(module.TCPUserPort, 0), "" + BitConverter.ToInt16(module.UDPUserPort, 0) }, (int)UISettings.Images.Status);
+                    item.Tag = module;
+                    listViewSCLan.Items.Add(item);
+                }
+                shownBoxNames = boxNames;
+            }
+
             if (shownLogItems != LogItems.Count)
             {
                 listViewLog.BeginUpdate();
                 listViewLog.Items.Clear();
                 foreach (ListViewItem item in LogItems.ToArray())
                 {
-                    listViewLog.Items.Add((ListViewItem)item.Clone());
+                    listViewLog.Items.Add(new ListViewItem(new string[] { item.Text, item.SubItems[1].Text }, item.ImageIndex));
                 }
                 listViewLog.EndUpdate();
                 if (listViewLog.Items.Count > 0)
@@ -101,6 +130,7 @@ namespace SCDesigner.App.TCForms
         {
             btnManage.Enabled = listViewDevices.SelectedItems.Count > 0;
             btnInvite.Enabled = listViewMulticast.SelectedItems.Count > 0 && Program.Multicast != null;
+            btnSCLanEditor.Enabled = btnSCLanIP.Enabled = btnSCLanFirmware.Enabled = listViewSCLan.SelectedItems.Count > 0;
         }
 
         private void btnManage_Click(object sender, EventArgs e)
@@ -147,6 +177,24 @@ namespace SCDesigner.App.TCForms
             {
                 dlg.ShowDialog(this);
             }
+        }
+
+        /// <summary>
+        /// Opens a tool of the selected SC LAN module under this window: its editor (an I/O module's
+        /// for all its slots), its firmware upload or, on a double click, its network settings.
+        /// </summary>
+        private void SCLanModule_Click(object sender, EventArgs e)
+        {
+            if (listViewSCLan.SelectedItems.Count == 0)
+                return;
+            SCLanModuleStruct module = (SCLanModuleStruct)listViewSCLan.SelectedItems[0].Tag;
+            uint ip = BitConverter.ToUInt32(module.IPAddr, 0);
+            if (sender == btnSCLanEditor)
+                Program.SCLan.ConnectModule(ip, module.BoxType == 0x06 ? uint.MaxValue : 0, module.BoxType, module.IOSlotInfo[0].IOType);
+            else if (sender == btnSCLanFirmware)
+                Program.SCLan.ConnectModule(ip, 0, 0, 0);
+            else
+                Program.SCLan.ConnectModuleIPConfig(ip);
         }
 
         private void btnClose_Click(object sender, EventArgs e)
@@ -217,8 +265,15 @@ namespace SCDesigner.App.TCForms
             this.listViewMulticast.SelectedIndexChanged += delegate { UpdateButtons(); };
             this.listViewMulticast.DoubleClick += new EventHandler(btnInvite_Click);
 
-            this.lblLog = CreateLabel("Log", new Point(12, 332));
-            this.listViewLog = CreateList(new Point(12, 350), new Size(600, 130),
+            this.lblSCLan = CreateLabel("SC LAN modules", new Point(12, 332));
+            this.listViewSCLan = CreateList(new Point(12, 350), new Size(600, 100),
+                new string[] { "Name", "IP", "MAC", "TCP port", "UDP port" }, new int[] { 150, 120, 140, 80, 80 });
+            this.listViewSCLan.SmallImageList = this.imageListIcons;
+            this.listViewSCLan.SelectedIndexChanged += delegate { UpdateButtons(); };
+            this.listViewSCLan.DoubleClick += new EventHandler(SCLanModule_Click);
+
+            this.lblLog = CreateLabel("Log", new Point(12, 458));
+            this.listViewLog = CreateList(new Point(12, 476), new Size(600, 130),
                 new string[] { "Time", "Message" }, new int[] { 80, 500 });
             this.listViewLog.SmallImageList = this.imageListIcons;
             this.listViewLog.Anchor = AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Top | AnchorStyles.Bottom;
@@ -226,18 +281,21 @@ namespace SCDesigner.App.TCForms
             this.btnManage = CreateButton("Device manager ...", new Point(622, 28), new EventHandler(btnManage_Click));
             this.btnInvite = CreateButton("Invite", new Point(622, 204), new EventHandler(btnInvite_Click));
             this.btnRemoteUpdate = CreateButton("Remote update ...", new Point(622, 240), new EventHandler(btnRemoteUpdate_Click));
-            this.btnClose = CreateButton("Close", new Point(622, 454), new EventHandler(btnClose_Click));
+            this.btnSCLanEditor = CreateButton("Module editor ...", new Point(622, 350), new EventHandler(SCLanModule_Click));
+            this.btnSCLanIP = CreateButton("IP configuration ...", new Point(622, 382), new EventHandler(SCLanModule_Click));
+            this.btnSCLanFirmware = CreateButton("Firmware update ...", new Point(622, 414), new EventHandler(SCLanModule_Click));
+            this.btnClose = CreateButton("Close", new Point(622, 580), new EventHandler(btnClose_Click));
             this.btnClose.Anchor = AnchorStyles.Right | AnchorStyles.Bottom;
 
             this.refreshTimer = new Timer();
             this.refreshTimer.Interval = 1000;
             this.refreshTimer.Tick += new EventHandler(refreshTimer_Tick);
 
-            this.ClientSize = new Size(784, 492);
-            this.Controls.AddRange(new Control[] { lblDevices, listViewDevices, lblMulticast, listViewMulticast, lblLog, listViewLog,
-                btnManage, btnInvite, btnRemoteUpdate, btnClose });
+            this.ClientSize = new Size(784, 618);
+            this.Controls.AddRange(new Control[] { lblDevices, listViewDevices, lblMulticast, listViewMulticast, lblSCLan, listViewSCLan, lblLog, listViewLog,
+                btnManage, btnInvite, btnRemoteUpdate, btnSCLanEditor, btnSCLanIP, btnSCLanFirmware, btnClose });
             this.FormBorderStyle = FormBorderStyle.Sizable;
-            this.MinimumSize = new Size(800, 400);
+            this.MinimumSize = new Size(800, 526);
             this.StartPosition = FormStartPosition.CenterParent;
             this.Name = "DeviceConnectionManager";
             this.Text = "Device connection manager";
