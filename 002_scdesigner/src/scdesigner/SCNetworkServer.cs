@@ -100,6 +100,9 @@ namespace scdesigner
 			}
 		}
 		
+		// Synchronized: the listener thread calls Stop as its loop ends while the caller of
+		// SCTouchControlManager.ServerStop is still inside it.
+		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
 		public void Stop()
 		{
 			Connected = false;
