@@ -119,19 +119,19 @@ namespace SCDesigner.IPhone
                             //if blinds control
                             if (mControl is iBlindsControl)
                             {
-                                // A blinds control gets a second, mirrored command. Opener and
-                                // closer triggers are swapped, and parameters equal to 0 or 1 are
-                                // swapped with each other, so both directions are set up from one
-                                // entry. Any other trigger or parameter value is copied unchanged.
+                                // A blinds control gets a second, mirrored command. Up (left) and
+                                // down (right) triggers are swapped, and parameters equal to 0 or 1
+                                // are swapped with each other, so both directions are set up from
+                                // one entry. Any other parameter value is copied unchanged.
                                 IxvaraCommand command2 = c.Command.Clone() as IxvaraCommand;
-                                if (command2.Trigger == CommandTrigger.BlindOpenerButtonDidPress)
-                                    command2.Trigger = CommandTrigger.BlindCloserButtonDidPress;
-                                else if (command2.Trigger == CommandTrigger.BlindCloserButtonDidPress)
-                                    command2.Trigger = CommandTrigger.BlindOpenerButtonDidPress;
-                                else if (command2.Trigger == CommandTrigger.BlindOpenerButtonDidRelease)
-                                    command2.Trigger = CommandTrigger.BlindCloserButtonDidRelease;
-                                else if (command2.Trigger == CommandTrigger.BlindCloserButtonDidRelease)
-                                    command2.Trigger = CommandTrigger.BlindOpenerButtonDidRelease;
+                                if (command2.Trigger == CommandTrigger.TriggerShortUp)
+                                    command2.Trigger = CommandTrigger.TriggerShortDown;
+                                else if (command2.Trigger == CommandTrigger.TriggerShortDown)
+                                    command2.Trigger = CommandTrigger.TriggerShortUp;
+                                else if (command2.Trigger == CommandTrigger.TriggerLongUp)
+                                    command2.Trigger = CommandTrigger.TriggerLongDown;
+                                else if (command2.Trigger == CommandTrigger.TriggerLongDown)
+                                    command2.Trigger = CommandTrigger.TriggerLongUp;
                                 //fix the parameters
                                 if ((command2.Parameters != null) && (command2.Parameters.Count > 0))
                                 {

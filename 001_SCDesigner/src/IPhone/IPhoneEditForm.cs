@@ -5,14 +5,16 @@ using System.Windows.Forms;
 
 using SCDesigner.App.AppCode;
 using SharedLibrary.Code;
+using SharedLibrary.Controls;
 
 namespace SCDesigner.IPhone
 {
     /// <summary>
     /// Editor of the iPhone/iPad view of a project (DesignerProject.IPhoneStructure): floors hold
     /// rooms, rooms hold controls. The tree shows the structure; floors, rooms and controls are
-    /// added, renamed and removed there, each change as one undo step; the commands of the
-    /// selected control are edited in the commands pane beside it.
+    /// added, renamed and removed there, each change as one undo step; the fields the plist export
+    /// reads (room category, icon, values, options) and the commands of the selected control are
+    /// edited in the pane beside it.
     /// </summary>
     public class IPhoneEditForm : UserControl
     {
@@ -25,6 +27,8 @@ namespace SCDesigner.IPhone
         private SplitContainer splitContainer;
         private CommandsControl commandsControl;
         private ComboBox comboCommandLists;
+        private TableLayoutPanel properties;
+        private bool propertiesChanged;
         private iLabel shownControl;
 
         /// <summary>
@@ -186,6 +190,7 @@ namespace SCDesigner.IPhone
             btnAddRoom.Enabled = tag is Floor || tag is Room || tag is iLabel;
             btnAddControl.Enabled = tag is Room || tag is iLabel;
             btnRemove.Enabled = tag != null;
+            ShowProperties(tag);
 
             iLabel control = tag as iLabel;
             List<CommandList> lists = control != null ? CommandListsOf(control) : new List<CommandList>();
@@ -198,6 +203,139 @@ namespace SCDesigner.IPhone
                 comboCommandLists.Items.Add(list);
             if (lists.Count > 0)
                 comboCommandLists.SelectedIndex = Math.Max(0, Math.Min(index, lists.Count - 1));
+        }
+
+        /// <summary>
+        /// Shows the fields of the selected room or control that IPhone.ProjectToIPhoneXml writes,
+        /// as the older designer's editor offers them; the changes made there till another item is
+        /// shown are one undo step.
+        /// </summary>
+        private void ShowProperties(object tag)
+        {
+            propertiesChanged = false;
+            properties.SuspendLayout();
+            while (properties.Controls.Count > 0)
+                properties.Controls[0].Dispose();
+            Room room = tag as Room;
+            if (room != null)
+                AddChoice("Room category:", room.Category, v => room.Category = v);
+            iSwitch switchControl = tag as iSwitch;
+            if (switchControl != null)
+            {
+                AddText("On value:", switchControl.OnValue, v => switchControl.OnValue = v);
+                AddText("Off value:", switchControl.OffValue, v => switchControl.OffValue = v);
+            }
+            iSnapper snapper = tag as iSnapper;
+            if (snapper != null)
+                AddChoice("Icon:", snapper.Category, v => snapper.Category = v);
+            iSlider slider = tag as iSlider;
+            if (slider != null)
+            {
+                AddNumber("Minimum:", slider.MinValue, -10000, 10000, v => slider.MinValue = v);
+                AddNumber("Maximum:", slider.MaxValue, -10000, 10000, v => slider.MaxValue = v);
+                AddCheck("Send on release only", slider.SendOnReleaseOnly, v => slider.SendOnReleaseOnly = v);
+                AddNumber("Send interval (ms):", slider.SendInterval, 0, 10000, v => slider.SendInterval = v);
+            }
+            iBlindsControl blinds = tag as iBlindsControl;
+            if (blinds != null)
+            {
+                AddText("Up title:", blinds.UpTitle, v => blinds.UpTitle = v);
+                AddText("Down title:", blinds.DownTitle, v => blinds.DownTitle = v);
+            }
+            iValueDisplay display = tag as iValueDisplay;
+            if (display != null)
+            {
+                AddCheck("Show name (as label)", display.ShowNodeName, v => display.ShowNodeName = v);
+                AddText("Description:", display.Description, v => display.Description = v);
+                AddText("Unit:", display.Unit, v => display.Unit = v);
+                AddNumber("Decimal places:", display.DecimalPlaces, 0, 5, v => display.DecimalPlaces = v);
+                AddCheck("Display texts", display.UseDisplayTexts, v => display.UseDisplayTexts = v);
+                AddEntries("Texts:", display.DisplayTexts, v => display.DisplayTexts = v);
+            }
+            iCustomSwitch customSwitch = tag as iCustomSwitch;
+            if (customSwitch != null)
+            {
+                AddText("On value:", customSwitch.OnValue, v => customSwitch.OnValue = v);
+                AddText("Off value:", customSwitch.OffValue, v => customSwitch.OffValue = v);
+            }
+            iCustomSlider customSlider = tag as iCustomSlider;
+            if (customSlider != null)
+            {
+                AddNumber("Minimum:", customSlider.MinValue, 0, 255, v => customSlider.MinValue = v);
+                AddNumber("Maximum:", customSlider.MaxValue, 0, 255, v => customSlider.MaxValue = v);
+                AddNumber("Steps:", customSlider.StepCount, 0, 255, v => customSlider.StepCount = v);
+            }
+            iCustomSelect select = tag as iCustomSelect;
+            if (select != null)
+                AddEntries("Values:", select.Values, v => select.Values = v);
+            properties.ResumeLayout();
+        }
+
+        private void AddProperty(string text, Control editor)
+        {
+            Label label = new Label();
+            label.Text = text;
+            label.AutoSize = true;
+            label.ForeColor = Color.White;
+            label.Anchor = AnchorStyles.Left;
+            properties.Controls.Add(label);
+            properties.Controls.Add(editor);
+        }
+
+        private void Change(Action set)
+        {
+            if (!propertiesChanged)
+                AddUndoStep();
+            propertiesChanged = true;
+            Program.CurrentProject.Invalidated = true;
+            set();
+        }
+
+        private void AddChoice<T>(string text, T value, Action<T> set)
+        {
+            ComboBox combo = new ComboBox();
+            combo.DropDownStyle = ComboBoxStyle.DropDownList;
+            foreach (T v in Enum.GetValues(typeof(T)))
+                combo.Items.Add(v);
+            combo.SelectedItem = value;
+            combo.SelectedIndexChanged += delegate { Change(() => set((T)combo.SelectedItem)); };
+            AddProperty(text, combo);
+        }
+
+        private void AddNumber(string text, int value, int min, int max, Action<int> set)
+        {
+            NumericUpDown number = new NumericUpDown();
+            number.Minimum = min;
+            number.Maximum = max;
+            number.Value = value;
+            number.ValueChanged += delegate { Change(() => set((int)number.Value)); };
+            AddProperty(text, number);
+        }
+
+        private void AddText(string text, string value, Action<string> set)
+        {
+            TextBox box = new TextBox();
+            box.Text = value;
+            box.TextChanged += delegate { Change(() => set(box.Text)); };
+            AddProperty(text, box);
+        }
+
+        private void AddCheck(string text, bool value, Action<bool> set)
+        {
+            CheckBox check = new CheckBox();
+            check.Checked = value;
+            check.CheckedChanged += delegate { Change(() => set(check.Checked)); };
+            AddProperty(text, check);
+        }
+
+        /// <summary>Values with their titles (a select control's choices, a display's texts).</summary>
+        private void AddEntries(string text, Dictionary<int, string> value, Action<Dictionary<int, string>> set)
+        {
+            ValueTitleList list = new ValueTitleList();
+            list.Size = new Size(260, 120);
+            list.Entries = value;
+            list.ChangedEvent += delegate { Change(() => set(list.Entries)); };
+            AddProperty(text, list);
         }
 
         /// <summary>Shows the commands of the chosen list; new commands get its trigger.</summary>
@@ -332,6 +470,11 @@ namespace SCDesigner.IPhone
             this.btnAddControl.DropDownItems.Add("Slider", null, delegate { AddControl(n => new iSlider(n), "Slider"); });
             this.btnAddControl.DropDownItems.Add("Blinds", null, delegate { AddControl(n => new iBlindsControl(n), "Blinds"); });
             this.btnAddControl.DropDownItems.Add("Label", null, delegate { AddControl(n => new iLabel(n), "Label"); });
+            this.btnAddControl.DropDownItems.Add("Value display", null, delegate { AddControl(n => new iValueDisplay(n), "Value display"); });
+            this.btnAddControl.DropDownItems.Add("Snapper", null, delegate { AddControl(n => new iSnapper(n), "Snapper"); });
+            this.btnAddControl.DropDownItems.Add("Custom switch", null, delegate { AddControl(n => new iCustomSwitch(n), "Custom switch"); });
+            this.btnAddControl.DropDownItems.Add("Custom slider", null, delegate { AddControl(n => new iCustomSlider(n), "Custom slider"); });
+            this.btnAddControl.DropDownItems.Add("Custom selection", null, delegate { AddControl(n => new iCustomSelect(n), "Custom selection"); });
             this.btnRemove = new ToolStripButton("Remove", global::SCDesigner.Properties.Resources.delete1, new EventHandler(btnRemove_Click));
             this.toolStrip.Items.AddRange(new ToolStripItem[] { btnAddFloor, btnAddRoom, btnAddControl, btnRemove });
             this.toolStrip.GripStyle = ToolStripGripStyle.Hidden;
@@ -355,6 +498,12 @@ namespace SCDesigner.IPhone
             this.comboCommandLists.Visible = false;
             this.comboCommandLists.SelectedIndexChanged += new EventHandler(comboCommandLists_SelectedIndexChanged);
 
+            this.properties = new TableLayoutPanel();
+            this.properties.Dock = DockStyle.Top;
+            this.properties.ColumnCount = 2;
+            this.properties.AutoSize = true;
+            this.properties.AutoSizeMode = AutoSizeMode.GrowAndShrink;
+
             // The tree keeps its width; the commands pane (512 wide in its layout) gets the rest.
             this.splitContainer = new SplitContainer();
             this.splitContainer.Size = new Size(800, 400);
@@ -364,6 +513,7 @@ namespace SCDesigner.IPhone
             this.splitContainer.Panel1.Controls.Add(this.treeView);
             this.splitContainer.Panel2.Controls.Add(this.commandsControl);
             this.splitContainer.Panel2.Controls.Add(this.comboCommandLists);
+            this.splitContainer.Panel2.Controls.Add(this.properties);
 
             this.Controls.Add(this.splitContainer);
             this.Controls.Add(this.toolStrip);

@@ -246,6 +246,8 @@ namespace SCDesigner.IPhone
                 else if (OnOffEventConnection[i] is string) result.OnOffEventConnection.Add(OnOffEventConnection[i]);
             }
             result.Category = this.Category;
+            result.OffValue = OffValue;
+            result.OnValue = OnValue;
             return result;
         }
 
@@ -357,6 +359,8 @@ namespace SCDesigner.IPhone
                 else if (FloatEventConnection[i] is string) result.FloatEventConnection.Add(FloatEventConnection[i]);
             }
 
+            result.OffValue = OffValue;
+            result.OnValue = OnValue;
             result.MinValue = MinValue;
             result.MaxValue = MaxValue;
             result.Category = Category;

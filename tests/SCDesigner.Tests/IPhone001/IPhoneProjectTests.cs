@@ -11,6 +11,7 @@ using SCDesigner.App.TCForms;
 using SCDesigner.IPhone;
 using SCDesigner.Tests.Designer001;
 using SharedLibrary.Code;
+using ValueTitleList = global::SharedLibrary.Controls.ValueTitleList;
 using SharedLibrary.Devices;
 using Xunit;
 
@@ -81,6 +82,114 @@ namespace SCDesigner.Tests.IPhone001
         private static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(owner);
+        }
+
+        private static Control Property(IPhoneEditForm editor, string label)
+        {
+            Control.ControlCollection fields = Field<TableLayoutPanel>(editor, "properties").Controls;
+            return fields[fields.IndexOf(fields.Cast<Control>().First(c => c.Text == label)) + 1];
+        }
+
+        /// <summary>
+        /// Every kind of control, the rooms' categories and the fields the export reads are set in
+        /// the editor; saved, opened again and exported, the plist holds them.
+        /// </summary>
+        [Fact]
+        public void KindsCategoriesAndFieldsSetInTheEditorReachThePlist()
+        {
+            window.Call("CreateNewProject");
+            typeof(Main2005).GetMethod("toolbarBtnSwitchToIPhoneView_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window.Main, new object[] { null, null });
+            IPhoneEditForm editor = window.Main.IPhoneForm;
+            TreeView tree = Field<TreeView>(editor, "treeView");
+            Field<ToolStripButton>(editor, "btnAddFloor").PerformClick();
+            Field<ToolStripButton>(editor, "btnAddFloor").PerformClick();
+            Field<ToolStripButton>(editor, "btnAddRoom").PerformClick();
+            ((ComboBox)Property(editor, "Room category:")).SelectedItem = RoomCategory.Garage;
+            tree.SelectedNode = tree.Nodes[0];
+            Field<ToolStripButton>(editor, "btnAddRoom").PerformClick();
+            ((ComboBox)Property(editor, "Room category:")).SelectedItem = RoomCategory.Kitchen;
+            foreach (ToolStripItem kind in Field<ToolStripDropDownButton>(editor, "btnAddControl").DropDownItems)
+            {
+                kind.PerformClick();
+                if (tree.SelectedNode.Tag is iSnapper)
+                    ((ComboBox)Property(editor, "Icon:")).SelectedItem = ControlIcon.Arrow;
+                if (tree.SelectedNode.Tag is iSlider)
+                    ((NumericUpDown)Property(editor, "Send interval (ms):")).Value = 500;
+                if (tree.SelectedNode.Tag is iBlindsControl)
+                    Property(editor, "Up title:").Text = "Raise";
+                if (tree.SelectedNode.Tag is iValueDisplay)
+                {
+                    ((CheckBox)Property(editor, "Show name (as label)")).Checked = false;
+                    Property(editor, "Unit:").Text = "kW";
+                }
+                if (tree.SelectedNode.Tag is iCustomSwitch)
+                    Property(editor, "On value:").Text = "open";
+                if (tree.SelectedNode.Tag is iCustomSlider)
+                    ((NumericUpDown)Property(editor, "Steps:")).Value = 20;
+                if (tree.SelectedNode.Tag is iCustomSelect)
+                {
+                    ValueTitleList values = (ValueTitleList)Property(editor, "Values:");
+                    values.Entries = new Dictionary<int, string> { { 1, "Low" }, { 2, "High" } };
+                    typeof(ValueTitleList).GetMethod("grid_CellEndEdit", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(values, new object[] { null, null });
+                }
+            }
+            string project = Path.Combine(dir, "Kinds.tcp");
+            Assert.True(Program.CurrentProject.Save(project));
+
+            window.Call("CreateNewProject");
+            window.Main.OpenProject(project, false);
+            Assert.Equal("open", ((iCustomSwitch)Program.CurrentProject.IPhoneStructure[0].Rooms[0].Switches[7]).OnValue);
+            string export = Path.Combine(dir, "Export");
+            Assert.True(Program.CurrentProject.Project2IPhoneXML(export, "Mobile Basic", false));
+            string plist = Regex.Replace(File.ReadAllText(Path.Combine(export, "Standard.plist")), @"\s+", "");
+            foreach (string entry in new[] { "<key>category</key><string>Kitchen</string>", "<key>category</key><string>Garage</string>",
+                "<string>Label</string>", "<string>ValueDisplay</string>", "<string>BlindsControl</string>", "<string>CustomSwitch</string>",
+                "<key>category</key><string>Arrow</string>", "<key>sendInterval</key><integer>500</integer>", "<key>upTitle</key><string>Raise</string>",
+                "<key>unitString</key><string>kW</string>", "<key>snappingSteps</key><integer>20</integer>",
+                "<key>valueList</key><array><integer>1</integer><integer>2</integer></array><key>titleList</key><array><string>Low</string><string>High</string></array>" })
+                Assert.Contains(entry, plist);
+            Assert.True(File.Exists(Path.Combine(export, "Standard.plist.sig")));
+        }
+
+        /// <summary>
+        /// One command added to a blinds control's list joins that list once; its mirror (0 and 1
+        /// swapped) goes to the other direction's list.
+        /// </summary>
+        [Fact]
+        public void BlindsCommandJoinsItsListOnceAndItsMirrorTheOtherDirection()
+        {
+            window.Call("CreateNewProject");
+            typeof(Main2005).GetMethod("toolbarBtnSwitchToIPhoneView_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window.Main, new object[] { null, null });
+            Program.CurrentProject.InsertDevice(new DeviceLANDMX512InOut("DMX", null, 9), Program.CurrentProject.Devices.Count, false);
+            IPhoneEditForm editor = window.Main.IPhoneForm;
+            Field<ToolStripButton>(editor, "btnAddFloor").PerformClick();
+            Field<ToolStripButton>(editor, "btnAddRoom").PerformClick();
+            Field<ToolStripDropDownButton>(editor, "btnAddControl").DropDownItems[3].PerformClick();
+            iBlindsControl blinds = (iBlindsControl)Field<TreeView>(editor, "treeView").SelectedNode.Tag;
+            CommandsControl commands = Field<CommandsControl>(editor, "commandsControl");
+            Assert.Equal(CommandTrigger.TriggerShortUp, commands.Trigger);
+
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer { Interval = 50 };
+            answer.Tick += delegate
+            {
+                TCCommandDialog dlg = Application.OpenForms.OfType<TCCommandDialog>().FirstOrDefault(f => f.Visible);
+                if (dlg == null)
+                    return;
+                answer.Stop();
+                Field<ComboBox>(dlg, "comboDevices").SelectedIndex = Program.CurrentProject.Devices.Count - 1;
+                Field<ListBox>(dlg, "listCommands").SelectedItem = "SetChannelValue";
+                Field<Button>(dlg, "btnOK").PerformClick();
+                dlg.Close();
+            };
+            answer.Start();
+            commands.GetType().GetMethod("btnAddCmd_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(commands, new object[] { null, EventArgs.Empty });
+            answer.Dispose();
+
+            Assert.Single(Field<ListBox>(commands, "listBoxEvents").Items);
+            Assert.Equal(new[] { CommandTrigger.TriggerShortUp, CommandTrigger.TriggerShortDown }, blinds.Events.Select(c => c.Trigger).ToArray());
+            Assert.Equal(new[] { "0", "1" }, blinds.Events.Select(c => c.Parameters[1].Value.ToString()).ToArray());
         }
 
         [Fact]

@@ -90,7 +90,7 @@ namespace scdesigner.IPhone
             this.labelFloatEvent = new System.Windows.Forms.Label();
             this.label19 = new System.Windows.Forms.Label();
             this.panelCustomSelectTool = new System.Windows.Forms.Panel();
-            this.valueTitleList = new scdesigner.IPhone.ValueTitleList();
+            this.valueTitleList = new SharedLibrary.Controls.ValueTitleList();
             this.toolTip1 = new System.Windows.Forms.ToolTip(this.components);
             this.imageListDrag = new System.Windows.Forms.ImageList(this.components);
             this.toolStripSeparator5 = new System.Windows.Forms.ToolStripSeparator();
@@ -1127,7 +1127,7 @@ namespace scdesigner.IPhone
         private System.Windows.Forms.ListBox listBoxShiftLeftEvents;
         private System.Windows.Forms.Label label9;
         private System.Windows.Forms.Panel panelCustomSelectTool;
-        private ValueTitleList valueTitleList;
+        private SharedLibrary.Controls.ValueTitleList valueTitleList;
         private System.Windows.Forms.Panel panelSnapperCategory;
         private System.Windows.Forms.Label label6;
         private SharedLibrary.Controls.ImageCombo comboSnapperCategory;

@@ -55,7 +55,7 @@ namespace scdesigner.IPhone
             panelValueDisplay.Location = p;
             panelEmpty.Location = p;
             
-            valueTitleList.ChangedEvent += new ValueTitleList.Changed(valueTitleList_ChangedEvent);
+            valueTitleList.ChangedEvent += new SharedLibrary.Controls.ValueTitleList.Changed(valueTitleList_ChangedEvent);
 
         }
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-namespace scdesigner.IPhone
+namespace SharedLibrary.Controls
 {
     /// <summary>
     /// Editable list of value/title pairs for a select control. Each edit rebuilds Entries and
