@@ -154,6 +154,36 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal(new[] { "News, ", "Blink" }, commands.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
         }
 
+        /// <summary>
+        /// The project wizard as File > New opens it: every target device lies inside the list's
+        /// visible area and a click there hits it; the design page's preview leaves its buttons
+        /// and fields free.
+        /// </summary>
+        [Fact]
+        public void ProjectWizardShowsEveryDeviceAndItsPreviewBesideTheFields()
+        {
+            window.Call("CreateNewProject");
+            Program.CurrentProject.Invalidated = false;
+            WhenShown<NewProjectDialog>(dlg => RunOn(dlg, typeof(NewProjectDialog), "panelWizard_Click", null, EventArgs.Empty));
+            WhenShown<NorlaNia.App.TCForms.TCProjectWizard>(wizard =>
+            {
+                ListView devices = Field<ListView>(wizard, "listViewAppDevice");
+                Assert.Equal(12, devices.Items.Count);
+                foreach (ListViewItem item in devices.Items)
+                {
+                    System.Drawing.Rectangle r = item.Bounds;
+                    Assert.True(devices.ClientRectangle.Contains(r), item.Text);
+                    Assert.Same(item, devices.GetItemAt(r.X + r.Width / 2, r.Y + r.Height / 2));
+                }
+                Field<Button>(wizard, "btnNext_Design").PerformClick();
+                PictureBox preview = Field<PictureBox>(wizard, "pictureBoxPreviewDesign");
+                Assert.True(preview.Parent.ClientRectangle.Contains(preview.Bounds));
+                Assert.DoesNotContain(preview.Parent.Controls.Cast<Control>(), c => c != preview && c.Bounds.IntersectsWith(preview.Bounds));
+                wizard.DialogResult = DialogResult.Cancel;
+            });
+            Run("menuBtnNewProject_ExecuteCommand", null, null);
+        }
+
         [Fact]
         public void TimerAddedToTheProjectRunsTheCommandChosenForIt()
         {
