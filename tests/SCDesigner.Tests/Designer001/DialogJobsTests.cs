@@ -155,18 +155,17 @@ namespace SCDesigner.Tests.Designer001
         }
 
         /// <summary>
-        /// The project wizard as File > New opens it: every target device lies inside the list's
-        /// visible area and a click there hits it; the design page's preview leaves its buttons
-        /// and fields free.
+        /// The project wizard as File > New makes and shows it: every target device lies inside the
+        /// list's visible area and a click there hits it; the design page's preview leaves its
+        /// buttons and fields free. (Shown without the main window as owner, which would give that
+        /// window a handle on this test's thread.)
         /// </summary>
         [Fact]
         public void ProjectWizardShowsEveryDeviceAndItsPreviewBesideTheFields()
         {
-            window.Call("CreateNewProject");
-            Program.CurrentProject.Invalidated = false;
-            WhenShown<NewProjectDialog>(dlg => RunOn(dlg, typeof(NewProjectDialog), "panelWizard_Click", null, EventArgs.Empty));
-            WhenShown<NorlaNia.App.TCForms.TCProjectWizard>(wizard =>
+            using (NorlaNia.App.TCForms.TCProjectWizard wizard = new NorlaNia.App.TCForms.TCProjectWizard())
             {
+                wizard.Show();
                 ListView devices = Field<ListView>(wizard, "listViewAppDevice");
                 Assert.Equal(12, devices.Items.Count);
                 foreach (ListViewItem item in devices.Items)
@@ -179,9 +178,7 @@ namespace SCDesigner.Tests.Designer001
                 PictureBox preview = Field<PictureBox>(wizard, "pictureBoxPreviewDesign");
                 Assert.True(preview.Parent.ClientRectangle.Contains(preview.Bounds));
                 Assert.DoesNotContain(preview.Parent.Controls.Cast<Control>(), c => c != preview && c.Bounds.IntersectsWith(preview.Bounds));
-                wizard.DialogResult = DialogResult.Cancel;
-            });
-            Run("menuBtnNewProject_ExecuteCommand", null, null);
+            }
         }
 
         [Fact]
