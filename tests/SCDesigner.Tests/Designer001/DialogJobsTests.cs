@@ -154,6 +154,33 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal(new[] { "News, ", "Blink" }, commands.Items.Cast<ListViewItem>().Select(i => i.SubItems[3].Text));
         }
 
+        /// <summary>
+        /// The project wizard as File > New makes and shows it: every target device lies inside the
+        /// list's visible area and a click there hits it; the design page's preview leaves its
+        /// buttons and fields free. (Shown without the main window as owner, which would give that
+        /// window a handle on this test's thread.)
+        /// </summary>
+        [Fact]
+        public void ProjectWizardShowsEveryDeviceAndItsPreviewBesideTheFields()
+        {
+            using (NorlaNia.App.TCForms.TCProjectWizard wizard = new NorlaNia.App.TCForms.TCProjectWizard())
+            {
+                wizard.Show();
+                ListView devices = Field<ListView>(wizard, "listViewAppDevice");
+                Assert.Equal(12, devices.Items.Count);
+                foreach (ListViewItem item in devices.Items)
+                {
+                    System.Drawing.Rectangle r = item.Bounds;
+                    Assert.True(devices.ClientRectangle.Contains(r), item.Text);
+                    Assert.Same(item, devices.GetItemAt(r.X + r.Width / 2, r.Y + r.Height / 2));
+                }
+                Field<Button>(wizard, "btnNext_Design").PerformClick();
+                PictureBox preview = Field<PictureBox>(wizard, "pictureBoxPreviewDesign");
+                Assert.True(preview.Parent.ClientRectangle.Contains(preview.Bounds));
+                Assert.DoesNotContain(preview.Parent.Controls.Cast<Control>(), c => c != preview && c.Bounds.IntersectsWith(preview.Bounds));
+            }
+        }
+
         [Fact]
         public void TimerAddedToTheProjectRunsTheCommandChosenForIt()
         {
