@@ -23,7 +23,8 @@ namespace BCGSoft.ControlBars
 	{
 		private readonly List<Toolbar> bars = new List<Toolbar>();
 		private readonly List<CommandObject> shortcutCommands = new List<CommandObject>();
-		private readonly List<CommandObject> commands = new List<CommandObject>();
+		// Held weakly: a command taken out of every menu and toolbar goes away with its views.
+		private readonly List<WeakReference<CommandObject>> commands = new List<WeakReference<CommandObject>>();
 		private Form parentForm;
 		private bool keysHooked;
 
@@ -144,14 +145,17 @@ namespace BCGSoft.ControlBars
 
 		internal void RegisterCommand(CommandObject command)
 		{
-			if (!commands.Contains(command))
-				commands.Add(command);
+			commands.RemoveAll(known => !known.TryGetTarget(out CommandObject live) || live == command);
+			commands.Add(new WeakReference<CommandObject>(command));
 		}
 
 		/// <summary>The commands with the given ID, the asking one among them.</summary>
 		internal List<CommandObject> CommandsWithID(int id, CommandObject asking)
 		{
-			List<CommandObject> found = commands.FindAll(c => c.ID == id);
+			List<CommandObject> found = new List<CommandObject>();
+			foreach (WeakReference<CommandObject> known in commands)
+				if (known.TryGetTarget(out CommandObject command) && command.ID == id)
+					found.Add(command);
 			if (!found.Contains(asking))
 				found.Add(asking);
 			return found;

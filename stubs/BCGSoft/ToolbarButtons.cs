@@ -100,6 +100,8 @@ namespace BCGSoft.ControlBars
 
 			CommandObject.Fill(item.DropDownItems, popupMenuButtons, true);
 			item.DropDown.ShowItemToolTips = false;
+			// Disposing the item leaves its menu (a window of its own) and the menu's entries alive.
+			item.Disposed += delegate { item.DropDown.Dispose(); };
 			// The tool tip of the button would lie over the first entries of its open menu.
 			bool autoTip = item.AutoToolTip;
 			item.DropDownClosed += delegate

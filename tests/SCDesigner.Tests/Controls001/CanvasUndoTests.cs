@@ -203,5 +203,27 @@ namespace SCDesigner.Tests.Controls001
             Assert.NotNull(preview);
             Assert.NotNull(preview.Image);
         }
+
+        [Fact]
+        public void EachStepRebuildsTheUndoListAndFreesTheMenusOfTheEntriesItReplaces()
+        {
+            DesignerProject project = NewProject();
+            var main = (SCDesigner.App.TCForms.Main2005)Program.GetField("MainApplication").GetValue(null);
+            typeof(SCDesigner.App.TCForms.Main2005).GetMethod("AddMainFormAsListener", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(main, null);
+            object undo = typeof(SCDesigner.App.TCForms.Main2005).GetField("undoBtn", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(main);
+            Func<System.Windows.Forms.ToolStripItem, bool> isUndo = i => i.Tag == undo;
+            var bar = Find<System.Windows.Forms.ToolStrip>(main, null, c => System.Linq.Enumerable.Any(System.Linq.Enumerable.Cast<System.Windows.Forms.ToolStripItem>(((System.Windows.Forms.ToolStrip)c).Items), isUndo));
+            var list = (System.Windows.Forms.ToolStripDropDownItem)System.Linq.Enumerable.First(System.Linq.Enumerable.Cast<System.Windows.Forms.ToolStripItem>(bar.Items), isUndo);
+            project.ActivePage.AddControl(new SCButton { Id = project.Properties.CreateUniqueId() }, true);
+            var entry = (System.Windows.Forms.ToolStripDropDownItem)list.DropDownItems[0];
+
+            for (int i = 0; i < 3; i++)
+                project.ActivePage.AddControl(new SCButton { Id = project.Properties.CreateUniqueId() }, true);
+
+            // Four steps, the separator and the clear entry; the first step's entry went with its own menu.
+            Assert.Equal(6, list.DropDownItems.Count);
+            Assert.True(entry.IsDisposed);
+            Assert.True(entry.DropDown.IsDisposed);
+        }
     }
 }
