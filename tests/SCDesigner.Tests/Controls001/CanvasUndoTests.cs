@@ -224,6 +224,13 @@ namespace SCDesigner.Tests.Controls001
             Assert.Equal(6, list.DropDownItems.Count);
             Assert.True(entry.IsDisposed);
             Assert.True(entry.DropDown.IsDisposed);
+
+            // Undo builds the page anew; the context menus of the page and objects it replaces go with them.
+            SCPage page = project.ActivePage;
+            var menus = new[] { page.ContextMenuStrip, page.Controls[0].ContextMenuStrip };
+            Undo.ExecuteCurrentUndoStep();
+            Assert.NotSame(page, project.ActivePage);
+            Assert.All(menus, menu => Assert.True(menu.IsDisposed));
         }
     }
 }

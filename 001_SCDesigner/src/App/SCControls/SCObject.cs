@@ -1955,6 +1955,17 @@ namespace SCDesigner.App.SCControls {
 				Program.CurrentProject.ActivePage.SelectedObjects.Count > 1;
         }
 
+        protected override void Dispose(bool disposing) {
+            // The context menu and its submenus are windows of their own even while hidden; they go
+            // with the object.
+            if (disposing) {
+                itemForeground.DropDown.Dispose();
+                itemBackground.DropDown.Dispose();
+                contextMenuStrip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent() {
             this.components = new System.ComponentModel.Container();
             this.contextMenuStrip = new System.Windows.Forms.ContextMenuStrip(this.components);

@@ -740,6 +740,19 @@ namespace SCDesigner.App.SCControls
             }
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            // The context menu and its submenus are windows of their own even while hidden; they go
+            // with the page.
+            if (disposing)
+            {
+                itemPageGoTo.DropDown.Dispose();
+                itemCopyDesign.DropDown.Dispose();
+                contextMenuStrip.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         private void InitializeComponent()
         {
             this.components = new System.ComponentModel.Container();

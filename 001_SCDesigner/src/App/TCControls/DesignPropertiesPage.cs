@@ -26,7 +26,8 @@ namespace SCDesigner.App.TCControls
         private ComboBox comboGradient;
         private PictureBox pictureBoxImage;
         private ComboBox comboImageMode;
-        private OpenFileDialog openFileDialog1;
+        // One dialog for all page editors: under Mono a file dialog keeps windows of its own for good.
+        private static readonly OpenFileDialog openFileDialog1 = new OpenFileDialog();
 
         public DesignPropertiesPage()
         {
@@ -172,7 +173,6 @@ namespace SCDesigner.App.TCControls
                 comboImageMode.Items.Add(m);
             comboImageMode.SelectedIndexChanged += new EventHandler(comboImageMode_SelectedIndexChanged);
 
-            openFileDialog1 = new OpenFileDialog();
             openFileDialog1.Filter = "Image Files|*.jpg;*.gif;*.bmp;*.png;*.jpeg|All Files|*.*";
 
             this.Controls.AddRange(new Control[] { radioColor, TCForms.SimpleDialogLayout.Label("Colours", 20, 33), panelColor1, panelColor2,
