@@ -93,6 +93,7 @@ namespace scdesigner
             this.BackColor = Color.Transparent;
             this.Browser = new WebBrowser();
             this.Controls.Add(this.Browser);
+            this.SetURLDelegate = new SetURL(this.SetURLMethod);
             this.ListViewItem = new System.Windows.Forms.ListViewItem(new string[]{this.Name,this.Text,"","",this.Width+"",this.Height+""}, (int)SCDesignerItemImages.WebBrowser);
             this.Type = ObjectType.WebBrowser;
             this.DefaultSize = SCObject.DEFAULT_SIZE_WEBCLIENT;
