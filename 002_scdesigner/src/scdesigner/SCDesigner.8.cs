@@ -889,6 +889,7 @@ namespace scdesigner
 			project_pool.SelectedIndexChanged -= new EventHandler(project_pool_SelectedIndexChanged);
 			if (Project.ActivePageIndex > -1 && Project.ActivePageIndex < Project.Pages.Length)
 			{
+				foreach (ListViewItem item in project_pool.Items) item.Group = null;
 				project_pool.Items.Clear();
 				project_pool.Sorting = SortOrder.Ascending;
 

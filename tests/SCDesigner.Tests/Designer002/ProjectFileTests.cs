@@ -69,6 +69,7 @@ namespace SCDesigner.Tests.Designer002
                 "paste enabled after copy: True",
                 "page 1 after paste: SCButton button_00",
                 "page 0 keeps: button_0",
+                "buttons listed: button_00",
             }, runner.CopyPasteOntoNewPage(ProgramPath()));
         }
     }
@@ -143,6 +144,10 @@ namespace SCDesigner.Tests.Designer002
                     seen.Add("page 1 after paste: " + pasted.GetType().Name + " " + Get(pasted, "Name"));
                 foreach (System.Windows.Forms.Control kept in ((System.Windows.Forms.Control)page0).Controls)
                     seen.Add("page 0 keeps: " + Get(kept, "Name"));
+                // the object list shows the rows of page 1 only (a group's first item is an empty placeholder)
+                System.Windows.Forms.ListViewGroup buttons = ((System.Windows.Forms.ListView)Get(app, "project_pool")).Groups[0];
+                foreach (System.Windows.Forms.ListViewItem row in buttons.Items)
+                    if (row.Text != "") seen.Add("buttons listed: " + row.Text);
             }
             finally
             {
