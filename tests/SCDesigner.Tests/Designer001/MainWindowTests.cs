@@ -140,17 +140,31 @@ namespace SCDesigner.Tests.Designer001
         }
 
         [Fact]
-        public void ThePortBoxesOfTheKnxGatewayAndTheDriverEditorShowTheirPort()
+        public void TheMaskedBoxesOfTheDeviceParametersDriverEditorAndLicenceManagerShowTheirText()
         {
             window.Call("CreateNewProject");
-            // Both stand on the program's dark windows with white text.
-            using (BaseWindow dialog = new BaseWindow())
+            // All stand on the program's dark windows with white text.
+            Control[] parameters = {
+                new DeviceParametersKNX(new DeviceSiemensN146 { Port = 3671 }),
+                new DeviceParametersTC(new DeviceTouchControlRemote { SendPort = 3671 }),
+                new DeviceParametersUser(new DeviceUserDevice { SendPort = 3671 }),
+                new DeviceParametersIP_RS232(new DeviceNetModule { SendPort = 3671 }),
+                new DeviceParametersSCMaster(new DeviceMasterLite { SendPort = 3671 }, true),
+                new DeviceParametersSCLAN(new DeviceLANDMX512InOut { SendPort = 3671, ReceivePort = 3671 }),
+            };
+            foreach (Control device in parameters)
             {
-                DeviceParametersKNX knx = new DeviceParametersKNX(new DeviceSiemensN146 { Port = 3671 });
-                dialog.Controls.Add(knx);
-                MaskedTextBox box = PortBox(knx, "txtPortN146");
-                Assert.Equal("3671", box.Text);
-                Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
+                using (BaseWindow dialog = new BaseWindow())
+                {
+                    dialog.Controls.Add(device);
+                    foreach (string name in new[] { "txtPortN146", "maskedTxtPort", "maskedTxtTCPPort", "maskedTxtUDPPort", "maskedTxtUDPReceivePort" })
+                    {
+                        if (device.Controls.Find(name, true).Length == 0) continue;
+                        MaskedTextBox box = PortBox(device, name);
+                        Assert.Equal("3671", box.Text);
+                        Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
+                    }
+                }
             }
             using (DriverEditDialog editor = new DriverEditDialog(new SerialDriver { NetworkPort = "7000" }, new DeviceUserDevice()))
             {
@@ -158,6 +172,8 @@ namespace SCDesigner.Tests.Designer001
                 Assert.Equal("7000", box.Text);
                 Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
             }
+            using (IPhoneLicenseManager licence = new IPhoneLicenseManager("0"))
+                Assert.NotEqual(PortBox(licence, "txtSerialNumber").BackColor.ToArgb(), PortBox(licence, "txtSerialNumber").ForeColor.ToArgb());
         }
 
         [Fact]

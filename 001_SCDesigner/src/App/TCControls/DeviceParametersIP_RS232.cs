@@ -461,6 +461,7 @@ namespace SCDesigner.App.TCControls{
             this.maskedTxtPort.BackgroundImage = null;
             this.maskedTxtPort.Font = null;
             this.maskedTxtPort.Name = "maskedTxtPort";
+            this.maskedTxtPort.ForeColor = System.Drawing.Color.Black;
             this.maskedTxtPort.TextChanged += new System.EventHandler(this.maskedTxtPort_TextChanged);
             // 
             // label9

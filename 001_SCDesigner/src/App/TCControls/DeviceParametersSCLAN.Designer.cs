@@ -227,6 +227,7 @@ namespace SCDesigner.App.TCControls
             // 
             resources.ApplyResources(this.maskedTxtTCPPort, "maskedTxtTCPPort");
             this.maskedTxtTCPPort.Name = "maskedTxtTCPPort";
+            this.maskedTxtTCPPort.ForeColor = System.Drawing.Color.Black;
             this.maskedTxtTCPPort.TextChanged += new System.EventHandler(this.maskedTxtTCPPort_TextChanged);
             // 
             // label10
@@ -302,6 +303,7 @@ namespace SCDesigner.App.TCControls
             // 
             resources.ApplyResources(this.maskedTxtUDPReceivePort, "maskedTxtUDPReceivePort");
             this.maskedTxtUDPReceivePort.Name = "maskedTxtUDPReceivePort";
+            this.maskedTxtUDPReceivePort.ForeColor = System.Drawing.Color.Black;
             this.maskedTxtUDPReceivePort.TextChanged += new System.EventHandler(this.maskedTxtUDPReceivePort_TextChanged);
             // 
             // label15
@@ -313,6 +315,7 @@ namespace SCDesigner.App.TCControls
             // 
             resources.ApplyResources(this.maskedTxtUDPPort, "maskedTxtUDPPort");
             this.maskedTxtUDPPort.Name = "maskedTxtUDPPort";
+            this.maskedTxtUDPPort.ForeColor = System.Drawing.Color.Black;
             this.maskedTxtUDPPort.TextChanged += new System.EventHandler(this.maskedTxtUDPPort_TextChanged);
             // 
             // label12

@@ -454,6 +454,7 @@ namespace SCDesigner.App.TCControls
 			// 
 			resources.ApplyResources(this.maskedTxtPort, "maskedTxtPort");
 			this.maskedTxtPort.Name = "maskedTxtPort";
+			this.maskedTxtPort.ForeColor = System.Drawing.Color.Black;
 			this.maskedTxtPort.TextChanged += new System.EventHandler(this.maskedTxtPort_TextChanged);
 			// 
 			// label9

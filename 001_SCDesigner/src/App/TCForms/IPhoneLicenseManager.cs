@@ -366,6 +366,7 @@ namespace SCDesigner.App.TCForms
             // 
             resources.ApplyResources(this.txtSerialNumber, "txtSerialNumber");
             this.txtSerialNumber.Name = "txtSerialNumber";
+            this.txtSerialNumber.ForeColor = System.Drawing.Color.Black;
             this.toolTip1.SetToolTip(this.txtSerialNumber, resources.GetString("txtSerialNumber.ToolTip"));
             // 
             // lblStatus
