@@ -91,21 +91,22 @@ namespace SharedLibrary.Code.Properties
         }
 
         /// <summary>
-        /// The template class of an element type; null for types without templates.
+        /// The template class of an element type (also under the control class kinds the template import
+        /// names, SCObject for buttons and SCItem for faders); null for types without templates.
         /// </summary>
         private static Type TemplateTypeOf(ObjectType type)
         {
             switch (type)
             {
-                case ObjectType.Button: return typeof(ControlTemplateButton);
-                case ObjectType.Chart: return typeof(ControlTemplateChart);
-                case ObjectType.Fader: return typeof(ControlTemplateFader);
-                case ObjectType.Indicator: return typeof(ControlTemplateIndicator);
-                case ObjectType.Keyboard: return typeof(ControlTemplateKeyboard);
-                case ObjectType.Label: return typeof(ControlTemplateLabel);
-                case ObjectType.Media: return typeof(ControlTemplateMedia);
-                case ObjectType.Statusbar: return typeof(ControlTemplateStatusbar);
-                case ObjectType.Textfield: return typeof(ControlTemplateTextfield);
+                case ObjectType.Button: case ObjectType.SCObject: return typeof(ControlTemplateButton);
+                case ObjectType.Chart: case ObjectType.SCChart: return typeof(ControlTemplateChart);
+                case ObjectType.Fader: case ObjectType.SCItem: return typeof(ControlTemplateFader);
+                case ObjectType.Indicator: case ObjectType.SCIndicator: return typeof(ControlTemplateIndicator);
+                case ObjectType.Keyboard: case ObjectType.SCKeyboard: return typeof(ControlTemplateKeyboard);
+                case ObjectType.Label: case ObjectType.SCLabel: return typeof(ControlTemplateLabel);
+                case ObjectType.Media: case ObjectType.SCMedia: return typeof(ControlTemplateMedia);
+                case ObjectType.Statusbar: case ObjectType.SCStatusBar: return typeof(ControlTemplateStatusbar);
+                case ObjectType.Textfield: case ObjectType.SCTextField: return typeof(ControlTemplateTextfield);
                 default: return null;
             }
         }

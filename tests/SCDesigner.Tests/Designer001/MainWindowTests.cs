@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.TCForms;
+using SharedLibrary.Code.Templates;
 using SharedLibrary.Devices;
 using Xunit;
 
@@ -132,6 +135,29 @@ namespace SCDesigner.Tests.Designer001
             }
             Assert.Equal("Lamp", button.Name);
             Assert.Equal("Lamp", tree.Nodes[0].Nodes[0].Text);
+        }
+
+        [Fact]
+        public void ATemplateImportedUnderANameItsKindHasIsRenamed()
+        {
+            window.Call("CreateNewProject");
+            Program.CurrentProject.AddTemplate(new ControlTemplateIndicator { Name = "Lamp" });
+            Program.CurrentProject.AddTemplate(new ControlTemplateButton { Name = "Lamp" });
+            string file = Path.GetTempFileName();
+            Program.CurrentProject.SaveTemplates(new List<ControlTemplate> {
+                new ControlTemplateIndicator { Name = "Lamp" }, new ControlTemplateButton { Name = "Lamp" }, new ControlTemplateLabel { Name = "Lamp" } }, file);
+            // The file is chosen in the open dialog as the user does.
+            OnModal(dialog =>
+            {
+                List<Control> all = new List<Control> { dialog };
+                for (int i = 0; i < all.Count; i++) all.AddRange(all[i].Controls.Cast<Control>());
+                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                all.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            }, () => Run("toolbarBtnImportTemplates_ExecuteCommand"));
+            File.Delete(file);
+
+            Assert.Equal(new[] { "Indicator Lamp", "Button Lamp", "Indicator Lamp_1", "Button Lamp_1", "Label Lamp" },
+                Program.CurrentProject.Properties.Templates.Where(t => t.Name.StartsWith("Lamp")).Select(t => t.GetType().Name.Substring(15) + " " + t.Name));
         }
 
         private static MaskedTextBox PortBox(Control parent, string name)
