@@ -889,7 +889,9 @@ namespace scdesigner
 			project_pool.SelectedIndexChanged -= new EventHandler(project_pool_SelectedIndexChanged);
 			if (Project.ActivePageIndex > -1 && Project.ActivePageIndex < Project.Pages.Length)
 			{
-				foreach (ListViewItem item in project_pool.Items) item.Group = null;
+				// Under Mono the groups read from the form's resources keep their items when the list is
+				// cleared, as blank rows, so the rows leave their groups first (the groups' placeholders stay).
+				foreach (ListViewGroup group in project_pool.Groups) for (int row = group.Items.Count - 1; row >= 0; row--) group.Items[row].Group = null;
 				project_pool.Items.Clear();
 				project_pool.Sorting = SortOrder.Ascending;
 
