@@ -1,10 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using SCDesigner.App.SCControls;
 using SCDesigner.App.TCControls;
 using SCDesigner.App.TCForms;
+using SharedLibrary.Code.Templates;
 using SharedLibrary.Devices;
 using Xunit;
 
@@ -134,23 +137,60 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal("Lamp", tree.Nodes[0].Nodes[0].Text);
         }
 
+        [Fact]
+        public void ATemplateImportedUnderANameItsKindHasIsRenamed()
+        {
+            window.Call("CreateNewProject");
+            Program.CurrentProject.AddTemplate(new ControlTemplateIndicator { Name = "Lamp" });
+            Program.CurrentProject.AddTemplate(new ControlTemplateButton { Name = "Lamp" });
+            string file = Path.GetTempFileName();
+            Program.CurrentProject.SaveTemplates(new List<ControlTemplate> {
+                new ControlTemplateIndicator { Name = "Lamp" }, new ControlTemplateButton { Name = "Lamp" }, new ControlTemplateLabel { Name = "Lamp" } }, file);
+            // The file is chosen in the open dialog as the user does.
+            OnModal(dialog =>
+            {
+                List<Control> all = new List<Control> { dialog };
+                for (int i = 0; i < all.Count; i++) all.AddRange(all[i].Controls.Cast<Control>());
+                all.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = file;
+                all.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+            }, () => Run("toolbarBtnImportTemplates_ExecuteCommand"));
+            File.Delete(file);
+
+            Assert.Equal(new[] { "Indicator Lamp", "Button Lamp", "Indicator Lamp_1", "Button Lamp_1", "Label Lamp" },
+                Program.CurrentProject.Properties.Templates.Where(t => t.Name.StartsWith("Lamp")).Select(t => t.GetType().Name.Substring(15) + " " + t.Name));
+        }
+
         private static MaskedTextBox PortBox(Control parent, string name)
         {
             return (MaskedTextBox)parent.Controls.Find(name, true)[0];
         }
 
         [Fact]
-        public void ThePortBoxesOfTheKnxGatewayAndTheDriverEditorShowTheirPort()
+        public void TheMaskedBoxesOfTheDeviceParametersDriverEditorAndLicenceManagerShowTheirText()
         {
             window.Call("CreateNewProject");
-            // Both stand on the program's dark windows with white text.
-            using (BaseWindow dialog = new BaseWindow())
+            // All stand on the program's dark windows with white text.
+            Control[] parameters = {
+                new DeviceParametersKNX(new DeviceSiemensN146 { Port = 3671 }),
+                new DeviceParametersTC(new DeviceTouchControlRemote { SendPort = 3671 }),
+                new DeviceParametersUser(new DeviceUserDevice { SendPort = 3671 }),
+                new DeviceParametersIP_RS232(new DeviceNetModule { SendPort = 3671 }),
+                new DeviceParametersSCMaster(new DeviceMasterLite { SendPort = 3671 }, true),
+                new DeviceParametersSCLAN(new DeviceLANDMX512InOut { SendPort = 3671, ReceivePort = 3671 }),
+            };
+            foreach (Control device in parameters)
             {
-                DeviceParametersKNX knx = new DeviceParametersKNX(new DeviceSiemensN146 { Port = 3671 });
-                dialog.Controls.Add(knx);
-                MaskedTextBox box = PortBox(knx, "txtPortN146");
-                Assert.Equal("3671", box.Text);
-                Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
+                using (BaseWindow dialog = new BaseWindow())
+                {
+                    dialog.Controls.Add(device);
+                    foreach (string name in new[] { "txtPortN146", "maskedTxtPort", "maskedTxtTCPPort", "maskedTxtUDPPort", "maskedTxtUDPReceivePort" })
+                    {
+                        if (device.Controls.Find(name, true).Length == 0) continue;
+                        MaskedTextBox box = PortBox(device, name);
+                        Assert.Equal("3671", box.Text);
+                        Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
+                    }
+                }
             }
             using (DriverEditDialog editor = new DriverEditDialog(new SerialDriver { NetworkPort = "7000" }, new DeviceUserDevice()))
             {
@@ -158,6 +198,8 @@ namespace SCDesigner.Tests.Designer001
                 Assert.Equal("7000", box.Text);
                 Assert.NotEqual(box.BackColor.ToArgb(), box.ForeColor.ToArgb());
             }
+            using (IPhoneLicenseManager licence = new IPhoneLicenseManager("0"))
+                Assert.NotEqual(PortBox(licence, "txtSerialNumber").BackColor.ToArgb(), PortBox(licence, "txtSerialNumber").ForeColor.ToArgb());
         }
 
         [Fact]
