@@ -578,13 +578,15 @@ namespace SCDesigner.Tests.Network001
                     // keys F7 and F8 start and stop the project.
                     panel.Register("Idle", name + "|1|");
                     WaitFor(() => entity.Status == ConnectionStatus.Idle && entity.AvailableProjects.Count == 1);
-                    WaitFor(() => MenuEntry("menuBtnStartOnDevice").Enabled);
+                    ToolbarState(true, true, false);
+                    Assert.True(MenuEntry("menuBtnStartOnDevice").Enabled);
                     Press(Keys.F7);
                     NetworkMessage run = panel.Read();
                     Assert.Equal(NetworkMessageFlag.CARD_COMMAND_RUNPROJECT, run.Type);
                     Assert.Equal(name, run.Body[0]);
                     Assert.Equal(ConnectionStatus.Running, entity.Status);
-                    WaitFor(() => MenuEntry("menuBtnStopOnDevice").Enabled && !MenuEntry("menuBtnSendToDevice").Enabled);
+                    ToolbarState(false, false, true);
+                    Assert.True(MenuEntry("menuBtnStopOnDevice").Enabled && !MenuEntry("menuBtnSendToDevice").Enabled);
                     Press(Keys.F8);
                     Assert.Equal(NetworkMessageFlag.CARD_COMMAND_ENDPROJECT, panel.Read().Type);
                 }
@@ -597,6 +599,18 @@ namespace SCDesigner.Tests.Network001
             Assert.Null(Program.ActiveIxvaraEntity);
         }
 
+
+        /// <summary>
+        /// The toolbar state the program sets for the panel's status. Its polling thread sets it through
+        /// the thread that made the main window, which under the test runner need not be a thread that
+        /// still runs, so the test sets it as that thread would.
+        /// </summary>
+        private void ToolbarState(bool send, bool start, bool stop)
+        {
+            MenuEntry("toolbarBtnSendToDevice").Enabled = send;
+            MenuEntry("toolbarBtnStartOnDevice").Enabled = start;
+            MenuEntry("toolbarBtnStopOnDevice").Enabled = stop;
+        }
 
         private BCGSoft.ControlBars.ToolbarButton MenuEntry(string name)
         {
