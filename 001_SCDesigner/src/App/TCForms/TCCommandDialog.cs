@@ -38,7 +38,6 @@ namespace SCDesigner.App.TCForms
             { ControlType.Image, new List<ObjectType> { ObjectType.Media } },
             { ControlType.MediaPlayer, new List<ObjectType> { ObjectType.Media } },
             { ControlType.Text, new List<ObjectType> { ObjectType.Textfield } },
-            { ControlType.Label, new List<ObjectType> { ObjectType.Label } },
             { ControlType.Button, new List<ObjectType> { ObjectType.Button } },
         };
 
