@@ -735,6 +735,12 @@ namespace SCDesigner
             msg = null;
             // Gives the disconnect messages two seconds to go out before the sockets close.
             Thread.Sleep(2000);
+            // The sockets close first: a worker that waits in a read on one ends only then, and
+            // stopping the server waits for every worker.
+            for (int i = 0; i < IxvaraEntities.Count; i++)
+            {
+                IxvaraEntities[i].Handler.Stop();
+            }
             NetworkServer.Stop();
             // Throws if the server was never started, because the thread field is then null.
             networkServerThread.Abort();

@@ -210,6 +210,27 @@ namespace SCDesigner.Tests.Network001
         }
 
         /// <summary>
+        /// Stopping the server, as closing the program does, signs off a connected panel and
+        /// closes its connection, also when the panel keeps it open (it gives up after 20 s).
+        /// </summary>
+        [Fact]
+        public void StoppingTheServerSignsOffAPanelThatKeepsItsConnection()
+        {
+            int port = StartServer();
+            using (Panel panel = new Panel(port))
+            using (new System.Threading.Timer(delegate { panel.Dispose(); }, null, 20000, Timeout.Infinite))
+            {
+                panel.Read();
+                panel.Register("Idle", "");
+                WaitFor(() => Program.IxvaraEntities.Count == 1 && Program.IxvaraEntities[0].Name != null);
+                DateTime start = DateTime.Now;
+                Program.NetworkServerStop();
+                Assert.True(DateTime.Now - start < TimeSpan.FromSeconds(10), "the server waited for the panel");
+                Assert.Equal(NetworkMessageFlag.HostDisconnect, panel.Read().Type);
+            }
+        }
+
+        /// <summary>
         /// Runs the action, answering the message box it shows with the given button; returns the
         /// texts of the box (null when none was shown).
         /// </summary>
