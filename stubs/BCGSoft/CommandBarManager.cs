@@ -19,7 +19,7 @@ namespace BCGSoft.ControlBars
 	{
 	}
 
-	public class CommandBarManager : Component, ISupportInitialize
+	public class CommandBarManager : Component, ISupportInitialize, IMessageFilter
 	{
 		private readonly List<Toolbar> bars = new List<Toolbar>();
 		private readonly List<CommandObject> shortcutCommands = new List<CommandObject>();
@@ -49,8 +49,8 @@ namespace BCGSoft.ControlBars
 			get { return parentForm; }
 			set
 			{
-				if (parentForm != null)
-					parentForm.KeyDown -= OnFormKeyDown;
+				if (keysHooked)
+					Application.RemoveMessageFilter(this);
 				parentForm = value;
 				keysHooked = false;
 				if (shortcutCommands.Count > 0)
@@ -168,14 +168,17 @@ namespace BCGSoft.ControlBars
 			HookKeys();
 		}
 
-		/// <summary>The form sees the keys first once a command has a shortcut.</summary>
+		/// <summary>
+		/// Once a command has a shortcut, the keys that go to the form are seen before any of its
+		/// controls gets them, also when the control that had the focus is gone.
+		/// </summary>
 		private void HookKeys()
 		{
 			if (parentForm == null || keysHooked)
 				return;
 			keysHooked = true;
-			parentForm.KeyPreview = true;
-			parentForm.KeyDown += OnFormKeyDown;
+			Application.AddMessageFilter(this);
+			parentForm.Disposed += delegate { Application.RemoveMessageFilter(this); };
 		}
 
 		internal void OnExecuteCommand(CommandObject command, ExecuteCommandEventArgs e)
@@ -188,17 +191,27 @@ namespace BCGSoft.ControlBars
 			UpdateCmdUI?.Invoke(command, new UpdateCmdUIEventArgs());
 		}
 
-		private void OnFormKeyDown(object sender, KeyEventArgs e)
+		bool IMessageFilter.PreFilterMessage(ref Message m)
 		{
+			const int WM_KEYDOWN = 0x100, WM_SYSKEYDOWN = 0x104;
+			if (m.Msg != WM_KEYDOWN && m.Msg != WM_SYSKEYDOWN)
+				return false;
+			// The key is the form's when it goes to one of its controls, or to none on a form (the
+			// focused control has gone with a page).
+			Control target = Control.FromChildHandle(m.HWnd);
+			Form form = target != null ? target.FindForm() : null;
+			if (form != null ? form != parentForm : !parentForm.Visible)
+				return false;
+			Keys keys = ((Keys)(int)m.WParam & Keys.KeyCode) | Control.ModifierKeys;
 			foreach (CommandObject command in shortcutCommands.ToArray())
 			{
-				if (command.shortcut == e.KeyData && command.Enabled && command.Visible)
+				if (command.shortcut == keys && command.Enabled && command.Visible)
 				{
-					e.Handled = e.SuppressKeyPress = true;
 					command.Execute();
-					return;
+					return true;
 				}
 			}
+			return false;
 		}
 	}
 }

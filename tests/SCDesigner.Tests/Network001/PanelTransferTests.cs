@@ -638,10 +638,11 @@ namespace SCDesigner.Tests.Network001
             return (BCGSoft.ControlBars.ToolbarButton)Field(window.Main, name);
         }
 
-        /// <summary>A key pressed in the main window.</summary>
+        /// <summary>A key pressed in the main window, as the message loop hands it on.</summary>
         private void Press(Keys key)
         {
-            typeof(Control).GetMethod("OnKeyDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(window.Main, new object[] { new KeyEventArgs(key) });
+            Message down = Message.Create(window.Main.Handle, 0x100, (IntPtr)(int)key, IntPtr.Zero);
+            Application.FilterMessage(ref down);
         }
 
         private const string Group = "239.255.77.78";
