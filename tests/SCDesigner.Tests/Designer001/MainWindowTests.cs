@@ -203,6 +203,18 @@ namespace SCDesigner.Tests.Designer001
         }
 
         [Fact]
+        public void CtrlPBelongsToProjectPropertiesAlone()
+        {
+            // A second command with the key would take it from Project properties.
+            FieldInfo key = typeof(BCGSoft.Controls.Shared.CommandObject).GetField("shortcut", All);
+            var owners = typeof(Main2005).GetFields(All)
+                .Select(f => f.GetValue(window.Main) as BCGSoft.Controls.Shared.CommandObject)
+                .Where(c => c != null && (Keys)key.GetValue(c) == (Keys.Control | Keys.P));
+            Assert.All(owners, c => Assert.Equal(191, c.ID));
+            Assert.NotEmpty(owners);
+        }
+
+        [Fact]
         public void TheRowsAnObjectKindAddsLieInsideThePropertyRowsPanel()
         {
             window.Call("CreateNewProject");

@@ -601,7 +601,6 @@ namespace SCDesigner.App.TCForms
             this.tbBtnPrint.Visible = true;
             this.tbBtnPrint.VisualState = BCGSoft.Controls.Shared.CommandButtonVisualState.Inactive;
             this.tbBtnPrint.ExecuteCommand += new BCGSoft.Controls.Shared.ExecuteCommandEventHandler(this.menuBtnPrintIndices_ExecuteCommand);
-            this.tbBtnPrint.AddShortcut(System.Windows.Forms.Shortcut.CtrlP);
             // 
             // tbBtnHelp
             // 
