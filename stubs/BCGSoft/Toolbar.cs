@@ -95,10 +95,24 @@ namespace BCGSoft.ControlBars
 			get { return false; }
 		}
 
-		/// <summary>A command bar runs a button by click or shortcut; a mnemonic letter counts only with Alt.</summary>
+		/// <summary>
+		/// A command bar runs a button by click or shortcut: a mnemonic letter counts only with Alt, and
+		/// then also opens the menu whose name starts with it.
+		/// </summary>
 		protected override bool ProcessMnemonic(char charCode)
 		{
-			return (ModifierKeys & Keys.Alt) == Keys.Alt && base.ProcessMnemonic(charCode);
+			if ((ModifierKeys & Keys.Alt) != Keys.Alt)
+				return false;
+			if (base.ProcessMnemonic(charCode))
+				return true;
+			foreach (ToolStripItem item in Items)
+				if (item is ToolStripMenuItem menu && menu.Available && menu.Enabled && menu.HasDropDownItems
+					&& menu.Text.StartsWith(charCode.ToString(), StringComparison.CurrentCultureIgnoreCase))
+				{
+					menu.ShowDropDown();
+					return true;
+				}
+			return false;
 		}
 
 		internal virtual void RebuildItems()
@@ -122,23 +136,6 @@ namespace BCGSoft.ControlBars
 		internal override bool IsMenu
 		{
 			get { return true; }
-		}
-
-		/// <summary>With Alt, a letter also opens the menu whose name starts with it.</summary>
-		protected override bool ProcessMnemonic(char charCode)
-		{
-			if (base.ProcessMnemonic(charCode))
-				return true;
-			if ((ModifierKeys & Keys.Alt) != Keys.Alt)
-				return false;
-			foreach (ToolStripItem item in Items)
-				if (item is ToolStripMenuItem menu && menu.Available && menu.Enabled && menu.HasDropDownItems
-					&& menu.Text.StartsWith(charCode.ToString(), StringComparison.CurrentCultureIgnoreCase))
-				{
-					menu.ShowDropDown();
-					return true;
-				}
-			return false;
 		}
 	}
 
