@@ -54,6 +54,19 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal(file, Program.CurrentProject.Properties.FileName);
         }
 
+        [Fact]
+        public void RemovingAPageBeforeTheStartPageKeepsTheStartPage()
+        {
+            window.Call("CreateNewProject");
+            window.Call("AddNewPage", false);
+            window.Call("AddNewPage", false);
+            Program.CurrentProject.Properties.StartPageIndex = 2;
+            string startPage = Program.CurrentProject.Pages[2].Name;
+
+            Assert.True(Program.CurrentProject.RemovePageAt(0, false, false));
+            Assert.Equal(startPage, Program.CurrentProject.Pages[Program.CurrentProject.Properties.StartPageIndex].Name);
+        }
+
         /// <summary>
         /// Export of project files into a folder named after the project, joined to the chosen
         /// folder as the main window's export menu joins it: the preview lands in that folder.

@@ -976,7 +976,7 @@ namespace SCDesigner.App.AppCode
 						if (pageAmountChanged != null)
 							pageAmountChanged.Invoke();
 
-						if (this.Properties.StartPageIndex == index && this.Properties.StartPageIndex > 0)
+						if (this.Properties.StartPageIndex > index || (this.Properties.StartPageIndex == index && this.Properties.StartPageIndex > 0))
 						{
 							this.Properties.StartPageIndex--;
 							this.Properties.Pages[this.Properties.StartPageIndex].IsActive = true;
