@@ -29,10 +29,9 @@ namespace SCDesigner.App.AppCode
                     if (currentCommand.Name.Equals("PageJump") && currentCommand.Parameters[0].Value.Equals(pageIndex))
                     {
                         result.Add(RM.GetString("HARDWARE_BUTTONS") + " (" + currentCommand.HardwareButtonCode + "): " + currentCommand.DisplayName);
-                        // This break leaves the whole hardware list, not just this command. After
-                        // the first direct PageJump hit, no later hardware command or its macro is
-                        // examined.
-                        break;
+                        // This continue skips only the macro of this command. Later hardware
+                        // commands and their macros are still examined.
+                        continue;
                     }
                     if (null != currentCommand.MakroCommands)
                     {
@@ -61,9 +60,9 @@ namespace SCDesigner.App.AppCode
                     if (currentCommand.Name.Equals("PageJump") && currentCommand.Parameters[0].Value.Equals(pageIndex))
                     {
                         result.Add(RM.GetString("ONLOAD_COMMANDS") + ": " + currentCommand.DisplayName);
-                        // As with the hardware list, one direct hit ends the scan of the whole
-                        // OnLoad list.
-                        break;
+                        // As with the hardware list, a direct hit skips only the macro of this
+                        // command.
+                        continue;
                     }
                     if (null != currentCommand.MakroCommands)
                     {
@@ -147,10 +146,8 @@ namespace SCDesigner.App.AppCode
                     if (null != currentVariable.ValueSourceCommand && currentVariable.ValueSourceCommand.Name.Equals("PageJump") && currentVariable.ValueSourceCommand.Parameters[0].Value.Equals(pageIndex))
                     {
                         result.Add(RM.GetString("VARIABLES") + ": " + currentVariable.Name + " (" + currentVariable.ValueSourceCommand.DisplayName + ")");
-                        // A match on the value source leaves the whole variable list. Variables
-                        // after this one are not examined, and neither are this variable's own
-                        // commands.
-                        break;
+                        // A match on the value source is listed, and the scan goes on with this
+                        // variable's own commands and the variables after it.
                     }
                     foreach (IxvaraCommand currentCommand in currentVariable.Commands)
                     {
@@ -331,8 +328,8 @@ namespace SCDesigner.App.AppCode
                     if (commandList.IndexOf(currentCommand.Name) != -1 && currentCommand.Parameters[0].Value.Equals(control.Id))
                     {
                         result.Add(RM.GetString("HARDWARE_BUTTONS") + " (" + currentCommand.HardwareButtonCode + "): " + currentCommand.DisplayName);
-                        // One direct hit ends the whole hardware scan, as in PageUsage.
-                        break;
+                        // A direct hit skips only the macro of this command, as in PageUsage.
+                        continue;
                     }
                     if (null != currentCommand.MakroCommands)
                     {
@@ -355,7 +352,7 @@ namespace SCDesigner.App.AppCode
                     if (commandList.IndexOf(currentCommand.Name) != -1 && currentCommand.Parameters[0].Value.Equals(control.Id))
                     {
                         result.Add(RM.GetString("ONLOAD_COMMANDS") + ": " + currentCommand.DisplayName);
-                        break;
+                        continue;
                     }
                     if (null != currentCommand.MakroCommands)
                     {
@@ -427,12 +424,12 @@ namespace SCDesigner.App.AppCode
             {
                 foreach (SystemVariable currentVariable in Properties.SystemVariables)
                 {
-                    // A match on the value source leaves the variable loop entirely, so later
-                    // variables are not reported.
+                    // A match on the value source skips the rest of this variable, while later
+                    // variables are still reported.
                     if (null != currentVariable.ValueSourceCommand && commandList.IndexOf(currentVariable.ValueSourceCommand.Name) != -1 && currentVariable.ValueSourceCommand.Parameters[0].Value.Equals(control.Id))
                     {
                         result.Add(RM.GetString("VARIABLES") + ": " + currentVariable.Name + " (" + currentVariable.ValueSourceCommand.DisplayName + ")");
-                        break;
+                        continue;
                     }
                     foreach (IxvaraCommand currentCommand in currentVariable.Commands)
                     {
@@ -550,9 +547,9 @@ namespace SCDesigner.App.AppCode
                         if (currentCommand.Parameters[0].Value.Equals(timerIndex))
                         {
                             result.Add(RM.GetString("HARDWARE_BUTTONS") + " (" + currentCommand.HardwareButtonCode + "): " + currentCommand.DisplayName);
-                            // This break leaves the whole hardware list, because the nested if
-                            // does not form a loop of its own.
-                            break;
+                            // This continue moves on to the next hardware command and skips the
+                            // macro of this command.
+                            continue;
                         }
                     }
                     if (null != currentCommand.MakroCommands)
@@ -581,7 +578,7 @@ namespace SCDesigner.App.AppCode
                         if (currentCommand.Parameters[0].Value.Equals(timerIndex))
                         {
                             result.Add(RM.GetString("ONLOAD_COMMANDS") + ": " + currentCommand.DisplayName);
-                            break;
+                            continue;
                         }
                     }
                     if (null != currentCommand.MakroCommands)
@@ -687,9 +684,9 @@ namespace SCDesigner.App.AppCode
                             if (currentVariable.ValueSourceCommand.Parameters[0].Value.Equals(timerIndex))
                             {
                                 result.Add(RM.GetString("VARIABLES") + ": " + currentVariable.Name + " (" + currentVariable.ValueSourceCommand.DisplayName + ")");
-                                // A match on a value source ends the whole variable scan, as in
-                                // the other two methods.
-                                break;
+                                // A match on a value source skips the rest of this variable,
+                                // while later variables are still reported.
+                                continue;
                             }
                         }
                     }
