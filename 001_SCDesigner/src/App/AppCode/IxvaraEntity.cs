@@ -384,7 +384,19 @@ namespace SCDesigner.App.AppCode
             }
             catch (Exception ex)
             {
+                DeviceConnectionManager.LogItems.Add(new ListViewItem(new String[] { DateTime.Now.ToLongTimeString(), "Übertragung fehlgeschlagen: " + this.IP + "->" + name + ": " + ex.Message }, (int)UISettings.Images.LogShow));
 
+                if (Program.DeviceDialog != null)
+                {
+                    Program.DeviceDialog.SetStatus(ex.Message);
+                }
+                else if (Program.IPhoneDialog != null)
+                {
+                    Program.IPhoneDialog.SetStatus(ex.Message);
+                    Program.IPhoneDialog.SetButtonEnabled(true);
+                }
+
+                Program.MainApplication.UpdateNetworkServerControlButtons(true, true, false);
             }
             finally
             {
