@@ -22,5 +22,13 @@ namespace SCDesigner.Tests.Controls001
                 Assert.True(c.R > 150 && c.G < 100 && c.B < 100, p + ": " + c);
             }
         }
+
+        [Fact]
+        public void AChartCanBeScaledInDays()
+        {
+            var chart = new SCDesigner.App.SCControls.SCChart();
+            chart.Scaling = ChartScaling.Days;
+            Assert.Equal(ChartScaling.Days, chart.Scaling);
+        }
     }
 }

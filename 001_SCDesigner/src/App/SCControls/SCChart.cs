@@ -383,7 +383,7 @@ namespace SCDesigner.App.SCControls
             // Fifty points are created, each moving the value by a step between -10 and 9.
             for (int i = 0; i < 50; i++)            
             {
-                ((ControlPropertiesChart)props).Values.Add(start_ticks, startvalue);
+                ((ControlPropertiesChart)props).Values[start_ticks] = startvalue;
 
                 startvalue += rand.Next(-10, 10);
                 // A value that leaves the range is pulled back a tenth of the span inside it. For
@@ -396,8 +396,8 @@ namespace SCDesigner.App.SCControls
                     startvalue = props.MinValue + (props.MaxValue - props.MinValue) / 10;
 
                 // The step back in time per point depends on the scaling, and any other scaling
-                // leaves every point at the same timestamp. That would make the next Add throw on
-                // a duplicate key.
+                // leaves every point at the same timestamp. Each later point then replaces the
+                // value stored at that timestamp.
                 if (Scaling == ChartScaling.SECONDS)
                     start_ticks -= 1000 * 50;
                 else if (Scaling == ChartScaling.MINUTES)
