@@ -332,7 +332,7 @@ namespace SCDesigner.App.SCControls {
                 if (this is SCDesignBed) {
                     graphics.FillRectangle(new SolidBrush(Color.LightGray), 0, 0, this.Width, this.Height);
                 } else {
-                    graphics.DrawImage(props.DefaultImage, 0, 0, Width, Height);
+                    graphics.DrawImage(props.CurrentImage, 0, 0, Width, Height);
                 }
             }
             // The frame, name and icons are drawn after the content so they stay on top. The flag
