@@ -535,8 +535,13 @@ namespace SCDesigner.App.TCControls
 			if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
 			{
 				// Image.FromFile keeps the file open for as long as the image lives. A file that
-				// is not a valid image throws here.
-				Image img = Image.FromFile(openFileDialog1.FileName);
+				// is not a valid image is ignored.
+				Image img;
+				try {
+					img = Image.FromFile(openFileDialog1.FileName);
+				} catch {
+					return;
+				}
 				if (((ControlTemplateButton)this.Template).Image != img)
 				{
 					((ControlTemplateButton)this.Template).Image = img;
@@ -556,7 +561,12 @@ namespace SCDesigner.App.TCControls
 			
 			if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
 			{
-				Image img = Image.FromFile(openFileDialog1.FileName);
+				Image img;
+				try {
+					img = Image.FromFile(openFileDialog1.FileName);
+				} catch {
+					return;
+				}
 				if (((ControlTemplateButton)this.Template).Over_Image != img)
 				{
 					((ControlTemplateButton)this.Template).Over_Image = img;
@@ -574,7 +584,12 @@ namespace SCDesigner.App.TCControls
 			
 			if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
 			{
-				Image img = Image.FromFile(openFileDialog1.FileName);
+				Image img;
+				try {
+					img = Image.FromFile(openFileDialog1.FileName);
+				} catch {
+					return;
+				}
 				if (((ControlTemplateButton)this.Template).Down_Image != img)
 				{
 					((ControlTemplateButton)this.Template).Down_Image = img;
