@@ -188,7 +188,7 @@ namespace SCDesigner.App.TCControls{
         }
 
         void numericUpDownSendInterval_ValueChanged(object sender, EventArgs e) {
-            properties.SendInterval = (int)numericUpDownSendInterval.Value;
+            properties.SendInterval = (int)Math.Min(numericUpDownSendInterval.Value, int.MaxValue);
         }
         #endregion
         #region Windows Form Designer generated code
