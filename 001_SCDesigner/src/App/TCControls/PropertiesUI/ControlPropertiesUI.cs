@@ -96,10 +96,12 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 
             //special cases
             if (properties is ControlPropertiesButton)
+            {
                 if (((ControlPropertiesButton)properties).ButtonType != ButtonType.Normal)
                     txtName.Enabled = false; //always read only on main buttons
-                else if (properties is ControlPropertiesDesignbed)
-                    txtName.Enabled = false; //always read only on designbeds
+            }
+            else if (properties is ControlPropertiesDesignbed)
+                txtName.Enabled = false; //always read only on designbeds
 
             initializing = false;
         }
@@ -357,7 +359,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
         {
             // ValueChanged and KeyUp both call this method. The comparison keeps the same value
             // from being stored and reported twice.
-            if (numWidth.Value != props.RealSize.Width)
+            if (!initializing && numWidth.Value != props.RealSize.Width)
             {
                 props.RealSize = new Size((int)numWidth.Value, props.RealSize.Height);
                 CallChangedEvent(PropertyType.Width);
@@ -380,7 +382,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
         /// </summary>
         private void UpdateHeight()
         {
-            if (numHeight.Value != props.RealSize.Height)
+            if (!initializing && numHeight.Value != props.RealSize.Height)
             {
                 props.RealSize = new Size(props.RealSize.Width, (int)numHeight.Value);
                 CallChangedEvent(PropertyType.Height);
@@ -403,7 +405,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
         /// </summary>
         private void UpdateX()
         {
-            if (numX.Value != props.RealLocation.X)
+            if (!initializing && numX.Value != props.RealLocation.X)
             {
                 props.RealLocation = new Point((int)numX.Value, props.RealLocation.Y);
                 CallChangedEvent(PropertyType.X);
@@ -426,7 +428,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
         /// </summary>
         private void UpdateY()
         {
-            if (numY.Value != props.RealLocation.Y)
+            if (!initializing && numY.Value != props.RealLocation.Y)
             {
                 props.RealLocation = new Point(props.RealLocation.X, (int)numY.Value);
                 CallChangedEvent(PropertyType.Y);
