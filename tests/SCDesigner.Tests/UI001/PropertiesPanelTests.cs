@@ -42,5 +42,19 @@ namespace SCDesigner.Tests.UI001
             Assert.Equal(new Size(200, 100), button.RealSize);
             Assert.Equal(new Point(120, 60), button.RealLocation);
         }
+
+        [Fact]
+        public void MasterSettingsKeepTheEditedConnectionWhenTheUnitTypeChanges()
+        {
+            var panel = new DeviceParametersSCMaster(new DeviceMaster4(), true);
+            Field<Control>(panel, "maskedTxtIP").Text = "10.0.0.5";
+            Field<Control>(panel, "maskedTxtPort").Text = "5000";
+
+            Field<RadioButton>(panel, "chk16").Checked = true;
+
+            var device = Assert.IsType<DeviceMaster16>(panel.Properties);
+            Assert.Equal(5000, device.SendPort);
+            Assert.Equal(Field<Control>(panel, "maskedTxtIP").Text, device.IPAddress);
+        }
     }
 }

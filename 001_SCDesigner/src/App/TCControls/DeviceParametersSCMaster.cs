@@ -47,6 +47,7 @@ namespace SCDesigner.App.TCControls
 
 			// The type handlers only rebuild the device while panelType is enabled, so this is set
 			// before the radio buttons are checked.
+			this.properties = props;
 			panelType.Enabled = enableCheckboxes;
 			if(props is DeviceMasterLite)
 				this.chkLite.Checked = true;
@@ -220,7 +221,7 @@ namespace SCDesigner.App.TCControls
 
 		private void numericUpDownSendInterval_ValueChanged(object sender, System.EventArgs e)
 		{
-			properties.SendInterval = (int)this.numericUpDownSendInterval.Value;
+			properties.SendInterval = (int)Math.Min(this.numericUpDownSendInterval.Value, int.MaxValue);
 		}
 
 		private void chkLite_CheckedChanged(object sender, EventArgs e)
@@ -228,9 +229,9 @@ namespace SCDesigner.App.TCControls
 			// do the update only if we are in edit mode
 			if (this.panelType.Enabled && chkLite.Checked)
 			{
-				// Only Name, Icon and ImageIndex carry over. Values edited so far stay on the
-				// replaced object, while the controls keep showing them.
-				properties = new DeviceMasterLite(properties.Name, properties.Icon, properties.ImageIndex);
+				// Name, Icon and ImageIndex carry over, and the connection settings are copied
+				// from the replaced object, so they match what the controls show.
+				properties = CopySettings(properties, new DeviceMasterLite(properties.Name, properties.Icon, properties.ImageIndex));
 			}
 		}
 
@@ -239,7 +240,7 @@ namespace SCDesigner.App.TCControls
 			// do the update only if we are in edit mode
 			if (this.panelType.Enabled && chk4.Checked)
 			{
-				properties = new DeviceMaster4(properties.Name, properties.Icon, properties.ImageIndex);
+				properties = CopySettings(properties, new DeviceMaster4(properties.Name, properties.Icon, properties.ImageIndex));
 			}
 		}
 
@@ -248,8 +249,22 @@ namespace SCDesigner.App.TCControls
 			// do the update only if we are in edit mode
 			if (this.panelType.Enabled && chk16.Checked)
 			{
-				properties = new DeviceMaster16(properties.Name, properties.Icon, properties.ImageIndex);
+				properties = CopySettings(properties, new DeviceMaster16(properties.Name, properties.Icon, properties.ImageIndex));
 			}
+		}
+
+		private static DeviceMasterBase CopySettings(DeviceMasterBase from, DeviceMasterBase to)
+		{
+			to.Protocol = from.Protocol;
+			to.BaudRate = from.BaudRate;
+			to.PortName = from.PortName;
+			to.DataBits = from.DataBits;
+			to.Parity = from.Parity;
+			to.StopBits = from.StopBits;
+			to.IPAddress = from.IPAddress;
+			to.SendPort = from.SendPort;
+			to.SendInterval = from.SendInterval;
+			return to;
 		}
 
 		protected override void Dispose( bool disposing )
