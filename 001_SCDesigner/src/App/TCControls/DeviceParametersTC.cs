@@ -173,9 +173,10 @@ namespace SCDesigner.App.TCControls
 
             this.panelTCP.Visible = (((IxvaraNetworkDevice)properties).Protocol == DeviceSocketType.TCP || ((IxvaraNetworkDevice)properties).Protocol == DeviceSocketType.UDP);
             this.panelSerial.Visible = (((IxvaraNetworkDevice)properties).Protocol == DeviceSocketType.RS232);
-            // The IP field is editable only for TCP in the master role. The same rule is repeated
+            // The IP field is editable for TCP in the master role and whenever the device is not
+            // master, where GetEmptyControlNames requires it. The same rule is repeated
             // in radioBtnMaster_CheckedChanged, so keep the two in sync.
-            this.maskedTxtIP.Enabled = ((IxvaraNetworkDevice)properties).Protocol == DeviceSocketType.TCP && properties.IsMaster;
+            this.maskedTxtIP.Enabled = (((IxvaraNetworkDevice)properties).Protocol == DeviceSocketType.TCP && properties.IsMaster) || !properties.IsMaster;
         }
 
         private void radioBtnMaster_CheckedChanged(object sender, EventArgs e)
@@ -184,7 +185,7 @@ namespace SCDesigner.App.TCControls
             // records the role.
             this.radioBtnSlave.Checked = !this.radioBtnMaster.Checked;
             this.properties.IsMaster = this.radioBtnMaster.Checked;
-            this.maskedTxtIP.Enabled = ((IxvaraNetworkDevice)properties).Protocol == DeviceSocketType.TCP && properties.IsMaster;
+            this.maskedTxtIP.Enabled = (((IxvaraNetworkDevice)properties).Protocol == DeviceSocketType.TCP && properties.IsMaster) || !properties.IsMaster;
         }
 
 
@@ -264,7 +265,7 @@ namespace SCDesigner.App.TCControls
         //INTERVALL
         private void numericUpDownSendInterval_ValueChanged(object sender, EventArgs e)
         {
-            ((IxvaraNetworkDevice)properties).SendInterval = (int)numericUpDownSendInterval.Value;
+            ((IxvaraNetworkDevice)properties).SendInterval = (int)Math.Min(numericUpDownSendInterval.Value, int.MaxValue);
         }
 
         protected override void Dispose(bool disposing)
