@@ -9,6 +9,21 @@ namespace SCDesigner.App.TCControls
     public class TextboxWithShortcuts : TextBox
     {
         /// <summary>
+        /// Keeps the native control from acting on key press for keys that are applied on key release.
+        /// </summary>
+        protected override void OnKeyDown(KeyEventArgs e)
+        {
+            if (e.KeyData == (Keys.Control | Keys.V) || e.KeyData == (Keys.Control | Keys.Z) ||
+                e.KeyData == Keys.Delete)
+            {
+                e.Handled = true;
+                e.SuppressKeyPress = true;
+            }
+
+            base.OnKeyDown(e);
+        }
+
+        /// <summary>
         /// Shortcuts are handled on key release and KeyData must match exactly, so Ctrl+Shift+C or
         /// other extra modifiers fall through to the base handler.
         /// </summary>
