@@ -310,7 +310,7 @@ namespace SCDesigner.App.TCForms
 
                 foreach (string file in files)
                 {
-                    if (file.ToLower().Contains("iseopc") && IniFile.ReadValue(file, "Global", "Version").Trim().CompareTo(version) > 0)
+                    if (file.ToLower().Contains("iseopc") && CompareVersions(IniFile.ReadValue(file, "Global", "Version").Trim(), version) > 0)
                     {
                         // The language code picks the key, e.g. "Location" + "DE". Only the text
                         // after the last '/' is kept, e.g. "a/b/setup.exe" becomes "setup.exe".
@@ -336,6 +336,27 @@ namespace SCDesigner.App.TCForms
             catch
             {
             }
+        }
+
+        /// <summary>
+        /// Compares dotted versions part by part as numbers. Values that are not purely numeric
+        /// are compared as plain strings.
+        /// </summary>
+        private static int CompareVersions(string a, string b)
+        {
+            if (a == null || b == null)
+                return string.Compare(a, b);
+            string[] pa = a.Split('.');
+            string[] pb = b.Split('.');
+            for (int i = 0; i < Math.Max(pa.Length, pb.Length); i++)
+            {
+                long na = 0, nb = 0;
+                if ((i < pa.Length && !long.TryParse(pa[i], out na)) || (i < pb.Length && !long.TryParse(pb[i], out nb)))
+                    return a.CompareTo(b);
+                if (na != nb)
+                    return na.CompareTo(nb);
+            }
+            return 0;
         }
 
         private void btnExecute_Click(object sender, EventArgs e)
