@@ -221,6 +221,7 @@ namespace SCDesigner.App.TCForms
             TreeNode node = new TreeNode();
             TreeNode group = null;
             //Select Group of current command
+            if (treeViewCommands.SelectedNode == null) return;
             if (treeViewCommands.SelectedNode.Level == 0)
                 group = treeViewCommands.SelectedNode;
             else
@@ -421,6 +422,7 @@ namespace SCDesigner.App.TCForms
                         txtSendCommand.Text = txtSendCommand.Text.Substring(0, selPos) + dcp.CreatedText + txtSendCommand.Text.Substring(selPos);
                     }
                     else txtSendCommand.Text += dcp.CreatedText;
+                    txtSendCommand.Focus();
                 }
             }
         }
@@ -675,18 +677,22 @@ namespace SCDesigner.App.TCForms
         {
             if (selCmd != null)
             {
-                if (selCmd.ReceiveAck != txtReceiveCommand.Text) selCmd.ReceiveAck = txtReceiveCommand.Text;
-                // The same clearing for reply placeholders, tied to ReceiveAck.
-                if (!selCmd.ReceiveAck.Contains("(Ret1)")) selCmd.Ret1 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret2)")) selCmd.Ret2 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret3)")) selCmd.Ret3 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret4)")) selCmd.Ret4 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret5)")) selCmd.Ret5 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret6)")) selCmd.Ret6 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret7)")) selCmd.Ret7 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret8)")) selCmd.Ret8 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret9)")) selCmd.Ret9 = "";
-                if (!selCmd.ReceiveAck.Contains("(Ret10)")) selCmd.Ret10 = "";
+                if (selCmd.ExecuteAck != "")
+                {
+                    if (selCmd.ExecuteAck != txtReceiveCommand.Text) selCmd.ExecuteAck = txtReceiveCommand.Text;
+                }
+                else if (selCmd.ReceiveAck != txtReceiveCommand.Text) selCmd.ReceiveAck = txtReceiveCommand.Text;
+                // The same clearing for reply placeholders, tied to the reply template.
+                if (!txtReceiveCommand.Text.Contains("(Ret1)")) selCmd.Ret1 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret2)")) selCmd.Ret2 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret3)")) selCmd.Ret3 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret4)")) selCmd.Ret4 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret5)")) selCmd.Ret5 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret6)")) selCmd.Ret6 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret7)")) selCmd.Ret7 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret8)")) selCmd.Ret8 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret9)")) selCmd.Ret9 = "";
+                if (!txtReceiveCommand.Text.Contains("(Ret10)")) selCmd.Ret10 = "";
             }
         }
 
@@ -837,9 +843,14 @@ namespace SCDesigner.App.TCForms
 
         private void numericTimeout_ValueChanged(object sender, EventArgs e)
         {
-            // The timeout is always stored as ReceiveTimeout. The decimal value is whole, so the
+            // The timeout is stored as ExecuteTimeout when the command has an execute
+            // acknowledgement, otherwise as ReceiveTimeout. The decimal value is whole, so the
             // cast loses nothing.
-            if (selCmd != null && selCmd.ReceiveTimeout != numericTimeout.Value) selCmd.ReceiveTimeout = (int)numericTimeout.Value;
+            if (selCmd != null && selCmd.ExecuteAck != "")
+            {
+                if (selCmd.ExecuteTimeout != numericTimeout.Value) selCmd.ExecuteTimeout = (int)numericTimeout.Value;
+            }
+            else if (selCmd != null && selCmd.ReceiveTimeout != numericTimeout.Value) selCmd.ReceiveTimeout = (int)numericTimeout.Value;
         }
 
         private void numericRetries_ValueChanged(object sender, EventArgs e)
