@@ -229,7 +229,7 @@ namespace SCDesigner.App.TCForms
         /// </summary>
         private void RepaintPageSelector()
         {
-            for (int i = 0; i < this.pageSelector.Controls.Count; i++)
+            for (int i = 0; i < this.pageSelector.Controls[0].Controls.Count; i++)
             {
                 PageProperties page = Program.CurrentProject.Pages[i];
                 PagePreview pagePreview = (PagePreview)this.pageSelector.Controls[0].Controls[i];
