@@ -643,6 +643,7 @@ namespace SCDesigner.App.TCForms
                 if (o is SCObject)
                 {
                     SCObject obj = (SCObject)o;
+                    int top = 0;
                     // The list view is not refreshed until UpdateCommandsList, so item.Index is
                     // always the position before any move in this pass. In ascending order,
                     // selecting 1 and 2 moves 1 to 0 and then 2 to 1, so the whole block shifts up
@@ -650,9 +651,9 @@ namespace SCDesigner.App.TCForms
                     foreach (ListViewItem item in listViewCommands.SelectedItems)
                     {
                         int i = item.Index;
-                        // A command already at index 0 stays put and is not added to indizes, so
-                        // it will not be among the reselected items.
-                        if (i > 0)
+                        // A selected command already in the block at the top stays put and is
+                        // added to indizes at its own index, so it stays selected.
+                        if (i > top)
                         {
                             IxvaraCommand c = obj.Commands[i];
                             obj.Commands.RemoveAt(i);
@@ -660,22 +661,33 @@ namespace SCDesigner.App.TCForms
                             indizes.Add(i - 1);
                             changed = true;
                         }
+                        else
+                        {
+                            top = i + 1;
+                            indizes.Add(i);
+                        }
                     }
                 }
                 if (o is ProjectElement)
                 {
                     ProjectElement pe = (ProjectElement)o;
+                    int top = 0;
                     foreach (ListViewItem item in listViewCommands.SelectedItems)
                     {
-                        // Same ascending single-step move as for controls; index 0 is skipped.
+                        // Same ascending single-step move as for controls; the block at the top is skipped.
                         int i = item.Index;
-                        if (i > 0)
+                        if (i > top)
                         {
                             IxvaraCommand c = pe.Commands[i];
                             pe.Commands.RemoveAt(i);
                             pe.Commands.Insert(i - 1, c);
                             indizes.Add(i - 1);
                             changed = true;
+                        }
+                        else
+                        {
+                            top = i + 1;
+                            indizes.Add(i);
                         }
                     }
                 }
