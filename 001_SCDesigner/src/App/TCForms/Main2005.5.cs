@@ -35,6 +35,7 @@ public partial class Main2005 : System.Windows.Forms.Form
                 if (oct is SCObject)
                 {
                     SCObject sco = (SCObject)oct;
+                    int limit = sco.Commands.Count - 1;
                     // Walking the selection from last to first moves the later items before the
                     // earlier ones, so two adjacent selected commands both shift down without one
                     // landing in the slot the other is about to take. Example with commands A,B,C
@@ -44,10 +45,11 @@ public partial class Main2005 : System.Windows.Forms.Form
                     {
                         ListViewItem selected = listViewCommands.SelectedItems[i];
                         int index = selected.Index;
-                        // The last command can't move further down, so it is skipped and adds
-                        // nothing to the new selection. If every selected command is skipped,
+                        // A command that can't move further down, because it is last or sits
+                        // right above a selected command that stays, keeps its place and its
+                        // selection. If every selected command is skipped,
                         // repop stays false and the list is not rebuilt.
-                        if (index < sco.Commands.Count - 1)
+                        if (index < limit)
                         {
                             IxvaraCommand ic = sco.Commands[index];
                             sco.Commands.RemoveAt(index);
@@ -57,6 +59,11 @@ public partial class Main2005 : System.Windows.Forms.Form
                             newSelection.Add(index + 1);
                             repop = true;
                         }
+                        else
+                        {
+                            newSelection.Add(index);
+                            limit = index - 1;
+                        }
                     }
                 }
                 // This is a separate if, not an else-if. An object that matched both types would
@@ -64,17 +71,23 @@ public partial class Main2005 : System.Windows.Forms.Form
                 if (oct is ProjectElement)
                 {
                     ProjectElement pe = (ProjectElement)oct;
+                    int limit = pe.Commands.Count - 1;
                     for (int i = listViewCommands.SelectedItems.Count - 1; i >= 0; i--)
                     {
                         ListViewItem selected = listViewCommands.SelectedItems[i];
                         int index = selected.Index;
-                        if (index < pe.Commands.Count - 1)
+                        if (index < limit)
                         {
                             IxvaraCommand ic = pe.Commands[index];
                             pe.Commands.RemoveAt(index);
                             pe.Commands.Insert(index + 1, ic);
                             newSelection.Add(index + 1);
                             repop = true;
+                        }
+                        else
+                        {
+                            newSelection.Add(index);
+                            limit = index - 1;
                         }
                     }
                 }
@@ -626,9 +639,10 @@ public partial class Main2005 : System.Windows.Forms.Form
                     }
                 }
                 Program.CallObjectEvents = true;
-                // This assumes at least one selected object. A single change event is raised after
+                // When at least one object is selected, a single change event is raised after
                 // the renames, with events switched back on.
-                Program.CurrentProject.ActivePage.SelectedObjects[0].CallChangedEvent(true);
+                if (Program.CurrentProject.ActivePage.SelectedObjects.Count > 0)
+                    Program.CurrentProject.ActivePage.SelectedObjects[0].CallChangedEvent(true);
             }
             UpdateTreeViewControls();
             e.Node.EnsureVisible();
