@@ -546,6 +546,11 @@ namespace SCDesigner.App.TCForms
             }
             catch (Exception)
             {
+                MessageBox.Show(RM.GetString("ERROR_OPEN"));
+            }
+            finally
+            {
+                this.disableEventExecution = false;
             }
         }
 
@@ -585,7 +590,10 @@ namespace SCDesigner.App.TCForms
                 }
                 catch { }
                 if (p == null)
+                {
                     MessageBox.Show("Error in importing the project");
+                    disableEventExecution = false;
+                }
                 else
                 {
                     if (Program.CurrentProject != null)
@@ -625,6 +633,7 @@ namespace SCDesigner.App.TCForms
         /// </summary>
         private static void BackgroundImportWork()
         {
+            importedProject = null;
             try
             {
                 Cursor.Current = Cursors.WaitCursor;
@@ -636,8 +645,8 @@ namespace SCDesigner.App.TCForms
         #region Project actions
         /// <summary>
         /// Without saveAs, and with a file name already set, the project is saved in place.
-        /// Otherwise the Save As dialog is shown. Returns false only when that dialog is cancelled.
-        /// Save errors are shown to the user but still return true.
+        /// Otherwise the Save As dialog is shown. Returns false when that dialog is cancelled.
+        /// Save errors are shown to the user and return false.
         /// </summary>
         public bool SaveProject(bool saveAs)
         {
@@ -646,7 +655,10 @@ namespace SCDesigner.App.TCForms
                 if (!saveAs && Program.CurrentProject.Properties.FileName != "")
                 {
                     if (!Program.CurrentProject.Save(Program.CurrentProject.Properties.FileName))
+                    {
                         MessageBox.Show(Program.CurrentProject.ErrorOnSave);
+                        return false;
+                    }
                     else
                         UpdateMRUMenuentry();
                 }
@@ -670,7 +682,10 @@ namespace SCDesigner.App.TCForms
                         Program.CurrentProject.Name = Program.CurrentProject.Properties.FileName.Substring(from, count - from);
 
                         if (!Program.CurrentProject.Save(this.saveFileDialogProject.FileName))
+                        {
                             MessageBox.Show(Program.CurrentProject.ErrorOnSave);
+                            return false;
+                        }
                         else
                             UpdateMRUMenuentry();
                     }
