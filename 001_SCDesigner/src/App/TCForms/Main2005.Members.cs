@@ -740,9 +740,9 @@ namespace SCDesigner.App.TCForms
 
         private void menuBtnAddScheduledOp_ExecuteCommand(object sender, ExecuteCommandEventArgs e)
         {
-            // The remembered button here is the on-load one, so the toolbar add button then
-            // repeats the on-load command, not this one.
-            lastSelectedAddBtn = menuBtnAddOnLoadCmd;
+            // The remembered button here is this one, so the toolbar add button then
+            // repeats the scheduled command.
+            lastSelectedAddBtn = menuBtnAddScheduledOp;
 
             toolbarBtnAddElement.HiColorImage = lastSelectedAddBtn.HiColorImage;
 
@@ -751,7 +751,7 @@ namespace SCDesigner.App.TCForms
 
         private void menuBtnAddHardwareCmd_ExecuteCommand(object sender, ExecuteCommandEventArgs e)
         {
-            lastSelectedAddBtn = menuBtnAddOnLoadCmd;
+            lastSelectedAddBtn = menuBtnAddHardwareCmd;
 
             toolbarBtnAddElement.HiColorImage = lastSelectedAddBtn.HiColorImage;
 
@@ -760,7 +760,7 @@ namespace SCDesigner.App.TCForms
 
         private void menuBtnAddAudio_ExecuteCommand(object sender, ExecuteCommandEventArgs e)
         {
-            lastSelectedAddBtn = menuBtnAddOnLoadCmd;
+            lastSelectedAddBtn = menuBtnAddAudio;
 
             toolbarBtnAddElement.HiColorImage = lastSelectedAddBtn.HiColorImage;
 
