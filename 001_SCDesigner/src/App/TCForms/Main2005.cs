@@ -390,7 +390,7 @@ namespace SCDesigner.App.TCForms
                 Properties.Settings.Default.WindowState = WindowState.ToString();
                 Program.Settings.Save();
 
-                if (Program.CurrentProject.IsAppleDevice)
+                if (Program.CurrentProject != null && Program.CurrentProject.IsAppleDevice)
                 {
                     dockManager1.SaveStateToFile(Program.PathDefault + "\\DockingState_iPhone.xml");
                 }
