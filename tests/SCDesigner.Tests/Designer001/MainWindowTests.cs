@@ -247,5 +247,57 @@ namespace SCDesigner.Tests.Designer001
             OnModal(f => f.Close(), () => window.Main.OpenProject(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N") + ".tcp"), false));
             Assert.False(Field<bool>("disableEventExecution"));
         }
+
+        [Fact]
+        public void ABlockOfCommandsAtTheTopOrBottomKeepsItsOrderWhenMovedFurther()
+        {
+            SCButton button = window.NewButton();
+            window.Call("UpdateMainForm");
+            IxvaraDevice device = Program.CurrentProject.Devices[0];
+            for (int i = 0; i < 3; i++)
+                button.Commands.Add((global::SharedLibrary.Code.IxvaraCommand)device.Commands[i].Clone());
+            var order = button.Commands.ToList();
+            ListView list = Field<ListView>("listViewCommands");
+            Control pane = list.Parent;
+            Form form = new Form();
+            try
+            {
+                // The list stands on a shown window, as in the main window, so rows can be selected.
+                form.Controls.Add(list);
+                form.Show();
+                foreach (var move in new[] { Tuple.Create("toolbarBtnUp_ExecuteCommand", 0), Tuple.Create("toolbarBtnDown_ExecuteCommand", 1) })
+                {
+                    typeof(Main2005).GetMethod("UpdateCommandsList", All).Invoke(window.Main, new object[] { null });
+                    list.Items[move.Item2].Selected = list.Items[move.Item2 + 1].Selected = true;
+                    Run(move.Item1);
+                    Assert.Equal(order, button.Commands);
+                }
+            }
+            finally
+            {
+                pane.Controls.Add(list);
+                form.Dispose();
+            }
+        }
+
+        [Fact]
+        public void SeveralSelectedFadersGetAPropertyEditorThatFollowsTheirChanges()
+        {
+            window.Call("CreateNewProject");
+            SCFader a = new SCFader { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(a, false);
+            SCFader b = new SCFader { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(b, false);
+            Program.CurrentProject.FocusedItem = a;
+            a.Selected = b.Selected = true;
+            window.Call("UpdatePropertyGrids", true);
+            Control panel = Field<Control>("panelProperties");
+            var ui = Assert.IsAssignableFrom<SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesUI>(Assert.Single(panel.Controls.Cast<Control>()));
+
+            a.Properties.RealLocation = new System.Drawing.Point(40, 30);
+            window.Call("UpdatePropertyGrids", false);
+            ui = Assert.IsAssignableFrom<SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesUI>(Assert.Single(panel.Controls.Cast<Control>()));
+            Assert.Equal(new System.Drawing.Point(40, 30), ui.Properties.RealLocation);
+        }
     }
 }

@@ -190,6 +190,13 @@ namespace SCDesigner.App.TCForms
                             prop_isSame.Add(prop_Position_isSame2);
                             prop_isSame.Add(prop_VisibilyCondition_isSame);
 
+                            if (!itemChanged)
+                            {
+                                if (propertyControl != null) propertyControl.Dispose();
+                                propertyControl = null;
+                                panelProperties.Controls.Clear();
+                            }
+
                             if (isDifferentType)
                             {
                                 // Mixed types get only the common flags, which matches the generic
@@ -477,6 +484,10 @@ namespace SCDesigner.App.TCForms
                                         case SharedLibrary.Code.Properties.ObjectType.WebBrowser:
                                             propertyControl = new ControlPropertiesUI((SharedLibrary.Code.Properties.ControlProperties)((SCObject)focusedItem).Properties.Clone(), prop_isSame);
                                             break;
+
+                                        default:
+                                            propertyControl = new ControlPropertiesUI((SharedLibrary.Code.Properties.ControlProperties)((SCObject)focusedItem).Properties.Clone(), prop_isSame);
+                                            break;
                                     }
                                 }
                                 catch {}
@@ -490,6 +501,13 @@ namespace SCDesigner.App.TCForms
                             {
                                 if (designControl != null) ((DesignPropertiesBase)designControl).TemplateChangedEvent += new DesignPropertiesBase.TemplateChanged(SCObject_TemplateChanged);
                                 if (propertyControl != null) ((ControlPropertiesUI)propertyControl).PropertiesChangedEvent += new ControlPropertiesUI.PropertiesChanged(SCObject_PropertiesChanged);
+                            }
+                            else if (propertyControl != null)
+                            {
+                                ((ControlPropertiesUI)propertyControl).PropertiesChangedEvent += new ControlPropertiesUI.PropertiesChanged(SCObject_PropertiesChanged);
+                                propertyControl.Dock = DockStyle.Fill;
+                                propertyControl.BackColor = Color.Transparent;
+                                panelProperties.Controls.Add(propertyControl);
                             }
                         }
                         else
