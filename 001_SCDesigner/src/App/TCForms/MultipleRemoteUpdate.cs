@@ -175,12 +175,12 @@ namespace SCDesigner.App.TCForms
                         try
                         {
                             ++Program.TempUpdateVariable;
-                            stringList.Add(ixvaraEntity.Name + " (" + ixvaraEntity.IP + ")");
                             // Each device gets its own numbered copy of the installer, such as
                             // IxvaraPC2Update.msi.temp1 and .temp2. An older copy with the same
                             // number is overwritten.
                             File.Copy(Program.PathUpdates + "\\" + this.updateFilename, Program.PathUpdates + "\\" + this.updateFilename + ".temp" + (object)Program.TempUpdateVariable, true);
                             ixvaraEntity.BeginUpdate(Program.PathUpdates + "\\" + this.updateFilename + ".temp" + (object)Program.TempUpdateVariable);
+                            stringList.Add(ixvaraEntity.Name + " (" + ixvaraEntity.IP + ")");
                         }
                         catch
                         {
@@ -225,9 +225,11 @@ namespace SCDesigner.App.TCForms
                 if (File.Exists(fname))
                     File.Copy(fname, Program.PathUpdates + "\\IxvaraPC2Update.msi", true);
                 // Without the ini file, CheckUpdateFile reads no version or file name from it and
-                // keeps the current updateFilename.
+                // uses the fixed installer name set here.
                 if (File.Exists(Program.PathUpdates + "\\iseopc2.ini"))
                     File.Delete(Program.PathUpdates + "\\iseopc2.ini");
+                this.updateFilename = "IxvaraPC2Update.msi";
+                this.updateVersion = "";
                 this.CheckUpdateFile();
             }
             catch
