@@ -39,7 +39,9 @@ namespace SCDesigner.App.TCForms
 
             ms_oThread = new Thread(new ThreadStart(ShowForm));
             ms_oThread.IsBackground = true;
+            ms_oFormCreated.Reset();
             ms_oThread.Start();
+            ms_oFormCreated.WaitOne();
         }
 
         // <summary>
@@ -60,6 +62,7 @@ namespace SCDesigner.App.TCForms
             // Application.Run blocks this background thread until the form closes; being a
             // background thread, it does not keep the process alive.
             ms_frmSplash = new SplashScreen();
+            ms_oFormCreated.Set();
             Application.Run(ms_frmSplash);
         }
 
@@ -148,6 +151,7 @@ namespace SCDesigner.App.TCForms
         #region SplashScreen - Boilerplate Code
         private static SplashScreen ms_frmSplash = null;
         private static Thread ms_oThread = null;
+        private static ManualResetEvent ms_oFormCreated = new ManualResetEvent(false);
         #endregion SplashScreen - Boilerplate Code
         #region SplashScreen - Status Strings
 
