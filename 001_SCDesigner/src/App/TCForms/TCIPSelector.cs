@@ -37,7 +37,10 @@ namespace SCDesigner.App.TCForms
                     ips.Items.Add(IPs[i]);
                     // Both sides are trimmed here, so "b" still matches " b".
                     if (InitialIP != null && InitialIP.Trim().Equals(IPs[i].Trim()))
+                    {
                         found = true;
+                        InitialIP = IPs[i];
+                    }
                 }
                 // If InitialIP is empty or not in the list, the first entry is preselected.
                 if (InitialIP != null && InitialIP.Length > 0 && found != false)
