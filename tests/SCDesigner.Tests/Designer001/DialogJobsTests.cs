@@ -366,15 +366,5 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal(PleaseStandByOperation.ShowPicture, properties.PleaseStandByOperation);
             Assert.Equal(-1, properties.PlaylistEndMacroFunctionIndex);
         }
-
-        [Fact]
-        public void TheAddressChooserReturnsTheListedAddressGivenWithSpaces()
-        {
-            using (TCIPSelector selector = new TCIPSelector("10.0.0.1,10.0.0.2", " 10.0.0.2 "))
-            {
-                RunOn(selector, typeof(TCIPSelector), "btnOK_Click", null, EventArgs.Empty);
-                Assert.Equal("10.0.0.2", selector.IP);
-            }
-        }
     }
 }

@@ -102,6 +102,8 @@ namespace SCDesigner.App.TCForms
             designChanged = false; //Hier wird designChanged wieder gelöscht, da auch im SelectedIndexChanged auf "true" gesetzt wird.
             UpdatePreview();
 
+            radioShowWaitImage.Checked = Program.CurrentProject.Properties.PleaseStandByOperation == PleaseStandByOperation.ShowPicture;
+
             chkIsDSSlave.Checked = Program.CurrentProject.Properties.IsDigitalSignageSlave;
 
             comboMacroFunctions.Items.Clear();
@@ -204,8 +206,9 @@ namespace SCDesigner.App.TCForms
 
             // SelectedIndex -1 (no entry chosen) is stored as "no macro", matching the check in
             // Load.
-            if (Program.CurrentProject.Properties.PlaylistEndMacroFunctionIndex != comboMacroFunctions.SelectedIndex)
-                Program.CurrentProject.Properties.PlaylistEndMacroFunctionIndex = comboMacroFunctions.SelectedIndex;
+            int macroIndex = chkExecuteMacroOnPlaylistEnd.Checked ? comboMacroFunctions.SelectedIndex : -1;
+            if (Program.CurrentProject.Properties.PlaylistEndMacroFunctionIndex != macroIndex)
+                Program.CurrentProject.Properties.PlaylistEndMacroFunctionIndex = macroIndex;
         }
 
         private void chkExecuteMacroOnPlaylistEnd_CheckedChanged(object sender, EventArgs e) {
