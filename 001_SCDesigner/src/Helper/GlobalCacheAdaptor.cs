@@ -48,15 +48,12 @@ namespace SCDesigner.Helper {
             _multicastListener.SetSocketOption(SocketOptionLevel.IP, SocketOptionName.AddMembership, multicastOption);
             byte[] buffer = new byte[512];
             EndPoint remoteEP = new IPEndPoint(IPAddress.Any, 0);
-            IAsyncResult ar = _multicastListener.BeginReceiveFrom(buffer, 0, buffer.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(HandleBeaconData), buffer);
-            if (ar.IsCompleted) {
-                HandleBeaconData(ar);
-            }
+            _multicastListener.BeginReceiveFrom(buffer, 0, buffer.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(HandleBeaconData), buffer);
         }
 
         /// <summary>
-        /// The buffer travels as AsyncState so each follow-up receive reuses it. The loop keeps
-        /// going while the next receive has already completed.
+        /// The buffer travels as AsyncState so each follow-up receive reuses it. Each follow-up
+        /// receive is handled by its callback, which also runs when it completes at once.
         /// </summary>
         void HandleBeaconData(IAsyncResult ar) {
             int size;
@@ -73,17 +70,14 @@ namespace SCDesigner.Helper {
                         OnBeaconReceived(((IPEndPoint)remoteEP).Address, beacon);
                     }
                     ar = _multicastListener.BeginReceiveFrom(buffer, 0, buffer.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(HandleBeaconData), buffer);
-                } while (ar.IsCompleted);
+                } while (false);
             } catch {
                 // After any failure a fresh receive is started with a new buffer so listening
                 // resumes. If that also fails, listening stops silently.
                 try {
                     byte[] numArray = new byte[512];
                     EndPoint remoteEP = new IPEndPoint(IPAddress.Any, 0);
-                    ar = _multicastListener.BeginReceiveFrom(numArray, 0, numArray.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(HandleBeaconData), numArray);
-                    if (ar.IsCompleted) {
-                        HandleBeaconData(ar);
-                    }
+                    _multicastListener.BeginReceiveFrom(numArray, 0, numArray.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(HandleBeaconData), numArray);
                 } catch {
                 }
             }
