@@ -331,12 +331,11 @@ namespace SCDesigner.IPhone
 					c.MinValue == cmd.MinValue &&
 					c.Values.Count == cmd.Values.Count)
 				{
-					for (int j = 0; j < c.Values.Count; j++)
-					{
-						if (c.Values[j] != cmd.Values[j])
-							return -1;
-					}
-					return i;
+					int j = 0;
+					while (j < c.Values.Count && c.Values[j] == cmd.Values[j])
+						j++;
+					if (j == c.Values.Count)
+						return i;
 				}
 			}
 			return -1;
@@ -1216,6 +1215,8 @@ namespace SCDesigner.IPhone
 										// The default float formula averages the slider's events
 										// and then scales by the range. With two events and range
 										// 0..255, it yields "e0 e1 + 2 / 255 /".
+										al.Insert(0, "(");
+										al.Add(")");
 										al.Add("/");
 										al.Add(isl.FloatEvents.Count.ToString());
 										// Math.Abs keeps the divisor positive when MinValue
@@ -1454,8 +1455,10 @@ namespace SCDesigner.IPhone
 											al.Add("+");
 										}
 									}
-									al.Add(ivd.FloatEvents.Count.ToString());
+									al.Insert(0, "(");
+									al.Add(")");
 									al.Add("/");
+									al.Add(ivd.FloatEvents.Count.ToString());
 									floatFormula = CreateFloatValueStringAsUPN(al);
 								}
 
