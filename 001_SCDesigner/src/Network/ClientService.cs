@@ -41,9 +41,9 @@ namespace SCDesigner.Network
         private void Process() {
             ClientHandler handler = null;
 
-            try
+            while (ContinueProcess)
             {
-                while (ContinueProcess)
+                try
                 {
                     handler = null;
                     // The Count check and Dequeue are done under SyncRoot so two workers cannot
@@ -79,10 +79,14 @@ namespace SCDesigner.Network
                         Thread.Sleep(100);
                     }
                 }
-            }
-            catch (Exception err)
-            {
-                MessageBox.Show("Exception in ClientService_Process(): " + err.ToString());
+                catch (Exception err)
+                {
+                    MessageBox.Show("Exception in ClientService_Process(): " + err.ToString());
+                    if (handler != null)
+                    {
+                        handler.Stop();
+                    }
+                }
             }
         }
 
