@@ -97,9 +97,11 @@ namespace SCDesigner.Network
             finally
             {
                 // Runs on every exit path, including a failed start or an exception, so the
-                // listener and client service are always shut down here.
+                // listener and client service are always shut down here. Only a server whose
+                // listener had started is restarted, so a failed start does not retry forever.
+                bool restart = connected && listener != null && listener.Server.IsBound;
                 Stop();
-                if (connected)
+                if (restart)
                 {
                     try
                     {
