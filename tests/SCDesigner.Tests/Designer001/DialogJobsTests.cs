@@ -366,5 +366,38 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal(PleaseStandByOperation.ShowPicture, properties.PleaseStandByOperation);
             Assert.Equal(-1, properties.PlaylistEndMacroFunctionIndex);
         }
+
+        [Fact]
+        public void TheAddressChooserReturnsTheListedAddressGivenWithSpaces()
+        {
+            using (TCIPSelector selector = new TCIPSelector("10.0.0.1,10.0.0.2", " 10.0.0.2 "))
+            {
+                RunOn(selector, typeof(TCIPSelector), "btnOK_Click", null, EventArgs.Empty);
+                Assert.Equal("10.0.0.2", selector.IP);
+            }
+        }
+
+        [Fact]
+        public void TheDriverEditorKeepsTheReplyAndTimeoutOfACommandWithAnExecuteAcknowledgement()
+        {
+            SCSerialDriverFunction power = new SCSerialDriverFunction { Name = "Power", ID = "1", SubID = "1", Send = "PWR", ExecuteAck = "OK", ExecuteTimeout = 500, ReceiveTimeout = 100 };
+            SerialDriver driver = new SerialDriver();
+            driver.Functions.Add(power);
+            using (DriverEditDialog editor = new DriverEditDialog(driver, new DeviceUserDevice()))
+            {
+                editor.Show();
+                TreeView commands = Field<TreeView>(editor, "treeViewCommands");
+                commands.SelectedNode = null;
+                RunOn(editor, typeof(DriverEditDialog), "btnAddCommand_Click", null, EventArgs.Empty);
+
+                commands.SelectedNode = FindNode(commands.Nodes, n => n.Tag == power);
+                Field<TextBox>(editor, "txtReceiveCommand").Text = "DONE";
+                RunOn(editor, typeof(DriverEditDialog), "txtReceiveCommand_Leave", null, EventArgs.Empty);
+                Field<NumericUpDown>(editor, "numericTimeout").Value = 800;
+            }
+            Assert.Equal("DONE", power.ExecuteAck);
+            Assert.Equal(800, power.ExecuteTimeout);
+            Assert.Equal(100, power.ReceiveTimeout);
+        }
     }
 }

@@ -299,5 +299,14 @@ namespace SCDesigner.Tests.Designer001
             ui = Assert.IsAssignableFrom<SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesUI>(Assert.Single(panel.Controls.Cast<Control>()));
             Assert.Equal(new System.Drawing.Point(40, 30), ui.Properties.RealLocation);
         }
+
+        [Fact]
+        public void RenamingInTheControlsTreeWithNothingSelectedDoesNotFail()
+        {
+            window.Call("CreateNewProject");
+            Program.CurrentProject.FocusedItem = null;
+            MyCheckboxTreeView tree = Field<MyCheckboxTreeView>("treeViewControls");
+            typeof(Main2005).GetMethod("treeViewControls_AfterLabelEdit", All).Invoke(window.Main, new object[] { tree, new NodeLabelEditEventArgs(tree.Nodes[0], "Renamed") });
+        }
     }
 }

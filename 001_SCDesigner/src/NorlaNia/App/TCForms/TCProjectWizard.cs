@@ -35,6 +35,10 @@ namespace NorlaNia.App.TCForms
         /// is admin a digitaSlignage master?
         /// </summary>
         private bool isDSAdmin = false;
+        /// <summary>
+        /// calendar device added for the door player target
+        /// </summary>
+        private IxvaraDevice doorplayerCalendar = null;
 
         /// <summary>
         /// opens an instance of the TCProjectWizard class with default values
@@ -549,6 +553,7 @@ namespace NorlaNia.App.TCForms
                 if (sholdAdd)
                 {
                     ListViewItem item = new ListViewItem(new string[] { dev.ToString() });
+                    item.Tag = dev;
                     listViewDevices.Items.Add(item);
                 }
             }
@@ -603,9 +608,9 @@ namespace NorlaNia.App.TCForms
 			{
 				try
 				{
-                    // The list view leaves out the devices before this index, so a list row plus 3
-                    // is taken as the position in project.Devices.
-                    int addIndex = 3; // start at the first not-system device
+                    // The list view leaves out some devices and is sorted, so the offset from the
+                    // list row to the position in project.Devices comes from the row's device.
+                    int addIndex = project.Devices.IndexOf((IxvaraDevice)this.listViewDevices.SelectedItems[0].Tag) - this.listViewDevices.SelectedIndices[0]; // offset from the list row to the selected device
 					// The wizard edits a clone, so Cancel leaves the stored device untouched. It
 					// is replaced only on OK.
 					using (DeviceWizard dlg = new DeviceWizard((IxvaraDevice)
@@ -680,12 +685,23 @@ namespace NorlaNia.App.TCForms
 		{
 			if (listViewAppDevice.SelectedItems.Count > 0)
 			{
-                // Every selection first resets what the Apple and Digital Signage cases change, so
-                // switching away from them restores the tabs and the Next button.
+                // Every selection first resets what the Apple, Digital Signage and Doorplayer cases
+                // change, so switching away from them restores the tabs and the Next button.
                 project.IsAppleDevice = false;
                 btnNext_Generation.Enabled = true;
                 tabDesign.Visible = tabGeneration.Visible = true;
                 isDSAdmin = false;
+                project.Properties.IsDigitalSignageSlave = false;
+                if (doorplayerCalendar != null)
+                {
+                    int calendarIndex = project.Devices.IndexOf(doorplayerCalendar);
+                    if (calendarIndex >= 0)
+                    {
+                        project.RemoveDeviceAt(calendarIndex, false);
+                        project.UpdateCommandsAfterDeviceRemoval(calendarIndex, -1);
+                    }
+                    doorplayerCalendar = null;
+                }
 
                 switch (listViewAppDevice.SelectedItems[0].Text)
                 {
@@ -750,7 +766,8 @@ namespace NorlaNia.App.TCForms
                         break;
 
                     case "Digital Doorplayer":
-                        project.InsertDevice(new DeviceOutlookCalendar("Outlook Calendar / Exchange Server", Program.MainApplication.Icons16Devices.Images["OutlookCalendar"], 15), project.Devices.Count, false);
+                        doorplayerCalendar = new DeviceOutlookCalendar("Outlook Calendar / Exchange Server", Program.MainApplication.Icons16Devices.Images["OutlookCalendar"], 15);
+                        project.InsertDevice(doorplayerCalendar, project.Devices.Count, false);
                         txtResolutionWidth.Text = "800";
                         txtResolutionHeight.Text = "600";
                         break;
