@@ -65,10 +65,10 @@ namespace System.Windows.Forms
 			}
 			catch(Exception ex)
 			{
-				// Any drawing failure leaves a blank control in the back colour. If the failure
-				// came before g was assigned, g is null or still holds an earlier paint's
-				// Graphics.
-				g.Clear(BackColor);
+				// Any drawing failure leaves a blank control in the back colour. The paint's own
+				// Graphics is used here, as g may not be assigned yet or may hold an earlier
+				// paint's Graphics.
+				e.Graphics.Clear(BackColor);
 			}
 		}
 	}
