@@ -141,13 +141,13 @@ namespace ABB.i_bus.eibN146
 			{
 				throw new Exception("CEMI frame shorter than its length field");
 			}
-			// After parsing, data.Length is apci_length + 1, whereas the other constructor makes
-			// them equal.
+			// Here data.Length is apci_length + 1. apci_length is then set to data.Length, as when built from fields.
 			data = new byte[apci_length + 0x01];
 			for(int i = 0; i < apci_length + 0x01 ; ++i )
 			{
 				data[i] = (byte)MemStream.ReadByte();
 			}
+			apci_length = (short)data.Length;
 		}
 
 		/// <summary>
@@ -381,7 +381,7 @@ namespace ABB.i_bus.eibN146
 		/// <return>cemi structure as int</return>
 		public override int getStructLength()
 		{
-			// Nine plus apci_length. After parsing, apci_length is one less than data.Length.
+			// Nine plus apci_length, which equals data.Length.
 			return 9+apci_length;
 		}
 
