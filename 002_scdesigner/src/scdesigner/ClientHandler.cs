@@ -223,7 +223,7 @@ namespace scdesigner
 			{
 				// Errors are ignored here; if the folder cannot be used, File.Open below fails
 				// instead.
-				Directory.CreateDirectory(Directory.GetParent(ResolvePathInFolder(SCDesigner.PathDownloadedFiles, file.FileName)).FullName);
+				Directory.CreateDirectory(Directory.GetParent(ResolvePathInFolder(parent.FileSaveToPath, file.FileName)).FullName);
 			}
 			catch(Exception)
 			{
@@ -513,6 +513,12 @@ namespace scdesigner
 				{
 					ClientSocket.Blocking = false;
 					ClientSocket.Close();
+				}
+
+				if(BinaryOut!=null)
+				{
+					BinaryOut.Close();
+					BinaryOut = null;
 				}
 			}
 			catch(Exception)
