@@ -879,6 +879,7 @@ namespace scdesigner.IPhone
             // see if the dragged item is at an acceptable level for
             // the targeted node
             bool acceptableLevel = true;
+            e.Effect = DragDropEffects.None;
 
             if (hoverNode == null || dragNode == null) acceptableLevel = false;
             else
@@ -1473,7 +1474,7 @@ namespace scdesigner.IPhone
                 {
                     int sourceIndex = sourceListBox.SelectedIndices[i];
 
-                    if (sourceIndex < ((iButton)ibase).Events.Count - 1)
+                    if (sourceIndex < sourceListBox.Items.Count - 1)
                     {
                         SCEvent sourceEvent = (SCEvent)GetCommandAt(sourceIndex).Clone();
                         SCEvent destinEvent = (SCEvent)GetNextCommand(sourceIndex).Clone();
