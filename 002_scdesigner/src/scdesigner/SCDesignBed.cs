@@ -169,9 +169,11 @@ namespace scdesigner
 			get{
 				return innerChild;
 			}
-			// Setting the child places it and sizes it immediately; the old child is not removed
+			// Setting the child places it and sizes it immediately; the old child is removed
 			// from Controls.
 			set{
+				if( innerChild != null && innerChild != value && Controls.Contains(innerChild) )
+					Controls.Remove(innerChild);
 				innerChild = value;
 				AlignChild();
 			}
