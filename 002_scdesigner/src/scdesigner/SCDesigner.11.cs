@@ -127,6 +127,7 @@ namespace scdesigner
                         }
                         else
                         {
+                            e.CancelEdit = true;
                             MessageBox.Show(RM.GetString("ERROR_TEMPLATE_EXISTS"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
                     }
@@ -308,6 +309,11 @@ namespace scdesigner
                     {
                         PrintDocument.PrinterSettings.FromPage = (Project.ActivePageIndex + 1);
                         PrintDocument.PrinterSettings.ToPage = (Project.ActivePageIndex + 1);
+                    }
+                    else if (PrintDocument.PrinterSettings.PrintRange == System.Drawing.Printing.PrintRange.AllPages)
+                    {
+                        PrintDocument.PrinterSettings.FromPage = 1;
+                        PrintDocument.PrinterSettings.ToPage = Project.PageCount;
                     }
                     // FromPage is 1-based, while the print handler indexes Project.Pages from 0.
                     CurrentPagePrintIndex = (PrintDocument.PrinterSettings.FromPage - 1);
@@ -509,10 +515,10 @@ namespace scdesigner
                 }
                 else
                 {
-                    IPAddress[] localIPs = Dns.GetHostAddresses("127.0.0.1");
+                    IPAddress[] localIPs = Dns.GetHostAddresses(Dns.GetHostName());
                     for (int i = 0; i < localIPs.Length; i++)
                     {
-                        if (localIPs.Equals(p))
+                        if (localIPs[i].ToString().Equals(p))
                         {
                             return true;
                         }
@@ -554,6 +560,7 @@ namespace scdesigner
                             {
                                 case DialogResult.Yes:
                                     App.ProjectSave(true);
+                                    if (Project.Invalidated) proceed = false;
                                     break;
 
                                 case DialogResult.Cancel:
@@ -1031,7 +1038,7 @@ namespace scdesigner
                         {
                             if (Project.Connections[i].DeviceType == DeviceProtocolType.SCTouchControlRemote && !(bool)Project.Connections[i].AdditionalInformation[0])
                             {
-                                return (SCDeviceProtocolSCTouchControl)Project.Connections[2].Connection.DeviceProtocol;
+                                return (SCDeviceProtocolSCTouchControl)Project.Connections[i].Connection.DeviceProtocol;
                             }
                         }
                     }
