@@ -989,9 +989,10 @@ namespace scdesigner
                 DialogResult saveResult = System.Windows.Forms.MessageBox.Show(RM.GetString("QUESTION_SAVE_PART1") + " " + Project.Name + " " + RM.GetString("QUESTION_SAVE_PART2"), Application.ProductName, MessageBoxButtons.YesNoCancel, MessageBoxIcon.Question);
                 switch (saveResult)
                 {
-                    // After Yes the save runs and closing goes on. No leaves the changes unsaved.
+                    // After Yes the save runs, and closing goes on when it succeeded. No leaves the changes unsaved.
                     case DialogResult.Yes:
                         ProjectSave(true);
+                        if (Project.Invalidated) { close = false; e.Cancel = true; }
                         break;
                     case DialogResult.Cancel:
                         close = false;

@@ -662,9 +662,9 @@ namespace scdesigner
 					switch (res)
 					{
 						// Cancel keeps the current project. No discards its changes, and Yes saves
-						// before continuing.
+						// before continuing, or keeps the project when the save did not happen.
 						case DialogResult.Cancel: result = false; break;
-						case DialogResult.Yes: ProjectSave(true); break;						
+						case DialogResult.Yes: ProjectSave(true); if (Project.Invalidated) result = false; break;						
 					}					
 				}
 				if(result)

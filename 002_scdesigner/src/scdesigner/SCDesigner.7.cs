@@ -55,8 +55,9 @@ namespace scdesigner
                     case DialogResult.Yes:
                         {
                             // Saving happens before the old project is disposed; the load
-                            // continues whatever the save returns.
+                            // continues only if the save succeeds.
                             ProjectSave(true);
+                            if (Project.Invalidated) ask = false;
                             break; // Ja
                         }
                 }
@@ -96,7 +97,7 @@ namespace scdesigner
 
                     // The file is opened only to test its length; an empty file is treated as a
                     // request to start a new project at that path.
-                    FileStream src = File.Open(path, FileMode.Open);
+                    FileStream src = File.Open(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite);
                     
                     if (src.Length == 0) 
                     { 
@@ -195,6 +196,7 @@ namespace scdesigner
                     // false tells the caller the open failed.
                     ProjectNew(false);
                     ObjectPropertyListUpdate();
+                    project_pageselector.SelectedIndexChanged += new EventHandler(project_pageselector_SelectedIndexChanged);
                     
                     ProgressBar.Value = 0;
                     ProgressBar.Visible = false;
@@ -204,8 +206,8 @@ namespace scdesigner
                     return false;
                 }
 
-                // Reattached only after a successful load; the catch block returns before this
-                // line, so after a failed open the handler stays detached.
+                // Reattached after a successful load; the catch block reattaches it before
+                // returning.
                 project_pageselector.SelectedIndexChanged += new EventHandler(project_pageselector_SelectedIndexChanged);
             }
             else 
@@ -374,6 +376,7 @@ namespace scdesigner
                 Project = null;
                 ProjectNew(false);
                 ObjectPropertyListUpdate();
+                project_pageselector.SelectedIndexChanged += new EventHandler(project_pageselector_SelectedIndexChanged);
                 ProgressBar.Value = 0;
                 ProgressBar.Visible = false;
 

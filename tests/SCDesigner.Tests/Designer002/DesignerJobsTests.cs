@@ -50,6 +50,24 @@ namespace SCDesigner.Tests.Designer002
         }
 
         [Fact]
+        public void OpenKeepsTheChangedProjectWhenItsSaveIsCancelled()
+        {
+            string file = Path.GetTempFileName();
+            try
+            {
+                Assert.Equal(new[] {
+                    "dialog: message, answered Yes",
+                    "dialog: file, cancelled",
+                    "opened: False, pages: 2, changed: True",
+                }, Runner().OpenAfterCancelledSave(ProjectFileTests.ProgramPath(), file));
+            }
+            finally
+            {
+                File.Delete(file);
+            }
+        }
+
+        [Fact]
         public void NewTemplateIsListedAtOnceAndTteOfItsNameIsRefused()
         {
             string file = Path.Combine(Path.GetTempPath(), "template_" + Guid.NewGuid().ToString("N") + ".tte");
@@ -187,6 +205,54 @@ namespace SCDesigner.Tests.Designer002
             }
             finally
             {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// A page inserted into the new project, then File > Open: the question to save is
+        /// answered Yes and the save dialog cancelled.
+        /// </summary>
+        public string[] OpenAfterCancelledSave(string programPath, string file)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            Timer dialogs = new Timer();
+            try
+            {
+                Call(app, "PageInsert");
+                dialogs.Interval = 1000;
+                dialogs.Tick += delegate
+                {
+                    foreach (Form open in Application.OpenForms)
+                    {
+                        if (open == app) continue;
+                        // the save dialog has a box for the file name, a message box none
+                        List<Control> all = new List<Control> { open };
+                        for (int i = 0; i < all.Count; i++) foreach (Control c in all[i].Controls) all.Add(c);
+                        if (!all.Exists(c => c is ComboBox))
+                        {
+                            seen.Add("dialog: message, answered Yes");
+                            open.DialogResult = DialogResult.Yes;
+                        }
+                        else
+                        {
+                            seen.Add("dialog: file, cancelled");
+                            open.DialogResult = DialogResult.Cancel;
+                        }
+                        open.Close();
+                        break;
+                    }
+                };
+                dialogs.Start();
+                object opened = Call(app, "ProjectOpen", file, false);
+                object project = Get(form, "Project");
+                seen.Add("opened: " + opened + ", pages: " + ((Array)Get(project, "Pages")).Length + ", changed: " + Get(project, "Invalidated"));
+            }
+            finally
+            {
+                dialogs.Dispose();
                 Stop();
             }
             return seen.ToArray();
