@@ -833,9 +833,9 @@ namespace scdesigner
 					int PageExists = 0;
 					for (int j = 0; j < Project.Pages.Length; j++)
 					{
-						// Tabs are matched by their text, not by reference, so two pages with the
-						// same title count as one here.
-						if (project_pageselector.TabPages[i].Text.Equals(Project.Pages[j].tabPage.Text)) PageExists++;
+						// Tabs are matched by reference, so two pages with the same title are
+						// still told apart here.
+						if (project_pageselector.TabPages[i] == Project.Pages[j].tabPage) PageExists++;
 					}
 					// A removal shifts the later tabs down, so the tab after a removed one is
 					// skipped on this pass.

@@ -72,6 +72,12 @@ namespace SCDesigner.Tests.Designer002
                 "buttons listed: button_00",
             }, runner.CopyPasteOntoNewPage(ProgramPath()));
         }
+        [Fact]
+        public void PageNamedLikeAnotherIsDeletedWithItsTab()
+        {
+            ProjectRunner runner = RunInProgramDomain<ProjectRunner>();
+            Assert.Equal(new[] { "pages: 2, tabs: 2" }, runner.DeletePageNamedLikeAnother(ProgramPath()));
+        }
     }
 
     [CollectionDefinition("Program002", DisableParallelization = true)]
@@ -154,6 +160,30 @@ namespace SCDesigner.Tests.Designer002
                 // this domain stops serving the clipboard, which the next programs would wait for
                 System.Windows.Forms.Clipboard.Clear();
                 System.Windows.Forms.Clipboard.ContainsText();
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>Two pages inserted, the last named as the one before it, then Delete page on it.</summary>
+        public string[] DeletePageNamedLikeAnother(string programPath)
+        {
+            System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+            Start(programPath);
+            try
+            {
+                Call("ProjectNew", false);
+                object project = Get(form, "Project");
+                Call("PageInsert");
+                Call("PageInsert");
+                Array pages = (Array)Get(project, "Pages");
+                Set(pages.GetValue(2), "Name", Get(pages.GetValue(1), "Name"));
+                Call("RemovePage");
+                seen.Add("pages: " + ((Array)Get(project, "Pages")).Length + ", tabs: " + ((System.Windows.Forms.TabControl)Get(app, "project_pageselector")).TabPages.Count);
+            }
+            finally
+            {
                 form.GetField("App", All).SetValue(null, null);
                 ((IDisposable)app).Dispose();
             }
