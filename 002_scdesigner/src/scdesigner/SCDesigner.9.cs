@@ -316,6 +316,7 @@ namespace scdesigner
             // template names. The ObjectType.TEMPLATE_FROM_DEFAULT value decides what the template
             // starts from.
             Project.Templates = Project.Templates.add(new SCObjectTemplate(ObjectType.TEMPLATE_FROM_DEFAULT, "template_" + FindUniqueIndex(Project.getAllTemplateNames(), "template_")));
+            InvalidateProject();
             UpdateTemplateList();
         }
 

@@ -58,6 +58,7 @@ namespace SCDesigner.Tests.Designer002
         {
             Assert.Equal(new[] {
                 "default templates: orange_default",
+                "dialog: scdesigner",
                 "button in a new project: template orange_default, orange top",
             }, Run("default"));
         }
@@ -215,13 +216,13 @@ namespace SCDesigner.Tests.Designer002
             IntPtr shown = pool.Handle;
             pool.Items[pool.Items.Count - 1].Selected = true;
             string file = Path.Combine(Path.GetFullPath((string)Get(form, "PathDefaultTemplates")), "orange_default.tte");
-            // a message box the job shows is closed and told, not waited on
+            // a message box the job shows is answered No and told, not waited on
             Timer dialogs = new Timer();
             dialogs.Interval = 3000;
             dialogs.Tick += delegate
             {
                 foreach (Form open in Application.OpenForms)
-                    if (open != app) { seen.Add("dialog: " + open.Text); open.Close(); break; }
+                    if (open != app) { seen.Add("dialog: " + open.Text); open.DialogResult = DialogResult.No; open.Close(); break; }
             };
             dialogs.Start();
             try
