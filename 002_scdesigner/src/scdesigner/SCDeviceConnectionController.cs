@@ -807,7 +807,7 @@ namespace scdesigner
                 for (Int32 i = 0; i < this.EIBGroupAddressesStrings.Length; i++)
                 {
                     // check for external group addresses under CELAN
-                    if (this.EIBGroupAddressesStrings[i].StartsWith(group_address))
+                    if (this.EIBGroupAddressesStrings[i].StartsWith(group_address + ":"))
                     {
                         return this.EIBGroupAddressesStrings[i].Substring(this.EIBGroupAddressesStrings[i].IndexOf(":") + 1);
                     }

@@ -80,9 +80,8 @@ namespace scdesigner
             }
         }
         /// <summary>
-        /// Returns the text after the first colon of the first entry that starts with addr, or null
-        /// when nothing matches. Because this is a prefix test, an address that is the start of a
-        /// longer one can match the longer entry if that entry comes first.
+        /// Returns the text after the first colon of the entry for addr ("address:name"), or null
+        /// when nothing matches.
         /// </summary>
         private string FindGroupAddressName(string[] list, string addr)
         {
@@ -90,10 +89,8 @@ namespace scdesigner
             {
                 for (int i = 0; i < list.Length; i++)
                 {
-                    if (list[i].StartsWith(addr))
+                    if (list[i].StartsWith(addr + ":"))
                     {
-                        // An entry without a colon gives IndexOf -1, so the whole entry is
-                        // returned.
                         return list[i].Substring(list[i].IndexOf(":") + 1);
                     }
                 }
