@@ -106,9 +106,9 @@ namespace scdesigner
                                         string retString = "";
                                         for (int _s = 0; _s < strs.Length ;_s++ )
                                         {
-                                            // Each literal piece is assumed to start where the
+                                            // Each literal piece is searched for from where the
                                             // previous value ended, beginning at index 0.
-                                            currentIndex += strs[_s].Length;
+                                            currentIndex = bInString.IndexOf(strs[_s], currentIndex) + strs[_s].Length;
                                             if (_s < strs.Length - 1)
                                             {
                                                 int len = 0;
