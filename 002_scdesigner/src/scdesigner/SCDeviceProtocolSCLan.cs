@@ -60,6 +60,10 @@ namespace scdesigner
                 else if (Array.IndexOf(listener.Devices, this) == -1)
                 {
                     listener.Devices = SCDesigner.add(listener.Devices, this);
+                    if (listener.Devices.Length == 1)
+                    {
+                        listener.Open();
+                    }
                 }
 
                 Transmitter = new Socket(
@@ -111,8 +115,8 @@ namespace scdesigner
                 {
                     tick = 0;
                 }
-                // The sleep is inside the lock, so ProcessInput and ProcessOutput on other threads
-                // wait while it runs.
+                // The sleep is outside the lock, so ProcessInput and ProcessOutput on other threads
+                // can run while it waits.
                 lock (this)
                 {
                     if (DMXValueChanged)
@@ -128,8 +132,8 @@ namespace scdesigner
                     {
                         Connection.Send(new byte[] { 170 }, true);
                     }
-                    Thread.Sleep(Connection.Controller.SendInterval);
                 }
+                Thread.Sleep(Connection.Controller.SendInterval);
             }
         }
 
@@ -258,9 +262,14 @@ namespace scdesigner
             catch (Exception) { }
             try
             {
-                // The listener is shared with every device on this port, and closing it stops
-                // their reception too.
-                listener.Close();
+                // The listener is shared with every device on this port, so it is closed only
+                // when the last device leaves.
+                listener.Devices = Array.FindAll(listener.Devices,
+                    delegate(SCDeviceProtocolSCLan d) { return d != this; });
+                if (listener.Devices.Length == 0)
+                {
+                    listener.Close();
+                }
                 listener = null;
             }
             catch (Exception) { }
