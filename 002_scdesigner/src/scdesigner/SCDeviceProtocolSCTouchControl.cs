@@ -236,7 +236,10 @@ namespace scdesigner
 
                     int tmp_stoppos = msg_body_length + 10;
 
-                    offset = System.Array.IndexOf(bytes_in, START_BYTE, tmp_stoppos);
+                    if (tmp_stoppos <= bytes_in.Length)
+                    {
+                        offset = System.Array.IndexOf(bytes_in, START_BYTE, tmp_stoppos);
+                    }
 
                 }
             }
