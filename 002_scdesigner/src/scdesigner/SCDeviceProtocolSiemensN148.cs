@@ -421,7 +421,10 @@ namespace scdesigner
 			// keep-alive thread.
 			Disconnect_Request eip_packet_disconnect_request = new Disconnect_Request((short)this.ChannelID, Connection.Port);
 			Connection.Send(eip_packet_disconnect_request.toByteArray(), false);
-			ThreadAliveSend.Abort();
+			if (ThreadAliveSend != null)
+			{
+				ThreadAliveSend.Abort();
+			}
 		}
 	}
 }
