@@ -113,11 +113,11 @@ namespace SCDesigner.Helper
                         if (lines[0].StartsWith("\"Übergeordnet\tGruppenadressen"))
                         {
                             // Here column 0 holds "address name", e.g. "1/2/3 Light". The address
-                            // is cut at the first space into column 1 and then removed from column
-                            // 0, leaving "Light". It needs two '/' or groups[2] throws.
+                            // is cut at the first space (the whole column when it has none) into column 1
+                            // and then removed from column 0, leaving "Light". It needs two '/' or groups[2] throws.
                             if (cols[0].IndexOf("/") > -1)
                             {
-                                cols[1] = cols[0].Substring(0, cols[0].IndexOf(" "));
+                                cols[1] = cols[0].IndexOf(" ") > -1 ? cols[0].Substring(0, cols[0].IndexOf(" ")) : cols[0];
                             }
                             cols[3] = cols[3].Replace("\"", "");
                             cols[2] = cols[2].Replace("\"", "");

@@ -150,8 +150,8 @@ namespace scdesigner
                             if (values[0].IndexOf("/") > -1)
                             {
                                 // The address is taken as the text before the first space of the
-                                // first column.
-                                values[1] = values[0].Substring(0, values[0].IndexOf(" "));
+                                // first column, or the whole column when it has no space.
+                                values[1] = values[0].IndexOf(" ") > -1 ? values[0].Substring(0, values[0].IndexOf(" ")) : values[0];
                             }
 
                             //delete quotation
