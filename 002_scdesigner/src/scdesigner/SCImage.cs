@@ -834,7 +834,11 @@ namespace scdesigner
 
             // The result is handed to the UI thread with BeginInvoke, since the controls and
             // timers belong to that thread.
-            this.BeginInvoke(ProcessImagesCallbackDelegate, new object[] { imgs });
+            try
+            {
+                this.BeginInvoke(ProcessImagesCallbackDelegate, new object[] { imgs });
+            }
+            catch (InvalidOperationException) { }
         }
 
         public void VideoControlMethod(int action)
