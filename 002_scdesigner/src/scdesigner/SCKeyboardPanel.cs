@@ -72,6 +72,7 @@ namespace scdesigner
                         {
                             ControlledObject.Text = ControlledObject.Text.Substring(0, ControlledObject.SelectionStart) + ControlledObject.Text.Substring(ControlledObject.SelectionStart + 1);
                         }
+                        ControlledObject.SelectionStart = selectionStart;
                     }
                 }
                 else if (letter.Equals("BKSP"))
@@ -81,6 +82,7 @@ namespace scdesigner
                         if (ControlledObject.SelectedText.Length > 0)
                         {
                             ControlledObject.Text = ControlledObject.Text.Remove(ControlledObject.SelectionStart, ControlledObject.SelectionLength);
+                            ControlledObject.SelectionStart = selectionStart;
                         }
                         else if (ControlledObject.SelectionStart == 1)
                         {
