@@ -56,9 +56,8 @@ namespace scdesigner
             SetZoneBass.AllowedObjectTypes = new ObjectType[] { ObjectType.Button, ObjectType.Image, ObjectType.Label};
             SetZoneBassLink.AllowedObjectTypes = new ObjectType[] { ObjectType.FaderVertical, ObjectType.FaderHorizontal};
             SetZoneTreble.AllowedObjectTypes = new ObjectType[] { ObjectType.Button, ObjectType.Image, ObjectType.Label};
-            // Unlike the other Link events, zone treble link allows no object types, so no control
-            // can be bound to it.
-            SetZoneTrebleLink.AllowedObjectTypes = new ObjectType[] { };
+            // Like the other Link events, zone treble link is bound to faders.
+            SetZoneTrebleLink.AllowedObjectTypes = new ObjectType[] { ObjectType.FaderVertical, ObjectType.FaderHorizontal};
             SetZoneVolume.AllowedObjectTypes = new ObjectType[] { ObjectType.Button, ObjectType.Image, ObjectType.Label};
             SetZoneVolumeLink.AllowedObjectTypes = new ObjectType[] { ObjectType.FaderVertical, ObjectType.FaderHorizontal};
             SelectInput.AllowedTriggerTypes = new EventTrigger[] 
