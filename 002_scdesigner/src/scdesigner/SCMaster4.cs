@@ -136,11 +136,11 @@ namespace scdesigner
 		/// </summary>
 		public static SCEvent MasterVolumeLink			= new SCEvent("MasterVolumeLink",		"", System.Text.Encoding.ASCII.GetBytes("aV:xxx#"),			0,	new SCParameter[] {new SCParameter("xxx","[Value]",											31,	ParameterType.String, 0,	31	)}, EventType.Link, 0, 31);
 		/// <summary>
-		/// The parameter and link span are both 0-31 here, while the MasterBass button command
-		/// above uses 0-14.
+		/// The parameter and link span are both 0-14 here, like the MasterBass button command
+		/// above.
 		/// </summary>
-		public static SCEvent MasterBassLink			= new SCEvent("MasterBassLink",			"", System.Text.Encoding.ASCII.GetBytes("aB:xxx#"),			0,	new SCParameter[] {new SCParameter("xxx","[Value]",											31,	ParameterType.String, 0,	31	)}, EventType.Link, 0, 31);
-		public static SCEvent MasterTrebleLink			= new SCEvent("MasterTrebleLink",		"", System.Text.Encoding.ASCII.GetBytes("aT:xxx#"),			0,	new SCParameter[] {new SCParameter("xxx","[Value]", 	                                    31,	ParameterType.String, 0,	31	)}, EventType.Link, 0, 31);
+		public static SCEvent MasterBassLink			= new SCEvent("MasterBassLink",			"", System.Text.Encoding.ASCII.GetBytes("aB:xxx#"),			0,	new SCParameter[] {new SCParameter("xxx","[Value]",											0,	ParameterType.String, 0,	14	)}, EventType.Link, 0, 14);
+		public static SCEvent MasterTrebleLink			= new SCEvent("MasterTrebleLink",		"", System.Text.Encoding.ASCII.GetBytes("aT:xxx#"),			0,	new SCParameter[] {new SCParameter("xxx","[Value]", 	                                    0,	ParameterType.String, 0,	14	)}, EventType.Link, 0, 14);
 		public static SCEvent CardVolumeLink			= new SCEvent("CardVolumeLink",			"", System.Text.Encoding.ASCII.GetBytes("aC:xxx#"),			0,	new SCParameter[] {new SCParameter("xxx","[Value]",  										31,	ParameterType.String, 0,	31	)}, EventType.Link, 0, 31);
 		/// <summary>
 		/// The microphone and line links have 1 as the number after the label, where the master,

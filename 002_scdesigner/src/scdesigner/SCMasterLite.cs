@@ -268,8 +268,8 @@ namespace scdesigner
         /// maximum.
         /// </summary>
         public static SCEvent MasterVolumeLink = new SCEvent("MasterVolumeLink", "", System.Text.Encoding.ASCII.GetBytes("aV:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 31, ParameterType.String, 0, 31) }, EventType.Link, 0, 31);
-        public static SCEvent MasterBassLink = new SCEvent("MasterBassLink", "", System.Text.Encoding.ASCII.GetBytes("aB:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 31, ParameterType.String, 0, 31) }, EventType.Link, 0, 31);
-        public static SCEvent MasterTrebleLink = new SCEvent("MasterTrebleLink", "", System.Text.Encoding.ASCII.GetBytes("aT:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 31, ParameterType.String, 0, 31) }, EventType.Link, 0, 31);
+        public static SCEvent MasterBassLink = new SCEvent("MasterBassLink", "", System.Text.Encoding.ASCII.GetBytes("aB:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 0, ParameterType.String, 0, 14) }, EventType.Link, 0, 14);
+        public static SCEvent MasterTrebleLink = new SCEvent("MasterTrebleLink", "", System.Text.Encoding.ASCII.GetBytes("aT:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 0, ParameterType.String, 0, 14) }, EventType.Link, 0, 14);
         /// <summary>
         /// The two trailing arguments, 0 and 255, equal the value parameter's range, the same span
         /// as OutputChannelSet's value. Unlike the Send channel commands, this Link variant sets
