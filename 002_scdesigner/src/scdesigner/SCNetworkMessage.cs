@@ -39,7 +39,7 @@ namespace scdesigner
 
 		public byte[] GetBytes()
 		{
-			ret_s = "[MSG(" + (int)Type + ")";
+			ret_s = "[MSG(" + ((int)Type).ToString("000") + ")";
 			for(int c=0; c<Body.Length; c++)
 			{
 				ret_s = ret_s + Body[c] + "#";
