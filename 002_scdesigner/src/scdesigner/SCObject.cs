@@ -1244,9 +1244,9 @@ namespace scdesigner
 		public void Timer_Tick(object sender, EventArgs e) {
 			try {
 				if(Parent!=null && ParentMode==DesignerMode.View && Parent!=null) {
-					// The cast assumes the direct parent is a page. Any exception here is
+					// The owning page is looked up through ParentPage. Any exception here is
 					// swallowed, so the tick does nothing.
-					if(SCDesigner.Project.ActivePage.Equals((SCPage)Parent) || ExecuteEventsIfNotVisible) {
+					if(SCDesigner.Project.ActivePage.Equals(ParentPage) || ExecuteEventsIfNotVisible) {
 						if(Type==ObjectType.Indicator) {
 							((SCIndicator)this).LastIndicatorStatus=((SCIndicator)this).IndicatorStatus;
 						}
