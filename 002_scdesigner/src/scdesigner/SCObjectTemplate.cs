@@ -948,8 +948,8 @@ namespace scdesigner
         internal SCObjectTemplate Clone()
         {
             // The new template starts from constructor defaults for Type, and the fields copied
-            // below then replace those defaults. ReadOnly, ApplyObjectSize and Author are not
-            // copied, so the clone keeps its defaults for them.
+            // below then replace those defaults. ReadOnly is not copied, so the clone keeps its
+            // default for it.
             SCObjectTemplate template = new SCObjectTemplate(Type, Name);
             template.Description = this.Description;
             template.Size = this.Size;
@@ -963,6 +963,8 @@ namespace scdesigner
             template.Properties = (int[])this.Properties.Clone(); //1-dimensional array
             template.StringProperties = (string[])this.StringProperties.Clone(); //1-dimensional array
             template.Fader_KnobSize = this.Fader_KnobSize;
+            template.ApplyObjectSize = this.ApplyObjectSize;
+            template.Author = this.Author;
             return template;
         }
     } //endclass SCTemplate
