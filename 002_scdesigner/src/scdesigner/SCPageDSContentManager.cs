@@ -180,8 +180,13 @@ namespace scdesigner {
             if (SCDesigner.App.ConnectionsEnabled && (ActivePlaylist!=null)) {
                 // The copy gets the original name plus a numeric suffix that is not yet in use.
                 string newname = ActivePlaylist.Name + SCDesigner.App.FindUniqueIndex(GetAllPlaylistNames(), ActivePlaylist.Name);
-                Playlists = SCDesigner.add(Playlists, new SCWingsPlatinumPlaylist(ActivePlaylist.ProjectName, ActivePlaylist.ConnectionIndex, newname));
-                Playlists[Playlists.Length - 1].Timelines = ActivePlaylist.Timelines;                
+                SCWingsPlatinumPlaylist copy = new SCWingsPlatinumPlaylist(ActivePlaylist.ProjectName, ActivePlaylist.ConnectionIndex, newname);
+                for (int i = 0; i < ActivePlaylist.Timelines.Length; i++) {
+                    SCWingsPlatinumTimeline newTimeline = ActivePlaylist.Timelines[i].Clone();
+                    newTimeline.ParentPlaylist = copy;
+                    copy.Timelines = SCDesigner.add(copy.Timelines, newTimeline);
+                }
+                Playlists = SCDesigner.add(Playlists, copy);
                 UpdatePlaylists();
             }
         }
@@ -216,7 +221,7 @@ namespace scdesigner {
                     ActivePlaylist.UpdateListViewItem();
                     // Names, offsets and durations are refreshed from the device only while it is
                     // connected. Otherwise the values stored in the playlist are shown.
-                    if (ParentWP.Connection.Connected) {
+                    if (ParentWP != null && ParentWP.Connection.Connected) {
                         UpdateTimelineNamesAndDurations(timelines);
                     }
                     for (int i = 0; i < timelines.Length; i++) {
