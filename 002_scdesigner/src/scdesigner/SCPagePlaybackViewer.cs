@@ -158,7 +158,10 @@ namespace scdesigner
 				}
 				else{
 					SCWingsPlatinumTimeline Timeline = ParentProject.PlaylistEditor.FindTimeline(available_playlists_and_timelines.Text);
-					Timeline.Play(false);
+					if (Timeline != null)
+					{
+						Timeline.Play(false);
+					}
 				}
 
 			}
