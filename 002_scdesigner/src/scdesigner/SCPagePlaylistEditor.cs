@@ -226,10 +226,10 @@ namespace scdesigner
                 string newname = ActivePlaylist.Name + SCDesigner.App.FindUniqueIndex(GetAllPlaylistNames(), ActivePlaylist.Name);
                 Playlists = SCDesigner.add(Playlists, 
                     new SCWingsPlatinumPlaylist(ActivePlaylist.ProjectName, ActivePlaylist.ConnectionIndex, newname));
-                // The copy shares the same timeline array as the source playlist, not a copy of
-                // it.
-                Playlists[Playlists.Length - 1].Timelines = ActivePlaylist.Timelines;
+                // The copy gets its own copy of the source playlist's timeline array.
+                Playlists[Playlists.Length - 1].Timelines = (SCWingsPlatinumTimeline[])ActivePlaylist.Timelines.Clone();
                 UpdatePlaylists();
+                SaveXML();
              }
 
         }
@@ -273,7 +273,7 @@ namespace scdesigner
                     ActivePlaylist.UpdateListViewItem();
                     // Names, start offsets and durations are refreshed from the device only while
                     // connected; otherwise the stored values are shown.
-                    if (ParentWP.Connection.Connected)
+                    if (ParentWP != null && ParentWP.Connection.Connected)
                     {
                         UpdateTimelineNamesAndDurations(tls);
                     }
