@@ -135,16 +135,16 @@ namespace scdesigner
           try {
             if (obj is SCParameter) {
             	SCParameter parameter = (SCParameter)obj;
-            	// Placeholder and Value are of type object, so == compares references. Boxed
-            	// numbers with the same value compare unequal unless they are the same box. Equals
+            	// Placeholder and Value are of type object, so they are compared by value with
+            	// object.Equals. Equals
             	// is overridden without GetHashCode, so hash-based collections do not use this
             	// equality.
             	if (parameter.Label==this.Label && 
             	    parameter.MaxValue==this.MaxValue &&
             	    parameter.MinValue==this.MinValue &&
             	    parameter.ModifyValue==this.ModifyValue &&
-            	    parameter.Placeholder==this.Placeholder &&
-            	    parameter.Value==this.Value &&
+            	    object.Equals(parameter.Placeholder, this.Placeholder) &&
+            	    object.Equals(parameter.Value, this.Value) &&
             	    parameter.ValueType==this.ValueType)
             	    return true;
             }
