@@ -413,7 +413,7 @@ namespace scdesigner {
                     this.Pages = SCDesigner.add(this.Pages, (SCPage)o);             
                     o.InitializeComponent();
                     o.ApplyDesign(this.Design);                    
-                    this.CalendarRenderer = this.CalendarRenderer;
+                    this.CalendarRenderer = this.innerCalendarRenderer != null ? this.innerCalendarRenderer : this.CalendarRenderer;
                 }
             } else {
                 for (int i = 0; i < Pages.Length; i++) {                    
@@ -737,7 +737,7 @@ namespace scdesigner {
             set {
                 this.innerCalendarRenderer = value;
                 if (this.Calendar != null) {
-                    this.Calendar.CalendarRenderer = this.CalendarRenderer;
+                    this.Calendar.CalendarRenderer = value;
                 }
             }
         }
@@ -1320,7 +1320,7 @@ namespace scdesigner {
                         if (DateTime.Now.CompareTo(appointment.StartDate) >= 0) {
                             if ((appointment.EndDate.Hour == hours) && (appointment.EndDate.Minute == minutes) && (appointment.Weekdays.IndexOf(weekday + "") > -1)) {
                                 if (!appointment.ExcludedDays.Contains(DateTime.Now.ToShortDateString())) {
-                                    if (appointment.ExpirationDateUsed && new DateTime(appointment.StartDate.Year, appointment.StartDate.Month, appointment.StartDate.Day).CompareTo(appointment.ExpirationDate) >= 0) {
+                                    if (appointment.ExpirationDateUsed && DateTime.Today.CompareTo(appointment.ExpirationDate) >= 0) {
                                         continue;
                                     }                                
                                     if (!appointment.EndEventsExecuted) {
@@ -1340,7 +1340,7 @@ namespace scdesigner {
                         if (DateTime.Now.CompareTo(appointment.StartDate) >= 0) {
                             if ((appointment.StartDate.Hour == hours) && (appointment.StartDate.Minute == minutes) && (appointment.Weekdays.IndexOf(weekday + "") > -1)) {
                                 if (!appointment.ExcludedDays.Contains(DateTime.Now.ToShortDateString())) {
-                                    if (appointment.ExpirationDateUsed && new DateTime(appointment.StartDate.Year, appointment.StartDate.Month, appointment.StartDate.Day).CompareTo(appointment.ExpirationDate) >= 0) {
+                                    if (appointment.ExpirationDateUsed && DateTime.Today.CompareTo(appointment.ExpirationDate) >= 0) {
                                         continue;
                                     }
                                     if (!appointment.StartEventsExecuted) {
