@@ -571,6 +571,7 @@ namespace scdesigner
 							if (m == 1)
 							{
 								resultarray[17 + m] = -1;
+								PreAICount = m;
 								continue;
 							}
 						}
