@@ -60,7 +60,7 @@ namespace scdesigner
 			DeviceProtocol.Connection = this;
 		}
 		/// <summary>
-		/// Each pass opens a listener, accepts one client and receives until an exception occurs.
+		/// Each pass opens a listener, accepts one client and receives until the client disconnects or an exception occurs.
 		/// Close then stops the listener and the loop listens again, so only one client is served
 		/// at a time.
 		/// </summary>
@@ -79,6 +79,7 @@ namespace scdesigner
 					Connected = true;
 					ErrorMessage = "";
 					Receive();
+					Close();
 				}
 				catch (System.Threading.ThreadAbortException)
 				{
@@ -99,7 +100,7 @@ namespace scdesigner
 		}
 
 		/// <summary>
-		/// Only leaves through an exception, such as a socket error or an abort.
+		/// Leaves when the client closes the connection, or through an exception, such as a socket error or an abort.
 		/// </summary>
 		void Receive()
 		{
@@ -140,9 +141,8 @@ namespace scdesigner
 				}
 				else
 				{
-					// A zero-byte read does not end the loop. It pauses for 100 ms and reads
-					// again.
-					System.Threading.Thread.Sleep(100);
+					// A zero-byte read means the client closed the connection, so the loop ends.
+					return;
 				}
 				Bytes = null;
 			}

@@ -54,6 +54,18 @@ namespace SCDesigner.Tests.Runtime002
     }
 
     [Collection("Program002")]
+    public class DisconnectTests
+    {
+        [Fact]
+        public void WingsPlatinumThatClosedItsConnectionCanConnectAgainAndGetsCommands()
+        {
+            ConnectionRunner runner = ProjectFileTests.RunInProgramDomain<ConnectionRunner>();
+            Assert.Equal(new[] { "first connected: True", "second gets play: 05 00 03 00 00" }, runner.RunWingsReconnect(ProjectFileTests.ProgramPath()));
+        }
+
+    }
+
+    [Collection("Program002")]
     public class OnLoadTests
     {
         [Fact]
@@ -338,6 +350,74 @@ namespace SCDesigner.Tests.Runtime002
             finally
             {
                 wings.Close();
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// Wings Platinum connects, closes its connection and connects again; a button's Play
+        /// reaches the second connection.
+        /// </summary>
+        public string[] RunWingsReconnect(string programPath)
+        {
+            List<string> seen = new List<string>();
+            program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            IntPtr handle = ((System.Windows.Forms.Form)app).Handle;
+            TcpListener free = new TcpListener(IPAddress.Loopback, 0);
+            free.Start();
+            int port = ((IPEndPoint)free.LocalEndpoint).Port;
+            free.Stop();
+            TcpClient first = new TcpClient();
+            TcpClient second = new TcpClient();
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                int index = (int)AddConnection(project, "TCP", "WingsPlatinum", "127.0.0.1", port, "wings", new object[0]);
+                object page = ((Array)Get(project, "Pages")).GetValue(0);
+                System.Windows.Forms.Control button = AddObject(page, "tb_button_button", 20, 20);
+                object play = Call(Get(program.GetType("scdesigner.SCWings"), "Play"), "Clone");
+                Array parameters = (Array)((Array)Get(play, "Parameter")).Clone();
+                for (int i = 0; i < parameters.Length; i++) parameters.SetValue(Call(parameters.GetValue(i), "Clone"), i);
+                Set(parameters.GetValue(0), "Value", 3);
+                Set(play, "Parameter", parameters);
+                Set(play, "ConnectionIndex", index);
+                Set(play, "Trigger", (int)Enum("EventTrigger", "OnClick"));
+                Set(button, "events", Events(play));
+
+                Call(app, "ConnectionsStart");
+                object controller = ((Array)Get(project, "Connections")).GetValue(index);
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (!first.Connected && DateTime.Now < end)
+                {
+                    try { first.Connect(IPAddress.Loopback, port); } catch (SocketException) { Thread.Sleep(100); }
+                }
+                WaitFor(() => (bool)Get(controller, "Connected"), 3000);
+                seen.Add("first connected: " + Get(controller, "Connected"));
+                first.Close();
+                WaitFor(() => false, 500);
+
+                end = DateTime.Now.AddSeconds(5);
+                while (!second.Connected && DateTime.Now < end)
+                {
+                    try { second.Connect(IPAddress.Loopback, port); } catch (SocketException) { Thread.Sleep(100); }
+                }
+                WaitFor(() => false, 1000);
+                Call(button, "OnMouseDown", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 5, 5, 0));
+                byte[] command = second.Connected ? Receive(second.Client, 3000) : null;
+                seen.Add("second gets play: " + (command == null ? "none" : Hex(command, 0, command.Length)));
+
+                Call(app, "ConnectionsStop");
+            }
+            finally
+            {
+                first.Close();
+                second.Close();
                 form.GetField("App", All).SetValue(null, null);
                 ((IDisposable)app).Dispose();
             }
