@@ -125,8 +125,8 @@ namespace scdesigner
 //Hörthread		
 		private void Receive()
 		{
-			// Blocks on the socket until the thread is aborted or Receive throws; Main turns the
-			// exception into Error().
+			// Blocks on the socket until the thread is aborted, Receive throws or the remote end
+			// closes the connection; Main turns the exception into Error().
 			while (true)
 			{
 				byte[] ReceiveBuffer = new byte[1024];
@@ -163,7 +163,8 @@ namespace scdesigner
 					NewReceive = null;
 
 				} else {
-					Thread.Sleep(10);
+					// zero bytes: the remote end has closed the connection
+					throw new SocketException(10054);
 				}
 				ReceiveBuffer = null;
 			}

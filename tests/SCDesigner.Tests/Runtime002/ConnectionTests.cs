@@ -63,6 +63,13 @@ namespace SCDesigner.Tests.Runtime002
             Assert.Equal(new[] { "first connected: True", "second gets play: 05 00 03 00 00" }, runner.RunWingsReconnect(ProjectFileTests.ProgramPath()));
         }
 
+        [Fact]
+        public void TcpDeviceThatClosesTheConnectionIsShownDisconnected()
+        {
+            ConnectionRunner runner = ProjectFileTests.RunInProgramDomain<ConnectionRunner>();
+            Assert.Equal(new[] { "connected: True", "connected after the device closed: False" }, runner.RunTcpDeviceCloses(ProjectFileTests.ProgramPath()));
+        }
+
     }
 
     [Collection("Program002")]
@@ -418,6 +425,44 @@ namespace SCDesigner.Tests.Runtime002
             {
                 first.Close();
                 second.Close();
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>A TCP device that closes the connection the designer opened to it.</summary>
+        public string[] RunTcpDeviceCloses(string programPath)
+        {
+            List<string> seen = new List<string>();
+            program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            IntPtr handle = ((System.Windows.Forms.Form)app).Handle;
+            TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                int index = (int)AddConnection(project, "TCP", "Raw", "127.0.0.1", ((IPEndPoint)tcp.LocalEndpoint).Port, "tcp", new object[0]);
+                Call(app, "ConnectionsStart");
+                object controller = ((Array)Get(project, "Connections")).GetValue(index);
+                if (tcp.Server.Poll(3000000, SelectMode.SelectRead))
+                {
+                    Socket device = tcp.AcceptSocket();
+                    WaitFor(() => (bool)Get(controller, "Connected"), 3000);
+                    seen.Add("connected: " + Get(controller, "Connected"));
+                    device.Close();
+                }
+                WaitFor(() => !(bool)Get(controller, "Connected"), 3000);
+                seen.Add("connected after the device closed: " + Get(controller, "Connected"));
+                Call(app, "ConnectionsStop");
+            }
+            finally
+            {
+                tcp.Stop();
                 form.GetField("App", All).SetValue(null, null);
                 ((IDisposable)app).Dispose();
             }
