@@ -313,7 +313,7 @@ namespace scdesigner
 				try
 				{
 					SCTouchControlManager.LogItems = SCDesigner.add(SCTouchControlManager.LogItems, new ListViewItem(new string[] { DateTime.Now.ToLongTimeString(), "Übertrage: " + IP + "->" + name }, 40));
-					if (!IsInsideFolder(Path2LoadFrom, name))
+					if (string.IsNullOrEmpty(Path2LoadFrom) || !IsInsideFolder(Path2LoadFrom, name))
 					{
 						throw new UnauthorizedAccessException(name);
 					}
