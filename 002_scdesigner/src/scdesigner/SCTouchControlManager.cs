@@ -1403,7 +1403,7 @@ namespace scdesigner
                     this.tp_tc_update.Enabled = false;
                 }
             }                
-            if (log.Items.Count != LogItems.Length){
+            if (log.Items.Count != LogItems.Length || (LogItems.Length > 0 && !log.Items.Contains(LogItems[LogItems.Length - 1]))){
 				log.Items.Clear();
 				log.Items.AddRange(LogItems);
 				// The newest entry is the last one; it is selected and scrolled into view.
@@ -1502,12 +1502,12 @@ namespace scdesigner
                 
                 if (touchcontrol_pool.SelectedItems.Count > 0){
                     bool noxmlexport = false;
-                    string tcname = touchcontrol_pool.SelectedItems[0].Text.ToLower();
+                    string tcname = ("" + ActiveTouchControl.Name).ToLower();
                     // Devices whose name contains "ipod" or "iphone" skip the overwrite question
                     // and are exported without XML.
                     if (tcname.Contains("ipod") || tcname.Contains("iphone")){
                         answer = noxmlexport = true;
-                    }else if (((SCTouchControl)(touchcontrol_pool.SelectedItems[0])).GetAllProjectNames().IndexOf(SCDesigner.Project.Name) > -1){
+                    }else if (((SCTouchControl)ActiveTouchControl).GetAllProjectNames().IndexOf(SCDesigner.Project.Name) > -1){
                         if (MessageBox.Show(SCDesigner.RM.GetString("QUESTION_OVERWRITE"), Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes){
                             answer = true;
                         }
@@ -1536,7 +1536,7 @@ namespace scdesigner
 						this.tp_tc_update.Enabled = false;
                         if(parent.ProjectZIPXML(p, "transfer", noxmlexport)){
                             LogItems = SCDesigner.add(LogItems, new ListViewItem(new string[] { DateTime.Now.ToLongTimeString(), "Beginn Übertragung: " + ((SCTouchControl)ActiveTouchControl).IP }, 42));
-                            ((SCTouchControl)touchcontrol_pool.SelectedItems[0]).BeginProjectTransfer(SCDesigner.Project,p);
+                            ((SCTouchControl)ActiveTouchControl).BeginProjectTransfer(SCDesigner.Project,p);
                         }else{
                             MessageBox.Show(SCDesigner.RM.GetString("ERROR_CACHE_PROJECT"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                         }
