@@ -28,6 +28,7 @@ namespace scdesigner
 					for (int k = 0; k < parameter.Length; k++) {		
 
 						save = parameter[k].Value;
+						try {
 									
 						if (parameter[k].ValueType == ParameterType.String) {
 
@@ -142,8 +143,10 @@ namespace scdesigner
 							}
 						}
 
+						} finally {
 						// restore 
-						parameter[k].Value = save;										
+						parameter[k].Value = save;
+						}
 					}
 				}
 				return val;
@@ -190,6 +193,7 @@ namespace scdesigner
 					}
 					else
 					{
+						try {
 						if (Parameters[k].ValueType == ParameterType.String)
 						{
 							if (Parameters[k].Label.Equals("[Value]") || (Parameters[k].Value.ToString().StartsWith("%") && Parameters[k].Value.ToString().EndsWith("%")))
@@ -297,8 +301,10 @@ namespace scdesigner
 							}
 						}
 
+						} finally {
 						// restore 
 						Parameters[k].Value = save;
+						}
 					}
 				}
 			}

@@ -70,6 +70,12 @@ namespace SCDesigner.Tests.Runtime002
             Assert.Equal(new[] { "connected: True", "connected after the device closed: False" }, runner.RunTcpDeviceCloses(ProjectFileTests.ProgramPath()));
         }
 
+        [Fact]
+        public void ByteParameterKeepsItsPlaceholderWhenTheValueDoesNotFit()
+        {
+            ConnectionRunner runner = ProjectFileTests.RunInProgramDomain<ConnectionRunner>();
+            Assert.Equal("%Value%", runner.PlaceholderAfterValueTooLarge(ProjectFileTests.ProgramPath()));
+        }
     }
 
     [Collection("Program002")]
@@ -467,6 +473,28 @@ namespace SCDesigner.Tests.Runtime002
                 ((IDisposable)app).Dispose();
             }
             return seen.ToArray();
+        }
+
+        /// <summary>
+        /// A Byte parameter holding the %Value% placeholder filled with a value above 255; what
+        /// the parameter holds afterwards.
+        /// </summary>
+        public string PlaceholderAfterValueTooLarge(string programPath)
+        {
+            program = Assembly.LoadFrom(programPath);
+            Type parameterType = program.GetType("scdesigner.SCParameter");
+            object parameter = Activator.CreateInstance(parameterType, 2, "Level", "%Value%", Enum("ParameterType", "Byte"), 0, 255);
+            Array parameters = Array.CreateInstance(parameterType, 1);
+            parameters.SetValue(parameter, 0);
+            try
+            {
+                Call(Activator.CreateInstance(program.GetType("scdesigner.SCValueProcessor")), "ProcessValue", new byte[] { 1, 0, 0 }, parameters, 300);
+            }
+            catch (Exception)
+            {
+                // the value does not fit in a byte
+            }
+            return "" + Get(parameter, "Value");
         }
 
         /// <summary>The project's on-load event to a UDP device, sent when connections start.</summary>
