@@ -316,12 +316,12 @@ namespace scdesigner
 
     /// <summary>
     /// LoopEnable takes a single Status parameter limited to 0 or 1. It has modify value 1 and a
-    /// two-byte code.
+    /// three-byte code.
     /// </summary>
     public static SCEvent LoopEnable = new SCEvent(
       "LoopEnable",
       "",
-      new byte[]{(byte)85, (byte)0},
+      new byte[]{(byte)85, (byte)0, (byte)0},
       0,
       new SCParameter[]{
         new SCParameter(2, "Status", 1, ParameterType.Byte, 0, 1)
