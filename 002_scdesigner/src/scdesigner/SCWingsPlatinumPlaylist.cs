@@ -91,6 +91,7 @@ namespace scdesigner
                 {
                     // When the device is already active, the finish event for the timeline being
                     // replaced is flagged to be ignored so it does not advance this playlist.
+                    if (this.ParentWingsPlatinum == null) return;
                     if (((SCDeviceProtocolWingsPlatinum)(this.ParentWingsPlatinum.Connection.DeviceProtocol)).ApplicationStatus != SCDeviceProtocolWingsPlatinum.STATUS_APPLICATION_INACTIVE)
                     {
                         ((SCDeviceProtocolWingsPlatinum)(this.ParentWingsPlatinum.Connection.DeviceProtocol)).IgnoreOnFinish = true;
@@ -141,7 +142,7 @@ namespace scdesigner
                     this.Play(true);
                 }
             }
-            else if (((SCDeviceProtocolWingsPlatinum)(this.ParentWingsPlatinum.Connection.DeviceProtocol)).LoopCurrentTimeline)
+            else if (this.ParentWingsPlatinum != null && ((SCDeviceProtocolWingsPlatinum)(this.ParentWingsPlatinum.Connection.DeviceProtocol)).LoopCurrentTimeline)
             {
                 this.Play(true);
             }
