@@ -23,6 +23,7 @@ namespace scdesigner
         public int LogInterval = 60;
         public SCSystemVariable LoggedValue;
         private Thread ThreadLogger;
+        private bool StoredValuesUnreadable;
         public double HourMax12;
         public double HourMin12;
         public double HourMax24;
@@ -119,6 +120,7 @@ namespace scdesigner
             // Starts empty so a missing or unreadable file leaves the chart with no history
             // instead of failing.
             Values = new object[0][];
+            StoredValuesUnreadable = false;
             try
             {
                 using (FileStream stream = File.Open(RootPath + "\\" + Name + ".xml", FileMode.Open))
@@ -128,7 +130,7 @@ namespace scdesigner
                     Values = readback.Values;
                 }
             }
-            catch (Exception ex) { }
+            catch (Exception ex) { StoredValuesUnreadable = File.Exists(RootPath + "\\" + Name + ".xml"); }
         }
         public void UpdateLogger()
         {
@@ -168,6 +170,10 @@ namespace scdesigner
         }
         private void SaveValues()
         {
+            if (StoredValuesUnreadable)
+            {
+                return;
+            }
             if (!Directory.Exists(RootPath))
             {
                 Directory.CreateDirectory(RootPath);
@@ -265,7 +271,7 @@ namespace scdesigner
             {
                 ScaleY = 1;
             }
-            if (ScaleY <= 0)
+            if (ScaleY <= 0 || double.IsInfinity(ScaleY) || double.IsNaN(ScaleY))
             {
                 ScaleY = 1;
             }
@@ -333,12 +339,13 @@ namespace scdesigner
             {
                 using (SolidBrush fg = new SolidBrush(ForeColor))
                 {
-                    if (Values.Length > 0)
+                    object[] snapshot = Values;
+                    if (snapshot != null && snapshot.Length > 0)
                     {
                         int offset_right = 1;
-                        for (int i = Values.Length - 1; i >= 0; i--)
+                        for (int i = snapshot.Length - 1; i >= 0; i--)
                         {
-                            object[] values = (object[])Values[i];
+                            object[] values = (object[])snapshot[i];
                             // Minutes before now times ScaleX, measured leftward from the right
                             // edge; older points get smaller x and are not drawn once x goes
                             // negative.
