@@ -70,8 +70,8 @@ namespace scdesigner
                                 if (!SortedOutlookAppointments[i].AllDayEvent || allday == 1)
                                 {
                                     // blank == 1 also admits appointments with an empty location;
-                                    // a null Location here throws out of the method.
-                                    if (SortedOutlookAppointments[i].Location.Length > 0 || blank == 1)
+                                    // a null Location counts as empty.
+                                    if ((SortedOutlookAppointments[i].Location != null && SortedOutlookAppointments[i].Location.Length > 0) || blank == 1)
                                     {
                                         tmp = SCDesigner.add(tmp, i);
                                         if (offset_position == -1)
