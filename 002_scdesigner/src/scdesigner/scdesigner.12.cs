@@ -286,9 +286,9 @@ namespace scdesigner
                 if (Project.MacroFunctions[i].RemoteIndex > 0)
                 {
                     e.Graphics.DrawString(Project.MacroFunctions[i].Name + "\r\nRI: " + Project.MacroFunctions[i].RemoteIndex, fontNormal, brushBlack, new Point(x, y));
-                    // Macro entries also draw two text lines but advance only 20 units, the same
-                    // step as a single line.
-                    y += 20;
+                    // Macro entries also draw two text lines, so they advance by the same 40-unit
+                    // step as control entries.
+                    y += 40;
                 }
             }
         }
