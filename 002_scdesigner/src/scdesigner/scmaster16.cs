@@ -109,12 +109,12 @@ namespace scdesigner
         /// They match the parameter's own minimum and maximum here.
         /// </summary>
         public static SCEvent MasterVolumeLink = new SCEvent("MasterVolumeLink", "", Encoding.ASCII.GetBytes("aV:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 31, ParameterType.String, 0, 31) }, EventType.Link, 0, 31);
-        public static SCEvent MasterBassLink = new SCEvent("MasterBassLink", "", Encoding.ASCII.GetBytes("aB:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 31, ParameterType.String, 0, 31) }, EventType.Link, 0, 31);
-        public static SCEvent MasterTrebleLink = new SCEvent("MasterTrebleLink", "", Encoding.ASCII.GetBytes("aT:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 31, ParameterType.String, 0, 31) }, EventType.Link, 0, 31);
+        public static SCEvent MasterBassLink = new SCEvent("MasterBassLink", "", Encoding.ASCII.GetBytes("aB:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 0, ParameterType.String, 0, 14) }, EventType.Link, 0, 14);
+        public static SCEvent MasterTrebleLink = new SCEvent("MasterTrebleLink", "", Encoding.ASCII.GetBytes("aT:xxx#"), 0, new SCParameter[] { new SCParameter("xxx", "[Value]", 0, ParameterType.String, 0, 14) }, EventType.Link, 0, 14);
         /// <summary>
         /// "ccc" stays a fixed parameter that the user sets. Only "xxx" carries the linked value.
         /// </summary>
-        public static SCEvent CardVolumeLink = new SCEvent("CardVolumeLink", "", Encoding.ASCII.GetBytes("aCccc:xxx#"), 0, new SCParameter[] { new SCParameter("ccc", "Card Player (1-8)", 1, ParameterType.String, 1, 8), new SCParameter("xxx", "[Value]", 31, ParameterType.String, 0, 31) }, EventType.Send);
+        public static SCEvent CardVolumeLink = new SCEvent("CardVolumeLink", "", Encoding.ASCII.GetBytes("aCccc:xxx#"), 0, new SCParameter[] { new SCParameter("ccc", "Card Player (1-8)", 1, ParameterType.String, 1, 8), new SCParameter("xxx", "[Value]", 31, ParameterType.String, 0, 31) }, EventType.Link, 0, 31);
         /// <summary>
         /// This reuses the OutputChannelSet template. Module and channel start at 1 here, and the
         /// trailing 0 to 255 matches the value range.
