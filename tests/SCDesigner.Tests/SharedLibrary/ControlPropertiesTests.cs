@@ -170,5 +170,55 @@ namespace SCDesigner.Tests.SharedLibrary
             media.CheckNoImage(NoImageOperation.Hide, substitute, "");
             Assert.Equal(Color.Green.ToArgb(), ((Bitmap)media.DefaultImage).GetPixel(15, 10).ToArgb());
         }
+
+        static long Now()
+        {
+            return System.DateTime.Now.Ticks / global::SharedLibrary.Helper.SCSecond.Second;
+        }
+
+        static bool ChartLineCrosses(ControlPropertiesChart chart, long unit, int x)
+        {
+            // Two samples, one and two time units old: at 50 px per unit they lie 50 and 100 px
+            // left of the right edge, so the line crosses the column between them.
+            chart.Values = new Dictionary<long, double> { { Now() - unit, 50 }, { Now() - 2 * unit, 50 } };
+            chart.CreateObjectImages();
+            var image = (Bitmap)chart.DefaultImage;
+            for (int y = 0; y < image.Height - 35; y++) // above the x-axis
+                if (image.GetPixel(x, y).GetBrightness() < 0.3f) return true;
+            return false;
+        }
+
+        [Fact]
+        public void ChartDrawsItsSamplesAtTheScaleItShows()
+        {
+            var chart = new ControlPropertiesChart(300, 100, 0, 0);
+            chart.LineColor = Color.Black;
+            Assert.Equal(ChartScaling.Hours, chart.Scaling);
+            Assert.True(ChartLineCrosses(chart, 3600, 225), "an hourly chart drew no line 1 to 2 hours back");
+
+            chart.Scaling = ChartScaling.Days;
+            var clone = (ControlPropertiesChart)chart.Clone();
+            Assert.True(ChartLineCrosses(clone, 24 * 3600, 225), "the cloned daily chart drew no line 1 to 2 days back");
+        }
+
+        [Fact]
+        public void ChartHighsAndLowsCoverTwelveHoursADayAndAWeek()
+        {
+            var chart = new ControlPropertiesChart(300, 100, 0, 0);
+            long now = Now();
+            chart.Values = new Dictionary<long, double>
+            {
+                { now - 3600, 10 }, { now - 2 * 3600, 20 }, { now - 13 * 3600, 50 }, { now - 30 * 3600, 90 },
+                { now - 200 * 3600, 5 },
+            };
+            chart.CreateObjectImages();
+            Assert.Equal(new[] { 20.0, 10, 50, 10, 90, 10 },
+                new[] { chart.HourMax12, chart.HourMin12, chart.HourMax24, chart.HourMin24, chart.WeekMax, chart.WeekMin });
+
+            // Once a sample leaves the week, its high goes too.
+            chart.Values.Remove(now - 30 * 3600);
+            chart.CreateObjectImages();
+            Assert.Equal(50, chart.WeekMax);
+        }
     }
 }

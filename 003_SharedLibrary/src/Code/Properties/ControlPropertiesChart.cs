@@ -105,8 +105,8 @@ namespace SharedLibrary.Code.Properties
 		}
 
 		/// <summary>
-		/// Field default Hours leaves scaleX at its Minutes value until Scaling is assigned; the
-		/// property setter is what keeps the two in step.
+		/// Field default Hours matches the initial scaleX; the property setter is what keeps the
+		/// two in step.
 		/// </summary>
 		protected ChartScaling scaling = ChartScaling.Hours;
 
@@ -160,7 +160,7 @@ namespace SharedLibrary.Code.Properties
 		/// Vertical pixels per value unit; recomputed by UpdateScaleY before each draw.
 		/// </summary>
 		private double scaleY = 4;
-		private double scaleX = 1.0/1.2;
+		private double scaleX = 1.0/72.0;
 
 		private long cumulated_hours;
 
@@ -227,8 +227,8 @@ namespace SharedLibrary.Code.Properties
 		}
 		/// <summary>
 		/// Running extremes start at the opposite limits so the first sample always replaces them.
-		/// They are never reset, so the published highs and lows cover every sample seen since
-		/// construction, not only the current window.
+		/// They are reset before each pass over the samples, so the published highs and lows cover
+		/// only the current window.
 		/// </summary>
 		private double newHourMax12 = double.MinValue;
 		private double newHourMin12 = double.MaxValue;
@@ -410,6 +410,12 @@ namespace SharedLibrary.Code.Properties
 							int offset = 1;
 							// Captured once so every sample is measured against the same now.
 							time_begin = DateTime.Now.Ticks / Helper.SCSecond.Second;
+							newHourMax12 = double.MinValue;
+							newHourMin12 = double.MaxValue;
+							newHourMax24 = double.MinValue;
+							newHourMin24 = double.MaxValue;
+							newWeekMax = double.MinValue;
+							newWeekMin = double.MaxValue;
 
 							foreach (var key in Values.Keys)
 							{
@@ -426,9 +432,9 @@ namespace SharedLibrary.Code.Properties
 									points.Add(new Point(x, y));
 								}
 
-								// Age in the same units as the keys, compared directly against 12,
+								// Age in whole hours, rounded up, compared against 12,
 								// 24 and 168.
-								cumulated_hours = time_begin - key;
+								cumulated_hours = (long)Math.Ceiling((time_begin - key) / 3600.0);
 								if (cumulated_hours <= 12)
 								{
 									if (val > newHourMax12)
@@ -565,7 +571,7 @@ namespace SharedLibrary.Code.Properties
 			cloneControl.showInDesignView = this.showInDesignView;
 			cloneControl.groupName = this.groupName;
 
-			cloneControl.scaling = this.scaling;
+			cloneControl.Scaling = this.scaling;
 			cloneControl.loggedValueString = this.loggedValueString;
 			cloneControl.loggedValue = this.loggedValue;
 			cloneControl.unitX = this.unitX;
