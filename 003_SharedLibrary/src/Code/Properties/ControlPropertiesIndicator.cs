@@ -286,6 +286,9 @@ namespace SharedLibrary.Code.Properties
                                         jpg.FillPath(new SolidBrush(System.Drawing.Color.Black) , this.path);
                                     break;
                             }
+
+                            if (img != null)
+                                img.Dispose();
                         }
                         #endregion
 
