@@ -220,5 +220,12 @@ namespace SCDesigner.Tests.SharedLibrary
             chart.CreateObjectImages();
             Assert.Equal(50, chart.WeekMax);
         }
+
+        [Fact]
+        public void ClonedKeyboardKeepsItsMode()
+        {
+            var keyboard = new ControlPropertiesKeyboard(80, 40, 0, 0) { Mode = KeyboardMode.Set };
+            Assert.Equal(KeyboardMode.Set, ((ControlPropertiesKeyboard)keyboard.Clone()).Mode);
+        }
     }
 }

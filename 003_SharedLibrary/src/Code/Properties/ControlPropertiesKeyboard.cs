@@ -404,6 +404,7 @@ namespace SharedLibrary.Code.Properties
 			cloneControl.keysList = this.keysList;
 			cloneControl.buttonCountHorz = this.buttonCountHorz;
             cloneControl.buttonCountVert = this.buttonCountVert;
+			cloneControl.mode = this.mode;
 
 			cloneControl.UpdateButtonSize();
 			cloneControl.UpdateKeysArray();
