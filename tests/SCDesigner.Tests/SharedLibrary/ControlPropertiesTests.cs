@@ -227,5 +227,12 @@ namespace SCDesigner.Tests.SharedLibrary
             var keyboard = new ControlPropertiesKeyboard(80, 40, 0, 0) { Mode = KeyboardMode.Set };
             Assert.Equal(KeyboardMode.Set, ((ControlPropertiesKeyboard)keyboard.Clone()).Mode);
         }
+
+        [Fact]
+        public void ClonedMediaKeepsItsImageDescription()
+        {
+            var media = new ControlPropertiesMedia(30, 20, 0, 0) { ImageDescription = "Lobby" };
+            Assert.Equal("Lobby", ((ControlPropertiesMedia)media.Clone()).ImageDescription);
+        }
     }
 }

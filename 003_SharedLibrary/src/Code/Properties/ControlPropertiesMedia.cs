@@ -228,7 +228,8 @@ namespace SharedLibrary.Code.Properties
                 // height makes the Bitmap constructor throw, which ends up in the catch below.
                 using (Image bm = new Bitmap(RealSize.Width, RealSize.Height))
                 {
-                    Graphics g = Graphics.FromImage(bm);
+                    using (Graphics g = Graphics.FromImage(bm))
+                    {
 
                     //Draw the image
                     if ((image != null) || ((template != null)  && (((ControlTemplateMedia)template).DefaultImage != null)))
@@ -290,6 +291,7 @@ namespace SharedLibrary.Code.Properties
                     
                     // A clone is kept, because the bitmap in the using block is disposed on exit.
                     defaultImage = (Image)bm.Clone();
+                    }
                 }
             }
             catch (Exception ex)
@@ -368,6 +370,7 @@ namespace SharedLibrary.Code.Properties
             n.enableD3D = this.enableD3D;
             n.enableImageLoop = this.enableImageLoop;
             n.imageDuration = this.imageDuration;
+            n.imageDesc = this.imageDesc;
 
             // The picture is cloned, so disposing either instance doesn't invalidate the other's
             // picture.
