@@ -98,7 +98,8 @@ namespace SharedLibrary.Code.Properties
             {
                 using (Image img = new Bitmap(RealSize.Width, RealSize.Height))
                 {
-                    System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(img);
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(img))
+                    {
                     // Value is mapped linearly onto the element's size. For example, Min 0, Max
                     // 200, Value 50 and a width of 120 gives round(120 * 0.25) = 30 px. Nothing
                     // clamps Value, so an out-of-range value gives a fill larger than the element
@@ -250,6 +251,7 @@ namespace SharedLibrary.Code.Properties
                     // Only defaultImage is set; the overrides below return it for the mouse-down
                     // and mouse-over states.
                     defaultImage = (Image)img.Clone();
+                    }
                 }
             }
             catch (Exception ex)
