@@ -312,7 +312,8 @@ namespace SharedLibrary.Code.Properties {
 
                     // The background is the same size as the page, so it is drawn unscaled at the
                     // origin.
-                    graph.DrawImage(this.CreateBackgroundImage(), 0, 0);
+                    using (Image backgroundImg = this.CreateBackgroundImage())
+                        graph.DrawImage(backgroundImg, 0, 0);
 
 
                     //add page's controls (iterate the reverse way as the first control is supposed to be "on top")
@@ -385,11 +386,13 @@ namespace SharedLibrary.Code.Properties {
                 if (size.Width > 0 && size.Height > 0) {
                     // The thumbnail is stretched to exactly the requested size, so the aspect
                     // ratio is not kept.
-                    pageimg = pageimg.GetThumbnailImage(size.Width, size.Height, cb, IntPtr.Zero);
+                    Image fullImg = pageimg;
+                    pageimg = fullImg.GetThumbnailImage(size.Width, size.Height, cb, IntPtr.Zero);
+                    fullImg.Dispose();
                     // A 16x16 lock icon goes in the top-right corner only when the page has a
                     // password.
                     if (drawLockSign && this.Password != "") {
-                        Graphics g = Graphics.FromImage(pageimg);
+                        using (Graphics g = Graphics.FromImage(pageimg))
                         g.DrawImage(Resources.lock2_16, size.Width - 16, 0, 16, 16);
                     }
                 }
