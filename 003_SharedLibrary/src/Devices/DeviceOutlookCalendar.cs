@@ -63,7 +63,7 @@ namespace SharedLibrary.Devices
             try { DaysInFuture = info.GetUInt32("DaysInFuture"); }
             catch { DaysInFuture = 10; }
             try { MinutesFilterValueAfterBegin = info.GetUInt32("MinutesFilterValueAfterBegin"); }
-            catch { MinutesFilterValueAfterBegin = 30; }
+            catch { MinutesFilterValueAfterBegin = 60; }
             try { SaveAppointmentsLocally = info.GetBoolean("SaveAppointmentsLocally"); }
             catch { SaveAppointmentsLocally = true; }
         }
