@@ -400,7 +400,7 @@ namespace SharedLibrary.Devices
             clone.SendPort = this.SendPort;
             clone.StopBits = this.StopBits;
             clone.IsMaster = this.IsMaster;
-            clone.OutputObjects = this.OutputObjects;
+            clone.OutputObjects = this.OutputObjects == null ? null : this.OutputObjects.ConvertAll(o => o == null ? null : new List<string>(o));
             return clone;
         }
 

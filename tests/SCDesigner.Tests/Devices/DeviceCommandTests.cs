@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
@@ -96,6 +97,19 @@ namespace SCDesigner.Tests.Devices
             {
                 File.Delete(path);
             }
+        }
+
+        [Fact]
+        public void ClonedTouchPanelLeavesTheOriginalsOutputObjects()
+        {
+            DeviceTouchControlRemote panel = new DeviceTouchControlRemote("SC Touch Control", null, 3);
+            panel.OutputObjects.Add(new List<string> { "Page 1" });
+
+            // The wizard edits a clone; cancelling it must leave the stored device as it was.
+            DeviceTouchControlRemote clone = (DeviceTouchControlRemote)panel.Clone();
+            clone.OutputObjects[0].Add("Page 2");
+            clone.OutputObjects.Add(new List<string>());
+            Assert.Equal(new[] { "Page 1" }, panel.OutputObjects.Single());
         }
     }
 }
