@@ -444,7 +444,7 @@ namespace SharedLibrary.Devices
         /// Overrides ToString()
         /// </summary>
         /// <returns></returns>
-        public abstract string ToString();
+        public abstract override string ToString();
 
 		#endregion
 

@@ -111,5 +111,14 @@ namespace SCDesigner.Tests.Devices
             clone.OutputObjects.Add(new List<string>());
             Assert.Equal(new[] { "Page 1" }, panel.OutputObjects.Single());
         }
+
+        [Fact]
+        public void DeviceListedAsObjectShowsItsText()
+        {
+            IxvaraDevice panel = new DeviceTouchControlRemote("SC Touch Control", null, 3) { DisplayName = "Panel" };
+            object listed = panel;
+            Assert.StartsWith("Panel: ", listed.ToString());
+            Assert.Equal(panel.ToString(), string.Format("{0}", listed));
+        }
     }
 }
