@@ -306,6 +306,17 @@ namespace SharedLibrary.Devices
 					readerThread.Abort();
 					readerThread = null;
 				}
+
+				if (transmitter != null)
+				{
+					transmitter.Close();
+					transmitter = null;
+				}
+				if (receiver != null)
+				{
+					receiver.Close();
+					receiver = null;
+				}
 			}
 		}
 
@@ -473,6 +484,16 @@ namespace SharedLibrary.Devices
 			{
 				ErrorMessage = e.Message;
 				connected = false;
+				if (transmitter != null)
+				{
+					transmitter.Close();
+					transmitter = null;
+				}
+				if (receiver != null)
+				{
+					receiver.Close();
+					receiver = null;
+				}
 			}
 		}
 		
@@ -501,6 +522,10 @@ namespace SharedLibrary.Devices
                     {
                         // Loop to receive all the data sent by the client.
                         bytes = iTachStream.Read(data, 0, data.Length);   // Blocks
+                        if (bytes == 0)
+                        {
+                            return;
+                        }
 
                         // Translate data bytes to a ASCII string.
                         message = System.Text.Encoding.ASCII.GetString(data, 0, bytes);
