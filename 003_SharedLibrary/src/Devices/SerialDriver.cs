@@ -1169,6 +1169,7 @@ namespace SharedLibrary.Devices
                 }
                 file.Add("NetworkIP=" + NetworkIP);
                 file.Add("NetworkPort=" + NetworkPort);
+                file.Add("ReconnectInterval=" + ReconnectInterval);
             }
             else
             {

@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -123,6 +124,23 @@ namespace SCDesigner.Tests.Devices
                 Assert.Equal(
                     driver.GenerateEvents().Select(c => string.Join(",", c.Values ?? new List<byte>())),
                     again.GenerateEvents().Select(c => string.Join(",", c.Values ?? new List<byte>())));
+            }
+            finally
+            {
+                File.Delete(path);
+                File.Delete(saved);
+            }
+        }
+
+        [Fact]
+        public void SavedNetworkDriverKeepsItsReconnectInterval()
+        {
+            string path = WriteDriver(Driver.Replace("NetworkUDP=1\r\n", "NetworkUDP=0\r\nReconnectInterval=600\r\n"));
+            string saved = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".ptd");
+            try
+            {
+                SerialDriver.LoadFromFile(path).Save(saved);
+                Assert.Equal("600", SerialDriver.LoadFromFile(saved).ReconnectInterval);
             }
             finally
             {
