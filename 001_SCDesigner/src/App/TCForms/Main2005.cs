@@ -189,7 +189,7 @@ namespace SCDesigner.App.TCForms
                     }
                     else if (Program.Settings.StartupAction == StartupAction.OpenProject && ProgramFileOnStartup != "")
                     {
-                        // SCD-180 Vdb auto load on startup (desktop shortcut)
+                        // Vdb auto load on startup (desktop shortcut)
                         OpenProject(ProgramFileOnStartup, false);
                         if (Program.CurrentProject == null) // open project failed
                             MessageBox.Show(RM.GetString("ERROR_LOAD"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
