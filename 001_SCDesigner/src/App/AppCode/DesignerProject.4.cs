@@ -247,22 +247,22 @@ namespace SCDesigner.App.AppCode
             if (template != null)
             {
                 Invalidated = true;
-                List<int> list = new List<int>();
+                List<int> controlIds = new List<int>();
                 // The clone is taken before any control is changed, so the undo step keeps the
                 // template as it was before removal.
-                ControlTemplate template2 = (ControlTemplate)template.Clone();
+                ControlTemplate templateCopy = (ControlTemplate)template.Clone();
                 // A template that is not in the project changes nothing, but Invalidated has
                 // already been set by this point.
                 if (props.Templates.Contains(template))
                 {
-                    foreach (PageProperties current in Pages)
+                    foreach (PageProperties page in Pages)
                     {
-                        foreach (ControlProperties current2 in current.Controls)
+                        foreach (ControlProperties control in page.Controls)
                         {
-                            if (current2.Template != null && current2.Template.Name == template.Name && current2.Template.GetType() == template.GetType())
+                            if (control.Template != null && control.Template.Name == template.Name && control.Template.GetType() == template.GetType())
                             {
-                                current2.Template.Name = RM.GetString("NO_TEMPLATE");
-                                list.Add(current2.Id);
+                                control.Template.Name = RM.GetString("NO_TEMPLATE");
+                                controlIds.Add(control.Id);
                             }
                         }
                     }
@@ -272,8 +272,8 @@ namespace SCDesigner.App.AppCode
                         // list of control ids.
                         Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep(TCUndoBuffer.TCUndoStep.UndoStepType.TemplateRemoved, new List<object>
 						{
-							template2,
-							list
+							templateCopy,
+							controlIds
 						}));
                     }
                     // Removal happens after the undo step is recorded, which matches the order the
@@ -604,26 +604,26 @@ namespace SCDesigner.App.AppCode
             }
             // The factors are old size divided by new size, so each value is divided by the
             // factor. Page 0 is treated as the reference size for all pages.
-            double num = (double)Program.CurrentProject.Pages[0].Size.Width / (double)width;
-            double num2 = (double)Program.CurrentProject.Pages[0].Size.Height / (double)height;
+            double widthFactor = (double)Program.CurrentProject.Pages[0].Size.Width / (double)width;
+            double heightFactor = (double)Program.CurrentProject.Pages[0].Size.Height / (double)height;
             Size newSize = new Size(width, height);
-            List<ControlTemplate> list = new List<ControlTemplate>();
-            foreach (PageProperties current in Program.CurrentProject.Pages)
+            List<ControlTemplate> rescaledTemplates = new List<ControlTemplate>();
+            foreach (PageProperties page in Program.CurrentProject.Pages)
             {
-                current.Size = newSize;
-                foreach (ControlProperties current2 in current.Controls)
+                page.Size = newSize;
+                foreach (ControlProperties control in page.Controls)
                 {
                     // The font is rescaled only for the first control seen with each template.
                     // Other controls that share that template, and controls with no template, keep
                     // their font size. Font scaling uses the height factor only.
-                    if (current2.Template != null && !list.Contains(current2.Template))
+                    if (control.Template != null && !rescaledTemplates.Contains(control.Template))
                     {
-                        current2.Font = new Font(current2.Font.Name, current2.Font.SizeInPoints / (float)num2, current2.Font.Style, GraphicsUnit.Point);
-                        list.Add(current2.Template);
+                        control.Font = new Font(control.Font.Name, control.Font.SizeInPoints / (float)heightFactor, control.Font.Style, GraphicsUnit.Point);
+                        rescaledTemplates.Add(control.Template);
                     }
                     // The int casts truncate, so repeated scaling can drift by a pixel each time.
-                    current2.RealLocation = new Point((int)((double)current2.RealLocation.X / num), (int)((double)current2.RealLocation.Y / num2));
-                    current2.RealSize = new Size((int)((double)current2.RealSize.Width / num), (int)((double)current2.RealSize.Height / num2));
+                    control.RealLocation = new Point((int)((double)control.RealLocation.X / widthFactor), (int)((double)control.RealLocation.Y / heightFactor));
+                    control.RealSize = new Size((int)((double)control.RealSize.Width / widthFactor), (int)((double)control.RealSize.Height / heightFactor));
                 }
             }
         }
@@ -634,14 +634,14 @@ namespace SCDesigner.App.AppCode
         /// </summary>
         public string CreateDistinctPageName(string name)
         {
-            int num = 1;
-            string text = name;
-            while (!this.IsPageNameAvailable(text))
+            int number = 1;
+            string candidate = name;
+            while (!this.IsPageNameAvailable(candidate))
             {
-                text = name + " " + num;
-                num++;
+                candidate = name + " " + number;
+                number++;
             }
-            return text;
+            return candidate;
         }
 
         /// <summary>
@@ -701,32 +701,32 @@ namespace SCDesigner.App.AppCode
             {
                 prefix = prefix.Substring(0, prefix.LastIndexOf("(") - 1);
             }
-            string text = prefix;
+            string candidate = prefix;
             // Without forceAddNumber, the bare prefix is used if it is free. Otherwise numbering
             // starts at 1.
-            if (!forceAddNumber && !this.IsObjectNameAvailable(text))
+            if (!forceAddNumber && !this.IsObjectNameAvailable(candidate))
             {
                 forceAddNumber = true;
             }
             if (forceAddNumber)
             {
-                int num = 1;
+                int number = 1;
                 // Numbering always starts at 1, so gaps left by deleted objects are reused.
                 do
                 {
-                    text = prefix + " (" + num + ")";
-                    num++;
+                    candidate = prefix + " (" + number + ")";
+                    number++;
                 }
-                while (!this.IsObjectNameAvailable(text));
+                while (!this.IsObjectNameAvailable(candidate));
             }
-            return text;
+            return candidate;
         }
 
         public bool IsPageNameAvailable(string name)
         {
-            foreach (PageProperties current in this.Pages)
+            foreach (PageProperties page in this.Pages)
             {
-                if (current.Name == name)
+                if (page.Name == name)
                 {
                     return false;
                 }
@@ -744,11 +744,11 @@ namespace SCDesigner.App.AppCode
             {
                 return false;
             }
-            foreach (PageProperties current in this.Pages)
+            foreach (PageProperties page in this.Pages)
             {
-                foreach (ControlProperties current2 in current.Controls)
+                foreach (ControlProperties control in page.Controls)
                 {
-                    if (current2.Name == name)
+                    if (control.Name == name)
                     {
                         return false;
                     }

@@ -94,11 +94,11 @@ namespace SCDesigner.App.AppCode
                     {
                         continue;
                     }
-                    foreach (IxvaraCommand makroCommand2 in onLoadCommand.MakroCommands)
+                    foreach (IxvaraCommand makroCommand in onLoadCommand.MakroCommands)
                     {
-                        if (makroCommand2.ConnectionIndex == 1 && makroCommand2.Name.Equals("MacroFunctionExecute") && makroCommand2.Parameters[0].Value.Equals(macroIndex))
+                        if (makroCommand.ConnectionIndex == 1 && makroCommand.Name.Equals("MacroFunctionExecute") && makroCommand.Parameters[0].Value.Equals(macroIndex))
                         {
-                            list.Add(RM.GetString("ONLOAD_COMMANDS") + ": " + makroCommand2.DisplayName);
+                            list.Add(RM.GetString("ONLOAD_COMMANDS") + ": " + makroCommand.DisplayName);
                             break;
                         }
                     }
@@ -119,11 +119,11 @@ namespace SCDesigner.App.AppCode
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand3 in command.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand3.ConnectionIndex == 1 && makroCommand3.Name.Equals("MacroFunctionExecute") && makroCommand3.Parameters[0].Value.Equals(macroIndex))
+                            if (makroCommand.ConnectionIndex == 1 && makroCommand.Name.Equals("MacroFunctionExecute") && makroCommand.Parameters[0].Value.Equals(macroIndex))
                             {
-                                list.Add(RM.GetString("TIMERS") + ": " + timer.Name + " (" + makroCommand3.DisplayName + ")");
+                                list.Add(RM.GetString("TIMERS") + ": " + timer.Name + " (" + makroCommand.DisplayName + ")");
                                 break;
                             }
                         }
@@ -141,22 +141,22 @@ namespace SCDesigner.App.AppCode
                     {
                         continue;
                     }
-                    foreach (IxvaraCommand command2 in macroFunction.Commands)
+                    foreach (IxvaraCommand command in macroFunction.Commands)
                     {
-                        if (command2.ConnectionIndex == 1 && command2.Name.Equals("MacroFunctionExecute") && command2.Parameters[0].Value.Equals(macroIndex))
+                        if (command.ConnectionIndex == 1 && command.Name.Equals("MacroFunctionExecute") && command.Parameters[0].Value.Equals(macroIndex))
                         {
-                            list.Add(RM.GetString("MACRO_FUNCTIONS") + ": " + macroFunction.Name + " (" + command2.DisplayName + ")");
+                            list.Add(RM.GetString("MACRO_FUNCTIONS") + ": " + macroFunction.Name + " (" + command.DisplayName + ")");
                             break;
                         }
-                        if (command2.MakroCommands == null)
+                        if (command.MakroCommands == null)
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand4 in command2.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand4.ConnectionIndex == 1 && makroCommand4.Name.Equals("MacroFunctionExecute") && makroCommand4.Parameters[0].Value.Equals(macroIndex))
+                            if (makroCommand.ConnectionIndex == 1 && makroCommand.Name.Equals("MacroFunctionExecute") && makroCommand.Parameters[0].Value.Equals(macroIndex))
                             {
-                                list.Add(RM.GetString("MACRO_FUNCTIONS") + ": " + macroFunction.Name + " (" + makroCommand4.DisplayName + ")");
+                                list.Add(RM.GetString("MACRO_FUNCTIONS") + ": " + macroFunction.Name + " (" + makroCommand.DisplayName + ")");
                                 break;
                             }
                         }
@@ -174,22 +174,22 @@ namespace SCDesigner.App.AppCode
                         list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + systemVariable.ValueSourceCommand.DisplayName + ")");
                         break;
                     }
-                    foreach (IxvaraCommand command3 in systemVariable.Commands)
+                    foreach (IxvaraCommand command in systemVariable.Commands)
                     {
-                        if (command3.ConnectionIndex == 1 && command3.Name.Equals("MacroFunctionExecute") && command3.Parameters[0].Value.Equals(macroIndex))
+                        if (command.ConnectionIndex == 1 && command.Name.Equals("MacroFunctionExecute") && command.Parameters[0].Value.Equals(macroIndex))
                         {
-                            list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + command3.DisplayName + ")");
+                            list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + command.DisplayName + ")");
                             break;
                         }
-                        if (command3.MakroCommands == null)
+                        if (command.MakroCommands == null)
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand5 in command3.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand5.ConnectionIndex == 1 && makroCommand5.Name.Equals("MacroFunctionExecute") && makroCommand5.Parameters[0].Value.Equals(macroIndex))
+                            if (makroCommand.ConnectionIndex == 1 && makroCommand.Name.Equals("MacroFunctionExecute") && makroCommand.Parameters[0].Value.Equals(macroIndex))
                             {
-                                list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + makroCommand5.DisplayName + ")");
+                                list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + makroCommand.DisplayName + ")");
                                 break;
                             }
                         }
@@ -200,22 +200,22 @@ namespace SCDesigner.App.AppCode
             {
                 foreach (ScheduledOperations scheduledCommand in Properties.ScheduledCommands)
                 {
-                    foreach (IxvaraCommand command4 in scheduledCommand.Commands)
+                    foreach (IxvaraCommand command in scheduledCommand.Commands)
                     {
-                        if (command4.ConnectionIndex == 1 && command4.Name.Equals("MacroFunctionExecute") && command4.Parameters[0].Value.Equals(macroIndex))
+                        if (command.ConnectionIndex == 1 && command.Name.Equals("MacroFunctionExecute") && command.Parameters[0].Value.Equals(macroIndex))
                         {
-                            list.Add(RM.GetString("SCHEDULED_COMMANDS") + ": " + scheduledCommand.Name + " (" + command4.DisplayName + ")");
+                            list.Add(RM.GetString("SCHEDULED_COMMANDS") + ": " + scheduledCommand.Name + " (" + command.DisplayName + ")");
                             break;
                         }
-                        if (command4.MakroCommands == null)
+                        if (command.MakroCommands == null)
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand6 in command4.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand6.ConnectionIndex == 1 && makroCommand6.Name.Equals("MacroFunctionExecute") && makroCommand6.Parameters[0].Value.Equals(macroIndex))
+                            if (makroCommand.ConnectionIndex == 1 && makroCommand.Name.Equals("MacroFunctionExecute") && makroCommand.Parameters[0].Value.Equals(macroIndex))
                             {
-                                list.Add(RM.GetString("SCHEDULED_COMMANDS") + ": " + scheduledCommand.Name + " (" + makroCommand6.DisplayName + ")");
+                                list.Add(RM.GetString("SCHEDULED_COMMANDS") + ": " + scheduledCommand.Name + " (" + makroCommand.DisplayName + ")");
                                 break;
                             }
                         }
@@ -227,37 +227,37 @@ namespace SCDesigner.App.AppCode
             {
                 // Set on the first hit in a page, so the page name is written once as a header
                 // before its indented control lines. Pages without hits add nothing.
-                bool flag = false;
+                bool pageNameWritten = false;
                 foreach (ControlProperties control in page.Controls)
                 {
-                    foreach (IxvaraCommand command5 in control.Commands)
+                    foreach (IxvaraCommand command in control.Commands)
                     {
-                        if (command5.ConnectionIndex == 1 && command5.Name.Equals("MacroFunctionExecute") && command5.Parameters[0].Value.Equals(macroIndex))
+                        if (command.ConnectionIndex == 1 && command.Name.Equals("MacroFunctionExecute") && command.Parameters[0].Value.Equals(macroIndex))
                         {
-                            if (!flag)
+                            if (!pageNameWritten)
                             {
-                                flag = true;
+                                pageNameWritten = true;
                                 list.Add(page.Name + ":");
                             }
                             // Four spaces of indent mark the line as belonging to the page header
                             // above it.
-                            list.Add("    " + control.Name + ": " + command5.DisplayName);
+                            list.Add("    " + control.Name + ": " + command.DisplayName);
                             break;
                         }
-                        if (command5.MakroCommands == null)
+                        if (command.MakroCommands == null)
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand7 in command5.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand7.ConnectionIndex == 1 && makroCommand7.Name.Equals("MacroFunctionExecute") && makroCommand7.Parameters[0].Value.Equals(macroIndex))
+                            if (makroCommand.ConnectionIndex == 1 && makroCommand.Name.Equals("MacroFunctionExecute") && makroCommand.Parameters[0].Value.Equals(macroIndex))
                             {
-                                if (!flag)
+                                if (!pageNameWritten)
                                 {
-                                    flag = true;
+                                    pageNameWritten = true;
                                     list.Add(page.Name + ":");
                                 }
-                                list.Add("    " + control.Name + ": " + makroCommand7.DisplayName);
+                                list.Add("    " + control.Name + ": " + makroCommand.DisplayName);
                                 break;
                             }
                         }
@@ -309,11 +309,11 @@ namespace SCDesigner.App.AppCode
                     {
                         continue;
                     }
-                    foreach (IxvaraCommand makroCommand2 in onLoadCommand.MakroCommands)
+                    foreach (IxvaraCommand makroCommand in onLoadCommand.MakroCommands)
                     {
-                        if (makroCommand2.Name.Equals("PlayAudio") && path.EndsWith(makroCommand2.Parameters[0].Value.ToString()))
+                        if (makroCommand.Name.Equals("PlayAudio") && path.EndsWith(makroCommand.Parameters[0].Value.ToString()))
                         {
-                            list.Add(RM.GetString("ONLOAD_COMMANDS") + ": " + makroCommand2.DisplayName);
+                            list.Add(RM.GetString("ONLOAD_COMMANDS") + ": " + makroCommand.DisplayName);
                             break;
                         }
                     }
@@ -334,11 +334,11 @@ namespace SCDesigner.App.AppCode
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand3 in command.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand3.Name.Equals("PlayAudio") && path.EndsWith(makroCommand3.Parameters[0].Value.ToString()))
+                            if (makroCommand.Name.Equals("PlayAudio") && path.EndsWith(makroCommand.Parameters[0].Value.ToString()))
                             {
-                                list.Add(RM.GetString("TIMERS") + ": " + timer.Name + " (" + makroCommand3.DisplayName + ")");
+                                list.Add(RM.GetString("TIMERS") + ": " + timer.Name + " (" + makroCommand.DisplayName + ")");
                                 break;
                             }
                         }
@@ -350,22 +350,22 @@ namespace SCDesigner.App.AppCode
                 foreach (MacroFunction macroFunction in Properties.MacroFunctions)
                 {
                     // Unlike MacroUsage, every macro is searched here; no macro is excluded.
-                    foreach (IxvaraCommand command2 in macroFunction.Commands)
+                    foreach (IxvaraCommand command in macroFunction.Commands)
                     {
-                        if (command2.Name.Equals("PlayAudio") && path.EndsWith(command2.Parameters[0].Value.ToString()))
+                        if (command.Name.Equals("PlayAudio") && path.EndsWith(command.Parameters[0].Value.ToString()))
                         {
-                            list.Add(RM.GetString("MACRO_FUNCTIONS") + ": " + macroFunction.Name + " (" + command2.DisplayName + ")");
+                            list.Add(RM.GetString("MACRO_FUNCTIONS") + ": " + macroFunction.Name + " (" + command.DisplayName + ")");
                             break;
                         }
-                        if (command2.MakroCommands == null)
+                        if (command.MakroCommands == null)
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand4 in command2.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand4.Name.Equals("PlayAudio") && path.EndsWith(makroCommand4.Parameters[0].Value.ToString()))
+                            if (makroCommand.Name.Equals("PlayAudio") && path.EndsWith(makroCommand.Parameters[0].Value.ToString()))
                             {
-                                list.Add(RM.GetString("MACRO_FUNCTIONS") + ": " + macroFunction.Name + " (" + makroCommand4.DisplayName + ")");
+                                list.Add(RM.GetString("MACRO_FUNCTIONS") + ": " + macroFunction.Name + " (" + makroCommand.DisplayName + ")");
                                 break;
                             }
                         }
@@ -381,22 +381,22 @@ namespace SCDesigner.App.AppCode
                         list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + systemVariable.ValueSourceCommand.DisplayName + ")");
                         break;
                     }
-                    foreach (IxvaraCommand command3 in systemVariable.Commands)
+                    foreach (IxvaraCommand command in systemVariable.Commands)
                     {
-                        if (command3.Name.Equals("PlayAudio") && path.EndsWith(command3.Parameters[0].Value.ToString()))
+                        if (command.Name.Equals("PlayAudio") && path.EndsWith(command.Parameters[0].Value.ToString()))
                         {
-                            list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + command3.DisplayName + ")");
+                            list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + command.DisplayName + ")");
                             break;
                         }
-                        if (command3.MakroCommands == null)
+                        if (command.MakroCommands == null)
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand5 in command3.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand5.Name.Equals("PlayAudio") && path.EndsWith(makroCommand5.Parameters[0].Value.ToString()))
+                            if (makroCommand.Name.Equals("PlayAudio") && path.EndsWith(makroCommand.Parameters[0].Value.ToString()))
                             {
-                                list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + makroCommand5.DisplayName + ")");
+                                list.Add(RM.GetString("VARIABLES") + ": " + systemVariable.Name + " (" + makroCommand.DisplayName + ")");
                                 break;
                             }
                         }
@@ -407,22 +407,22 @@ namespace SCDesigner.App.AppCode
             {
                 foreach (ScheduledOperations scheduledCommand in Properties.ScheduledCommands)
                 {
-                    foreach (IxvaraCommand command4 in scheduledCommand.Commands)
+                    foreach (IxvaraCommand command in scheduledCommand.Commands)
                     {
-                        if (command4.Name.Equals("PlayAudio") && path.EndsWith(command4.Parameters[0].Value.ToString()))
+                        if (command.Name.Equals("PlayAudio") && path.EndsWith(command.Parameters[0].Value.ToString()))
                         {
-                            list.Add(RM.GetString("SCHEDULED_COMMANDS") + ": " + scheduledCommand.Name + " (" + command4.DisplayName + ")");
+                            list.Add(RM.GetString("SCHEDULED_COMMANDS") + ": " + scheduledCommand.Name + " (" + command.DisplayName + ")");
                             break;
                         }
-                        if (command4.MakroCommands == null)
+                        if (command.MakroCommands == null)
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand6 in command4.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand6.Name.Equals("PlayAudio") && path.EndsWith(makroCommand6.Parameters[0].Value.ToString()))
+                            if (makroCommand.Name.Equals("PlayAudio") && path.EndsWith(makroCommand.Parameters[0].Value.ToString()))
                             {
-                                list.Add(RM.GetString("SCHEDULED_COMMANDS") + ": " + scheduledCommand.Name + " (" + makroCommand6.DisplayName + ")");
+                                list.Add(RM.GetString("SCHEDULED_COMMANDS") + ": " + scheduledCommand.Name + " (" + makroCommand.DisplayName + ")");
                                 break;
                             }
                         }
@@ -433,35 +433,35 @@ namespace SCDesigner.App.AppCode
             // indented control lines.
             foreach (PageProperties page in Pages)
             {
-                bool flag = false;
+                bool pageNameWritten = false;
                 foreach (ControlProperties control in page.Controls)
                 {
-                    foreach (IxvaraCommand command5 in control.Commands)
+                    foreach (IxvaraCommand command in control.Commands)
                     {
-                        if (command5.Name.Equals("PlayAudio") && path.EndsWith(command5.Parameters[0].Value.ToString()))
+                        if (command.Name.Equals("PlayAudio") && path.EndsWith(command.Parameters[0].Value.ToString()))
                         {
-                            if (!flag)
+                            if (!pageNameWritten)
                             {
-                                flag = true;
+                                pageNameWritten = true;
                                 list.Add(page.Name + ":");
                             }
-                            list.Add("    " + control.Name + ": " + command5.DisplayName);
+                            list.Add("    " + control.Name + ": " + command.DisplayName);
                             break;
                         }
-                        if (command5.MakroCommands == null)
+                        if (command.MakroCommands == null)
                         {
                             continue;
                         }
-                        foreach (IxvaraCommand makroCommand7 in command5.MakroCommands)
+                        foreach (IxvaraCommand makroCommand in command.MakroCommands)
                         {
-                            if (makroCommand7.Name.Equals("PlayAudio") && path.EndsWith(makroCommand7.Parameters[0].Value.ToString()))
+                            if (makroCommand.Name.Equals("PlayAudio") && path.EndsWith(makroCommand.Parameters[0].Value.ToString()))
                             {
-                                if (!flag)
+                                if (!pageNameWritten)
                                 {
-                                    flag = true;
+                                    pageNameWritten = true;
                                     list.Add(page.Name + ":");
                                 }
-                                list.Add("    " + control.Name + ": " + makroCommand7.DisplayName);
+                                list.Add("    " + control.Name + ": " + makroCommand.DisplayName);
                                 break;
                             }
                         }
@@ -648,9 +648,9 @@ namespace SCDesigner.App.AppCode
                 }
                 return true;
             }
-            catch (Exception ex2)
+            catch (Exception ex)
             {
-                MessageBox.Show(RM.GetString("ERROR_COMPRESS") + ":\r\n" + ex2.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(RM.GetString("ERROR_COMPRESS") + ":\r\n" + ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return false;
             }
             finally
@@ -753,28 +753,28 @@ namespace SCDesigner.App.AppCode
         internal void CreateNewGroup(List<SCObject> list, string groupName)
         {
             // Group names already in use on the active page only. Names on other pages may repeat.
-            List<string> list2 = new List<string>();
+            List<string> groupNamesInUse = new List<string>();
             foreach (SCObject control in Program.CurrentProject.ActivePage.Controls)
             {
-                if (control.GroupName != "" && !list2.Contains(control.GroupName))
+                if (control.GroupName != "" && !groupNamesInUse.Contains(control.GroupName))
                 {
-                    list2.Add(control.GroupName);
+                    groupNamesInUse.Add(control.GroupName);
                 }
             }
-            int num = 1;
-            string groupName2 = groupName;
+            int number = 1;
+            string uniqueName = groupName;
             // Appends " (n)" until the name is free. Example: if "Lights" and "Lights (1)" exist,
             // the result is "Lights (2)". Controls in list that already carry the name still count
             // as using it.
-            while (list2.Contains(groupName2))
+            while (groupNamesInUse.Contains(uniqueName))
             {
-                groupName2 = $"{groupName} ({num})";
-                num++;
+                uniqueName = $"{groupName} ({number})";
+                number++;
             }
             foreach (SCObject item in list)
             {
                 // Controls already in another group are moved to the new one.
-                item.GroupName = groupName2;
+                item.GroupName = uniqueName;
             }
         }
     }
