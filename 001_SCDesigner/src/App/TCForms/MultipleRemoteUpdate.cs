@@ -139,8 +139,8 @@ namespace SCDesigner.App.TCForms
         {
             Cursor.Current = Cursors.WaitCursor;
             this.ixvaraEntities = new List<AppCode.IxvaraEntity>();
-            int num1 = 0;
-            int num2 = 0;
+            int percent = 0;
+            int processedCount = 0;
             List<string> stringList = new List<string>();
             if (Program.Multicast != null)
             {
@@ -185,11 +185,11 @@ namespace SCDesigner.App.TCForms
                         catch
                         {
                         }
-                        ++num2;
+                        ++processedCount;
                         // Integer percentage based on the count taken before the copy. For 3
                         // devices the button shows 33%, 66% and 100%.
-                        num1 = num2 * 100 / count;
-                        this.btnUpdate.Text = num1.ToString() + "%";
+                        percent = processedCount * 100 / count;
+                        this.btnUpdate.Text = percent.ToString() + "%";
                     }
                 }
                 else
