@@ -329,9 +329,9 @@ namespace SharedLibrary.Code.Properties
             cl.AllowInput = this.AllowInput;
             cl.AllowOverlayDrawing = this.AllowOverlayDrawing;
             cl.commands = new List<IxvaraCommand>();
-            foreach (IxvaraCommand srhc in this.commands)
+            foreach (IxvaraCommand c in this.commands)
             {
-                cl.commands.Add((IxvaraCommand)srhc.Clone());
+                cl.commands.Add((IxvaraCommand)c.Clone());
             }            
             cl.enabled = this.enabled;
             cl.lockPositionAndSize = this.lockPositionAndSize;
