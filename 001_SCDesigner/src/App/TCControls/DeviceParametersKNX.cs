@@ -70,15 +70,13 @@ namespace SCDesigner.App.TCControls
 			// the model picker is hidden so it cannot be changed back.
 			if (Program.CurrentProject.IsAppleDevice)
 			{
-				bool flag = props as DeviceSiemensN146 == null;
-				if (flag)
+				if (props as DeviceSiemensN146 == null)
 				{
 					string str = "";
 					int num = 0;
 					TreeNode groupAddresses = null;
 					List<string> groupAddressesAsStrings = new List<string>();
-					bool flag2 = props is DeviceABBIPGateway;
-					if (flag2)
+					if (props is DeviceABBIPGateway)
 					{
 						DeviceABBIPGateway deviceABBIPGateway = (DeviceABBIPGateway)props;
 						str = deviceABBIPGateway.FixedIPAddress;
@@ -88,8 +86,7 @@ namespace SCDesigner.App.TCControls
 					}
 					else
 					{
-						bool flag3 = props is DeviceSiemensN148;
-						if (flag3)
+						if (props is DeviceSiemensN148)
 						{
 							DeviceSiemensN148 deviceSiemensN148 = (DeviceSiemensN148)props;
 							str = deviceSiemensN148.IPAddress;
@@ -112,23 +109,20 @@ namespace SCDesigner.App.TCControls
 			// All model panels are hidden first so that exactly one is left visible for the
 			// current type.
 			this.panelABB.Visible = (this.panelN146.Visible = (this.panelN148.Visible = false));
-			bool flag4 = props is DeviceABBIPGateway;
-			if (flag4)
+			if (props is DeviceABBIPGateway)
 			{
 				this.comboKNXDevice.SelectedIndex = 0;
 				this.panelABB.Visible = true;
 				// Setting NumericUpDown.Value outside Minimum..Maximum throws, so the stored id is
 				// clamped first and written back. For example, 12000 is saved as 10000, the
 				// Maximum set in InitializeComponent.
-				bool flag5 = (decimal)((DeviceABBIPGateway)props).ProjectID < this.numericUpDownId.Minimum;
-				if (flag5)
+				if ((decimal)((DeviceABBIPGateway)props).ProjectID < this.numericUpDownId.Minimum)
 				{
 					((DeviceABBIPGateway)props).ProjectID = (int)this.numericUpDownId.Minimum;
 				}
 				else
 				{
-					bool flag6 = (decimal)((DeviceABBIPGateway)props).ProjectID > this.numericUpDownId.Maximum;
-					if (flag6)
+					if ((decimal)((DeviceABBIPGateway)props).ProjectID > this.numericUpDownId.Maximum)
 					{
 						((DeviceABBIPGateway)props).ProjectID = (int)this.numericUpDownId.Maximum;
 					}
@@ -138,8 +132,7 @@ namespace SCDesigner.App.TCControls
 			}
 			else
 			{
-				bool flag7 = props is DeviceSiemensN148;
-				if (flag7)
+				if (props is DeviceSiemensN148)
 				{
 					this.comboKNXDevice.SelectedIndex = 1;
 					this.panelN148.Visible = true;
@@ -148,8 +141,7 @@ namespace SCDesigner.App.TCControls
 				}
 				else
 				{
-					bool flag8 = props is DeviceSiemensN146;
-					if (flag8)
+					if (props is DeviceSiemensN146)
 					{
 						this.comboKNXDevice.SelectedIndex = 2;
 						this.panelN146.Visible = true;
@@ -176,8 +168,7 @@ namespace SCDesigner.App.TCControls
 		{
 			TreeNode groupAddresses = null;
 			List<string> list = new List<string>();
-			bool flag = this.properties is DeviceABBIPGateway;
-			if (flag)
+			if (this.properties is DeviceABBIPGateway)
 			{
 				DeviceABBIPGateway deviceABBIPGateway = (DeviceABBIPGateway)this.properties;
 				groupAddresses = deviceABBIPGateway.GroupAddresses;
@@ -185,8 +176,7 @@ namespace SCDesigner.App.TCControls
 			}
 			else
 			{
-				bool flag2 = this.properties is DeviceSiemensN146;
-				if (flag2)
+				if (this.properties is DeviceSiemensN146)
 				{
 					DeviceSiemensN146 deviceSiemensN146 = (DeviceSiemensN146)this.properties;
 					groupAddresses = deviceSiemensN146.GroupAddresses;
@@ -194,8 +184,7 @@ namespace SCDesigner.App.TCControls
 				}
 				else
 				{
-					bool flag3 = this.properties is DeviceSiemensN148;
-					if (flag3)
+					if (this.properties is DeviceSiemensN148)
 					{
 						DeviceSiemensN148 deviceSiemensN148 = (DeviceSiemensN148)this.properties;
 						groupAddresses = deviceSiemensN148.GroupAddresses;
@@ -204,8 +193,7 @@ namespace SCDesigner.App.TCControls
 				}
 			}
 			this.panelABB.Visible = (this.panelN146.Visible = (this.panelN148.Visible = false));
-			bool flag4 = this.comboKNXDevice.SelectedIndex == 0;
-			if (flag4)
+			if (this.comboKNXDevice.SelectedIndex == 0)
 			{
 				this.properties = new DeviceABBIPGateway("KNX/EIB Interface", Program.MainApplication.Icons16Devices.Images["EIB"], 13);
 				((DeviceABBIPGateway)this.properties).GroupAddresses = groupAddresses;
@@ -215,8 +203,7 @@ namespace SCDesigner.App.TCControls
 			}
 			else
 			{
-				bool flag5 = this.comboKNXDevice.SelectedIndex == 1;
-				if (flag5)
+				if (this.comboKNXDevice.SelectedIndex == 1)
 				{
 					this.properties = new DeviceSiemensN148("KNX/EIB Interface", Program.MainApplication.Icons16Devices.Images["EIB"], 13);
 					((DeviceSiemensN148)this.properties).GroupAddresses = groupAddresses;
@@ -227,8 +214,7 @@ namespace SCDesigner.App.TCControls
 				}
 				else
 				{
-					bool flag6 = this.comboKNXDevice.SelectedIndex == 2;
-					if (flag6)
+					if (this.comboKNXDevice.SelectedIndex == 2)
 					{
 						this.properties = new DeviceSiemensN146("KNX/EIB Interface", Program.MainApplication.Icons16Devices.Images["EIB"], 13);
 						((DeviceSiemensN146)this.properties).GroupAddresses = groupAddresses;
@@ -248,8 +234,7 @@ namespace SCDesigner.App.TCControls
 			this.csvFileDialog.Title = SharedLibrary.Components.RM.GetString("GROUP_ADDRESSES");
 			this.csvFileDialog.CheckFileExists = true;
 			this.csvFileDialog.InitialDirectory = Program.Settings.PathEventList;
-			bool flag = this.csvFileDialog.ShowDialog(this) == DialogResult.OK;
-			if (flag)
+			if (this.csvFileDialog.ShowDialog(this) == DialogResult.OK)
 			{
 				// The folder is remembered before reading, so it is kept even when the import
 				// fails.
@@ -259,24 +244,21 @@ namespace SCDesigner.App.TCControls
 					// Element 0 must be the address tree and element 1 the string list. A shorter
 					// list or other types throws, and that is handled by the catch below.
 					List<object> list = SCDesigner.Helper.SCETSExportedFile.ReadFile(this.csvFileDialog.FileName);
-					bool flag2 = this.properties is DeviceABBIPGateway;
-					if (flag2)
+					if (this.properties is DeviceABBIPGateway)
 					{
 						((DeviceABBIPGateway)this.properties).GroupAddresses = (TreeNode)list[0];
 						((DeviceABBIPGateway)this.properties).GroupAddressesAsStrings = (List<string>)list[1];
 					}
 					else
 					{
-						bool flag3 = this.properties is DeviceSiemensN146;
-						if (flag3)
+						if (this.properties is DeviceSiemensN146)
 						{
 							((DeviceSiemensN146)this.properties).GroupAddresses = (TreeNode)list[0];
 							((DeviceSiemensN146)this.properties).GroupAddressesAsStrings = (List<string>)list[1];
 						}
 						else
 						{
-							bool flag4 = this.properties is DeviceSiemensN148;
-							if (flag4)
+							if (this.properties is DeviceSiemensN148)
 							{
 								((DeviceSiemensN148)this.properties).GroupAddresses = (TreeNode)list[0];
 								((DeviceSiemensN148)this.properties).GroupAddressesAsStrings = (List<string>)list[1];
@@ -285,8 +267,7 @@ namespace SCDesigner.App.TCControls
 					}
 					// An empty result is still stored on the device; it only changes which message
 					// is shown.
-					bool flag5 = ((List<string>)list[1]).Count > 0;
-					if (flag5)
+					if (((List<string>)list[1]).Count > 0)
 					{
 						MessageBox.Show(SharedLibrary.Components.RM.GetString("GROUPADDRESSES_LOADED_SUCCESSFULLY"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 					}
@@ -298,22 +279,19 @@ namespace SCDesigner.App.TCControls
 				catch (Exception ex)
 				{
 					// On any failure only the tree is set to null before the error text is shown.
-					bool flag6 = this.properties is DeviceABBIPGateway;
-					if (flag6)
+					if (this.properties is DeviceABBIPGateway)
 					{
 						((DeviceABBIPGateway)this.properties).GroupAddresses = null;
 					}
 					else
 					{
-						bool flag7 = this.properties is DeviceSiemensN146;
-						if (flag7)
+						if (this.properties is DeviceSiemensN146)
 						{
 							((DeviceSiemensN146)this.properties).GroupAddresses = null;
 						}
 						else
 						{
-							bool flag8 = this.properties is DeviceSiemensN148;
-							if (flag8)
+							if (this.properties is DeviceSiemensN148)
 							{
 								((DeviceSiemensN148)this.properties).GroupAddresses = null;
 							}
@@ -332,13 +310,11 @@ namespace SCDesigner.App.TCControls
 		public List<string> GetEmptyControlNames()
 		{
 			List<string> list = new List<string>();
-			bool flag = this.properties is DeviceSiemensN146 && this.txtMulticastAddress.Text == "";
-			if (flag)
+			if (this.properties is DeviceSiemensN146 && this.txtMulticastAddress.Text == "")
 			{
 				list.Add("Multicast Address");
 			}
-			bool flag2 = this.properties is DeviceSiemensN148 && this.txtIPAddress.Text == "";
-			if (flag2)
+			if (this.properties is DeviceSiemensN148 && this.txtIPAddress.Text == "")
 			{
 				list.Add("IP Address");
 			}
@@ -355,8 +331,7 @@ namespace SCDesigner.App.TCControls
 
 		private void numericUpDownId_ValueChanged(object sender, EventArgs e)
 		{
-			bool flag = this.properties is DeviceABBIPGateway;
-			if (flag)
+			if (this.properties is DeviceABBIPGateway)
 			{
 				((DeviceABBIPGateway)this.properties).ProjectID = (int)this.numericUpDownId.Value;
 			}
@@ -364,8 +339,7 @@ namespace SCDesigner.App.TCControls
 
 		private void txtMulticastAddress_TextChanged_1(object sender, EventArgs e)
 		{
-			bool flag = this.properties is DeviceSiemensN146;
-			if (flag)
+			if (this.properties is DeviceSiemensN146)
 			{
 				((DeviceSiemensN146)this.properties).MulticastAddress = this.txtMulticastAddress.Text;
 			}
@@ -384,8 +358,7 @@ namespace SCDesigner.App.TCControls
 			{
 				port = 0;
 			}
-			bool flag = this.properties is DeviceSiemensN146;
-			if (flag)
+			if (this.properties is DeviceSiemensN146)
 			{
 				((DeviceSiemensN146)this.properties).Port = port;
 			}
@@ -393,8 +366,7 @@ namespace SCDesigner.App.TCControls
 
 		private void txtIPAddress_TextChanged(object sender, EventArgs e)
 		{
-			bool flag = this.properties is DeviceSiemensN148;
-			if (flag)
+			if (this.properties is DeviceSiemensN148)
 			{
 				((DeviceSiemensN148)this.properties).IPAddress = this.txtIPAddress.Text;
 			}
@@ -412,8 +384,7 @@ namespace SCDesigner.App.TCControls
 			{
 				sendPort = 0;
 			}
-			bool flag = this.properties is DeviceSiemensN148;
-			if (flag)
+			if (this.properties is DeviceSiemensN148)
 			{
 				((DeviceSiemensN148)this.properties).SendPort = sendPort;
 			}
@@ -421,8 +392,7 @@ namespace SCDesigner.App.TCControls
 
 		protected override void Dispose(bool disposing)
 		{
-			bool flag = disposing && this.components != null;
-			if (flag)
+			if (disposing && this.components != null)
 			{
 				this.components.Dispose();
 			}
