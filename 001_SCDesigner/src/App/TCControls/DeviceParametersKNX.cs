@@ -116,13 +116,13 @@ namespace SCDesigner.App.TCControls
 				// Setting NumericUpDown.Value outside Minimum..Maximum throws, so the stored id is
 				// clamped first and written back. For example, 12000 is saved as 10000, the
 				// Maximum set in InitializeComponent.
-				if ((decimal)((DeviceABBIPGateway)props).ProjectID < this.numericUpDownId.Minimum)
+				if (((DeviceABBIPGateway)props).ProjectID < this.numericUpDownId.Minimum)
 				{
 					((DeviceABBIPGateway)props).ProjectID = (int)this.numericUpDownId.Minimum;
 				}
 				else
 				{
-					if ((decimal)((DeviceABBIPGateway)props).ProjectID > this.numericUpDownId.Maximum)
+					if (((DeviceABBIPGateway)props).ProjectID > this.numericUpDownId.Maximum)
 					{
 						((DeviceABBIPGateway)props).ProjectID = (int)this.numericUpDownId.Maximum;
 					}
