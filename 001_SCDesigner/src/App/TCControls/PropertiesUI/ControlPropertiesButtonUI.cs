@@ -139,9 +139,9 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 			if (initialized)
 			{
 				txtText.Text = props.Text;
-				chkToggle.Checked = ((ControlPropertiesButton)(object)props).ButtonMode == ButtonMode.Toggle;
-				chkShowWaitMessage.Checked = ((ControlProperties)(ControlPropertiesButton)(object)props).ShowPleaseStandByMessage;
-				numRepeatInterval.Value = ((ControlProperties)(ControlPropertiesButton)(object)props).RepeatTimerInterval;
+				chkToggle.Checked = ((ControlPropertiesButton)props).ButtonMode == ButtonMode.Toggle;
+				chkShowWaitMessage.Checked = ((ControlPropertiesButton)props).ShowPleaseStandByMessage;
+				numRepeatInterval.Value = ((ControlPropertiesButton)props).RepeatTimerInterval;
 				try
 				{
 					btnDeleteImage.Visible = props.OverlayImage != null;
@@ -172,11 +172,11 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 			chkToggle.Checked = !chkToggle.Checked;
 			if (chkToggle.Checked)
 			{
-				((ControlPropertiesButton)(object)props).ButtonMode = ButtonMode.Toggle;
+				((ControlPropertiesButton)props).ButtonMode = ButtonMode.Toggle;
 			}
 			else
 			{
-				((ControlPropertiesButton)(object)props).ButtonMode = ButtonMode.Normal;
+				((ControlPropertiesButton)props).ButtonMode = ButtonMode.Normal;
 			}
 			CallChangedEvent(ControlPropertiesUI.PropertyType.Toggle);
 			chkToggle.BackColor = Color.Transparent;
@@ -185,7 +185,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 		private void chkShowWaitMessage_Click(object sender, EventArgs e)
 		{
 			chkShowWaitMessage.Checked = !chkShowWaitMessage.Checked;
-			((ControlProperties)(ControlPropertiesButton)(object)props).ShowPleaseStandByMessage = chkShowWaitMessage.Checked;
+			((ControlPropertiesButton)props).ShowPleaseStandByMessage = chkShowWaitMessage.Checked;
 			CallChangedEvent(ControlPropertiesUI.PropertyType.ShowMessage);
 			chkShowWaitMessage.BackColor = Color.Transparent;
 		}
@@ -194,9 +194,9 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 		{
 			// ValueChanged fires only after the typed text is committed, so KeyUp also calls this;
 			// the comparison stops a second change event for the same value.
-			if (numRepeatInterval.Value != ((ControlProperties)(ControlPropertiesButton)(object)props).RepeatTimerInterval)
+			if (numRepeatInterval.Value != ((ControlPropertiesButton)props).RepeatTimerInterval)
 			{
-				((ControlProperties)(ControlPropertiesButton)(object)props).RepeatTimerInterval = (int)numRepeatInterval.Value;
+				((ControlPropertiesButton)props).RepeatTimerInterval = (int)numRepeatInterval.Value;
 				CallChangedEvent(ControlPropertiesUI.PropertyType.RepeatInterval);
 				numRepeatInterval.BackColor = Color.White;
 			}
@@ -247,8 +247,8 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 			openFileDialog1.InitialDirectory = Program.LastUsedPathImages;
 			if (openFileDialog1.ShowDialog(this) == DialogResult.OK)
 			{
-				((ControlProperties)(ControlPropertiesButton)(object)props).OverlayImage = Image.FromFile(openFileDialog1.FileName);
-				pictureBoxOverlayImage.Image = ((ControlProperties)(ControlPropertiesButton)(object)props).OverlayImage;
+				((ControlPropertiesButton)props).OverlayImage = Image.FromFile(openFileDialog1.FileName);
+				pictureBoxOverlayImage.Image = ((ControlPropertiesButton)props).OverlayImage;
 				CallChangedEvent(ControlPropertiesUI.PropertyType.OverlayImage);
 				btnDeleteImage.Visible = true;
 				// Keeps the folder of the chosen file, e.g. "C:\img\a.png" gives "C:\img", so the

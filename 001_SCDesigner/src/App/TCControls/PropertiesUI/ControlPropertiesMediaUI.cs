@@ -147,7 +147,7 @@ namespace SCDesigner.App.TCControls.PropertiesUI
 
         private void chkDrawingEnabled_Click(object sender, EventArgs e)
         {
-            ((SharedLibrary.Code.Properties.ControlProperties)((SharedLibrary.Code.Properties.ControlPropertiesMedia)props)).AllowOverlayDrawing = true;
+            ((SharedLibrary.Code.Properties.ControlPropertiesMedia)props).AllowOverlayDrawing = true;
             CallChangedEvent(ControlPropertiesUI.PropertyType.AllowDrawing);
         }
 
