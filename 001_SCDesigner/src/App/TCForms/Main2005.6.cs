@@ -182,10 +182,8 @@ namespace SCDesigner.App.TCForms
                 // Variable nodes may show a " (*)" suffix that is not part of the variable name,
                 // so it is removed before the lookup.
                 SystemVariable sv = Program.CurrentProject.Properties.FindSystemVariable(n.Text.Replace(" (*)", ""));
-                // The cast to object makes this a reference null test, so any == overload on
-                // SystemVariable is not used. An unknown name leaves usages null, which is
-                // reported as "not used".
-                if ((object)sv != null)
+                // An unknown name leaves usages null, which is reported as "not used".
+                if (sv != null)
                     usages = Program.CurrentProject.VariableUsage(sv);
             }
             else if (n.Parent.Index == 2)
@@ -558,7 +556,7 @@ namespace SCDesigner.App.TCForms
         {
             // The error event passes its details as BackgroundWorkerErrorEventArgs inside a plain
             // EventArgs.
-            BackgroundWorkerErrorEventArgs args = (BackgroundWorkerErrorEventArgs)(object)e;
+            BackgroundWorkerErrorEventArgs args = (BackgroundWorkerErrorEventArgs)e;
             MessageBox.Show(args.Error.Message);
         }
 
@@ -718,7 +716,7 @@ namespace SCDesigner.App.TCForms
                 page = new PageProperties(name, Program.CurrentProject.Properties.Resolution, Program.CurrentProject.Properties.CreateUniquePageID());
             }
 
-            if ((object)page != null)
+            if (page != null)
             {
                 page.Template = Program.CurrentProject.Design.TemplatePage;
                 // New pages are always appended after the last page.
