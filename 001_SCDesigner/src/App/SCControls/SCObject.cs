@@ -364,7 +364,7 @@ namespace SCDesigner.App.SCControls {
         public virtual void GetObjectData(SerializationInfo info, StreamingContext ctxt) {
             // The keys here must match the names read in the deserialization constructor. Renaming
             // one on only one side breaks loading of saved objects.
-            info.AddValue("Properties", (object)this.Properties);
+            info.AddValue("Properties", this.Properties);
             info.AddValue("AllowManipulation", this.AllowManipulation);
             info.AddValue("BackgroundImage", this.BackgroundImage);
             info.AddValue("BackgroundImageLayout", this.BackgroundImageLayout);
