@@ -42,7 +42,7 @@ namespace SCDesigner.App.TCForms
             this.multicastCheckTimer.Tick += new EventHandler(this.multicastCheckTimer_Tick);
             this.multicastCheckTimer.Enabled = true;
             // Fills the list at once instead of waiting for the first 10-second tick.
-            this.multicastCheckTimer_Tick((object)null,null);
+            this.multicastCheckTimer_Tick(null,null);
             this.CheckUpdateFile();
             Program.HelpProvider.SetHelpKeyword(this, "100018");
             Program.HelpProvider.SetHelpNavigator(this, HelpNavigator.TopicId);
@@ -178,8 +178,8 @@ namespace SCDesigner.App.TCForms
                             // Each device gets its own numbered copy of the installer, such as
                             // IxvaraPC2Update.msi.temp1 and .temp2. An older copy with the same
                             // number is overwritten.
-                            File.Copy(Program.PathUpdates + "\\" + this.updateFilename, Program.PathUpdates + "\\" + this.updateFilename + ".temp" + (object)Program.TempUpdateVariable, true);
-                            ixvaraEntity.BeginUpdate(Program.PathUpdates + "\\" + this.updateFilename + ".temp" + (object)Program.TempUpdateVariable);
+                            File.Copy(Program.PathUpdates + "\\" + this.updateFilename, Program.PathUpdates + "\\" + this.updateFilename + ".temp" + Program.TempUpdateVariable, true);
+                            ixvaraEntity.BeginUpdate(Program.PathUpdates + "\\" + this.updateFilename + ".temp" + Program.TempUpdateVariable);
                             stringList.Add(ixvaraEntity.Name + " (" + ixvaraEntity.IP + ")");
                         }
                         catch
@@ -210,7 +210,7 @@ namespace SCDesigner.App.TCForms
                     text = text + "\r\n" + str;
             }
             MessageBox.Show(text);
-            this.multicastCheckTimer_Tick((object)null, (EventArgs)null);
+            this.multicastCheckTimer_Tick(null, null);
         }
 
         private void btnSearchUpdate_Click(object sender, EventArgs e)
