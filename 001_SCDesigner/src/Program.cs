@@ -373,8 +373,7 @@ namespace SCDesigner
             {
                 // Cuts off the last path part, e.g. "...\Company\Product\1.0" becomes
                 // "...\Company\Product", so all versions share one folder.
-                string _result = Path.GetDirectoryName(Application.UserAppDataPath);
-                return _result;
+                return Path.GetDirectoryName(Application.UserAppDataPath);
             }
         }
 
@@ -388,8 +387,7 @@ namespace SCDesigner
             {
                 try
                 {
-                    string _result = Path.GetDirectoryName(Application.CommonAppDataPath);
-                    return _result;
+                    return Path.GetDirectoryName(Application.CommonAppDataPath);
                 }
                 catch
                 {
