@@ -496,10 +496,7 @@ namespace SCDesigner.App.AppCode
 			if (System.IO.File.Exists(path))
 				System.IO.File.Delete(path);
 
-			ProjectProperties projProp = this.Properties;
-			bool result = projProp.Serialize(path);
-
-			return result;
+			return this.Properties.Serialize(path);
 		}
 
 		public bool SaveTemplates(List<ControlTemplate> templates, string path)
