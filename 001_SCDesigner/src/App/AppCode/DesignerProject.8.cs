@@ -627,16 +627,14 @@ namespace SCDesigner.App.AppCode
                 // Entry names are stored relative to dir, so the archive holds bare file names
                 // rather than full paths.
                 tarArchive.RootPath = dir;
-                string[] array = files;
-                foreach (string text in array)
+                foreach (string text in files)
                 {
                     entry = TarEntry.CreateEntryFromFile(text);
                     tarArchive.WriteEntry(entry, recurse: true);
                 }
-                array = files;
                 // Sources are deleted only after every entry has been written. Any exception
                 // before this leaves them in place.
-                foreach (string path in array)
+                foreach (string path in files)
                 {
                     try
                     {
