@@ -1818,8 +1818,7 @@ namespace SCDesigner.IPhone
 		/// </summary>
 		private static string CreateFloatValueStringAsUPN(ArrayList arrayList)
 		{
-			string result = CreateOnOffValueStringAsUPN(arrayList);
-			return result;
+			return CreateOnOffValueStringAsUPN(arrayList);
 		}
 
 		/// <summary>

@@ -52,8 +52,7 @@ namespace SCDesigner.IPhone
         /// </summary>
         public virtual iLabel Clone()
         {
-            iLabel result = new iLabel(this.Name);
-            return result; 
+            return new iLabel(this.Name);
         }
 
         public virtual void GetObjectData(SerializationInfo info, StreamingContext context)
