@@ -151,7 +151,7 @@ namespace scdesigner
 											
 							// This is recorded after Size is set, so the undo step sees the object
 							// at its final size.
-							UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, 2,RM.GetString("INSERT"), new object[] {Project.Pages[Project.ActivePageIndex] , new SCObject[] {ns}}));
+							UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.TYPE_OBJECT_INSERT,RM.GetString("INSERT"), new object[] {Project.Pages[Project.ActivePageIndex] , new SCObject[] {ns}}));
 							UpdateHistory();
 						}
 						catch(Exception)
@@ -304,7 +304,7 @@ namespace scdesigner
 											
 								// Undo step kind 2 records an insert of these objects on the
 								// active page, so undo can remove them again.
-								UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, 2,RM.GetString("INSERT"), new object[] {Project.Pages[Project.ActivePageIndex] , new SCObject[] {ns}}));
+								UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.TYPE_OBJECT_INSERT,RM.GetString("INSERT"), new object[] {Project.Pages[Project.ActivePageIndex] , new SCObject[] {ns}}));
 								UpdateHistory();
 								i++;
 							}

@@ -533,7 +533,7 @@ namespace scdesigner
 						// The undo step is recorded before the removal, so it still refers to the
 						// objects and the page they came from. Type 3 is read back in
 						// UpdateHistory as Data[1], the object array.
-						UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, 3, RM.GetString("DELETE"), new object[] { Project.Pages[Project.ActivePageIndex], SelectedObjects }));
+						UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.TYPE_OBJECT_REMOVE, RM.GetString("DELETE"), new object[] { Project.Pages[Project.ActivePageIndex], SelectedObjects }));
 
 						for (int i = 0; i < SelectedObjects.Length; i++)
 						{
@@ -566,7 +566,7 @@ namespace scdesigner
 				// Only plain pages can be deleted; subclasses of SCPage are refused.
 				if (Project.ActivePage.GetType() == typeof(SCPage))
 				{
-					UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, 5, RM.GetString("DELETE"), new object[] { Project.ActivePage }));
+					UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.TYPE_PAGE_REMOVE, RM.GetString("DELETE"), new object[] { Project.ActivePage }));
 
 					int selected_page_index = Project.ActivePageIndex;
 					// Events must be updated while the page index still refers to the page being
@@ -616,7 +616,7 @@ namespace scdesigner
 					// "(4)".
 					switch (UndoBuffer.Steps[i].Type)
 					{
-						case 0:
+						case SCUndoStep.TYPE_OBJECT_MOVE:
 							if (((SCObject[])UndoBuffer.Steps[i].Data[0]).Length == 1)
 							{
 								names = ((SCObject[])UndoBuffer.Steps[i].Data[0])[0].Name;
@@ -626,10 +626,10 @@ namespace scdesigner
 								names = "(" + ((SCObject[])UndoBuffer.Steps[i].Data[0]).Length + ")";
 							}
 							break;
-						case 1:
+						case SCUndoStep.TYPE_OBJECT_RESIZE:
 							names = ((SCObject)UndoBuffer.Steps[i].Data[0]).Name;
 							break;
-						case 2:
+						case SCUndoStep.TYPE_OBJECT_INSERT:
 							if (((SCObject[])UndoBuffer.Steps[i].Data[1]).Length == 1)
 							{
 								names = ((SCObject[])UndoBuffer.Steps[i].Data[1])[0].Name;
@@ -639,7 +639,7 @@ namespace scdesigner
 								names = "(" + ((SCObject[])UndoBuffer.Steps[i].Data[1]).Length + ")";
 							}
 							break;
-						case 3:
+						case SCUndoStep.TYPE_OBJECT_REMOVE:
 							if (((SCObject[])UndoBuffer.Steps[i].Data[1]).Length == 1)
 							{
 								names = ((SCObject[])UndoBuffer.Steps[i].Data[1])[0].Name;
@@ -649,9 +649,9 @@ namespace scdesigner
 								names = "(" + ((SCObject[])UndoBuffer.Steps[i].Data[1]).Length + ")";
 							}
 							break;
-						case 6:
-						case 7:
-						case 8:
+						case SCUndoStep.TYPE_TEMPLATE_CHANGE:
+						case SCUndoStep.TYPE_OBJECT_SEND_TO_BACK:
+						case SCUndoStep.TYPE_OBJECT_BRING_TO_FRONT:
 							if (UndoBuffer.Steps[i].Data[0] != null)
 							{
 								names = ((SCObject)UndoBuffer.Steps[i].Data[0]).Name;
@@ -662,10 +662,10 @@ namespace scdesigner
 					System.Drawing.Color color = System.Drawing.Color.Black;
 					switch (UndoBuffer.Steps[i].Mode)
 					{
-						case 49:
+						case SCUndoStep.MODE_UNDO:
 							color = System.Drawing.Color.Black;
 							break;
-						case 50:
+						case SCUndoStep.MODE_REDO:
 							color = System.Drawing.Color.Gray;
 							break;
 					}
@@ -796,7 +796,7 @@ namespace scdesigner
 				// Controls[0] is the object that was just inserted; the image check in changeImage
 				// uses the same slot. The step is recorded only when no image was needed or the
 				// chosen image loaded.
-				UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, 2, RM.GetString("INSERT"), new object[] { Project.Pages[Project.ActivePageIndex], new SCObject[] { (SCObject)Project.Pages[Project.ActivePageIndex].Controls[0] } }));
+				UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.TYPE_OBJECT_INSERT, RM.GetString("INSERT"), new object[] { Project.Pages[Project.ActivePageIndex], new SCObject[] { (SCObject)Project.Pages[Project.ActivePageIndex].Controls[0] } }));
 			}
 			
 			insert.Select();

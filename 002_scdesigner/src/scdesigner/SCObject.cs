@@ -756,7 +756,7 @@ namespace scdesigner
 						if(found>0) {
 							// Undo step kind 6 records the template change with the old and new
 							// template.
-							SCDesigner.UndoBuffer.AddStep(new SCUndoStep(SCDesigner.UndoBuffer, 6, SCDesigner.RM.GetString("TEMPLATE"), new object[] {this,old_template, this.Template}));
+							SCDesigner.UndoBuffer.AddStep(new SCUndoStep(SCDesigner.UndoBuffer, SCUndoStep.TYPE_TEMPLATE_CHANGE, SCDesigner.RM.GetString("TEMPLATE"), new object[] {this,old_template, this.Template}));
 							if(this.TopLevelControl!=null && this.TopLevelControl.GetType()==typeof(SCDesigner)) {
 								((SCDesigner)this.TopLevelControl).UpdateHistory();
 							}
@@ -965,7 +965,7 @@ namespace scdesigner
 			// A move is recorded in the undo buffer only if the press started on this object. The
 			// step covers the whole selection.
 			if(LastLocation!=Location && MouseDnFired) {
-				SCDesigner.UndoBuffer.AddStep(new SCUndoStep(SCDesigner.UndoBuffer, 0, SCDesigner.RM.GetString("MOVE"), new object[] {SCDesigner.SelectedObjects,LastLocation,Location}));
+				SCDesigner.UndoBuffer.AddStep(new SCUndoStep(SCDesigner.UndoBuffer, SCUndoStep.TYPE_OBJECT_MOVE, SCDesigner.RM.GetString("MOVE"), new object[] {SCDesigner.SelectedObjects,LastLocation,Location}));
 				this.LastLocation=Location;
 				if(SCDesigner.SelectedObjects!=null) {
 					for(int i=0;i<SCDesigner.SelectedObjects.Length;i++) {
@@ -976,7 +976,7 @@ namespace scdesigner
 			}
 
 			if(this.LastSize!=this.Size && MouseDnFired) {
-				SCDesigner.UndoBuffer.AddStep(new SCUndoStep(SCDesigner.UndoBuffer, 1, SCDesigner.RM.GetString("RESIZE"), new object[] {this,LastSize,Size}));
+				SCDesigner.UndoBuffer.AddStep(new SCUndoStep(SCDesigner.UndoBuffer, SCUndoStep.TYPE_OBJECT_RESIZE, SCDesigner.RM.GetString("RESIZE"), new object[] {this,LastSize,Size}));
 				LastSize=Size;
 			}
 			

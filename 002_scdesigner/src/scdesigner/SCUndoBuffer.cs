@@ -15,14 +15,14 @@ namespace scdesigner
 		{
 			// The first "NEW" step is the base state; UndoPossible ignores index 0, so it can
 			// never be undone.
-			Steps = new SCUndoStep[] { new SCUndoStep(this, 9, SCDesigner.RM.GetString("NEW"), null, 24) };
+			Steps = new SCUndoStep[] { new SCUndoStep(this, SCUndoStep.TYPE_NEW, SCDesigner.RM.GetString("NEW"), null, SCUndoStep.MODE_NEW) };
 		}
 
 		public void AddStep(SCUndoStep Step)
 		{
 			// A new edit drops the redo tail, like in usual undo models.
 			ClearRedo();
-			Step.Mode = 49;
+			Step.Mode = SCUndoStep.MODE_UNDO;
 			Steps = add(Steps, Step);
 		}
 
@@ -38,7 +38,7 @@ namespace scdesigner
 		{
 			for (int i = 0; i < Steps.Length; i++)
 			{
-				if (Steps[i].Mode == 49 && i > 0) { return true; }
+				if (Steps[i].Mode == SCUndoStep.MODE_UNDO && i > 0) { return true; }
 			}
 			return false;
 		}
@@ -48,7 +48,7 @@ namespace scdesigner
 			SCUndoStep toReturn = null;
 			for (int i = 0; i < Steps.Length; i++)
 			{
-				if (Steps[i].Mode == 49) { toReturn = Steps[i]; }
+				if (Steps[i].Mode == SCUndoStep.MODE_UNDO) { toReturn = Steps[i]; }
 			}
 			return toReturn;
 		}
@@ -57,7 +57,7 @@ namespace scdesigner
 		{
 			for (int i = 0; i < Steps.Length; i++)
 			{
-				if (Steps[i].Mode == 50) { return Steps[i]; }
+				if (Steps[i].Mode == SCUndoStep.MODE_REDO) { return Steps[i]; }
 			}
 			return null;
 		}
@@ -66,7 +66,7 @@ namespace scdesigner
 		{
 			for (int i = 0; i < Steps.Length; i++)
 			{
-				if (Steps[i].Mode == 50) { return true; }
+				if (Steps[i].Mode == SCUndoStep.MODE_REDO) { return true; }
 			}
 			return false;
 		}

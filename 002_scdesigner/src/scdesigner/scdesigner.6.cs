@@ -622,7 +622,7 @@ namespace scdesigner
 			Project.ActivePageIndex = Project.Pages.Length-1;
 			project_bg.Controls.Clear();
 			project_bg.Controls.Add(Project.Pages[Project.Pages.Length-1]);
-			UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, 4, RM.GetString("INSERT"), new object[]{Project.ActivePage}));
+			UndoBuffer.AddStep(new SCUndoStep(UndoBuffer, SCUndoStep.TYPE_PAGE_INSERT, RM.GetString("INSERT"), new object[]{Project.ActivePage}));
 			UpdatePageSelectors();
 			InvalidateProject();
 			Mode = Mode; //neccessary for toolbox update
