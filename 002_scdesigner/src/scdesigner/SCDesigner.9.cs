@@ -963,17 +963,17 @@ namespace scdesigner
                 {
                     switch (Settings.StartupAction)
                     {
-                        case 0:
+                        case SCDesignerSettings.STARTUP_ACTION_NEW_PROJECT:
                             ProjectNew(true);
                             break;
-                        case 1:
+                        case SCDesignerSettings.STARTUP_ACTION_OPEN_DIALOG:
                             // Startup action 1 falls back to a new project when the open dialog is
                             // cancelled or fails. Action 2 reopens the last MRU entry, or creates
                             // a new project when the list is empty.
                             if (!ProjectOpen())
                                 ProjectNew(false);
                             break;
-                        case 2:
+                        case SCDesignerSettings.STARTUP_ACTION_RECENT_PROJECT:
                             if (Settings.MRU.Length > 0)
                                 ProjectOpen(Settings.MRU[Settings.MRU.Length - 1]);
                             else
