@@ -1362,7 +1362,7 @@ namespace scdesigner {
 					PointPDUXlator_Boolean new_pdu = new PointPDUXlator_Boolean();
 					new_pdu.setServiceType(0);
 					ABB.i_bus.eibN146.EIB_Address dest = new ABB.i_bus.eibN146.EIB_Address(group_address);
-					ABB.i_bus.eibN146.CEMI_L_DATA mess = new ABB.i_bus.eibN146.CEMI_L_DATA((short)16, connection.SenderAddress, dest, new_pdu.getAPDUByteArray());
+					ABB.i_bus.eibN146.CEMI_L_DATA mess = new ABB.i_bus.eibN146.CEMI_L_DATA(ABB.i_bus.eibN146.CEMI_L_DATA.MC_L_DATASET, connection.SenderAddress, dest, new_pdu.getAPDUByteArray());
 					connection.ProcessOutput(mess.toByteArray());
 				}
 			}
@@ -1379,7 +1379,7 @@ namespace scdesigner {
 					PointPDUXlator_Boolean new_pdu = new PointPDUXlator_Boolean();
 					new_pdu.setServiceType(0);
 					ABB.i_bus.eibN146.EIB_Address dest = new ABB.i_bus.eibN146.EIB_Address(group_address);
-					ABB.i_bus.eibN146.CEMI_L_DATA2 mess = new ABB.i_bus.eibN146.CEMI_L_DATA2((short)16, connection.SenderAddress, dest, new_pdu.getAPDUByteArray());
+					ABB.i_bus.eibN146.CEMI_L_DATA2 mess = new ABB.i_bus.eibN146.CEMI_L_DATA2(ABB.i_bus.eibN146.CEMI_L_DATA2.MC_L_DATASET, connection.SenderAddress, dest, new_pdu.getAPDUByteArray());
 					connection.ProcessOutput(mess.toByteArray());
 				}
 			}
@@ -1396,7 +1396,7 @@ namespace scdesigner {
 					PointPDUXlator_Boolean new_pdu = new PointPDUXlator_Boolean();
 					new_pdu.setServiceType(0);
 					ABB.i_bus.eibN146.EIB_Address dest = new ABB.i_bus.eibN146.EIB_Address(group_address);
-					ABB.i_bus.eibN146.CEMI_L_DATA3 mess = new ABB.i_bus.eibN146.CEMI_L_DATA3((short)16, connection.SenderAddress, dest, new_pdu.getAPDUByteArray(), connection);
+					ABB.i_bus.eibN146.CEMI_L_DATA3 mess = new ABB.i_bus.eibN146.CEMI_L_DATA3(ABB.i_bus.eibN146.CEMI_L_DATA.MC_L_DATASET, connection.SenderAddress, dest, new_pdu.getAPDUByteArray(), connection);
 					connection.ProcessOutput(mess.toByteArray());
 				}
 			}
@@ -1435,7 +1435,7 @@ namespace scdesigner {
 					point.setServiceType(2);
 					point.setASDUfromString(value);
 					ABB.i_bus.eibN146.EIB_Address dest = new ABB.i_bus.eibN146.EIB_Address(group_address);
-					ABB.i_bus.eibN146.CEMI_L_DATA mess = new ABB.i_bus.eibN146.CEMI_L_DATA((short)16, connection.SenderAddress, dest, point.getAPDUByteArray());
+					ABB.i_bus.eibN146.CEMI_L_DATA mess = new ABB.i_bus.eibN146.CEMI_L_DATA(ABB.i_bus.eibN146.CEMI_L_DATA.MC_L_DATASET, connection.SenderAddress, dest, point.getAPDUByteArray());
 					connection.ProcessOutput(mess.toByteArray());
 				} catch (Exception exc) {
 					// Errors are shown in a message box on the executing thread and not rethrown,
@@ -1473,7 +1473,7 @@ namespace scdesigner {
 					point.setServiceType(2);
 					point.setASDUfromString(value);
 					ABB.i_bus.eibN146.EIB_Address dest = new ABB.i_bus.eibN146.EIB_Address(group_address);
-					ABB.i_bus.eibN146.CEMI_L_DATA2 mess = new ABB.i_bus.eibN146.CEMI_L_DATA2((short)16, connection.SenderAddress, dest, point.getAPDUByteArray());
+					ABB.i_bus.eibN146.CEMI_L_DATA2 mess = new ABB.i_bus.eibN146.CEMI_L_DATA2(ABB.i_bus.eibN146.CEMI_L_DATA2.MC_L_DATASET, connection.SenderAddress, dest, point.getAPDUByteArray());
 					connection.ProcessOutput(mess.toByteArray());
 				} catch (Exception exc) {
 					System.Windows.Forms.MessageBox.Show(exc.Message + "\r\n" + exc.StackTrace);
@@ -1509,7 +1509,7 @@ namespace scdesigner {
 					point.setServiceType(2);
 					point.setASDUfromString(value);
 					ABB.i_bus.eibN146.EIB_Address dest = new ABB.i_bus.eibN146.EIB_Address(group_address);
-					ABB.i_bus.eibN146.CEMI_L_DATA3 mess = new ABB.i_bus.eibN146.CEMI_L_DATA3((short)16, connection.SenderAddress, dest, point.getAPDUByteArray(), connection);
+					ABB.i_bus.eibN146.CEMI_L_DATA3 mess = new ABB.i_bus.eibN146.CEMI_L_DATA3(ABB.i_bus.eibN146.CEMI_L_DATA.MC_L_DATASET, connection.SenderAddress, dest, point.getAPDUByteArray(), connection);
 					connection.ProcessOutput(mess.toByteArray());
 				} catch (Exception exc) {
 					System.Windows.Forms.MessageBox.Show(exc.Message + "\r\n" + exc.StackTrace);
