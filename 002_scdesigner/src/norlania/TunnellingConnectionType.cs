@@ -20,12 +20,12 @@ namespace ABB.i_bus.eibN146
 
 		override public Int16 getRequest()
 		{
-			return 0x0420;
+			return EIBConnection.TUNNELLING_REQUEST;
 		}
 
 		override public Int16 getAck()
 		{
-			return 0x0421;
+			return EIBConnection.TUNNELLING_ACK;
 		}
 	}
 }
