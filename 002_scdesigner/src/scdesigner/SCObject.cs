@@ -526,7 +526,7 @@ namespace scdesigner
 				new SCObjectProperty("Normal", ObjectStatus.Normal),
 				new SCObjectProperty("MouseOver", ObjectStatus.MouseOver),
 				new SCObjectProperty("MouseDown", ObjectStatus.MouseDown)}),
-			new SCObjectProperty("Text", "", 1011)};
+			new SCObjectProperty("Text", "", SCObjectProperty.VALUE_TYPE_STRING)};
 
 		protected System.Windows.Forms.Timer UpdateWebResourceTimer;
 

@@ -92,7 +92,7 @@ namespace scdesigner
 								new SCObjectProperty("MouseOver",ObjectStatus.MouseOver),
 								new SCObjectProperty("MouseDown",ObjectStatus.MouseDown)
 							}),
-							new SCObjectProperty("Text","",1011) };
+							new SCObjectProperty("Text","",SCObjectProperty.VALUE_TYPE_STRING) };
 
 						InitializeProperties();
 					}
