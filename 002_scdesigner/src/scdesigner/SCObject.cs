@@ -1255,7 +1255,7 @@ namespace scdesigner
 							if(((SCIndicator)this).IndicatorStatus!=((SCIndicator)this).LastIndicatorStatus) {
 								// Only status 601 counts as on. Every other status change fires
 								// OnIndicatorOff.
-								if(((SCIndicator)this).IndicatorStatus==601) {
+								if(((SCIndicator)this).IndicatorStatus==SCIndicator.STATE_ON) {
 									this.ExecuteEvents(new EventTrigger[] {EventTrigger.OnIndicatorOn});
 								} else {
 									this.ExecuteEvents(new EventTrigger[] {EventTrigger.OnIndicatorOff});
