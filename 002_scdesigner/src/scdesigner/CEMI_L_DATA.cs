@@ -161,26 +161,26 @@ namespace ABB.i_bus.eibN146
 			try
 			{
 				MemStream.WriteByte((byte) messagecode);
-				MemStream.WriteByte((byte) 0x06);
-				MemStream.WriteByte((byte) 0x00);
+				MemStream.WriteByte(0x06);
+				MemStream.WriteByte(0x00);
 					// Only the first of the five fixed bytes varies: 0x0F for two data bytes, 0x10
 					// otherwise.
 					if(data.Length == 0x02 ) 
 					{ // additional information depend on APCI length
-						MemStream.WriteByte((byte) 0x0F);
-						MemStream.WriteByte((byte) 0x02);
+						MemStream.WriteByte(0x0F);
+						MemStream.WriteByte(0x02);
 						// TPDU-Informations
-						MemStream.WriteByte((byte) 0x01);
-						MemStream.WriteByte((byte) 0x29);
-						MemStream.WriteByte((byte) 0xBC);
+						MemStream.WriteByte(0x01);
+						MemStream.WriteByte(0x29);
+						MemStream.WriteByte(0xBC);
 					}
 					else 
 					{
-						MemStream.WriteByte((byte) 0x10);
-						MemStream.WriteByte((byte) 0x02);
-						MemStream.WriteByte((byte) 0x01);
-						MemStream.WriteByte((byte) 0x29);// Data.ind
-						MemStream.WriteByte((byte) 0xBC);// Frame info
+						MemStream.WriteByte(0x10);
+						MemStream.WriteByte(0x02);
+						MemStream.WriteByte(0x01);
+						MemStream.WriteByte(0x29);// Data.ind
+						MemStream.WriteByte(0xBC);// Frame info
 					}
 
 				MemStream.Write(saddr.toByteArray() , 0 , saddr.toByteArray().Length);
