@@ -823,7 +823,7 @@ namespace scdesigner
             // One percent step equals 35 / 100 = 0.35 dBm. For example, -72 dBm gives (-72 + 90) /
             // 0.35 = 51.4, which is stored as 51.
             double distance = range / maxScopeValue;
-            double newValue = (double)App.MachineInfo.GetWirelessStrength();
+            double newValue = App.MachineInfo.GetWirelessStrength();
             newValue -= minDBM;
             newValue /= distance;
             if (newValue > 100d)

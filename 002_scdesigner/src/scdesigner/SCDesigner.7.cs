@@ -669,7 +669,7 @@ namespace scdesigner
                 // Sizes the object being inserted while the mouse is dragged. The new object is
                 // expected at Controls[0] of the page; any exception, such as a page with no
                 // controls, is swallowed.
-                if (((SCPage)Project.Pages[Project.ActivePageIndex]).Snap2Grid)
+                if (Project.Pages[Project.ActivePageIndex].Snap2Grid)
                 {
                     int gridSizeX = 2;
                     int gridSizeY = 2;
@@ -755,7 +755,7 @@ namespace scdesigner
         private void AddObjectFromToolBar(object sender, Point e)
         {
             // ein wenig gewurschtel
-            if (((SCPage)Project.Pages[Project.ActivePageIndex]).Snap2Grid)
+            if (Project.Pages[Project.ActivePageIndex].Snap2Grid)
             {
                 int gridSizeX = 2;
                 int gridSizeY = 2;

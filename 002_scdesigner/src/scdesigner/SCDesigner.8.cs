@@ -825,7 +825,7 @@ namespace scdesigner
 				for (int i = 0; i < Project.Pages.Length; i++)
 				{
 					if (!project_pageselector.TabPages.Contains(Project.Pages[i].tabPage)) project_pageselector.TabPages.Add(Project.Pages[i].tabPage);
-					cmi_page_jump.DropDownItems.Add((string)Project.Pages[i].tabPage.Text, icons16.Images[Project.Pages[i].tabPage.ImageIndex], new EventHandler(PageJumpFromContextMenu));
+					cmi_page_jump.DropDownItems.Add(Project.Pages[i].tabPage.Text, icons16.Images[Project.Pages[i].tabPage.ImageIndex], new EventHandler(PageJumpFromContextMenu));
 				}
 				
 				for (int i = 0; i < project_pageselector.TabPages.Count; i++)
@@ -1146,7 +1146,7 @@ namespace scdesigner
 		{
 			if (template_pool.SelectedItems.Count == 1)
 			{
-				int selection_index = (int)template_pool.SelectedIndices[0];
+				int selection_index = template_pool.SelectedIndices[0];
 
 				TemplateEdit((SCObjectTemplate)template_pool.SelectedItems[0]);
 

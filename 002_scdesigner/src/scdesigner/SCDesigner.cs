@@ -456,7 +456,7 @@ namespace scdesigner
 		    }
 		    catch(Exception e)
 		    {
-		        MessageBox.Show((string)SCDesigner.RM.GetString("ERROR_LOAD_MR_BACKUP"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+		        MessageBox.Show(SCDesigner.RM.GetString("ERROR_LOAD_MR_BACKUP"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		    }
 		}
 		
