@@ -23,8 +23,7 @@ namespace scdesigner
             byte[] Ret = SCDesigner.App.ValueProcessor.ProcessValue(eventdef.Value, GetParameterValues(), 0);
             // Encoding.Default is the machine's ANSI code page, so bytes above 0x7F depend on the
             // regional settings of the machine doing the export.
-            string RetString = new string(Encoding.Default.GetChars(Ret));
-            return RetString;
+            return new string(Encoding.Default.GetChars(Ret));
         }
 
         public override void OnExportTemplate(XmlDocument document, XmlNode root)

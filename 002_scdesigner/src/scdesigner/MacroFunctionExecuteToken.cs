@@ -24,8 +24,7 @@ namespace scdesigner
             byte[] Ret = SCDesigner.App.ValueProcessor.ProcessValue(eventdef.Value, GetParameterValues(), 0);
             // Encoding.Default is the machine's ANSI code page, so bytes above 0x7F can come out
             // as different characters on machines with different regional settings.
-            string RetString = new string(Encoding.Default.GetChars(Ret));
-            return RetString;
+            return new string(Encoding.Default.GetChars(Ret));
         }
 
         public override void OnExportTemplate(XmlDocument document, XmlNode root)

@@ -73,8 +73,7 @@ namespace ABB.i_bus.eibN146
 		public short getASDUValueField()
 		{
 			// The low three bits are the step count, 0..7.
-			short tmpShort = (short)(pdu[0] & 0x07);	
-			return tmpShort;
+			return (short)(pdu[0] & 0x07);
 		}
 
 		public bool getASDUControlBit()
@@ -175,8 +174,7 @@ namespace ABB.i_bus.eibN146
 				}
 				pdu[0] = (short)((pdu[0] | (value & 0x07)));
 			}
-			byte[] tmpByte =  { (byte)((pdu[0] & 0xff00) >> 8), (byte)(pdu[0] & 0x00ff)};
-			return tmpByte;
+			return new byte[] { (byte)((pdu[0] & 0xff00) >> 8), (byte)(pdu[0] & 0x00ff)};
 		}
 
 		public void setASDUValueField(short stepValue)

@@ -37,8 +37,7 @@ namespace scdesigner
 		{
 			get
 			{
-				string version = innerDesignerVersionString;
-				return version;
+				return innerDesignerVersionString;
 			}
 		}
 		
