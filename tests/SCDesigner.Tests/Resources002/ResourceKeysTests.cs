@@ -25,7 +25,7 @@ namespace SCDesigner.Tests.Resources002
         }
 
         [Theory]
-        [InlineData("scdesigner/SCDesigner.2.cs", "scdesigner.SCDesigner")]
+        [InlineData("scdesigner/SCDesigner.Designer.cs", "scdesigner.SCDesigner")]
         [InlineData("scdesigner/SCTouchControlManager.cs", "scdesigner.SCTouchControlManager")]
         [InlineData("scdesigner/IPhone/IPhoneEditForm.Designer.cs", "scdesigner.IPhone.IPhoneEditForm")]
         public void FormResourcesHoldEveryKeyTheDesignerCodeReads(string file, string form)
@@ -114,7 +114,7 @@ namespace SCDesigner.Tests.Resources002
         public string[] MissingPictures()
         {
             var rm = new ResourceManager("scdesigner.Properties.Resources", program);
-            var used = new[] { "scdesigner/SCDesigner.2.cs", "scdesigner/IPhone/IPhoneEditForm.Designer.cs" }
+            var used = new[] { "scdesigner/SCDesigner.Designer.cs", "scdesigner/IPhone/IPhoneEditForm.Designer.cs" }
                 .SelectMany(f => Matches(f, "Properties\\.Resources\\.(\\w+)")).Distinct().ToList();
             return used.Where(n => !(rm.GetObject(n) is System.Drawing.Bitmap)).Concat(used.Count == 23 ? new string[0] : new[] { used.Count + " pictures" }).ToArray();
         }
