@@ -58,19 +58,17 @@ namespace SCDesigner.Helper {
         void HandleBeaconData(IAsyncResult ar) {
             int size;
             try {
-                do {
-                    byte[] buffer = (byte[])ar.AsyncState;
-                    EndPoint remoteEP = new IPEndPoint(IPAddress.Any, 0);
-                    int input = _multicastListener.EndReceiveFrom(ar, ref remoteEP);
-                    size = input;
-                    // Only the received byte count is decoded. Datagrams that do not start with
-                    // "AMXB" parse to null and are ignored.
-                    GlobalCacheBeacon beacon = GlobalCacheBeacon.Parse(Encoding.ASCII.GetString(buffer, 0, size));
-                    if (beacon != null) {
-                        OnBeaconReceived(((IPEndPoint)remoteEP).Address, beacon);
-                    }
-                    ar = _multicastListener.BeginReceiveFrom(buffer, 0, buffer.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(HandleBeaconData), buffer);
-                } while (false);
+                byte[] buffer = (byte[])ar.AsyncState;
+                EndPoint remoteEP = new IPEndPoint(IPAddress.Any, 0);
+                int input = _multicastListener.EndReceiveFrom(ar, ref remoteEP);
+                size = input;
+                // Only the received byte count is decoded. Datagrams that do not start with
+                // "AMXB" parse to null and are ignored.
+                GlobalCacheBeacon beacon = GlobalCacheBeacon.Parse(Encoding.ASCII.GetString(buffer, 0, size));
+                if (beacon != null) {
+                    OnBeaconReceived(((IPEndPoint)remoteEP).Address, beacon);
+                }
+                _multicastListener.BeginReceiveFrom(buffer, 0, buffer.Length, SocketFlags.None, ref remoteEP, new AsyncCallback(HandleBeaconData), buffer);
             } catch {
                 // After any failure a fresh receive is started with a new buffer so listening
                 // resumes. If that also fails, listening stops silently.

@@ -307,20 +307,25 @@ namespace SharedLibrary.Devices
 					readerThread = null;
 				}
 
-				if (transmitter != null)
-				{
-					transmitter.Close();
-					transmitter = null;
-				}
-				if (receiver != null)
-				{
-					receiver.Close();
-					receiver = null;
-				}
+				CloseSockets();
 			}
 		}
 
 		
+		private void CloseSockets()
+		{
+			if (transmitter != null)
+			{
+				transmitter.Close();
+				transmitter = null;
+			}
+			if (receiver != null)
+			{
+				receiver.Close();
+				receiver = null;
+			}
+		}
+
 		/// <summary>
 		/// Calls made while alive is set do nothing. An IPAddress that cannot be parsed throws
 		/// here, the message goes to ErrorMessage, and no thread is started.
@@ -484,16 +489,7 @@ namespace SharedLibrary.Devices
 			{
 				ErrorMessage = e.Message;
 				connected = false;
-				if (transmitter != null)
-				{
-					transmitter.Close();
-					transmitter = null;
-				}
-				if (receiver != null)
-				{
-					receiver.Close();
-					receiver = null;
-				}
+				CloseSockets();
 			}
 		}
 		

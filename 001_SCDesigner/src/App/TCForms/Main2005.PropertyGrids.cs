@@ -482,9 +482,6 @@ namespace SCDesigner.App.TCForms
                                             break;
 
                                         case SharedLibrary.Code.Properties.ObjectType.WebBrowser:
-                                            propertyControl = new ControlPropertiesUI((SharedLibrary.Code.Properties.ControlProperties)((SCObject)focusedItem).Properties.Clone(), prop_isSame);
-                                            break;
-
                                         default:
                                             propertyControl = new ControlPropertiesUI((SharedLibrary.Code.Properties.ControlProperties)((SCObject)focusedItem).Properties.Clone(), prop_isSame);
                                             break;
