@@ -211,10 +211,10 @@ namespace SCDesigner.Network
             fBytesTotal = file.FileSize;
             try
             {
-                // The directory is created under the application's Downloaded Files folder, but
-                // the file is opened under parent.FileSaveToPath. Directory errors are ignored,
-                // and File.Open then throws if the folder is missing.
-                Directory.CreateDirectory(Directory.GetParent(GetPathInside(Program.PATH + "\\Downloaded Files", file.FileName)).FullName);
+                // The file's folder is created under parent.FileSaveToPath, where the file is
+                // opened. Directory errors are ignored, and File.Open then throws if the folder
+                // is missing.
+                Directory.CreateDirectory(Directory.GetParent(GetPathInside(parent.FileSaveToPath, file.FileName)).FullName);
             }
             catch (Exception)
             {
@@ -400,6 +400,10 @@ namespace SCDesigner.Network
             try {
                 if (parent != null)
                 {
+                    // The received chunk with one character per byte: the messages are cut out of
+                    // it as well, so the bytes left (file data) stay as they came.
+                    Encoding latin1 = Encoding.GetEncoding("iso-8859-1");
+                    string rest = latin1.GetString(bytes, 0, bytesRead);
                     while (sb.Length > 0 && sb.IndexOf("[MSG(") > -1)
                     {
                         data = sb;
@@ -413,6 +417,7 @@ namespace SCDesigner.Network
                         // so repeated identical messages in one buffer are handled once.
                         data = data.Replace(data2, "");
                         sb = data;
+                        rest = rest.Replace(latin1.GetString(Encoding.UTF8.GetBytes(data2)), "");
 
                         msg = new NetworkMessage(data2);
 
@@ -590,9 +595,9 @@ namespace SCDesigner.Network
                         }
                     }
 
-                    // The leftover text is copied back into the byte fields. The binary stage that
-                    // follows still writes the received chunk from its local bytesRead.
-                    bytes = Encoding.UTF8.GetBytes(data);
+                    // The bytes left are put back into the byte fields, which the binary stage
+                    // that follows writes.
+                    bytes = latin1.GetBytes(rest);
                     bytesRead = bytes.Length;
                 }
             }

@@ -153,6 +153,35 @@ namespace SCDesigner.Tests.IPhone001
         }
 
         /// <summary>
+        /// The on and off values set on a snapper and a slider are still theirs when a later
+        /// change is undone (undo brings back a copy of the structure).
+        /// </summary>
+        [Fact]
+        public void UndoKeepsTheOnAndOffValuesOfSnappersAndSliders()
+        {
+            window.Call("CreateNewProject");
+            typeof(Main2005).GetMethod("toolbarBtnSwitchToIPhoneView_ExecuteCommand", BindingFlags.Instance | BindingFlags.NonPublic)
+                .Invoke(window.Main, new object[] { null, null });
+            IPhoneEditForm editor = window.Main.IPhoneForm;
+            Field<ToolStripButton>(editor, "btnAddFloor").PerformClick();
+            Field<ToolStripButton>(editor, "btnAddRoom").PerformClick();
+            ToolStripDropDownButton addControl = Field<ToolStripDropDownButton>(editor, "btnAddControl");
+            foreach (int kind in new[] { 6, 2 })
+            {
+                addControl.DropDownItems[kind].PerformClick();
+                Property(editor, "On value:").Text = "open";
+                Property(editor, "Off value:").Text = "closed";
+            }
+            addControl.DropDownItems[4].PerformClick();
+
+            Program.UndoBuffer.ExecuteCurrentUndoStep();
+            List<iLabel> controls = Assert.Single(Assert.Single(Program.CurrentProject.IPhoneStructure).Rooms).Switches;
+            Assert.Equal(new[] { typeof(iSnapper), typeof(iSlider) }, controls.Select(c => c.GetType()).ToArray());
+            foreach (iSwitch control in controls)
+                Assert.Equal(new[] { "open", "closed" }, new[] { control.OnValue, control.OffValue });
+        }
+
+        /// <summary>
         /// One command added to a blinds control's list joins that list once; its mirror (0 and 1
         /// swapped) goes to the other direction's list.
         /// </summary>

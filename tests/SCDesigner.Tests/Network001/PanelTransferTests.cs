@@ -357,6 +357,51 @@ namespace SCDesigner.Tests.Network001
         }
 
         /// <summary>
+        /// A file of the panel whose first bytes come in one piece with a status message of the
+        /// panel is saved with the bytes the panel sent.
+        /// </summary>
+        [Fact]
+        public void FileBytesThatComeWithAMessageAreSavedAsSent()
+        {
+            int port = StartServer();
+            string saved = Program.PATH + "\\Downloaded Files\\panel.bin";
+            try
+            {
+                using (Panel panel = new Panel(port))
+                {
+                    Assert.Equal(NetworkMessageFlag.SERVERINFO, panel.Read().Type);
+                    panel.Register("Idle", "");
+                    WaitFor(() => Program.ActiveIxvaraEntity != null);
+                    using (Program.DeviceDialog = new DeviceManagerSingle(Program.ActiveIxvaraEntity))
+                    {
+                        Click(Program.DeviceDialog, "TCDeviceManagerSingle_Load");
+                        panel.Read();
+                        panel.Read();
+                        byte[] content = { 0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A, 0xFF, 0x00, 0xC8 };
+                        panel.Send(NetworkMessageFlag.FileData, "panel.bin", content.Length.ToString(), Md5Text(content));
+                        ListView files = (ListView)Field(Program.DeviceDialog, "listViewFilesOnDevice");
+                        IntPtr handle = files.Handle;
+                        WaitFor(() => files.Items.Count == 1);
+                        files.Items[0].Selected = true;
+                        File.Delete(saved);
+                        Click(Program.DeviceDialog, "btnDownloadFile_Click");
+                        Assert.Equal(NetworkMessageFlag.RequestFile, panel.Read().Type);
+                        byte[] status = new NetworkMessage(new List<string> { "127.0.0.1", "Panel 1", "4051", "Loading", "1.0", "", "", "PANEL-1", "", "2.0", "" }, NetworkMessageFlag.Register).GetBytes();
+                        panel.SendRaw(status.Concat(content).ToArray());
+                        Assert.Equal(NetworkMessageFlag.SendFile, panel.Read().Type);
+                        Assert.Equal(content, File.ReadAllBytes(saved));
+                    }
+                }
+            }
+            finally
+            {
+                Program.DeviceDialog = null;
+                Program.NetworkServerStop();
+                File.Delete(saved);
+            }
+        }
+
+        /// <summary>
         /// The update tab of the device manager offers the downloaded panel updates newer than the
         /// panel's version; the chosen one is announced and its bytes are sent when the panel asks.
         /// </summary>
