@@ -208,17 +208,24 @@ namespace ABB.i_bus.eibN146
 				|| tmp1.Equals(PointPDUXlator_Boolean.DPT_UPDOWN[3])
 				|| tmp1.Equals(PointPDUXlator_Boolean.DPT_STEP[3]))
 			{
-				this.increase = false;
+				this.increase = true;
 			} 
 			else if(tmp1.Equals(PointPDUXlator_Boolean.DPT_INPUTSOURCE[2])
 				|| tmp1.Equals(PointPDUXlator_Boolean.DPT_UPDOWN[2])
 				|| tmp1.Equals(PointPDUXlator_Boolean.DPT_STEP[2]))
 			{
-				this.increase = true;
+				this.increase = false;
 			}
 			else
 			{
 				throw new Exception("Pdu string not found");
+			}
+			// A boiler point reads "<label> Mode <n>", as getASDUasString shows it: mode 3 is the value 4.
+			if(tmpSValues[1].Equals("Mode"))
+			{
+				short tmpMode = Convert.ToInt16(tmpSValues[2]);
+				this.setASDUValueField(tmpMode == 3 ? (short)4 : tmpMode);
+				return;
 			}
 			this.setASDUValueField(Convert.ToInt16(tmpSValues[1]));
 		}

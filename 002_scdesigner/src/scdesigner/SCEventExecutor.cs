@@ -2455,7 +2455,7 @@ namespace scdesigner {
 				// Last two digits of a four-digit year.
 				p = p.Replace("%y", ("" + DateTime.Now.Year).Substring(2));
 				p = p.Replace("%A", SCDesigner.RM.GetString("" + DateTime.Now.DayOfWeek));
-				p = p.Replace("%a", SCDesigner.RM.GetString("" + DateTime.Now.DayOfWeek) + "Short");
+				p = p.Replace("%a", SCDesigner.RM.GetString("" + DateTime.Now.DayOfWeek + "Short"));
 				p = p.Replace("%b", SCDesigner.RM.GetString("MonthShort" + DateTime.Now.Month));
 				p = p.Replace("%B", SCDesigner.RM.GetString("Month" + DateTime.Now.Month));
 				p = p.Replace("%c", DateTime.Now.ToString());
@@ -2799,6 +2799,7 @@ namespace scdesigner {
 			try {
 				SCObject obj = SCDesigner.FindObjectInProject(ObjectId, false);
 				if (obj != null && obj.Properties.Length > ObjectProperty) {
+					object old_value = obj.Properties[ObjectProperty].Value;
 					// Index 1 with a string sets the status by name, and both Status and
 					// StatusBeforeMouseDown are set. A name other than Normal, MouseOver or
 					// MouseDown leaves a string that the ObjectStatus cast rejects.
@@ -2830,7 +2831,7 @@ namespace scdesigner {
 					obj.Invalidate();
 					try {
 						if (obj.Properties[ObjectProperty].Name.Equals("Value")) {
-							if (!obj.Properties[ObjectProperty].Value.Equals(Int32.Parse("" + ObjectValue))) {
+							if (!old_value.Equals(Int32.Parse("" + ObjectValue))) {
 								obj.ExecuteEvents(new EventTrigger[] { EventTrigger.OnChange, EventTrigger.OnSpecialValue });
 							}
 						}

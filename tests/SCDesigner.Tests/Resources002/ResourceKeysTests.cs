@@ -79,6 +79,8 @@ namespace SCDesigner.Tests.Resources002
                 .SelectMany(f => Matches(f, "RM\\.GetString\\(\"([^\"]+)\"\\s*\\)")).Distinct().ToList();
             // SCEventExecutor asks for "Month" and "MonthShort" with the month number appended.
             for (int m = 1; m <= 12; m++) { keys.Add("Month" + m); keys.Add("MonthShort" + m); }
+            // ... and the weekday names, plain and with "Short" or "Number" appended.
+            foreach (DayOfWeek d in Enum.GetValues(typeof(DayOfWeek))) { keys.Add("" + d); keys.Add(d + "Short"); keys.Add(d + "Number"); }
             var rm = new ResourceManager(program.GetType("scdesigner.SCDesignerLanguage", true));
             // The program sets the culture from the registry, German when nothing is stored.
             // Resource names are unique regardless of case, so "END" also stands for "End".
