@@ -400,10 +400,10 @@ namespace scdesigner
                         if (msg_body.Length > 0)
                         {
                             short pathlength = BitConverter.ToInt16(msg_body, 2);
-                            string filepath = System.Text.Encoding.Default.GetString(msg_body, 4, pathlength);
+                            string filepath = Path.GetFullPath(Path.Combine(SCDesigner.PathContentLists, System.Text.Encoding.Default.GetString(msg_body, 4, pathlength)));
 
-                            //check if the file really exists
-                            if (File.Exists(filepath))
+                            //check if the file really exists and lies in the content lists folder, the one files are served from
+                            if (File.Exists(filepath) && filepath.StartsWith(Path.GetFullPath(SCDesigner.PathContentLists) + Path.DirectorySeparatorChar, StringComparison.OrdinalIgnoreCase))
                             {
                                 this.SendFile(filepath.Replace(Directory.GetParent(filepath).FullName + "\\", ""), filepath, Directory.GetParent(filepath).FullName);
                             }

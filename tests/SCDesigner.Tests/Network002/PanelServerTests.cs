@@ -103,6 +103,124 @@ namespace SCDesigner.Tests.Network002
     }
 
     /// <summary>
+    /// A project's SC Touch Control connection to a remote on 127.0.0.1, which asks the designer
+    /// for files by their path, as the file tree names them.
+    /// </summary>
+    [Collection("Program002")]
+    public class TouchControlFileTests
+    {
+        [Fact]
+        public void RemoteGetsFilesOfTheContentListsFolderOnly()
+        {
+            TouchControlRunner runner = ProjectFileTests.RunInProgramDomain<TouchControlRunner>();
+            Assert.Equal(new[] {
+                "connected: True",
+                "beside the content lists: nothing sent",
+                "in the content lists: panel list",
+            }, runner.RequestFiles(ProjectFileTests.ProgramPath()));
+        }
+    }
+
+    public class TouchControlRunner : MarshalByRefObject
+    {
+        /// <summary>
+        /// Starts the program's connections with a remote in client mode, then asks for a file one
+        /// folder above the content lists and for one in them.
+        /// </summary>
+        public string[] RequestFiles(string programPath)
+        {
+            List<string> seen = new List<string>();
+            Assembly program = Assembly.LoadFrom(programPath);
+            Type form = program.GetType("scdesigner.SCDesigner");
+            Form app = (Form)Activator.CreateInstance(form, new object[] { new string[0] });
+            Set(form, "App", app);
+            IntPtr handle = app.Handle;
+            // the designer sends a file from the port 10000 above the remote's
+            TcpListener remote;
+            do
+            {
+                remote = new TcpListener(IPAddress.Loopback, 0);
+                remote.Start();
+                if (((IPEndPoint)remote.LocalEndpoint).Port < 55000) break;
+                remote.Stop();
+            }
+            while (true);
+            int port = ((IPEndPoint)remote.LocalEndpoint).Port;
+            string lists = (string)Get(form, "PathContentLists");
+            Directory.CreateDirectory(lists);
+            File.WriteAllText(lists + "\\panel.txt", "panel list");
+            File.WriteAllText(lists + "\\..\\outside.txt", "beside the lists");
+            Socket socket = null;
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                Type controller = program.GetType("scdesigner.SCDeviceConnectionController");
+                object c = Activator.CreateInstance(controller, Enum.Parse(program.GetType("scdesigner.DeviceSocketType"), "TCP"),
+                    Enum.Parse(program.GetType("scdesigner.DeviceProtocolType"), "SCTouchControlRemote"), "127.0.0.1", port, "remote", 3600);
+                Set(c, "AdditionalInformation", new object[] { false });
+                Array old = (Array)Get(project, "Connections");
+                Array connections = Array.CreateInstance(controller, old.Length + 1);
+                Array.Copy(old, connections, old.Length);
+                connections.SetValue(c, old.Length);
+                Set(project, "Connections", connections);
+                Call(app, "ConnectionsStart");
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (!remote.Pending() && DateTime.Now < end)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(20);
+                }
+                socket = remote.Pending() ? remote.AcceptSocket() : null;
+                seen.Add("connected: " + (socket != null));
+                if (socket != null)
+                {
+                    seen.Add("beside the content lists: " + Request(socket, lists + "\\..\\outside.txt", port));
+                    seen.Add("in the content lists: " + Request(socket, lists + "\\panel.txt", port));
+                }
+                Call(app, "ConnectionsStop");
+            }
+            finally
+            {
+                if (socket != null) socket.Close();
+                remote.Stop();
+                File.Delete(lists + "\\panel.txt");
+                File.Delete(lists + "\\..\\outside.txt");
+                Set(form, "App", null);
+                app.Dispose();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// Sends a Request File message (0x83, path length, path) in the protocol's frame; when the
+        /// designer answers with the transfer parameters (0x82), fetches the file from its port.
+        /// </summary>
+        static string Request(Socket socket, string path, int port)
+        {
+            byte[] name = Encoding.Default.GetBytes(path);
+            List<byte> frame = new List<byte> { 255, (byte)(name.Length + 4), 131, 0, (byte)name.Length, 0 };
+            frame.AddRange(name);
+            frame.Add(254);
+            socket.Send(frame.ToArray());
+            byte[] answer = new byte[1024];
+            if (!socket.Poll(1000000, SelectMode.SelectRead) || socket.Receive(answer) < 3 || answer[2] != 130) return "nothing sent";
+            using (TcpClient file = new TcpClient())
+            {
+                DateTime end = DateTime.Now.AddSeconds(5);
+                while (!file.Connected && DateTime.Now < end)
+                {
+                    try { file.Connect(IPAddress.Loopback, port + 10000); } catch (SocketException) { Thread.Sleep(50); }
+                }
+                string text = new StreamReader(file.GetStream(), Encoding.Default).ReadToEnd();
+                // the designer takes the next request once it has closed the transfer
+                Thread.Sleep(500);
+                return text;
+            }
+        }
+    }
+
+    /// <summary>
     /// Starts the 002 program's main window with network settings pointing at this machine, opens
     /// the network manager from its menu and plays one panel.
     /// </summary>
