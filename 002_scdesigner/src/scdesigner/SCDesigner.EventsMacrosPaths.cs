@@ -230,6 +230,9 @@ namespace scdesigner
             }
         }
 
+        // How far down the list of entries the earlier sheets reached; the next sheet goes on from there.
+        private int PrintRITop;
+
         private void PrintRI_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             Font fontHeader = new Font(@"Trebuchet MS", 22, FontStyle.Bold);
@@ -243,12 +246,19 @@ namespace scdesigner
             //Title
             e.Graphics.DrawString(SCDesigner.RM.GetString("REMOTE_INDICES"), fontHeader, brushBlack, new Point(20, 20));
             e.Graphics.DrawString(Project.Name, fontHeaderSub, brushBlack, new Point(20, 70));
-            int y = 120;
+            // Entries printed on earlier sheets fall above the first line and are clipped away; the
+            // first entry that does not fit above the bottom margin starts the next sheet.
+            e.Graphics.SetClip(new Rectangle(0, 120, e.PageBounds.Width, e.PageBounds.Height));
+            int y = 120 - PrintRITop;
             int x = 20;
-            // Everything is drawn on a single page and HasMorePages is never set, so entries that
-            // reach past the page bottom are not printed.
             for (int i = 0; i < Project.Pages.Length; i++)
             {
+                if (y + 40 > e.MarginBounds.Bottom)
+                {
+                    PrintRITop += y - 120;
+                    e.HasMorePages = true;
+                    return;
+                }
                 e.Graphics.DrawString(Project.Pages[i].Name, fontSubHeader, brushBlack, new Point(x, y));
                 // A page's remote index is printed only when it is greater than zero; zero or
                 // negative values are treated as unassigned.
@@ -266,6 +276,12 @@ namespace scdesigner
                         // them so printing carries on.
                         if (((SCObject)Project.Pages[i].Controls[j]).RemoteIndex > 0)
                         {
+                            if (y + 40 > e.MarginBounds.Bottom)
+                            {
+                                PrintRITop += y - 120;
+                                e.HasMorePages = true;
+                                return;
+                            }
                             e.Graphics.DrawString(((SCObject)Project.Pages[i].Controls[j]).Name + "\r\nRI: " + ((SCObject)Project.Pages[i].Controls[j]).RemoteIndex, fontNormal, brushBlack, new Point(x, y));
                             // Each control entry spans two text lines (name, then RI), hence the
                             // 40-unit step.
@@ -278,6 +294,12 @@ namespace scdesigner
                 }
             }
             y += 50;
+            if (y + 40 > e.MarginBounds.Bottom)
+            {
+                PrintRITop += y - 120;
+                e.HasMorePages = true;
+                return;
+            }
             e.Graphics.DrawString(SCDesigner.RM.GetString("MACRO_FUNCTIONS"), fontSubHeader, brushBlack, new Point(x, y));
             y += 35;
 
@@ -285,12 +307,19 @@ namespace scdesigner
             {
                 if (Project.MacroFunctions[i].RemoteIndex > 0)
                 {
+                    if (y + 40 > e.MarginBounds.Bottom)
+                    {
+                        PrintRITop += y - 120;
+                        e.HasMorePages = true;
+                        return;
+                    }
                     e.Graphics.DrawString(Project.MacroFunctions[i].Name + "\r\nRI: " + Project.MacroFunctions[i].RemoteIndex, fontNormal, brushBlack, new Point(x, y));
                     // Macro entries also draw two text lines, so they advance by the same 40-unit
                     // step as control entries.
                     y += 40;
                 }
             }
+            PrintRITop = 0;
         }
         #endregion
 

@@ -91,8 +91,8 @@ namespace scdesigner
             }
             if(Project.PlaybackViewer != null)
             {
-                ProjectXML.Widths[8]			= Project.PlaylistEditor.columnHeader4.Width;
-                ProjectXML.Widths[9]			= Project.PlaylistEditor.columnHeader5.Width;
+                ProjectXML.Widths[8]			= Project.PlaybackViewer.columnHeader4.Width;
+                ProjectXML.Widths[9]			= Project.PlaybackViewer.columnHeader5.Width;
             }
 			ProjectXML.ShowCalendar			= Project.ShowCalendar;
 			ProjectXML.ShowScheduledOperationsInCalendar = Project.ShowScheduledOperationsInCalendar;
@@ -485,12 +485,6 @@ namespace scdesigner
                 }
                 objects_generated++;
 
-                // Each control record has 33 fixed slots plus one per appearance image, and the
-                // appearance indices sit in 17 onward. Every later field is shifted by PreAICount;
-                // with 3 appearance images they take 17..19, InitialValue lands at 20 and the
-                // array is 36 long.
-                resultarray = new object[33 + ((SCObject)Parent.Controls[i]).AppearanceImages.Length ] ;
-
 				// Labels recompute their size before Size is read below.
 				if ( ((SCObject)Parent.Controls[i]).Type == ObjectType.Label )
 				{
@@ -500,6 +494,11 @@ namespace scdesigner
                 // The control appearance is regenerated first so AppearanceImages and Background
                 // reflect the current state when checked in.
                 SCDesigner.GraphicsGenerator.GenerateObjectAppearance(((SCObject)Parent.Controls[i]));
+                // Each control record has 33 fixed slots plus one per appearance image, and the
+                // appearance indices sit in 17 onward. Every later field is shifted by PreAICount;
+                // with 3 appearance images they take 17..19, InitialValue lands at 20 and the
+                // array is 36 long.
+                resultarray = new object[33 + ((SCObject)Parent.Controls[i]).AppearanceImages.Length ] ;
 				resultarray[0] = ((SCObject)Parent.Controls[i]).Size.Width + ";" + ((SCObject)Parent.Controls[i]).Size.Height;
 				resultarray[1] = ((SCObject)Parent.Controls[i]).Location.X + ";" + ((SCObject)Parent.Controls[i]).Location.Y;
 				resultarray[2] = ((SCObject)Parent.Controls[i]).Type;

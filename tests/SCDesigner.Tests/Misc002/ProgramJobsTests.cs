@@ -12,8 +12,8 @@ namespace SCDesigner.Tests.Misc002
 {
     /// <summary>
     /// Jobs of the 002 program that reach outside code: SC LAN module discovery (the KB_* tools),
-    /// the tar transfer file and the images GDI+ writes on export. They run in the program's own
-    /// domain (see ProjectFileTests).
+    /// the tar transfer file, the images GDI+ writes on export, the remote index print and the
+    /// XML save. They run in the program's own domain (see ProjectFileTests).
     /// </summary>
     [Collection("Program002")]
     public class ProgramJobsTests
@@ -96,6 +96,55 @@ namespace SCDesigner.Tests.Misc002
                     "in folder: I0.gif I1.gif I2.gif transfer.xml",
                     "named in transfer.xml: I0.gif I1.gif I2.gif",
                 }, runner.ExportForDevice(ProjectFileTests.ProgramPath(), dir));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void RemoteIndexPrintCarriesOnToASecondSheet()
+        {
+            JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+            Assert.Equal(new[] {
+                "buttons: 30",
+                "sheets: 2",
+                "second sheet: entries below the title",
+            }, runner.PrintRemoteIndices(ProjectFileTests.ProgramPath()));
+        }
+
+        [Fact]
+        public void XmlSaveWithOnlyThePlaybackViewerTakesItsColumnWidths()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "viewer_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+                Assert.Equal(new[] {
+                    "saved: True",
+                    "viewer widths: 150 70",
+                }, runner.SaveShowing(ProjectFileTests.ProgramPath(), dir, "ShowPlaybackViewer"));
+            }
+            finally
+            {
+                Directory.Delete(dir, true);
+            }
+        }
+
+        [Fact]
+        public void XmlSaveWithThePlaylistEditorTakesItsNewButtons()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "editor_" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            try
+            {
+                JobsRunner runner = ProjectFileTests.RunInProgramDomain<JobsRunner>();
+                Assert.Equal(new[] {
+                    "saved: True",
+                    "editor widths: 129",
+                }, runner.SaveShowing(ProjectFileTests.ProgramPath(), dir, "ShowPlaylistEditor"));
             }
             finally
             {
@@ -346,6 +395,96 @@ namespace SCDesigner.Tests.Misc002
                 foreach (System.Text.RegularExpressions.Match m in System.Text.RegularExpressions.Regex.Matches(File.ReadAllText(Path.Combine(dir, "transfer.xml")), @"I\d+\.(gif|tif)"))
                     named.Add(m.Value);
                 seen.Add("named in transfer.xml: " + string.Join(" ", named));
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// Print remote indices of a project whose buttons do not fit on one sheet: the print
+        /// handler is called for A4 sheets, as the print controller does, while it asks for more.
+        /// </summary>
+        public string[] PrintRemoteIndices(string programPath)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object page = ((Array)Get(Get(form, "Project"), "Pages")).GetValue(0);
+                ((ToolStripButton)Get(app, "tb_button_button")).Checked = true;
+                for (int i = 0; i < 30; i++)
+                    Call(app, "AddObjectFromToolBar", page, new System.Drawing.Point(10 + i, 10 + i));
+                for (int i = 0; i < ((Control)page).Controls.Count; i++)
+                    Set(((Control)page).Controls[i], "RemoteIndex", i + 1);
+                seen.Add("buttons: " + ((Control)page).Controls.Count);
+                System.Drawing.Rectangle sheet = new System.Drawing.Rectangle(0, 0, 827, 1169);
+                System.Drawing.Rectangle margins = new System.Drawing.Rectangle(100, 100, 627, 969);
+                List<System.Drawing.Bitmap> sheets = new List<System.Drawing.Bitmap>();
+                System.Drawing.Printing.PrintPageEventArgs e;
+                do
+                {
+                    System.Drawing.Bitmap bitmap = new System.Drawing.Bitmap(sheet.Width, sheet.Height);
+                    sheets.Add(bitmap);
+                    using (System.Drawing.Graphics g = System.Drawing.Graphics.FromImage(bitmap))
+                    {
+                        g.Clear(System.Drawing.Color.White);
+                        e = new System.Drawing.Printing.PrintPageEventArgs(g, margins, sheet, null);
+                        Call(app, "PrintRI_PrintPage", Get(app, "PrintRI"), e);
+                    }
+                }
+                while (e.HasMorePages && sheets.Count < 10);
+                seen.Add("sheets: " + sheets.Count);
+                if (sheets.Count > 1)
+                {
+                    bool drawn = false;
+                    for (int y = 120; y < sheet.Height && !drawn; y++)
+                        for (int x = 0; x < sheet.Width && !drawn; x++)
+                            drawn = sheets[1].GetPixel(x, y).R < 128;
+                    seen.Add("second sheet: " + (drawn ? "entries below the title" : "nothing below the title"));
+                }
+                foreach (System.Drawing.Bitmap bitmap in sheets) bitmap.Dispose();
+            }
+            finally
+            {
+                Stop();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// XML save of a new project that shows the playback viewer (its columns widened) or the
+        /// playlist editor, whose pages come with buttons not drawn yet; the column widths
+        /// transfer.xml holds for that page.
+        /// </summary>
+        public string[] SaveShowing(string programPath, string dir, string show)
+        {
+            List<string> seen = new List<string>();
+            Start(programPath);
+            try
+            {
+                Call(app, "ProjectNew", false);
+                object project = Get(form, "Project");
+                project.GetType().GetField(show).SetValue(project, true);
+                Call(project, "UpdateSpecialPages");
+                object viewer = Get(project, "PlaybackViewer");
+                if (viewer != null)
+                {
+                    ((ColumnHeader)Get(viewer, "columnHeader4")).Width = 150;
+                    ((ColumnHeader)Get(viewer, "columnHeader5")).Width = 70;
+                }
+                seen.Add("saved: " + Call(app, "projectSerializeXML", dir + "\\transfer.xml"));
+                System.Xml.XmlDocument xml = new System.Xml.XmlDocument();
+                xml.Load(Path.Combine(dir, "transfer.xml"));
+                System.Xml.XmlNodeList widths = xml.SelectNodes("//Widths/int");
+                seen.Add(widths.Count != 10 ? widths.Count + " widths" : viewer != null ? "viewer widths: " + widths[8].InnerText + " " + widths[9].InnerText : "editor widths: " + widths[0].InnerText);
+            }
+            catch (FileNotFoundException)
+            {
+                seen.Add("no file");
             }
             finally
             {
