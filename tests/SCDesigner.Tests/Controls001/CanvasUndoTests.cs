@@ -116,6 +116,27 @@ namespace SCDesigner.Tests.Controls001
             Assert.Equal(2, project.Pages[0].Controls.Count);
         }
 
+        [Fact]
+        public void BringToFrontIsUndoneOnItsOwnPageWhileAnotherPageIsShown()
+        {
+            DesignerProject project = NewProject();
+            var second = new PageProperties(project.CreateDistinctPageName("Page"), project.Properties.Resolution, project.Properties.CreateUniquePageID());
+            second.Template = project.Design.TemplatePage;
+            project.InsertPage(1, second, false);
+            project.ActivePageIndex = 0;
+            var back = new SCButton { Id = project.Properties.CreateUniqueId() };
+            project.ActivePage.AddControl(back, false);
+            project.ActivePage.AddControl(new SCButton { Id = project.Properties.CreateUniqueId() }, false);
+            var order = project.Pages[0].Controls.ConvertAll(c => c.Id);
+            back.Selected = true;
+            typeof(SCObject).GetMethod("itemForeground_Click", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(back, new object[] { null, null });
+
+            project.ActivePageIndex = 1;
+            Undo.ExecuteCurrentUndoStep();
+
+            Assert.Equal(order, project.Pages[0].Controls.ConvertAll(c => c.Id));
+        }
+
         static T Find<T>(System.Windows.Forms.Control parent, string name = null, Func<System.Windows.Forms.Control, bool> match = null) where T : System.Windows.Forms.Control
         {
             foreach (System.Windows.Forms.Control c in parent.Controls)

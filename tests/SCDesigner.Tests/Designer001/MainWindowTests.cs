@@ -105,6 +105,68 @@ namespace SCDesigner.Tests.Designer001
         }
 
         [Fact]
+        public void SelectAllOnAPageWhoseObjectsAreAllHiddenSelectsNothing()
+        {
+            SCButton button = window.NewButton();
+            button.ShowInDesignView = false;
+
+            Run("menuBtnSelectAll_ExecuteCommand");
+
+            Assert.False(button.Selected);
+            Assert.Same(Program.CurrentProject.ActivePage, Program.CurrentProject.FocusedItem);
+        }
+
+        [Fact]
+        public void AnObjectThatAnotherOneStillUsesIsNeitherDeletedNorRecordedAsDeleted()
+        {
+            SCButton button = window.NewButton();
+            SCButton user = new SCButton { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(user, true);
+            var hide = (global::SharedLibrary.Code.IxvaraCommand)Program.CurrentProject.Devices.SelectMany(d => d.Commands).First(c => c.Name == "ObjectHide").Clone();
+            hide.Parameters[0].Value = button.Id;
+            user.Commands.Add(hide);
+            user.Selected = false;
+            button.Selected = true;
+
+            // The Delete key on the page; the message that the object is in use is closed.
+            OnModal(f => f.Close(), () => typeof(Control).GetMethod("OnKeyUp", All).Invoke(Program.CurrentProject.ActivePage, new object[] { new KeyEventArgs(Keys.Delete) }));
+            Assert.Equal(2, Program.CurrentProject.ActivePage.Controls.Count);
+            Program.UndoBuffer.ExecuteCurrentUndoStep();
+
+            Assert.Single(Program.CurrentProject.Pages[Program.CurrentProject.ActivePageIndex].Controls);
+        }
+
+        [Fact]
+        public void ADesignChangeIsUndoneAndRedoneAfterThePlaylistEditorPageSharingItIsSwitchedOff()
+        {
+            window.Call("CreateNewProject");
+            SCButton button = new SCButton(60, 50, 10, 10) { Id = Program.CurrentProject.Properties.CreateUniqueId() };
+            Program.CurrentProject.ActivePage.AddControl(button, true);
+            // "Set as standard design" on the button; the playlist editor page then takes it for its buttons.
+            typeof(SCObject).GetMethod("itemStandardTemplate_Click", All).Invoke(button, new object[] { null, null });
+            Program.CurrentProject.ShowPlaylistEditor = true;
+            Program.CurrentProject.UpdateSpecialPages();
+            Program.CurrentProject.ActivePageIndex = 0;
+            button = (SCButton)Program.CurrentProject.ActivePage.Controls[0];
+            button.Selected = true;
+            Program.CurrentProject.FocusedItem = button;
+            NumericUpDown border = (NumericUpDown)window.Main.Controls.Find("numericUpDownBorder", true)[0];
+            border.Value += 3;
+            int changed = (int)border.Value;
+            Func<ControlTemplateButton> design = () => (ControlTemplateButton)Program.CurrentProject.Properties.FindControl(button.Id).Template;
+            Assert.Contains(Program.CurrentProject.Pages[1].Controls, c => c.Template is ControlTemplateButton && ((ControlTemplateButton)c.Template).BorderWidth == changed);
+
+            // The playlist editor is switched off in the jukebox settings, which removes its page.
+            Program.CurrentProject.ShowPlaylistEditor = false;
+            Program.CurrentProject.UpdateSpecialPages();
+            Program.UndoBuffer.ExecuteCurrentUndoStep();
+            Assert.Equal(changed - 3, design().BorderWidth);
+            Program.UndoBuffer.ExecuteCurrentRedoStep();
+
+            Assert.Equal(changed, design().BorderWidth);
+        }
+
+        [Fact]
         public void AClickOnTheSelectedObjectsNodeRenamesItByLabelEdit()
         {
             SCButton button = window.NewButton();

@@ -580,7 +580,8 @@ namespace SCDesigner.App.AppCode
 							if (!((SCObject)selectedObject).LockPositionAndSize)
 							{
 								props.Insert(0, ((SCObject)selectedObject).Properties);
-								ActivePage.RemoveControl(selectedObject, false);
+								if (!ActivePage.RemoveControl(selectedObject, false))
+									props.RemoveAt(0);
 							}
 						}
 

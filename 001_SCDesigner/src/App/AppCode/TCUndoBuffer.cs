@@ -551,10 +551,9 @@ namespace SCDesigner.App.AppCode {
                         previousOrder = new List<int>();
                         collection = new List<ControlProperties>();
                         foreach (int id in order) {
-                            // The ids are looked up on the active page, not on pageIndex.
-                            // List.Find returns null for an id that is not present, and that null
-                            // is then added to the collection.
-                            collection.Add(Program.CurrentProject.Pages[Program.CurrentProject.ActivePageIndex].Controls.Find(delegate(ControlProperties p) {
+                            // The ids are looked up on the step's own page, whichever page is
+                            // active.
+                            collection.Add(Program.CurrentProject.Pages[pageIndex].Controls.Find(delegate(ControlProperties p) {
                                 return p.Id == id;
                             }));
                         }
@@ -595,6 +594,10 @@ namespace SCDesigner.App.AppCode {
                             templates = (Dictionary<int, ControlTemplate>)this.Data[0];
                             previousTemplates = new Dictionary<int, ControlTemplate>();
                             foreach (int controlId in templates.Keys) {
+                                // A control that is gone since, such as one of a special page the
+                                // jukebox settings switched off, is left out of both directions.
+                                if (Program.CurrentProject.Properties.FindControl(controlId) == null)
+                                    continue;
                                 previousTemplate = Program.CurrentProject.Properties.FindControl(controlId).Template;
                                 Program.CurrentProject.Properties.FindControl(controlId).Template = templates[controlId];
                                 // Object images are rebuilt right after the template is replaced,

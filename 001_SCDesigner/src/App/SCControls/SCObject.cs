@@ -1722,7 +1722,8 @@ namespace SCDesigner.App.SCControls {
                         // Inserting at the front stores the removed properties in reverse order.
                         // The undo step receives them that way.
                         deleteItems.Insert(0, scObj.Properties);
-                        ParentProject.ActivePage.RemoveControl(scObj, false);
+                        if (!ParentProject.ActivePage.RemoveControl(scObj, false))
+                            deleteItems.RemoveAt(0);
                     } else {
                         MessageBox.Show(SharedLibrary.Components.RM.GetString("OBJECT_LOCKED"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }

@@ -562,9 +562,9 @@ namespace SCDesigner.App.SCControls
         }
         /// <summary>
         /// A control that any page still refers to is never removed. Instead the user sees the list
-        /// of usages, and the caller is not told.
+        /// of usages, and false is returned.
         /// </summary>
-        public void RemoveControl(Control c, bool addToUndoBuffer)
+        public bool RemoveControl(Control c, bool addToUndoBuffer)
         {
             List<string> pageusages = Program.CurrentProject.ControlUsage(((SCObject)c).Properties);
             if (pageusages.Count == 0)
@@ -589,6 +589,7 @@ namespace SCDesigner.App.SCControls
                     );
                     CallPageChangedEvent(true);
                 }
+                return true;
             }
             else
             {
@@ -598,6 +599,7 @@ namespace SCDesigner.App.SCControls
                     pageusagetext += str + "\r\n";
                 }
                 MessageBox.Show(pageusagetext);
+                return false;
             }
         }
         public void UnselectAllObjects()
@@ -633,13 +635,13 @@ namespace SCDesigner.App.SCControls
             {
                 int i = 0;
                 SCObject obj = (SCObject)Controls[i];
-                // If every child is hidden, this loop runs past the end of Controls and throws.
-                while (!obj.ShowInDesignView)
+                // If every child is hidden, the page itself takes the focus.
+                while (!obj.ShowInDesignView && i < Controls.Count - 1)
                 {
                     i++;
                     obj = (SCObject)Controls[i];
                 }
-                Program.CurrentProject.FocusedItem = obj;
+                Program.CurrentProject.FocusedItem = obj.ShowInDesignView ? (object)obj : this;
                 this.Invalidate(true);
                 Program.MainApplication.UpdateTreeViewControls();
             }
@@ -691,7 +693,8 @@ namespace SCDesigner.App.SCControls
                             objsprops.Insert(0, obj.Properties);
                             // The undo flag is false so that one combined step is recorded below,
                             // not one step per object.
-                            Program.CurrentProject.ActivePage.RemoveControl(obj, false);
+                            if (!Program.CurrentProject.ActivePage.RemoveControl(obj, false))
+                                objsprops.RemoveAt(0);
                         }
                     }
                     if (objsprops.Count > 0)

@@ -768,7 +768,8 @@ namespace SCDesigner.App.TCForms
                             // objects in reverse order of removal for the undo step.
                             removedProperties.Insert(0, o.Properties);
 
-                            page.RemoveControl(o, false);
+                            if (!page.RemoveControl(o, false))
+                                removedProperties.RemoveAt(0);
                         }
                     }
                     // An undo step is only recorded when something was actually removed. It stores
