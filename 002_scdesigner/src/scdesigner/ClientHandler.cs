@@ -356,6 +356,10 @@ namespace scdesigner
 		{
 			if(parent != null)
 			{
+				// The received bytes with one character per byte: the frames are cut out of them
+				// as well, so the bytes left (file data) stay as they came.
+				Encoding latin1 = Encoding.GetEncoding("iso-8859-1");
+				string rest = latin1.GetString(bytes, 0, BytesRead);
 				// Cuts out complete frames in order. An unfinished tail stays in sb for the next
 				// read.
 				while(sb.Length > 0 && sb.IndexOf("[MSG(") > -1)
@@ -375,6 +379,7 @@ namespace scdesigner
 					// Replace removes every identical copy of this frame, so duplicate frames in
 					// one read are handled once.
 					data = data.Replace(data2, "");
+					rest = rest.Replace(latin1.GetString(Encoding.Default.GetBytes(data2)), "");
 
 					sb = data;
 
@@ -481,9 +486,8 @@ namespace scdesigner
 					}
 				}
 
-				// The leftover text, encoded again, becomes the data that Process writes to the
-				// open file.
-				bytes = Encoding.Default.GetBytes(data);
+				// The bytes left become the data that Process writes to the open file.
+				bytes = latin1.GetBytes(rest);
 				BytesRead = bytes.Length;
 			}
 		}

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -582,7 +583,8 @@ namespace SCDesigner.Tests.Network002
                     Select("available_files_on_device", "log.txt");
                     Click("button_download_file_Click");
                     seen.Add("download asks for: 404 " + panel.Expect(404)[0]);
-                    panel.Send(log);
+                    // the file's bytes come in one piece with a status of the panel
+                    panel.Send(Encoding.ASCII.GetBytes(Status(103, "Old|1.0|", "", "None")).Concat(log).ToArray());
                     string[] end = panel.Expect(403);
                     seen.Add("downloaded: " + (File.Exists(downloaded) && Convert.ToBase64String(File.ReadAllBytes(downloaded)) == Convert.ToBase64String(log) ? "same bytes" : "missing")
                         + ", transfer end " + (end != null ? "403" : "none"));
