@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Reflection;
-using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 
 using SharedLibrary.Code.Properties;
@@ -99,10 +98,10 @@ namespace scdesigner
         /// The .tpd names the types of the older designer's assembly "scdesigner". Assembly names
         /// ignore case, so loading that name gives this program (SCDesigner) instead, and so does
         /// loading the file by its path; the older program beside this one (scdesigner.exe) is
-        /// loaded from its bytes and its types are taken from there. Other assemblies load by their
-        /// names as usual.
+        /// loaded from its bytes and its types are taken from there. Other types are bound as for
+        /// this designer's own project files, to those such files hold.
         /// </summary>
-        private sealed class OldProgramBinder : SerializationBinder
+        private sealed class OldProgramBinder : SharedLibrary.Helper.ProjectSerializationBinder
         {
             private static Assembly oldProgram;
 
@@ -114,8 +113,8 @@ namespace scdesigner
                     return oldProgram.GetType(typeName, true);
                 // a generic type of another assembly over the older program's types, e.g. a List of them
                 if (typeName.Contains(", " + oldProgram.GetName().Name + ","))
-                    return Type.GetType(typeName + ", " + assemblyName, ResolveAssembly, null, true);
-                return null;
+                    return Checked(Type.GetType(typeName + ", " + assemblyName, ResolveAssembly, null, true));
+                return base.BindToType(assemblyName, typeName);
             }
 
             private static Assembly ResolveAssembly(AssemblyName name)

@@ -769,6 +769,7 @@ namespace scdesigner
 			{
 				stream = System.IO.File.Open(path, System.IO.FileMode.Open);
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				binaryFormatter.Binder = new SharedLibrary.Helper.ProjectSerializationBinder();
 				ret = (SCProject)binaryFormatter.Deserialize(stream);
 				stream.Close();				
 			}
@@ -814,6 +815,7 @@ namespace scdesigner
 			{
 				stream = System.IO.File.Open(path, System.IO.FileMode.Open);
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				binaryFormatter.Binder = new SharedLibrary.Helper.ProjectSerializationBinder();
 				SCObjectTemplate ret;
 				ret = (SCObjectTemplate)binaryFormatter.Deserialize(stream);
 				stream.Close();
@@ -859,6 +861,7 @@ namespace scdesigner
 			{
 				stream = System.IO.File.Open(path, System.IO.FileMode.Open);
 				BinaryFormatter binaryFormatter = new BinaryFormatter();
+				binaryFormatter.Binder = new SharedLibrary.Helper.ProjectSerializationBinder();
 				SCProjectDesign ret;
 				ret = (SCProjectDesign)binaryFormatter.Deserialize(stream);
 				stream.Close();

@@ -215,7 +215,7 @@ namespace SharedLibrary.Code.Properties
         {
             using (Stream stream = File.Open(path, FileMode.Open, FileAccess.Read))
             {
-                return (ProjectProperties)new BinaryFormatter().Deserialize(stream);
+                return (ProjectProperties)new BinaryFormatter { Binder = new Helper.ProjectSerializationBinder() }.Deserialize(stream);
             }
         }
 

@@ -1,7 +1,13 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using SCDesigner.App.AppCode;
 using SCDesigner.App.TCForms;
+using SharedLibrary.Code;
+using SharedLibrary.Components;
 using Xunit;
 
 namespace SCDesigner.Tests.Designer001
@@ -52,6 +58,46 @@ namespace SCDesigner.Tests.Designer001
             Assert.Equal(2, Program.CurrentProject.Pages.Count);
             Assert.Equal(secondPage, Program.CurrentProject.Pages[1].Name);
             Assert.Equal(file, Program.CurrentProject.Properties.FileName);
+        }
+
+        /// <summary>
+        /// A project file that holds an object of a type no project holds (here a Version as the
+        /// value of a variable) is not opened: the open ends in the error a broken file gets, and
+        /// the project before stays.
+        /// </summary>
+        [Fact]
+        public void ProjectHoldingATypeNoProjectHoldsIsNotOpened()
+        {
+            Main2005 main = window.Main;
+            window.Call("CreateNewProject");
+            Program.CurrentProject.Properties.SystemVariables.Add(new SystemVariable { Name = "Version", Value = new Version(1, 2) });
+            string file = Path.Combine(dir, "Version.tcp");
+            Program.CurrentProject.Properties.FileName = file;
+            Assert.True(main.SaveProject(false));
+
+            window.Call("CreateNewProject");
+            List<string> messages = new List<string>();
+            Timer answer = new Timer { Interval = 100 };
+            answer.Tick += delegate
+            {
+                foreach (Form open in Application.OpenForms)
+                {
+                    if (open.GetType().Name.Contains("MessageBox") && open.Visible)
+                    {
+                        messages.Add(string.Join(" ", open.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                            .Where(f => f.FieldType == typeof(string)).Select(f => f.GetValue(open))));
+                        open.DialogResult = DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            answer.Start();
+            try { main.OpenProject(file, false); }
+            finally { answer.Dispose(); }
+
+            Assert.NotEqual(file, Program.CurrentProject.Properties.FileName);
+            Assert.DoesNotContain(Program.CurrentProject.Properties.SystemVariables, v => v.Name == "Version");
+            Assert.Contains(RM.GetString("ERROR_OPEN"), messages.LastOrDefault() ?? "");
         }
 
         [Fact]

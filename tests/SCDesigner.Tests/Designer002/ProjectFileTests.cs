@@ -61,6 +61,46 @@ namespace SCDesigner.Tests.Designer002
             }
         }
 
+        /// <summary>
+        /// A project file that holds an object of a type no project holds (here a Version as the
+        /// value of a variable) is not opened: the open ends in the error a broken file gets.
+        /// </summary>
+        [Fact]
+        public void ProjectHoldingATypeNoProjectHoldsIsNotOpened()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "designer002_" + Guid.NewGuid().ToString("N") + ".tpd");
+            try
+            {
+                ProjectRunner runner = RunInProgramDomain<ProjectRunner>();
+                Assert.Equal(new[] {
+                    "saved: True",
+                    "opened: False",
+                    "message: The file could not be opened.",
+                    "variables after open: 0",
+                }, runner.OpenProjectHoldingAVersion(ProgramPath(), path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
+        /// <summary>A template file that holds an object of a type no template holds is not read.</summary>
+        [Fact]
+        public void TemplateHoldingATypeNoTemplateHoldsIsNotRead()
+        {
+            string path = Path.Combine(Path.GetTempPath(), "designer002_" + Guid.NewGuid().ToString("N") + ".tte");
+            try
+            {
+                ProjectRunner runner = RunInProgramDomain<ProjectRunner>();
+                Assert.Equal(new[] { "read: SerializationException" }, runner.ReadTemplateHoldingAVersion(ProgramPath(), path));
+            }
+            finally
+            {
+                File.Delete(path);
+            }
+        }
+
         [Fact]
         public void CopiedButtonIsPastedOntoAnotherPage()
         {
@@ -181,6 +221,86 @@ namespace SCDesigner.Tests.Designer002
                 Set(pages.GetValue(2), "Name", Get(pages.GetValue(1), "Name"));
                 Call("RemovePage");
                 seen.Add("pages: " + ((Array)Get(project, "Pages")).Length + ", tabs: " + ((System.Windows.Forms.TabControl)Get(app, "project_pageselector")).TabPages.Count);
+            }
+            finally
+            {
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// A new project with a variable whose value is a Version, saved and opened again; the
+        /// message boxes shown are answered and the open's error is told.
+        /// </summary>
+        public string[] OpenProjectHoldingAVersion(string programPath, string tpdPath)
+        {
+            System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+            System.Collections.Generic.List<string> messages = new System.Collections.Generic.List<string>();
+            Start(programPath);
+            System.Windows.Forms.Timer answer = new System.Windows.Forms.Timer();
+            answer.Interval = 100;
+            answer.Tick += delegate
+            {
+                foreach (System.Windows.Forms.Form open in System.Windows.Forms.Application.OpenForms)
+                {
+                    if (open.GetType().Name.Contains("MessageBox") && open.Visible)
+                    {
+                        foreach (FieldInfo f in open.GetType().GetFields(All))
+                            if (f.FieldType == typeof(string)) messages.Add((string)f.GetValue(open) ?? "");
+                        open.DialogResult = System.Windows.Forms.DialogResult.OK;
+                        return;
+                    }
+                }
+            };
+            answer.Start();
+            try
+            {
+                Call("ProjectNew", false);
+                object project = Get(form, "Project");
+                object variable = Activator.CreateInstance(form.Assembly.GetType("scdesigner.SCSystemVariable"));
+                Set(variable, "Name", "Version");
+                Set(variable, "Value", new Version(1, 2));
+                Array variables = Array.CreateInstance(variable.GetType(), 1);
+                variables.SetValue(variable, 0);
+                Set(project, "SystemVariables", variables);
+                Set(project, "FileName", tpdPath);
+                Call("ProjectSave", false);
+                seen.Add("saved: " + File.Exists(tpdPath));
+
+                messages.Clear();
+                seen.Add("opened: " + Call("ProjectOpen", tpdPath, false));
+                seen.Add("message: " + (messages.Find(m => m.Contains("\r\n")) ?? "none").Split('\r')[0]);
+                seen.Add("variables after open: " + ((Array)Get(Get(form, "Project"), "SystemVariables") ?? new object[0]).Length);
+            }
+            finally
+            {
+                answer.Dispose();
+                form.GetField("App", All).SetValue(null, null);
+                ((IDisposable)app).Dispose();
+            }
+            return seen.ToArray();
+        }
+
+        /// <summary>
+        /// A new template whose list entry's description carries a Version, saved and read again
+        /// as Templates > Load and a dropped template file read it.
+        /// </summary>
+        public string[] ReadTemplateHoldingAVersion(string programPath, string ttePath)
+        {
+            System.Collections.Generic.List<string> seen = new System.Collections.Generic.List<string>();
+            Start(programPath);
+            try
+            {
+                Call("ProjectNew", false);
+                Call("TemplateNew");
+                Array templates = (Array)Get(Get(form, "Project"), "Templates");
+                object template = templates.GetValue(templates.Length - 1);
+                ((System.Windows.Forms.ListViewItem)Get(template, "ListViewItem")).SubItems[1].Tag = new Version(1, 2);
+                Call("TemplateSerialize", template, ttePath);
+                try { seen.Add("read: " + Call("TemplateDeserialize", ttePath)); }
+                catch (TargetInvocationException e) { seen.Add("read: " + e.InnerException.GetType().Name); }
             }
             finally
             {

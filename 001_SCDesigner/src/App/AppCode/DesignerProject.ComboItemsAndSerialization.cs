@@ -259,6 +259,7 @@ namespace SCDesigner.App.AppCode
                 stream = File.Open(path, FileMode.Open, FileAccess.Read);
 
                 System.Runtime.Serialization.Formatters.Binary.BinaryFormatter formatter = new System.Runtime.Serialization.Formatters.Binary.BinaryFormatter();
+                formatter.Binder = new SharedLibrary.Helper.ProjectSerializationBinder();
 
                 myOldObject = (DesignerProject)formatter.Deserialize(stream);
 

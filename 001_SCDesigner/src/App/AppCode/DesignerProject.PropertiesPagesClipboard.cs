@@ -434,6 +434,7 @@ namespace SCDesigner.App.AppCode
 			{
 				stream = System.IO.File.Open(path, FileMode.Open);
 				BinaryFormatter formatter = new BinaryFormatter();
+				formatter.Binder = new SharedLibrary.Helper.ProjectSerializationBinder();
 				_templates = (List<ControlTemplate>)formatter.Deserialize(stream);
 				stream.Close();
 				return _templates;

@@ -125,7 +125,7 @@ namespace SharedLibrary.Code.Templates
             try
             {
                 using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
-                    return new BinaryFormatter().Deserialize(stream) as ControlTemplate;
+                    return new BinaryFormatter { Binder = new Helper.ProjectSerializationBinder() }.Deserialize(stream) as ControlTemplate;
             }
             catch (Exception)
             {

@@ -123,7 +123,7 @@ namespace SharedLibrary.Code.Templates
         public static ProjectDesign Deserialize(string fileName)
         {
             using (FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read))
-                return (ProjectDesign)new BinaryFormatter().Deserialize(stream);
+                return (ProjectDesign)new BinaryFormatter { Binder = new Helper.ProjectSerializationBinder() }.Deserialize(stream);
         }
     }
 }
