@@ -233,6 +233,19 @@ namespace scdesigner
         // How far down the list of entries the earlier sheets reached; the next sheet goes on from there.
         private int PrintRITop;
 
+        /// <summary>
+        /// True when an entry at y no longer fits above the bottom margin: the sheet is done and
+        /// the next one goes on from this entry.
+        /// </summary>
+        private bool SheetFull(int y, System.Drawing.Printing.PrintPageEventArgs e)
+        {
+            if (y + 40 <= e.MarginBounds.Bottom)
+                return false;
+            PrintRITop += y - 120;
+            e.HasMorePages = true;
+            return true;
+        }
+
         private void PrintRI_PrintPage(object sender, System.Drawing.Printing.PrintPageEventArgs e)
         {
             Font fontHeader = new Font(@"Trebuchet MS", 22, FontStyle.Bold);
@@ -253,12 +266,8 @@ namespace scdesigner
             int x = 20;
             for (int i = 0; i < Project.Pages.Length; i++)
             {
-                if (y + 40 > e.MarginBounds.Bottom)
-                {
-                    PrintRITop += y - 120;
-                    e.HasMorePages = true;
+                if (SheetFull(y, e))
                     return;
-                }
                 e.Graphics.DrawString(Project.Pages[i].Name, fontSubHeader, brushBlack, new Point(x, y));
                 // A page's remote index is printed only when it is greater than zero; zero or
                 // negative values are treated as unassigned.
@@ -276,12 +285,8 @@ namespace scdesigner
                         // them so printing carries on.
                         if (((SCObject)Project.Pages[i].Controls[j]).RemoteIndex > 0)
                         {
-                            if (y + 40 > e.MarginBounds.Bottom)
-                            {
-                                PrintRITop += y - 120;
-                                e.HasMorePages = true;
+                            if (SheetFull(y, e))
                                 return;
-                            }
                             e.Graphics.DrawString(((SCObject)Project.Pages[i].Controls[j]).Name + "\r\nRI: " + ((SCObject)Project.Pages[i].Controls[j]).RemoteIndex, fontNormal, brushBlack, new Point(x, y));
                             // Each control entry spans two text lines (name, then RI), hence the
                             // 40-unit step.
@@ -294,12 +299,8 @@ namespace scdesigner
                 }
             }
             y += 50;
-            if (y + 40 > e.MarginBounds.Bottom)
-            {
-                PrintRITop += y - 120;
-                e.HasMorePages = true;
+            if (SheetFull(y, e))
                 return;
-            }
             e.Graphics.DrawString(SCDesigner.RM.GetString("MACRO_FUNCTIONS"), fontSubHeader, brushBlack, new Point(x, y));
             y += 35;
 
@@ -307,12 +308,8 @@ namespace scdesigner
             {
                 if (Project.MacroFunctions[i].RemoteIndex > 0)
                 {
-                    if (y + 40 > e.MarginBounds.Bottom)
-                    {
-                        PrintRITop += y - 120;
-                        e.HasMorePages = true;
+                    if (SheetFull(y, e))
                         return;
-                    }
                     e.Graphics.DrawString(Project.MacroFunctions[i].Name + "\r\nRI: " + Project.MacroFunctions[i].RemoteIndex, fontNormal, brushBlack, new Point(x, y));
                     // Macro entries also draw two text lines, so they advance by the same 40-unit
                     // step as control entries.

@@ -525,6 +525,96 @@ namespace SCDesigner.Tests.Runtime002
             }
         }
 
+        void Open(string programPath)
+        {
+            program = Assembly.LoadFrom(programPath);
+            form = program.GetType("scdesigner.SCDesigner");
+            app = Activator.CreateInstance(form, new object[] { new string[0] });
+            form.GetField("App", All).SetValue(null, app);
+            IntPtr handle = ((System.Windows.Forms.Form)app).Handle;
+            Call(app, "ProjectNew", false);
+        }
+
+        void Close()
+        {
+            form.GetField("App", All).SetValue(null, null);
+            ((IDisposable)app).Dispose();
+        }
+
+        /// <summary>An event of the own device (connection 0) with the given code and parameter values.</summary>
+        object OwnEvent(string name, byte[] value, string trigger, string type, params object[] values)
+        {
+            Type parameterType = program.GetType("scdesigner.SCParameter");
+            Array ps = Array.CreateInstance(parameterType, values.Length);
+            for (int i = 0; i < values.Length; i++)
+                ps.SetValue(Activator.CreateInstance(parameterType, i, "p" + i, values[i], Enum("ParameterType", values[i] is string ? "String" : "Decimal")), i);
+            object e = Activator.CreateInstance(program.GetType("scdesigner.SCEvent"), name, "", value, 0, ps, Enum("EventType", type));
+            Set(e, "Trigger", (int)Enum("EventTrigger", trigger));
+            return Events(e);
+        }
+
+        /// <summary>
+        /// A click on the first button sets the Value of the second; the second's OnChange event
+        /// writes "changed" into the text of the third.
+        /// </summary>
+        public string SetValueFromButton(string programPath)
+        {
+            Open(programPath);
+            try
+            {
+                object page = ((Array)Get(Get(form, "Project"), "Pages")).GetValue(0);
+                System.Windows.Forms.Control shown = AddObject(page, "tb_button_button", 20, 220);
+                System.Windows.Forms.Control target = AddObject(page, "tb_button_button", 20, 120);
+                Set(target, "events", OwnEvent("SetObjectProperty", new byte[] { 0x97, 0, 0, 0, 0, 0, 0 }, "OnChange", "Send", Get(shown, "Id"), 2, "changed"));
+                System.Windows.Forms.Control button = AddObject(page, "tb_button_button", 20, 20);
+                Set(button, "events", OwnEvent("SetObjectProperty", new byte[] { 0x97, 0, 0, 0, 0, 0, 0 }, "OnClick", "Send", Get(target, "Id"), 0, 7));
+                Call(app, "ConnectionsStart");
+                Call(button, "OnMouseDown", new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, 5, 5, 0));
+                Func<object> text = () => Get(((Array)Get(shown, "Properties")).GetValue(2), "Value");
+                WaitFor(() => "changed".Equals(text()), 3000);
+                Call(app, "ConnectionsStop");
+                return "" + text();
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        /// <summary>The text a date-time event of a text field writes for the given template.</summary>
+        public string DateTimeText(string programPath, string template)
+        {
+            Open(programPath);
+            try
+            {
+                object page = ((Array)Get(Get(form, "Project"), "Pages")).GetValue(0);
+                System.Windows.Forms.Control textfield = AddObject(page, "tb_button_textfield", 20, 20);
+                object events = OwnEvent("GetDateTime", new byte[] { 0xc2, 0 }, "OnChange", "Get", template);
+                Array triggers = Array.CreateInstance(program.GetType("scdesigner.EventTrigger"), 1);
+                triggers.SetValue(Enum("EventTrigger", "OnChange"), 0);
+                object executor = Activator.CreateInstance(program.GetType("scdesigner.SCEventExecutor"), events, textfield, triggers);
+                Call(executor, "Start", false);
+                return "" + Get(((Array)Get(textfield, "Properties")).GetValue(2), "Value");
+            }
+            finally
+            {
+                Close();
+            }
+        }
+
+        /// <summary>
+        /// The text of the frame that the 3-bit translator of the given type builds for a written
+        /// value text.
+        /// </summary>
+        public string ThreeBitRoundTrip(string programPath, string type, string text)
+        {
+            program = Assembly.LoadFrom(programPath);
+            object point = Activator.CreateInstance(program.GetType("ABB.i_bus.eibN146.PointPDUXlator_3BitControlled"), type);
+            Call(point, "setServiceType", 2);
+            Call(point, "setASDUfromString", text);
+            Call(point, "getAPDUByteArray");
+            return (string)Call(point, "getASDUasString");
+        }
         static Socket BoundUdp(int port)
         {
             // the designer's UDP connections listen on the device's port on all addresses, so the
