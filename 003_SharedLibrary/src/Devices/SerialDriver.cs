@@ -1327,6 +1327,8 @@ namespace SharedLibrary.Devices
                 {
                     sw.Close();
                 }
+                // The caller shows the error; the driver was not saved.
+                throw;
             }
         }
     }

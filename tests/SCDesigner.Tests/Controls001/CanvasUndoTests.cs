@@ -103,7 +103,7 @@ namespace SCDesigner.Tests.Controls001
             project.FocusedItem = shown;
             string before = shown.Name;
 
-            // Renamed in the property pane, then deleted: it comes back at the front of the page.
+            // Renamed in the property pane, then deleted: it comes back in its place on the page.
             var panel = Find<SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesIndicatorUI>(main);
             Find<System.Windows.Forms.TextBox>(panel, "txtName").Text = "Lamp";
             typeof(SCDesigner.App.TCControls.PropertiesUI.ControlPropertiesUI).GetMethod("txtName_Leave", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(panel, new object[] { null, null });
@@ -135,6 +135,39 @@ namespace SCDesigner.Tests.Controls001
             Undo.ExecuteCurrentUndoStep();
 
             Assert.Equal(order, project.Pages[0].Controls.ConvertAll(c => c.Id));
+        }
+
+        [Fact]
+        public void AnObjectDeletedFromAmongOthersComesBackInItsPlaceSoAnEarlierMoveIsUndoneOnTheMovedObject()
+        {
+            DesignerProject project = NewProject();
+            var back = new SCButton { Id = project.Properties.CreateUniqueId() };
+            project.ActivePage.AddControl(back, false);
+            var middle = new SCButton { Id = project.Properties.CreateUniqueId() };
+            project.ActivePage.AddControl(middle, false);
+            var front = new SCButton { Id = project.Properties.CreateUniqueId() };
+            project.ActivePage.AddControl(front, false);
+            var order = project.Pages[0].Controls.ConvertAll(c => c.Id);
+            var start = project.Pages[0].Controls.ConvertAll(c => c.RealLocation);
+
+            // The front object is dragged by 30, 20; then the middle one is deleted with the Delete key.
+            Func<SCButton, SCObject> shownOf = b => System.Linq.Enumerable.First(System.Linq.Enumerable.OfType<SCObject>(project.ActivePage.Controls), o => o.Id == b.Id);
+            SCObject dragged = shownOf(front);
+            dragged.Selected = true;
+            var click = new System.Windows.Forms.MouseEventArgs(System.Windows.Forms.MouseButtons.Left, 1, front.Width / 2, front.Height / 2, 0);
+            typeof(SCObject).GetMethod("SCObject_MouseDown", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dragged, new object[] { dragged, click });
+            dragged.RealLocation = new System.Drawing.Point(dragged.RealLocation.X + 30, dragged.RealLocation.Y + 20);
+            typeof(SCObject).GetMethod("SCObject_MouseUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(dragged, new object[] { dragged, click });
+            foreach (SCObject shown in project.ActivePage.SelectedObjects) shown.Selected = false;
+            shownOf(middle).Selected = true;
+            typeof(SCPage).GetMethod("SCPage_KeyUp", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(project.ActivePage, new object[] { null, new System.Windows.Forms.KeyEventArgs(System.Windows.Forms.Keys.Delete) });
+            Assert.Equal(2, project.Pages[0].Controls.Count);
+
+            Undo.ExecuteCurrentUndoStep();
+            Undo.ExecuteCurrentUndoStep();
+
+            Assert.Equal(order, project.Pages[0].Controls.ConvertAll(c => c.Id));
+            Assert.Equal(start, project.Pages[0].Controls.ConvertAll(c => c.RealLocation));
         }
 
         static T Find<T>(System.Windows.Forms.Control parent, string name = null, Func<System.Windows.Forms.Control, bool> match = null) where T : System.Windows.Forms.Control

@@ -124,6 +124,9 @@ namespace SCDesigner.Tests.Devices
                 Assert.Equal(
                     driver.GenerateEvents().Select(c => string.Join(",", c.Values ?? new List<byte>())),
                     again.GenerateEvents().Select(c => string.Join(",", c.Values ?? new List<byte>())));
+
+                // A file that can't be written is reported, not taken as saved.
+                Assert.ThrowsAny<IOException>(() => driver.Save(Path.Combine(saved, "missing", "driver.ptd")));
             }
             finally
             {

@@ -574,6 +574,7 @@ namespace SCDesigner.App.AppCode
 						Clipboard.SetDataObject(new DataObject(objs), true);
 						PasteDistance = 0;
 						List<ControlProperties> props = new List<ControlProperties>();
+						List<int> positions = new List<int>();
 						cutOrCopyPageIndex = ActivePageIndex;
 
 						foreach (Control selectedObject in objs)
@@ -581,8 +582,12 @@ namespace SCDesigner.App.AppCode
 							if (!((SCObject)selectedObject).LockPositionAndSize)
 							{
 								props.Insert(0, ((SCObject)selectedObject).Properties);
+								positions.Insert(0, ActivePage.Properties.Controls.IndexOf(((SCObject)selectedObject).Properties));
 								if (!ActivePage.RemoveControl(selectedObject, false))
+								{
 									props.RemoveAt(0);
+									positions.RemoveAt(0);
+								}
 							}
 						}
 
@@ -592,7 +597,7 @@ namespace SCDesigner.App.AppCode
 						if (props.Count > 0)
 							Program.UndoBuffer.AddStep(new TCUndoBuffer.TCUndoStep
 								(TCUndoBuffer.TCUndoStep.UndoStepType.ObjectsRemoved,
-								new List<object> { ActivePageIndex, props }));
+								new List<object> { ActivePageIndex, props, positions }));
 					}
 				}
 				else

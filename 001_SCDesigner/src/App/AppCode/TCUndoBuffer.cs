@@ -469,10 +469,12 @@ namespace SCDesigner.App.AppCode {
                         pageIndex = (int)this.Data[0];
                         collection = (List<ControlProperties>)this.Data[1];
                         if (this.Mode == TCUndoStep.UndoStepMode.Undo) {
-                            foreach (ControlProperties control in collection) {
-                                // Restoring deleted controls also inserts at index 0, so they do
-                                // not come back at their former list positions.
-                                Program.CurrentProject.Pages[pageIndex].Controls.Insert(0, control);
+                            // Data[2] holds each control's list position at its removal, in the
+                            // collection's order (last removed first), so every control comes back
+                            // at its former position and earlier index-based steps stay valid.
+                            list = (List<int>)this.Data[2];
+                            for (int i = 0; i < collection.Count; i++) {
+                                Program.CurrentProject.Pages[pageIndex].Controls.Insert(list[i], collection[i]);
                             }
                         } else {
                             foreach (ControlProperties control in collection) {

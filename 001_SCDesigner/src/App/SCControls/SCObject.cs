@@ -1706,6 +1706,7 @@ namespace SCDesigner.App.SCControls {
             // The list is the live selection, and RemoveControl runs while it is being enumerated.
             List<SCObject> allItems = ParentProject.ActivePage.SelectedObjects;
             List<ControlProperties> deleteItems = new List<ControlProperties>();
+            List<int> positions = new List<int>();
             foreach (SCObject scObj in allItems) {
                 // The question about locked objects is asked at most once per delete. The answer
                 // applies to every locked object in the selection.
@@ -1722,8 +1723,11 @@ namespace SCDesigner.App.SCControls {
                         // Inserting at the front stores the removed properties in reverse order.
                         // The undo step receives them that way.
                         deleteItems.Insert(0, scObj.Properties);
-                        if (!ParentProject.ActivePage.RemoveControl(scObj, false))
+                        positions.Insert(0, ParentProject.ActivePage.Properties.Controls.IndexOf(scObj.Properties));
+                        if (!ParentProject.ActivePage.RemoveControl(scObj, false)) {
                             deleteItems.RemoveAt(0);
+                            positions.RemoveAt(0);
+                        }
                     } else {
                         MessageBox.Show(SharedLibrary.Components.RM.GetString("OBJECT_LOCKED"), Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
@@ -1732,7 +1736,7 @@ namespace SCDesigner.App.SCControls {
             // One page change event is raised for the whole removal, not one per object.
             Program.CurrentProject.ActivePage.CallPageChangedEvent(true);
             if (deleteItems.Count > 0) {
-                Program.UndoBuffer.AddStep(new AppCode.TCUndoBuffer.TCUndoStep(AppCode.TCUndoBuffer.TCUndoStep.UndoStepType.ObjectsRemoved, new List<object>() { Program.CurrentProject.ActivePageIndex, deleteItems }));
+                Program.UndoBuffer.AddStep(new AppCode.TCUndoBuffer.TCUndoStep(AppCode.TCUndoBuffer.TCUndoStep.UndoStepType.ObjectsRemoved, new List<object>() { Program.CurrentProject.ActivePageIndex, deleteItems, positions }));
             }
             Program.CurrentProject.FocusedItem = ParentProject.ActivePage;
         }

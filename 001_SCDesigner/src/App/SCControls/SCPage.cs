@@ -570,6 +570,7 @@ namespace SCDesigner.App.SCControls
             if (pageusages.Count == 0)
             {
                 Program.CurrentProject.Invalidated = true;
+                int position = props.Controls.IndexOf(((SCObject)c).Properties);
                 if (c is SCObject)
                 {
                     ((SCObject)c).ChangedEvent -= new SCObject.Changed(obj_ChangedEvent);
@@ -583,7 +584,8 @@ namespace SCDesigner.App.SCControls
                             TCUndoBuffer.TCUndoStep.UndoStepType.ObjectsRemoved,
                             new List<object>() { 
                                 Program.CurrentProject.ActivePageIndex,
-                                new List<ControlProperties>() { ((SCObject)c).Properties }
+                                new List<ControlProperties>() { ((SCObject)c).Properties },
+                                new List<int>() { position }
                             }
                         )
                     );
@@ -684,6 +686,7 @@ namespace SCDesigner.App.SCControls
                 if (objs.Count > 0)
                 {
                     List<ControlProperties> objsprops = new List<ControlProperties>();
+                    List<int> positions = new List<int>();
                     foreach (SCObject obj in Program.CurrentProject.ActivePage.SelectedObjects)
                     {
                         if (!obj.LockPositionAndSize)
@@ -691,10 +694,14 @@ namespace SCDesigner.App.SCControls
                             // Inserting at index 0 reverses the removal order so that undo
                             // restores the original z-order.
                             objsprops.Insert(0, obj.Properties);
+                            positions.Insert(0, Program.CurrentProject.ActivePage.Properties.Controls.IndexOf(obj.Properties));
                             // The undo flag is false so that one combined step is recorded below,
                             // not one step per object.
                             if (!Program.CurrentProject.ActivePage.RemoveControl(obj, false))
+                            {
                                 objsprops.RemoveAt(0);
+                                positions.RemoveAt(0);
+                            }
                         }
                     }
                     if (objsprops.Count > 0)
@@ -704,7 +711,8 @@ namespace SCDesigner.App.SCControls
                                 TCUndoBuffer.TCUndoStep.UndoStepType.ObjectsRemoved,
                                 new List<object>() { 
                                 Program.CurrentProject.ActivePageIndex,
-                                objsprops
+                                objsprops,
+                                positions
                             }
                             )
                         );

@@ -750,6 +750,7 @@ namespace SCDesigner.App.TCForms
                     bool question_asked = false;
                     
                     List<ControlProperties> removedProperties = new List<ControlProperties>();
+                    List<int> positions = new List<int>();
                     foreach (SCObject o in controls)
                     {
                         // The locked-objects question is asked at most once per call. Its answer
@@ -767,16 +768,20 @@ namespace SCDesigner.App.TCForms
                             // Each removed object is inserted at the front, so the list holds the
                             // objects in reverse order of removal for the undo step.
                             removedProperties.Insert(0, o.Properties);
+                            positions.Insert(0, page.Properties.Controls.IndexOf(o.Properties));
 
                             if (!page.RemoveControl(o, false))
+                            {
                                 removedProperties.RemoveAt(0);
+                                positions.RemoveAt(0);
+                            }
                         }
                     }
                     // An undo step is only recorded when something was actually removed. It stores
                     // the active page index together with the removed properties.
                     if (removedProperties.Count > 0)
                     {
-                        Program.UndoBuffer.AddStep(new TCUndoStep(TCUndoStep.UndoStepType.ObjectsRemoved, new List<object>() { Program.CurrentProject.ActivePageIndex, removedProperties }));
+                        Program.UndoBuffer.AddStep(new TCUndoStep(TCUndoStep.UndoStepType.ObjectsRemoved, new List<object>() { Program.CurrentProject.ActivePageIndex, removedProperties, positions }));
                     }
                     // The page change event is raised even when every object was skipped.
                     this.OnPage_ChangedEvent();
